@@ -1,0 +1,12 @@
+using Sony.Vegas;using System;
+using System.Diagnostics;using System.Runtime.InteropServices;using System.Windows.Forms;
+namespace A{public sealed class DF:IDisposable{int indentLevel=Debug.IndentLevel,indentSize=Debug.IndentSize;
+/// <summary>
+/// Does nothing with its arguments; using it as a scope costs only the captured debug indent
+/// values.
+/// </summary>
+public DF(string message,CF category){}
+public static CF aoj=CF.B;
+public static void A(string message,CF category){}
+public void Dispose(){}
+ public enum CF{A,B,C,D,E}}}

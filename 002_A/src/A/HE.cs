@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace A
+{
+    /// <summary>
+    /// Dictionary from string keys to RD values, with no added behaviour.
+    /// </summary>
+    public sealed class HE : System.Collections.Generic.Dictionary<string, RD>
+    {
+        public HE()
+        { }
+    }
+}

@@ -1,0 +1,692 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+using System.Globalization;
+using Sony.Vegas;
+
+namespace A {
+	public sealed partial class Q : UserControl {
+		[DllImport("user32.dll", EntryPoint = "PeekMessage", CharSet = CharSet.Auto)]
+		private static extern bool A([In][Out] ref Q.d p0, HandleRef p1, int p2, int p3, int p4);
+
+		private void AB(object e, EventArgs m) {
+			if (MessageBox.Show(this, IH.A(11181), IH.A(11286), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Cancel) {
+				return;
+			}
+			using (new UndoBlock(IH.A(11331))) {
+				// Clearing inside an UndoBlock makes the whole removal a single undo step.
+				BF.ano.Project.Markers.Clear();
+			}
+			PD();
+			Refresh();
+			BF.ano.UpdateUI();
+		}
+
+		private void BB(object e, EventArgs m) {
+			fd = TD.C;
+			PD();
+		}
+
+		private void CB(object e, EventArgs m) {
+			fd = TD.B;
+			PD();
+		}
+
+		private void DB(object e, EventArgs m) {
+			fd = TD.D;
+			PD();
+		}
+
+		private void EB(object e, EventArgs m) {
+			try {
+				Track track = ((RE)this.oi.SelectedItem).track;
+				using (new UndoBlock(IH.A(11394))) {
+					using (IEnumerator<TrackEvent> enumerator = track.Events.GetEnumerator()) {
+						while (enumerator.MoveNext()) {
+							TrackEvent trackEvent = enumerator.Current;
+							try {
+								// A failure on one event is ignored so the remaining events are
+								// still processed.
+								trackEvent.Selected = true;
+							} catch {
+							}
+						}
+					}
+				}
+			} catch {
+			}
+		}
+
+		private void FB(object e, EventArgs m) {
+			try {
+				Track track = ((RE)this.oi.SelectedItem).track;
+				using (new UndoBlock(IH.A(11439))) {
+					using (IEnumerator<TrackEvent> enumerator = track.Events.GetEnumerator()) {
+						while (enumerator.MoveNext()) {
+							TrackEvent trackEvent = enumerator.Current;
+							try {
+								trackEvent.Selected = false;
+							} catch {
+							}
+						}
+					}
+				}
+			} catch {
+			}
+		}
+
+		private void GB(object e, EventArgs m) {
+			try {
+				// wq blocks the button state update. Buttons are updated only when the combo box
+				// has a selection.
+				if (this.pz.Items.Count > 0 && this.pz.SelectedItem != null && !this.wq) {
+					int num = 0;
+					Track track = ((RE)this.pz.SelectedItem).track;
+					if (track.Events == null || track.Events.Count == 0) {
+						num = 0;
+					} else {
+						num = track.Events.Count;
+					}
+					bool enabled = num > 0;
+					this.sk.Enabled = enabled;
+					this.px.Enabled = enabled;
+					this.pw.Enabled = enabled;
+					this.pn.Enabled = enabled;
+					this.pm.Enabled = enabled;
+					this.ps.Enabled = enabled;
+					this.pr.Enabled = enabled;
+					this.po.Enabled = enabled;
+				}
+			} catch {
+			}
+		}
+
+		private void HB(object e, EventArgs m) {
+			try {
+				double num = double.Parse(this.sk.Text.Trim());
+				Track track = ((RE)this.pz.SelectedItem).track;
+				int selectedTake = -1;
+				Track relatedTrack = track;
+				Timecode startTime;
+				if (!this.sj.Checked) {
+					// The cast truncates toward zero, so 12.9 frames become frame 12.
+					startTime = Timecode.FromFrames((long)num);
+				} else {
+					startTime = Timecode.FromSeconds(num);
+				}
+				// IB differs from this handler only in the first argument passed to BF.A: -1 here,
+				// 1 there.
+				TrackEvent trackEvent = BF.A(selectedTake, relatedTrack, startTime, true, false, false, this.dx.A(IH.A(6423)).aom);
+			} catch (Exception ex) {
+				string message = BF.A(ex, IH.A(11482), ex.Message, "");
+			}
+		}
+
+		private void IB(object e, EventArgs m) {
+			try {
+				double num = double.Parse(this.sk.Text.Trim());
+				Track track = ((RE)this.pz.SelectedItem).track;
+				int selectedTake = 1;
+				Track relatedTrack = track;
+				Timecode startTime;
+				if (!this.sj.Checked) {
+					startTime = Timecode.FromFrames((long)num);
+				} else {
+					startTime = Timecode.FromSeconds(num);
+				}
+				TrackEvent trackEvent = BF.A(selectedTake, relatedTrack, startTime, true, false, false, this.dx.A(IH.A(6423)).aom);
+			} catch (Exception ex) {
+				string message = BF.A(ex, IH.A(11559), ex.Message, "");
+			}
+		}
+
+		private void JB(object e, EventArgs m) {
+			KB(null, null);
+		}
+
+		private void KB(object e, EventArgs m) {
+			bool checked1 = this.pr.Checked;
+			bool checked2 = this.tz.Checked;
+			bool checked3 = this.pn.Checked;
+			// This repeats SB's rule; the fade controls need a spacing mode plus "selected only".
+			bool flag = this.pr.Checked || this.pm.Checked || this.ps.Checked;
+			bool flag2 = flag && checked3;
+			this.SB();
+			this.pf.Enabled = (checked1 || checked2);
+			this.pc.Enabled = checked1;
+			this.pd.Enabled = (checked1 || checked2);
+			this.pj.Enabled = checked1;
+			this.pi.Enabled = checked1;
+			this.pl.Enabled = (checked1 || checked2);
+			this.pk.Enabled = checked1;
+			this.pq.Enabled = (checked1 || checked2);
+			this.pp.Enabled = (checked1 || checked2);
+			this.oy.Enabled = (checked1 || checked2);
+			this.ox.Enabled = (checked1 || checked2);
+			this.sn.Enabled = checked1;
+			this.sm.Enabled = (checked1 || checked2);
+			this.sl.Enabled = (checked1 || checked2);
+			this.tn.Enabled = flag2;
+			this.pb.Enabled = flag2;
+			this.pa.Enabled = flag2;
+			this.ZB();
+		}
+
+		public void SB() {
+			bool checked1 = this.pn.Checked;
+			bool enabled = (this.pr.Checked || this.pm.Checked || this.ps.Checked) && checked1;
+			this.tn.Enabled = enabled;
+			this.pb.Enabled = enabled;
+			this.pa.Enabled = enabled;
+		}
+
+		public void TB() {
+			if (this.ph.Checked) {
+				// In seconds mode the values are stored in milliseconds, so 1.5 becomes 1500.
+				// Overlap and fade are forced positive. fp keeps its sign because it may be added
+				// to a length.
+				this.fi = Math.Abs(double.Parse(this.oy.Text.Trim(), NumberStyles.Number) * 1000.0);
+				this.fn = Math.Abs(double.Parse(this.pq.Text.Trim(), NumberStyles.Number) * 1000.0);
+				this.fp = double.Parse(this.pj.Text.Trim(), NumberStyles.Number) * 1000.0;
+				return;
+			}
+			// Frames mode parses whole numbers only. Text such as "2.5" throws, and the exception
+			// is left to the caller's catch.
+			this.fj = Math.Abs(int.Parse(this.oy.Text.Trim(), NumberStyles.Number));
+			this.fo = Math.Abs(int.Parse(this.pq.Text.Trim(), NumberStyles.Number));
+			this.fq = int.Parse(this.pj.Text.Trim(), NumberStyles.Number);
+		}
+
+		private void LB(object e, EventArgs m) {
+			try {
+				Track track = ((RE)this.pz.SelectedItem).track;
+				if (track.Events.Count < 1) {
+					return;
+				}
+				BF.anq.Clear();
+				bool checked1 = this.pb.Checked;
+				bool checked2 = this.tn.Checked;
+				bool selectedOnly = this.pn.Checked;
+				bool checked3 = this.pd.Checked;
+				bool checked4 = this.sn.Checked;
+				bool checked5 = this.sm.Checked;
+				bool checked6 = this.sl.Checked;
+				if (this.pr.Checked || this.tz.Checked) {
+					this.TB();
+				} else if (this.pm.Checked) {
+					this.fn = 0.0;
+					this.fp = 0.0;
+					this.fo = 0;
+					this.fq = 0;
+				} else if (this.ps.Checked) {
+					this.fn = 0.0;
+					this.fp = 0.0;
+					this.fo = 0;
+					this.fq = 0;
+				} else if (this.tv.Checked) {
+					using (new UndoBlock(IH.A(11630))) {
+						try {
+							using (IEnumerator<TrackEvent> enumerator = track.Events.GetEnumerator()) {
+								while (enumerator.MoveNext()) {
+									TrackEvent trackEvent = enumerator.Current;
+									if (!selectedOnly || trackEvent.Selected) {
+										// The frame count drops any sub-frame part, so each edge
+										// snaps to a whole frame.
+										trackEvent.Start = Timecode.FromFrames(trackEvent.Start.FrameCount);
+										trackEvent.End = Timecode.FromFrames(trackEvent.End.FrameCount);
+									}
+								}
+							}
+						} catch {
+						}
+					}
+					BF.ano.UpdateUI();
+					return;
+				}
+				if (this.tz.Checked) {
+					// At least two markers are needed to form a single slot.
+					if (BF.ano.Project.Markers.Count < 2) {
+						MessageBox.Show(this, IH.A(11677), IH.A(11827), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						return;
+					}
+					PD pd = new PD(track);
+					PD pd2 = new PD(track, selectedOnly, global::A.PD.OD.A);
+					if (pd2.Count == 0) {
+						MessageBox.Show(this, IH.A(11878), IH.A(11995), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						return;
+					}
+					// When there are fewer clips than slots, the user must confirm, because the
+					// later slots will stay empty.
+					if (pd2.Count < BF.ano.Project.Markers.Count - 1 && MessageBox.Show(this, IH.A(12034), IH.A(12230), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) {
+						return;
+					}
+					using (new UndoBlock(IH.A(12303))) {
+						try {
+							Timecode start = BF.ano.Project.Markers[0].Position;
+							Timecode timecode = null;
+							Timecode timecode2 = null;
+							Timecode timecode3 = null;
+							Timecode timecode4 = null;
+							if (!checked3) {
+								if (this.ph.Checked) {
+									timecode2 = Timecode.FromSeconds(this.fn / 2.0);
+								} else {
+									// Integer division halves the fade, so 5 frames gives 2 on
+									// each side of a marker.
+									timecode2 = Timecode.FromFrames((long)(this.fo / 2));
+								}
+							} else if (this.ph.Checked) {
+								// The half amounts are negative here, so subtracting them below
+								// starts clips before a marker and adding them ends clips past the
+								// next one. Together these create the overlap.
+								timecode3 = Timecode.FromSeconds(-this.fi / 2.0);
+								timecode4 = Timecode.FromSeconds(-this.fn / 2.0);
+							} else {
+								timecode3 = Timecode.FromFrames((long)(-this.fj / 2));
+								timecode4 = Timecode.FromFrames((long)(-this.fo / 2));
+							}
+							int num = 0;
+							// There is one slot between each pair of adjacent markers. For
+							// example, 4 markers give 3 slots, and the loop stops when either the
+							// slots or the events run out.
+							while (num < BF.ano.Project.Markers.Count - 1 && num < pd2.Count) {
+								HD item = pd2[num];
+								item.MoveFlag = true;
+								if (((KeyValuePair<string, int>)this.pl.SelectedItem).Value != -1) {
+									CurveType value = (CurveType)((KeyValuePair<string, int>)this.pl.SelectedItem).Value;
+									if (value == CurveType.None) {
+										item.Evnt.FadeIn.Length = Timecode.FromSeconds(0.0);
+										item.Evnt.FadeOut.Length = Timecode.FromSeconds(0.0);
+									} else {
+										if (checked3) {
+											item.Evnt.FadeIn.Length = timecode4;
+											item.Evnt.FadeOut.Length = timecode4;
+										}
+										item.Evnt.FadeIn.Curve = value;
+										item.Evnt.FadeOut.Curve = value;
+										item.Evnt.FadeIn.ReciprocalCurve = value;
+										item.Evnt.FadeOut.ReciprocalCurve = value;
+									}
+								}
+								item.Start = BF.A<Timecode>(start - (checked3 ? timecode3 : timecode2), Timecode.FromFrames(0L));
+								if (num + 1 < BF.ano.Project.Markers.Count) {
+									timecode = BF.ano.Project.Markers[num + 1].Position;
+									item.End = timecode + (checked3 ? timecode3 : timecode2);
+								}
+								// After the loop, start holds the marker where the last placed
+								// clip ended. The leftover clips in pd are then packed end to end
+								// from that point.
+								start = timecode;
+								num++;
+							}
+							pd.A(pd2);
+							foreach (HD hd in pd) {
+								hd.Start = start;
+								hd.End = start + hd.Evnt.Length;
+								start = hd.End;
+							}
+							pd2.E();
+							pd.E();
+						} catch {
+						}
+					}
+					BF.ano.UpdateUI();
+					return;
+				}
+				new PD(track, true, global::A.PD.OD.A);
+				PD pd3 = new PD();
+				bool flag = this.pr.Checked;
+				bool flag2 = this.ph.Checked;
+				byte[] array = new byte[0];
+				bool aom = this.dx.A(IH.A(12360)).aom;
+				bool flag3 = false;
+				Timecode timecode5 = Timecode.FromMilliseconds(0.0);
+				Timecode timecode6 = Timecode.FromNanos(0L);
+				HD hd2 = null;
+				using (IEnumerator<TrackEvent> enumerator2 = track.Events.GetEnumerator()) {
+					while (enumerator2.MoveNext()) {
+						TrackEvent trackEvent2 = enumerator2.Current;
+						HD hd3 = new HD(trackEvent2);
+						array = trackEvent2.CustomData.GetBytes(BF.D);
+						bool isMarked = array != null && array[0] == 1;
+						if (aom) {
+							flag3 = isMarked;
+						} else {
+							flag3 = trackEvent2.Locked;
+						}
+						// The first kept event becomes the anchor. With "selected only",
+						// unselected events before the first selected one are skipped and never
+						// added to pd3, so they are left untouched.
+						if (hd2 == null) {
+							if (selectedOnly && !trackEvent2.Selected) {
+								continue;
+							}
+							hd2 = hd3;
+							if (checked1 || checked2) {
+								timecode5 = hd3.Start;
+							}
+						}
+						// Measures the original gap from the previous kept item's event end to
+						// this event's start, taken before anything is committed. For example, a
+						// previous end at frame 100 and a start at frame 130 give a 30-frame gap.
+						// It is reused below to keep gaps where they must not close.
+						timecode6 = trackEvent2.Start - hd2.Evnt.End;
+						// An unselected event after the anchor keeps its own length and position
+						// unless it is locked or marked (flag3) or pa is checked. In those cases
+						// it is moved to follow the previous item with its original gap.
+						if (selectedOnly && !trackEvent2.Selected) {
+							if (flag3) {
+								hd3.Start = hd2.Start + hd2.Length + timecode6;
+								hd3.Length = trackEvent2.Length;
+							} else if (this.pa.Checked) {
+								hd3.Start = hd2.Start + hd2.Length + timecode6;
+							} else {
+								hd3.Start = trackEvent2.Start;
+								hd3.Length = trackEvent2.Length;
+							}
+							timecode5 = hd3.Start + hd3.Length;
+							pd3.Add(hd3);
+							continue;
+						}
+						if (flag) {
+							if (checked1) {
+								pd3.Add(hd3);
+								continue;
+							}
+							if (trackEvent2.Index == 0) {
+								hd3.Start = timecode5;
+							} else {
+								Timecode timecode7 = flag2 ? Timecode.FromMilliseconds(this.fn) : Timecode.FromFrames((long)this.fo);
+								Timecode timecode8 = flag2 ? Timecode.FromMilliseconds(this.fi) : Timecode.FromFrames((long)this.fj);
+								// Overlap with no curve adjustment shifts the start by the overlap
+								// amount; a zero overlap butts the clip directly against the
+								// previous end.
+								if (checked3 && !checked6) {
+									if (timecode8.Equals(Timecode.FromFrames(0L))) {
+										hd3.Start = timecode5;
+									} else {
+										Timecode timecode9 = timecode5 + timecode8;
+										hd3.Start = timecode9;
+									}
+								} else if (hd2 != hd3 || !checked2) {
+									// checked5 keeps the original gap after the previous item.
+									// Otherwise the clip is pulled back by the fade amount, which
+									// makes it overlap.
+									Timecode timecode10 = checked5 ? (hd2.Start + hd2.Length + timecode6) : (timecode5 - timecode7);
+									hd3.Start = timecode10;
+								}
+							}
+							// Grouped audio events, and locked or marked ones, never have their
+							// length changed.
+							if (trackEvent2.IsAudio() && trackEvent2.IsGrouped) {
+								hd3.Length = trackEvent2.Length;
+							} else if (flag3) {
+								hd3.Length = trackEvent2.Length;
+							} else if (flag2) {
+								if (this.fp.Equals(0.0) || checked4 && this.pr.Checked) {
+									hd3.Length = trackEvent2.Length;
+								} else if (this.pc.Checked) {
+									hd3.Length = trackEvent2.Length + Timecode.FromMilliseconds(this.fp);
+								} else {
+									hd3.Length = Timecode.FromMilliseconds(Math.Abs(this.fp));
+								}
+							} else if (this.fq.Equals(0) || checked4 && this.pr.Checked) {
+								hd3.Length = trackEvent2.Length;
+							} else if (this.pc.Checked) {
+								hd3.Length = trackEvent2.Length + Timecode.FromFrames((long)this.fq);
+							} else {
+								hd3.Length = Timecode.FromFrames((long)Math.Abs(this.fq));
+							}
+						} else {
+							hd3.Start = timecode5;
+							hd3.Length = trackEvent2.Length;
+						}
+						// Gaps are restored only when the original gap was positive. Events that
+						// already overlapped are left at their computed start.
+						if (checked1 || (checked6 && this.pr.Checked)) {
+							if (timecode6 > Timecode.FromNanos(0L)) {
+								hd3.Start = hd2.Start + hd2.Length + timecode6;
+							}
+						}
+						// This is the running end of the chain, and the next event's start is
+						// computed from it.
+						timecode5 = hd3.Start + hd3.Length;
+						hd2 = hd3;
+						pd3.Add(hd3);
+					}
+				}
+				using (UndoBlock undoBlock = new UndoBlock(IH.A(12387))) {
+					bool flag6 = RF.Opts.A(IH.A(12456)).aom;
+					if (flag6) {
+						pd3.C();
+					}
+					TrackEvent trackEvent3 = null;
+					TrackEvent trackEvent4 = pd3[pd3.Count - 1].Evnt;
+					// Walks the planned items from last to first. trackEvent3 starts as the last
+					// event and then always holds the event one step later in the list, so fades
+					// can be applied to both sides of each joint.
+					for (int i = pd3.Count - 1; i >= 0; i--) {
+						HD hd4 = pd3[i];
+						TrackEvent evnt = hd4.Evnt;
+						pd3.A(hd4, hd4.Start, hd4.Length);
+						trackEvent3 = trackEvent4;
+						trackEvent4 = evnt;
+						bool flag7 = !selectedOnly || evnt.Selected || !selectedOnly;
+						bool flag8 = !selectedOnly || trackEvent3.Selected || !selectedOnly;
+						if (flag7 && this.pm.Checked) {
+							trackEvent4.FadeIn.Length = Timecode.FromSeconds(0.0);
+							trackEvent4.FadeOut.Length = Timecode.FromSeconds(0.0);
+							if (flag8) {
+								trackEvent3.FadeIn.Length = Timecode.FromSeconds(0.0);
+								trackEvent3.FadeOut.Length = Timecode.FromSeconds(0.0);
+							}
+						}
+						if (flag7 && this.pr.Checked && ((KeyValuePair<string, int>)this.pl.SelectedItem).Value != -1) {
+							CurveType value2 = (CurveType)((KeyValuePair<string, int>)this.pl.SelectedItem).Value;
+							if (value2 == CurveType.None) {
+								trackEvent4.FadeIn.Length = Timecode.FromSeconds(0.0);
+								trackEvent4.FadeOut.Length = Timecode.FromSeconds(0.0);
+								if (flag8) {
+									trackEvent3.FadeIn.Length = Timecode.FromSeconds(0.0);
+									trackEvent3.FadeOut.Length = Timecode.FromSeconds(0.0);
+								}
+							} else {
+								Timecode timecode11 = flag2 ? Timecode.FromMilliseconds(this.fn) : Timecode.FromFrames((long)this.fo);
+								if (!checked5) {
+									trackEvent4.FadeIn.Length = timecode11;
+									trackEvent4.FadeOut.Length = timecode11;
+									if (flag8) {
+										trackEvent3.FadeIn.Length = timecode11;
+										trackEvent3.FadeOut.Length = timecode11;
+									}
+								}
+								trackEvent4.FadeIn.Curve = value2;
+								trackEvent4.FadeOut.Curve = value2;
+								trackEvent4.FadeIn.ReciprocalCurve = value2;
+								trackEvent4.FadeOut.ReciprocalCurve = value2;
+								if (flag8) {
+									trackEvent3.FadeIn.Curve = value2;
+									trackEvent3.FadeOut.Curve = value2;
+									trackEvent3.FadeIn.ReciprocalCurve = value2;
+									trackEvent3.FadeOut.ReciprocalCurve = value2;
+								}
+							}
+						}
+					}
+					if (flag6) {
+						pd3.D();
+						foreach (PD group in BF.anq) {
+							group.D();
+						}
+					}
+					BF.ano.UpdateUI();
+					BF.ano.UpdateUI();
+					ee.Clear();
+				}
+			} catch (Exception ex) {
+				BF.ano.UpdateUI();
+				string message = BF.A(ex, IH.A(12477), ex.Message, "");
+			}
+		}
+
+		private void C(object e, KeyEventArgs m) {
+			Keys keyCode = m.KeyCode;
+			// Tab is swallowed so focus stays in the box. Return applies the value, and every
+			// other key passes through.
+			if (keyCode != Keys.Tab) {
+				if (keyCode != Keys.Return) {
+					return;
+				}
+				this.NB(null, null);
+				m.Handled = true;
+				m.SuppressKeyPress = true;
+				return;
+			} else {
+				m.Handled = true;
+				m.SuppressKeyPress = true;
+				return;
+			}
+		}
+
+		private void D(object e, KeyEventArgs m) {
+			Keys keyCode = m.KeyCode;
+			if (keyCode != Keys.Tab) {
+				if (keyCode != Keys.Return) {
+					return;
+				}
+				this.A(0.0);
+				m.Handled = true;
+				m.SuppressKeyPress = true;
+				return;
+			} else {
+				m.Handled = true;
+				m.SuppressKeyPress = true;
+				return;
+			}
+		}
+
+		private void MB(object e, EventArgs m) {
+			J(false);
+		}
+
+		private void NB(object e, EventArgs m) {
+			this.A(0.0);
+		}
+
+		public void A(double e = 0.0) {
+			try {
+				// Zero means "reread the text box", so a literal 0 can't be passed to reformat
+				// zero. The text box value is used instead.
+				if (e.Equals(0.0)) {
+					e = double.Parse(this.sk.Text.Trim());
+				}
+				if (this.sj.Checked) {
+					this.sk.Text = string.Format(IH.A(12534), e);
+				} else {
+					// Convert.ToInt64 rounds to the nearest integer with halves going to even, so
+					// 2.5 gives 2 and 3.5 gives 4.
+					this.sk.Text = string.Format(IH.A(12547), Convert.ToInt64(e));
+				}
+			} catch {
+			}
+		}
+
+		private void OB(object e, EventArgs m) {
+			List<Q.c> list = new List<Q.c>();
+			using (new UndoBlock(IH.A(12558))) {
+				try {
+					// dm stays true for the whole rebuild and is reset in finally, even when an
+					// exception is caught.
+					this.dm = true;
+					using (IEnumerator<Marker> enumerator = BF.ano.Project.Markers.GetEnumerator()) {
+						while (enumerator.MoveNext()) {
+							Marker marker = enumerator.Current;
+							list.Add(new Q.c {
+								pos = marker.Position,
+								label = marker.Label,
+								itemtype = Q.c.L.A
+							});
+						}
+					}
+					using (IEnumerator<Region> enumerator2 = BF.ano.Project.Regions.GetEnumerator()) {
+						while (enumerator2.MoveNext()) {
+							Region region = enumerator2.Current;
+							list.Add(new Q.c {
+								pos = region.Position,
+								len = region.Length,
+								label = region.Label,
+								itemtype = Q.c.L.B
+							});
+						}
+					}
+					// The comparison delegate is created once and cached in wv.
+					if (wv == null) {
+						wv = new Comparison<Q.c>(B);
+					}
+					list.Sort(wv);
+					// Everything is cleared and then re-added in sorted order, so collection order
+					// matches the comparison. If the rebuild throws, the items already removed are
+					// not restored inside this method.
+					BF.ano.Project.Markers.Clear();
+					BF.ano.Project.Regions.Clear();
+					foreach (Q.c c in list) {
+						if (c.itemtype == Q.c.L.A) {
+							BF.ano.Project.Markers.Add(new Marker(c.pos, c.label));
+						} else {
+							BF.ano.Project.Regions.Add(new Region(c.pos, c.len, c.label));
+						}
+					}
+				} catch (Exception ex) {
+					string message = BF.A(ex, IH.A(12633), ex.Message, "");
+				} finally {
+					this.dm = false;
+				}
+			}
+		}
+
+		private void PB(object e, EventArgs m) {
+			if (this.dx.A(IH.A(12704)).aom) {
+				VB();
+			}
+			this.F(true);
+		}
+
+		private void A(object e, ItemCheckEventArgs m) {
+			// The checked list's item index is assumed to line up with the index in dx.
+			this.dx[m.Index].aom = (m.NewValue == CheckState.Checked);
+		}
+
+		private void QB(object e, EventArgs m) {
+			this.S(null, null);
+		}
+
+		private void RB(object e, EventArgs m) {
+			VG vg = new VG();
+			vg.aty = this;
+			DialogResult result = vg.ShowDialog(this);
+			if (vg.A != null) {
+				ed.Add(vg.A);
+			}
+			vg.Close();
+			this.QD();
+			GD();
+		}
+
+		private void SB(object e, EventArgs m) {
+			NB nb = (NB)this.ot.SelectedItem;
+			if (MessageBox.Show(this, IH.A(12737) + nb.Title + IH.A(12802), IH.A(12875), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Cancel) {
+				return;
+			}
+			int inx = ed.A(nb);
+			this.QD();
+			// Selecting index 0 first forces a change event before reselecting. If inx is now out
+			// of range, the exception is swallowed and index 0 remains selected.
+			this.ot.SelectedIndex = 0;
+			try {
+				this.ot.SelectedIndex = inx;
+			} catch {
+			}
+		}
+	}
+}

@@ -1,0 +1,396 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Drawing;
+
+using A;
+
+namespace A
+{
+
+	/// <summary>
+	/// Keeps a list of NF items in step with either a CheckedListBox or a ListView. List index i is
+	/// taken to be control row i, so items must be added and removed through this list and then
+	/// pushed to the control with Update.
+	/// </summary>
+	public sealed class RF : System.Collections.Generic.List<NF>
+	{
+		public OF Mode;
+		private bool _checkedFlag;
+		private bool _updateFlag;
+		public CheckedListBox CheckedListBox;
+		public ListView ListView;
+		public delegate void QF(string ItemName, ItemCheckEventArgs e);
+		private static RF _opts;
+		public event QF ItemCheckEv;
+		public static RF Opts{ get { return _opts; } set { _opts = value; }}
+		private ToolTip tt = new ToolTip();
+		private Timer ttTimer = new Timer();
+		/// <summary>
+		/// -1 means no row has shown a tooltip yet, so the first row hovered always builds one.
+		/// </summary>
+		private int ttPrevIndex = -1;
+
+		public enum OF
+		{
+			None,
+			Checked_List_Box,
+			List_View_Control,
+		}
+
+		/// <summary>
+		/// A null control throws here rather than failing later inside an event handler.
+		/// </summary>
+		public RF ( CheckedListBox f )
+		{
+			if(f==null)throw new InvalidOperationException();
+
+			CheckedListBox = f;
+			CheckedListBox.ItemCheck += Handle_CheckedListBox_ItemCheck_Event;
+			CheckedListBox.MouseMove += Handle_CheckedListBox_MouseMove_Event;
+			Mode = OF.Checked_List_Box;
+
+			tt.InitialDelay = 750;
+			// One-shot timer. It turns itself off, then attaches the text kept in the tooltip's
+			// Tag, which gives the 600 ms hover delay set in the mouse handler.
+			ttTimer.Tick += (s,o)=>{
+				ttTimer.Enabled = false;
+				PF ptt = tt.Tag as PF;
+				if(ptt != null)tt.SetToolTip(ptt.Control,ptt.Text);
+			};
+
+		}
+
+		/// <summary>
+		/// Forces a headerless details view with checkboxes and single selection, so each item
+		/// shows as one checkable row.
+		/// </summary>
+		public RF (  ListView f )
+		{
+			if(f==null)throw new InvalidOperationException();
+
+			ListView = f;
+			ListView.View = View.Details;
+			ListView.CheckBoxes = true;
+			ListView.FullRowSelect = true;
+			ListView.MultiSelect = false;
+			ListView.LabelEdit = false;
+			ListView.LabelWrap = false;
+			ListView.HeaderStyle = ColumnHeaderStyle.None;
+			ListView.ItemCheck += Handle_CheckedListBox_ItemCheck_Event;
+			ListView.MouseMove += Handle_CheckedListBox_MouseMove_Event;
+			tt.InitialDelay = 750;
+			Mode = OF.List_View_Control;
+
+
+			ttTimer.Tick += (s,o)=>{
+				ttTimer.Enabled = false;
+				PF ptt = tt.Tag as PF;
+				if(ptt != null)tt.SetToolTip(ptt.Control,ptt.Text);
+			};
+
+
+		}
+
+		/// <summary>
+		/// False for an empty list.
+		/// </summary>
+		public bool AnyChecked
+		{
+			get
+			{
+				bool retValue = false;
+				foreach(NF x in this)
+				{
+					if(x.Checked)
+					{
+						retValue = true;
+						break;
+					}
+				}
+				return retValue;
+			}
+		}
+
+		/// <summary>
+		/// True for an empty list, since no item is unchecked.
+		/// </summary>
+		public bool AllChecked
+		{
+			get
+			{
+				bool retValue = true;
+				foreach(NF x in this)
+				{
+					if(!x.Checked)
+					{
+						retValue = false;
+						break;
+					}
+				}
+				return retValue;
+			}
+		}
+
+		public void AllUnchecked ()
+		{
+			foreach(NF x in this)
+			{
+				x.Checked = false;
+			}
+			Refresh();
+		}
+
+		//CATCH CHECKLISTBOX MOUSEMOVE EVENT
+
+		private void Handle_CheckedListBox_MouseMove_Event  (object sender,MouseEventArgs e)
+		{
+
+
+			// No control is bound, so there is nothing to hit-test.
+			if(Mode == OF.None)
+			{
+				return;
+			}
+
+			try
+			{
+
+				// Over empty ListView space GetItemAt returns null. The catch below swallows the
+				// exception, so blank areas do nothing.
+				int i = Mode == OF.Checked_List_Box ? (CheckedListBox.IndexFromPoint(e.Location)) : (GetListViewItemAtEvent(e.Location).Index);
+				int count = Mode == OF.Checked_List_Box ? (CheckedListBox.Items.Count) : (ListView.Items.Count);
+
+
+
+				if(i > -1 && i < count)
+				{
+					// The tooltip is rebuilt only when the pointer enters a different row;
+					// otherwise every mouse move would restart the delay.
+					if(ttPrevIndex != i)
+					{
+						ttPrevIndex=i;
+						string tt_txt = this[i].ToolTipText;
+						if(!string.IsNullOrEmpty(tt_txt))
+						{
+
+							// A ToolTipTime of -1 means the 5000 ms default display time is used.
+							int from_item = this[i].ToolTipTime;
+							// A new ToolTip is made for each row so the last row's text and delays
+							// don't carry over.
+							tt.Dispose();
+							tt = new ToolTip();
+							tt.AutoPopDelay = from_item!=-1?from_item:5000;
+							Control c = Mode == OF.Checked_List_Box ? (Control)CheckedListBox : (Control)ListView;
+							tt.Tag = new PF(c, tt_txt);
+							tt.InitialDelay = 0;
+							ttTimer.Interval = 600;
+							ttTimer.Enabled = true;
+						}
+					}
+				}
+			}catch
+			{
+			}
+
+		}
+
+		private sealed class PF
+		{
+			public Control Control;
+			public string Text = "";
+			public PF(Control c,string t)
+			{
+				Control=c; Text=t;
+			}
+		}
+
+		private ListViewItem GetListViewItemAtEvent(Point p)
+		{
+			return ListView.GetItemAt(p.X,p.Y);
+		}
+
+		/// <summary>
+		/// Changes on disabled items are undone by restoring the current value, except while
+		/// Refresh sets state from code (_updateFlag). While Update repopulates (_checkedFlag),
+		/// listeners aren't called.
+		/// </summary>
+		private void Handle_CheckedListBox_ItemCheck_Event ( object sender , ItemCheckEventArgs e )
+		{
+			if(!this[e.Index].Enabled && !_updateFlag)
+			{
+				e.NewValue = e.CurrentValue; 	//cannot change as any state change is not allowed on this control.
+				return;
+			}
+			else if(ItemCheckEv != null && !_checkedFlag)
+			{
+				// With undo grouping on, everything the listener changes is wrapped in one XF
+				// session on the undo host.
+				if(!BF.UndoGrouping)
+				{
+					using(new MF())ItemCheckEv(this[e.Index].ControlName, e);
+				}
+				else
+				{
+					using(new XF(BF.UndoHost,"Sync Undo group "))
+					{
+						using(new MF())ItemCheckEv(this[e.Index].ControlName, e);
+					}
+				}
+			}
+
+		}
+
+		/// <summary>
+		/// Copies only text, name and check state. Tooltip text is emptied, time set to -1 and
+		/// every copy enabled.
+		/// </summary>
+		public void AddRange(RF cr)
+		{
+			for(int i=0;i<cr.Count;i++)
+			{
+				this.Add(new NF(cr[i].ItemText,cr[i].ControlName,cr[i].Checked,"",-1,true));
+			}
+		}
+
+		/// <summary>
+		/// Matches by ControlName and skips names not found here. The control isn't refreshed.
+		/// </summary>
+		public void RestoreFrom(RF from)
+		{
+			foreach(NF x in from)
+			{
+				NF dst = this[x.ControlName];
+				if(dst!=null)
+				{
+					dst.Checked = x.Checked;
+				}
+			}
+		}
+
+		public void Refresh ()
+		{
+
+			try
+			{
+
+
+				int i=0;
+				// Set before touching check states so the ItemCheck handler lets disabled items
+				// change too.
+				_updateFlag = true;
+				switch(this.Mode)
+				{
+				case OF.Checked_List_Box:
+					CheckedListBox.BeginUpdate();
+					foreach(NF x in this)
+					{
+						CheckedListBox.SetItemCheckState(i,x.Checked?CheckState.Checked:CheckState.Unchecked);
+						i++;
+					}
+					CheckedListBox.EndUpdate();
+					break;
+				case OF.List_View_Control:
+					ListView.BeginUpdate();
+					foreach(NF x in this)
+					{
+
+						ListView.Items[i].Checked = x.Checked;
+						// Disabled items are shown in grey text.
+						ListView.Items[i].UseItemStyleForSubItems = x.Enabled;
+						ListView.Items[i].ForeColor = x.Enabled ? SystemColors.WindowText : SystemColors.GrayText;
+						i++;
+                    }
+					ListView.EndUpdate();
+					ListView.Refresh();
+					break;
+				}
+			}catch
+			{
+			}finally
+			{
+				// Cleared in finally so an exception can't leave disabled items editable.
+				_updateFlag = false;
+			}
+
+
+
+
+
+		}
+
+		/// <summary>
+		/// Rebuilds all control rows from the list, then Refresh applies check and enabled state.
+		/// </summary>
+		public void Update ()
+		{
+
+			try{
+				if(CheckedListBox==null && ListView==null)return;
+
+				switch(this.Mode)
+				{
+				case OF.Checked_List_Box:
+					CheckedListBox.SuspendLayout();
+					CheckedListBox.Items.Clear();
+					CheckedListBox.DisplayMember = "ItemText";
+					// Stops ItemCheck listeners from firing while rows are added again.
+					_checkedFlag=true;
+					foreach(NF x in this)
+					{
+                        int idx = CheckedListBox.Items.Add(x); 
+						CheckedListBox.SetItemCheckState(CheckedListBox.Items.Count-1,x.Checked ? CheckState.Checked : CheckState.Unchecked);
+					}
+					CheckedListBox.ResumeLayout();
+					_checkedFlag=false;
+					break;
+				case OF.List_View_Control:
+					ListView.BeginUpdate();
+					ListView.Items.Clear();
+					_checkedFlag = true;
+					int i=0;
+					foreach(NF x in this)
+					{
+						ListViewItem item = new ListViewItem();
+						item.Tag = x;
+						item.Checked = x.Checked;
+						item.Text = x.DisplayString;
+						ListViewItem li = ListView.Items.Add(item);
+						++i;
+					}
+					ListView.EndUpdate();
+					// Done after EndUpdate so the column width fits every item.
+					ListView.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
+					_checkedFlag=false;
+					break;
+				}
+				Refresh();
+			}catch(Exception err)
+			{
+				string dr = BF.MxMessageBox( err, "", err.ToString(), "");
+			}
+
+		}
+
+		/// <summary>
+		/// Linear search by ControlName. With duplicate names the first match wins; returns null if
+		/// none match.
+		/// </summary>
+		public NF this [ string s ]
+		{
+			get
+			{
+				foreach(NF x in this)
+				{
+					if(x.ControlName == s)
+					{
+						return x;
+					}
+				}
+				return null;
+			}
+		}
+
+
+	}
+}

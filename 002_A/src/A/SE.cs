@@ -1,0 +1,53 @@
+using System;
+using Sony.Vegas;
+
+namespace A
+{
+    /// <summary>
+    /// Represents a <see cref="bustrack"/> that can be used instead of a <see cref="RE.track"/> in executing action.
+    /// </summary>
+    public sealed class SE : RE
+    {
+
+        #region Fields
+
+        private BusTrack _bustrack;
+
+        #endregion Fields
+
+
+        #region Constructors (1)
+
+        public SE(BusTrack bustr)
+        {
+            bustrack = bustr;
+        }
+        #endregion Constructors
+
+        #region Properties (4)
+
+        public BusTrack bustrack { get { return _bustrack; } set { _bustrack = value; } }
+        public bool IsVideo { get { return bustrack.IsVideo(); } }
+        public bool IsAudio { get { return bustrack.IsAudio(); } }
+
+        /// <summary>
+        /// Hides rather than overrides RE.DisplayText, so an SE reference typed as RE shows the
+        /// base text.
+        /// </summary>
+        public new string DisplayText
+        {
+            get
+            {
+                string x = " - ";
+                if (bustrack.IsVideo())
+                    x = "Bus - Video";
+                else if (bustrack.IsAudio())
+                    x = "Bus - Audio";
+
+                // A bus that is neither video nor audio displays "-".
+                return x.Trim();
+            }
+        }
+        #endregion Properties
+    }
+}

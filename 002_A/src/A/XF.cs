@@ -1,0 +1,55 @@
+using System;
+using System.Windows.Forms;
+
+namespace A
+{
+    //using(new XF(control,"some text here")){blocking code here}
+
+    public sealed class XF : IDisposable
+    {
+        private string sessionText="";
+        private ToolStripStatusLabel lbl;
+        private UC C;
+        /// <summary>
+        /// Shows txt through the UC control. The previous text comes back by ref into sessionText
+        /// and is put back on Dispose.
+        /// </summary>
+        public XF (UC ct,string txt)
+        {
+            C=ct;
+            C.MxWSTS(txt,ref sessionText);
+        }
+        /// <summary>
+        /// sessionText stays empty, so Dispose leaves the label blank.
+        /// </summary>
+        public XF (ToolStripStatusLabel l)
+        {
+            lbl=l;
+            lbl.Text="";
+        }
+        /// <summary>
+        /// Keeps the label's current text so Dispose can put it back.
+        /// </summary>
+        public XF (ToolStripStatusLabel l,string wait_txt)
+        {
+            lbl=l;
+            sessionText = l.Text;
+            lbl.Text=wait_txt;
+        }
+
+        public string Text{get{return lbl.Text;} set{lbl.Text=value;}}
+
+        public void Dispose()
+        {
+            if(C!=null)
+            {
+				string ddd = "";
+				C.MxWSTS(sessionText,ref ddd);
+            }
+            else
+            {
+                lbl.Text=sessionText;
+            }
+        }
+    }
+}

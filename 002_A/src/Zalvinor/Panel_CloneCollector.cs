@@ -1,0 +1,728 @@
+using System;
+using System.Runtime.InteropServices;
+using Sony.Vegas;
+using System.Windows.Forms;
+using RicherTextBox;
+using System.Xml.Serialization;
+using AxWMPLib;
+using System.IO;
+using Zalvinor;
+using Un4seen.Bass;
+
+namespace Zalvinor
+{
+	public sealed partial class Panel_CloneCollector:UserControl
+	{
+		public void SC()
+		{
+			TreeView tv = mh;
+			if ( tv.SelectedNode == null )
+				return;
+			PlugInEntry re = tv.SelectedNode.Tag as PlugInEntry;
+			if ( re == null )
+				return;
+			PlugInNode pin = re.PlugIn();
+			AddPlugin au = new AddPlugin( new PlugInEntry( ref pin, re.OptionType ) );
+			au.sep_panel_AddUpdate = this;
+			au.ShowParameterWindow_Init = gp;
+			DialogResult dr = au.ShowDialog(this);
+			// Reads back the parameter-window setting so that the next dialog opens the same way.
+			gp = au.ShowParameterWindow_Init;
+			try
+			{
+				// Closing a dialog that has already closed may throw, so this error is ignored.
+				au.Close();
+			}
+			catch {}
+			if ( dr == DialogResult.Cancel )
+				return;
+			ape.UpdatePlugIn( re, au.Option );
+			UpdateListView();
+		}
+		
+		[DllImport("user32.dll", EntryPoint = "PeekMessage", CharSet = CharSet.Auto)]
+		private static extern bool PeekMessage([In, Out] ref MSG msg, HandleRef hwnd, int msgMin, int msgMax, int remove);
+		
+		void CloneCollector(bool isToSelectedItemsOnly, Button sourceButtonToPositionProgressBar)
+		{
+			try
+			{
+				Random rnd = new Random();
+				Random rnd2 = new Random();
+				
+				int loadedrnd = -1;
+				int loadedrnd2 = -1;
+				int loadedrnd1 = -1;
+				PlugInNode pin = null;
+				
+				this.Refresh();
+				GC.Collect();
+				Track track = ((TrackItem)md.SelectedItem).track;
+				int removexsteps = 0;
+				int n = track.Events.Count;
+				
+				if(n>=50)
+				{
+					li.Minimum = 0;
+					li.Maximum = 100;
+					li.Step = 1;
+					li.Value = 0;
+					li.Size = sourceButtonToPositionProgressBar.Size;
+					li.Location = sourceButtonToPositionProgressBar.Location;
+					li.Visible = true;
+					li.Refresh();
+				}
+				try
+				{
+					try
+					{
+						PlugInSelection transitionCollection = null;
+						if ( lr.Checked )
+						{
+							if ( to.Checked )
+							{
+								transitionCollection = new PlugInSelection(ape, PlugInEntry.PlugInOptionType.otTransition);
+								// Random mode from the list needs at least two transitions, so
+								// that the spacing rule in the pick loop can ever be met.
+								if (transitionCollection.Count < 2)
+								{
+									DialogResult dr = MessageBox.Show(this, "(Single Transition!)\r\r To clone events with transition enabled, at least 2 transition effects\rshould be present in the list. Else holnode aren't enough \rto clone with the different positions.\r\r", "TimelineTools message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+									return;
+								}
+							}
+						}
+						using ( new StatusLine(kc, "") )
+						{
+							int SkipRandomStreaks = 0;
+							bool doMarkers = tp.Checked;
+							foreach (TrackEvent evt in track.Events) {
+								if ( n >= 50 )
+								{
+									removexsteps++;
+									// The bar moves one step after every n/100 + 1 events. With
+									// 250 events it steps after every 3rd event, so a bar with a
+									// maximum of 100 reaches about 83. Below 50 events the bar
+									// stays hidden and is never stepped.
+									if ( removexsteps > n/100 )
+									{
+										li.PerformStep();
+										li.Refresh();
+										removexsteps = 0;
+									}
+								}
+								if (!isToSelectedItemsOnly || evt.Selected) {
+									VideoEvent v = (VideoEvent)evt;
+									Effect veP = null;
+									if ( !lr.Checked )
+									{
+										foreach (PlugInEntry re in ape )
+										{
+											// In copy mode every entry must have a real preset.
+											// This is checked for each event, and the return stops
+											// the whole run, leaving any events already changed as
+											// they are.
+											if ( string.IsNullOrEmpty(re.Preset) || re.Preset.Equals("(none)"))
+											{
+												DialogResult dr = MessageBox.Show(this, "The timeline events has 1 or more transition plug-ins with no Preset!\r The \"Add\" item highlighted, has no Preset set. No Preset mean no effect.\r\r", "Missing preset", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+												return;
+											}
+										}
+									}
+									if ( !lr.Checked )
+									{
+										int fadeins = 0;
+										int fadeoffs = 0;
+										int trans = 0;
+										foreach (PlugInEntry re in ape )
+										{
+											if ( re.OptionType == PlugInEntry.PlugInOptionType.otTransition )
+											{
+												trans++;
+												if ( re.FadeIn )
+													fadeins++;
+												if ( re.FadeOut )
+													fadeoffs++;
+											}
+										}
+										// Copy mode allows at most two transition entries, with at
+										// most one fade-in and one fade-out.
+										if ( trans > 2 || fadeoffs > 1 || fadeins > 1 )
+										{
+											DialogResult dr = MessageBox.Show(this, "The timeline events has too many transition plug-ins! Only 2 transition is active, and only 1 FadeIn and 1 FadeOut !\r A transition effects and same transition type it's check twice!\r\r", "TimelineTools message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+											return;
+										}
+										foreach (PlugInEntry re in ape )
+										{
+											switch ( re.OptionType )
+											{
+												case PlugInEntry.PlugInOptionType.otNotSupported:
+												case PlugInEntry.PlugInOptionType.otFX:
+													
+													bool unusedbadMistake = EffectCloner.CloneRealEffects( doMarkers, v, pin, re, false, ClonePosition.None, null);
+													break;
+												case PlugInEntry.PlugInOptionType.otTransition:
+													if ( !lr.Checked )
+													{
+														if (re.FadeIn)
+														{
+															v.FadeIn.Length = re.Time;
+															// The transition is set only if the stored preset
+															// name exists in the plug-in. Errors from applying
+															// it are ignored, so the event keeps whatever fade
+															// it had.
+															foreach ( EffectPreset ep in re.PlugIn().Presets )
+															{
+																if ( ep.Name.Equals(re.Preset) )
+																{
+																	try
+																	{
+																		veP = new Effect(re.PlugIn());
+																		v.FadeIn.Transition = veP;
+																		veP.Preset = re.Preset;
+																	}
+																	catch {}
+																	veP = null;
+																	break;
+																}
+															}
+														}
+														if (re.FadeOut)
+														{
+															v.FadeOut.Length = re.Time;
+															foreach ( EffectPreset ep in re.PlugIn().Presets )
+															{
+																if ( ep.Name.Equals(re.Preset) )
+																{
+																	try
+																	{
+																		veP = new Effect(re.PlugIn());
+																		v.FadeOut.Transition = veP;
+																		veP.Preset = re.Preset;
+																	}
+																	catch {}
+																	veP = null;
+																	break;
+																}
+															}
+														}
+													}
+													break;
+											}
+										}
+									}
+									else
+									{
+										try
+										{
+											double rndNum = double.Parse( lo.Text.Trim() );
+											// The typed value counts frames when lm is checked and
+											// seconds otherwise. For example, 1.5 becomes 1500 ms,
+											// and in frame mode it is cut down to 1 frame.
+											Timecode TtoUse = lm.Checked ? Timecode.FromFrames((long)rndNum) : Timecode.FromMilliseconds(rndNum*1000);
+											int rndNum1 = 0;
+											int rndNum2 = 0;
+											int rndNum3 = 0;
+											// A length of zero, typed or parsed, becomes 30
+											// frames, so a fade never gets zero length.
+											if( TtoUse == Timecode.FromFrames(0) )
+											{
+												TtoUse = Timecode.FromFrames(30);
+											}
+											if ( lr.Checked )
+											{
+												if ( to.Checked )
+												{
+													rndNum2=0;
+													// Picks a random list index that is at least 2 away
+													// from the previous pick. After about 7 tries it
+													// takes the last index drawn, so a short list cannot
+													// loop forever.
+													do
+													{
+														rndNum3 = Math.Abs(rnd.Next(transitionCollection.Count));
+														if ( rndNum2 > 5 )
+															break;
+														rndNum2++;
+													}
+													while ( Math.Abs(loadedrnd - rndNum3) < 2 );
+
+													loadedrnd = rndNum3;
+													PlugInEntry re = transitionCollection[rndNum3];
+													if( lq.CheckState == CheckState.Checked || ( lq.CheckState == CheckState.Indeterminate && re.FadeIn ) )
+													{
+														veP = new Effect(re.PlugIn());
+														
+														v.FadeIn.Transition = veP;
+														// Checked always uses the typed length.
+														// Indeterminate is applied only to entries flagged
+														// FadeIn, and uses the entry's own time if it is
+														// positive, else the typed length.
+														v.FadeIn.Length = lq.CheckState == CheckState.Checked ? TtoUse : re.Time > Timecode.FromFrames(0) ? re.Time : TtoUse;
+														veP.Preset = re.Preset;
+													}
+
+													// This follows the same rule as the fade-in, with lp
+													// and the entry's FadeOut flag.
+													if( lp.CheckState == CheckState.Checked || ( lp.CheckState == CheckState.Indeterminate && re.FadeOut ) )
+													{
+														// When the dx option is enabled, the fade-out gets
+														// its own random pick from the list. Otherwise it
+														// reuses the entry chosen for the fade-in.
+														if( dx.GetOption("").Enabled )
+														{
+															rndNum2=0;
+															do
+															{
+																rndNum3 = Math.Abs(rnd.Next(transitionCollection.Count));
+																if ( rndNum2 > 5 )
+																	break;
+																rndNum2++;
+															} while ( Math.Abs(loadedrnd - rndNum3) < 2 );
+
+															loadedrnd = rndNum3;
+															re = transitionCollection[rndNum3];
+														}
+
+														veP = new Effect(re.PlugIn());
+														v.FadeOut.Transition = veP;
+														v.FadeOut.Length = lp.CheckState == CheckState.Checked ? TtoUse : re.Time > Timecode.FromFrames(0) ? re.Time : TtoUse;
+														veP.Preset = re.Preset;
+													}
+												}
+											}
+											if ( lr.Checked && !to.Checked )
+											{
+												if( lk.Checked )
+												{
+													if( lq.Checked )
+													{
+														SkipRandomStreaks ++;
+														// This draws from every transition plug-in in the
+														// host. Container nodes are redrawn, and so is the
+														// index used just before. After 6 redraws the last
+														// index is kept, even if it is a container.
+														rndNum3 = rnd.Next( 0, Host.Vegas.Transitions.Count );
+														rndNum2 = 0;
+														while( loadedrnd == rndNum3 || Host.Vegas.Transitions[rndNum3].IsContainer )
+														{
+															rndNum3 = Math.Abs(rnd.Next( 0, Host.Vegas.Transitions.Count ));
+															rndNum2++;
+															if ( rndNum2 > 5 )
+																break;
+														}
+
+														loadedrnd = rndNum3;
+														pin = Host.Vegas.Transitions[rndNum3];
+														veP =new Effect( pin );
+
+														v.FadeIn.Transition = veP;
+														v.FadeIn.Length = TtoUse;
+
+														// Preset index 0 is never drawn here. Presets named
+														// "Cross Dissolve" (case ignored), names containing
+														// "Hold", and the previous preset index are redrawn,
+														// for up to 6 tries.
+														if ( pin.Presets.Count > 2 )
+														{
+															rndNum1 = Math.Abs( rnd2.Next( 1, pin.Presets.Count ));
+															rndNum2 = 0;
+															while ( loadedrnd1 == rndNum1 || ( veP.Presets[rndNum1].Name.Equals("Cross Dissolve", StringComparison.CurrentCultureIgnoreCase) || veP.Presets[rndNum1].Name.Contains("Hold") ) )
+															{
+																rndNum1 = Math.Abs( rnd2.Next( 1, pin.Presets.Count ));
+																rndNum2++;
+																if ( rndNum2 > 5 )
+																	break;
+															}
+														}
+														else
+														{
+															// With exactly two presets the second is used, and
+															// with one preset the first is used.
+															rndNum1 = pin.Presets.Count > 1 ? 1 : 0;
+														}
+														loadedrnd1 = rndNum1;
+
+														veP.Preset = veP.Presets[rndNum1].Name;
+														veP = null;
+													}
+													if( lp.Checked )
+													{
+														SkipRandomStreaks ++;
+														if( dx.GetOption("").Enabled )
+														{
+															rndNum3 = Math.Abs( rnd.Next( 0, Host.Vegas.Transitions.Count ));
+															rndNum2 = 0;
+															// The fade-out avoids both the last fade-out pick
+															// and the fade-in pick. It allows up to 11 redraws.
+															while( loadedrnd2 == rndNum3 || loadedrnd == rndNum3 || Host.Vegas.Transitions[rndNum3].IsContainer )
+															{
+																rndNum3 = Math.Abs( rnd.Next( 0, Host.Vegas.Transitions.Count ));
+																rndNum2++;
+																if ( rndNum2 > 10 )
+																	break;
+															}
+
+															loadedrnd2 = rndNum3;
+															pin = Host.Vegas.Transitions[rndNum3];
+															veP =new Effect( pin );
+															v.FadeOut.Transition = veP;
+															v.FadeOut.Length = TtoUse;
+
+															if ( pin.Presets.Count > 2 )
+															{
+																rndNum1 = Math.Abs( rnd2.Next( 1, pin.Presets.Count ));
+																rndNum2 = 0;
+																while ( loadedrnd1 == rndNum1 || ( veP.Presets[rndNum1].Name.Equals("Cross Dissolve", StringComparison.CurrentCultureIgnoreCase) || veP.Presets[rndNum1].Name.Contains("Hold") ) )
+																{
+																	rndNum1 = Math.Abs( rnd2.Next( 1, pin.Presets.Count ));
+																	rndNum2++;
+																	if ( rndNum2 > 5 )
+																		break;
+																}
+															}
+															else
+															{
+																rndNum1 =  pin.Presets.Count > 1 ? 1 : 0;
+															}
+															loadedrnd1 = rndNum1;
+															veP.Preset = veP.Presets[rndNum1].Name;
+															veP = null;
+														}
+														else
+														{
+															
+															// This reuses the transition index and preset index
+															// left by the last random pick, which is this
+															// event's fade-in when lq is checked. A preset index
+															// taken from a different plug-in may be out of
+															// range, and the error then goes to the catch below.
+															pin = Host.Vegas.Transitions[rndNum3];
+															veP =new Effect( pin );
+															v.FadeOut.Transition = veP;
+															veP.Preset = veP.Presets[rndNum1].Name;
+															v.FadeOut.Length = TtoUse;
+															veP = null;
+														}
+													}
+												}
+											}
+											// Forces a collection after every 200 random
+											// assignments. Many Effect objects are created per
+											// run.
+											if ( SkipRandomStreaks > 200 )
+											{
+												SkipRandomStreaks = 0;
+												GC.Collect();
+											}
+										}
+										catch	(Exception ex)
+										{
+											// An error on one event is shown in the status text,
+											// and the loop goes on with the next event.
+											eh.Text = "!error!! do not apply this step! - " + ex.Message;
+										}
+									}
+								}
+							}
+							this.Refresh();
+							GC.Collect();
+						}
+					}
+					catch (Exception ex)
+					{
+						eh.Text = "!error!! do not apply this step! - " + ex.Message;
+					}
+				}
+				finally
+				{
+					// Hides the progress bar even when the run returns early or fails.
+					li.Visible = false;
+				}
+			}
+			catch (Exception ex)
+			{
+				string s = Host.ReportException(ex, "TimelineTools - CloneCollector", ex.Message, "");
+			}
+		}
+		
+		
+		void BuildTransitionOrFX(object o, EventArgs e)
+		{
+			try
+			{
+				using ( new StatusLine(kc, "") )
+				{
+					Track track = ((TrackItem)md.SelectedItem).track;
+					
+					foreach (TrackEvent trackEvent in track.Events)
+					{
+						if(trackEvent.Selected)
+						{
+							VideoEvent v = (VideoEvent)trackEvent;
+							
+							
+							ape.ClearEntries();
+							foreach ( Effect ef in v.Effects )
+							{
+								try
+								{
+									PlugInEntry rf = new PlugInEntry();
+									rf.Name = ef.PlugIn.Name;
+									rf.tip = ef.PlugIn.Name;
+									rf.Preset =null;
+									rf.Time = new Timecode(0d);
+									ape.Add(rf);
+									
+									int keyframePosition =0;
+									foreach ( Keyframe k in ef.Keyframes )
+									{
+										// The first keyframe is skipped because the base entry
+										// above already stands for position zero.
+										if ( keyframePosition++ != 0)
+										{
+											rf = new PlugInEntry();
+											rf.Name = ef.PlugIn.Name;
+											rf.tip = ef.PlugIn.Name;
+											rf.Preset =null;
+											rf.Time = k.Position;
+
+											ape.Add(rf);
+										}
+
+
+									}
+								}
+								catch {}
+							}
+							if (trackEvent.FadeIn.Transition!=null)
+							{
+								try
+								{
+									Effect tr = trackEvent.FadeIn.Transition as Effect;
+									if ( tr != null )
+									{
+										PlugInNode pin = Host.Vegas.Transitions.GetChildByName(tr.PlugIn.Name);
+										PlugInEntry e1 = new PlugInEntry(ref pin, PlugInEntry.PlugInOptionType.otTransition);
+										e1.Name = ((Effect)trackEvent.FadeIn.Transition).PlugIn.Name;
+										// Collected transitions get "(none)" as preset. Running
+										// copy mode on them is refused until a preset is chosen.
+										e1.Preset = "(none)";
+										e1.Time = trackEvent.FadeIn.Length;
+										e1.FadeIn = true;
+										ape.Add(e1);
+									}
+								} catch {}
+							}
+							if (trackEvent.FadeOut.Transition!=null)
+							{
+								try
+								{
+									Effect tr = trackEvent.FadeOut.Transition as Effect;
+									if ( tr != null )
+									{
+										PlugInNode pin = Host.Vegas.Transitions.GetChildByName( tr.PlugIn.Name);
+										PlugInEntry e1 = new PlugInEntry(ref pin,PlugInEntry.PlugInOptionType.otTransition);
+										e1.Name = ((Effect)trackEvent.FadeOut.Transition).PlugIn.Name;
+										e1.Preset = "(none)";
+										e1.Time = trackEvent.FadeOut.Length;
+										e1.FadeOut = true;
+										ape.Add(e1);
+									}
+								} catch {}
+							}
+							UpdateListView();
+							// Only the first selected event is collected. The list is cleared for
+							// it and then filled.
+							break;
+						}
+					}
+				}
+			}
+			
+			catch (Exception ex)
+			{
+				eh.Text = "!error!! do not apply this step! - " + ex.Message;
+			}
+		}
+		
+		void OpenFile(object o, EventArgs e)
+		{
+			OpenFileDialog ofd = new OpenFileDialog();
+			ofd.Filter = "XML Data Files|*.xcf|All Files|*.*";
+			ofd.AddExtension = true;
+			ofd.DefaultExt = ".xcf";
+			ofd.CheckFileExists = true;
+			ofd.CheckPathExists = true;
+			ofd.InitialDirectory = FileName;
+			ofd.FileName = FileName;
+			DialogResult dr = ofd.ShowDialog(this);
+			if(dr==DialogResult.Cancel) return; // clicked cancel...
+			FileName = ofd.FileName;
+			try
+			{
+				bool isGood = DataFilesOperations.IsFileValid(this.FileName);
+				
+				Folders fs = DataFilesOperations.LoadNodeByName(XmlFileNameTracks,true);
+				if ( fs != null )
+				{
+					ape.ClearEntries();
+					FolderList nodes = fs.NodeS();
+					foreach ( Folders sNode in nodes )
+					{
+						try
+						{
+							PlugInEntry				Creplw		=		null;
+							PlugInEntry.PlugInOptionType pluCreplw  	=  	sNode.NodeV<PlugInEntry.PlugInOptionType>("OptionType", PlugInEntry.PlugInOptionType.otNotSupported);
+							string 			Stback		=		sNode.NodeV<string>("Name");
+							if ( !string.IsNullOrEmpty( Stback ) )
+							{
+								// Entries whose plug-in name is missing in this host are dropped
+								// quietly. So is any node that fails to read.
+								PlugInNode aplu = Host.Vegas.PlugIns.GetChildByName(Stback);
+								if ( aplu != null )
+								{
+									Creplw = new PlugInEntry(ref aplu, pluCreplw);
+									if ( Creplw != null )
+									{
+										Creplw.Name								= Stback;
+										Creplw.Preset							= sNode.NodeV<string>("Preset", "");
+										// An empty stored preset becomes null, the same as entries
+										// collected from effects.
+										Creplw.Preset							= string.IsNullOrEmpty(Creplw.Preset) ? null : Creplw.Preset;
+										// Load reverses the save. 2000 ms is stored as 2000000 and
+										// read back as 2000000 / 1000, which is 2000.
+										Creplw.Time								= new Timecode(sNode.NodeV<double>("TimecodeDuration")/1000);
+										// When a node has no fade flags, the entry loads as a
+										// fade-in and not a fade-out.
+										Creplw.FadeIn							= sNode.NodeV<bool>("IsFadein", true);
+										Creplw.FadeOut							= sNode.NodeV<bool>("IsFadeOut", false);
+										ape.Add(Creplw);
+									}
+								}
+							}
+						}
+						catch {}
+					}
+					UpdateListView();
+				}
+			}
+			catch
+			{
+				DialogResult dr1 = MessageBox.Show("Loading cancelled! File don't contain track\r or transition informations","TimelineTools - load error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+		}
+		
+		void SaveFile(object o, EventArgs e)
+		{
+			SaveFileDialog sfd = new SaveFileDialog();
+			sfd.Filter = "XML Data Files|*.xcf|All Files|*.*";
+			sfd.AddExtension = true;
+			sfd.DefaultExt = ".xcf";
+			sfd.CheckPathExists = true;
+			sfd.FileName = "";
+			sfd.InitialDirectory = FilterNom;
+			
+			DialogResult dr = sfd.ShowDialog(this);
+			if(dr==DialogResult.Cancel) return; // clicked cancel...
+			try
+			{
+				FileName = sfd.FileName;
+				Folders fs = DataFilesOperations.LoadNodeByName(XmlFileNameTracks,true);
+				if ( fs != null )
+				{
+					fs.ClearNodes();
+					fs.SetNodeV( "Count", ape.Count );
+					foreach ( PlugInEntry r1 in ape )
+					{
+						Folders r2 = fs.AddEntryNode( "track" );
+						if ( r2 != null )
+						{
+							r2.SetNodeV( "Name", r1.Name );
+							r2.SetNodeV( "Preset", r1.Preset );
+							// The length is stored as milliseconds times 1000, which Load divides
+							// back down.
+							r2.SetNodeV( "TimecodeDuration", r1.Time.ToMilliseconds()*1000 );
+							r2.SetNodeV( "IsFadein", r1.FadeIn );
+							r2.SetNodeV( "IsFadeOut", r1.FadeOut );
+							r2.SetNodeV( "OptionType", r1.OptionType );
+						}
+					}
+					
+					DataFilesOperations.SaveValidFile(FileName);
+					FilterNom = sfd.InitialDirectory;
+				}
+			}
+			catch
+			{
+				DialogResult dr1 = MessageBox.Show("Saving cancelled! File not valid.","TimelineTools - saving error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+			
+		}
+		
+		void RunAction_Click(object sender, EventArgs e)
+		{
+			RunAction();
+		}
+		
+		void SeekToNextMarker(object sender, EventArgs e)
+		{
+			try
+			{
+				Track track = MyFunctionalNon();
+				if( track == null || track.Events.Count == 0 )
+					return;
+				TrackEvent evat = EventLocator.EventAt(Host.Vegas.Transport.CursorPosition, track);
+				// Only the selection change is inside the undo block.
+				using ( UndoBlock ub = new UndoBlock("seektonext marker"))
+				evat.Selected = true;
+			}
+			catch {}
+		}
+		
+		private bool HasEventAtSelection(Track t)
+		{
+			// Returns true if any selected marker, or the start or end of any selected region,
+			// falls on an event of the track. rd decides whether the selected items are markers or
+			// regions.
+			bool found = false;
+			try
+			{
+				ListBox.SelectedObjectCollection col = ro.SelectedItems;
+				
+				if ( rd.Checked )
+				{
+					foreach ( MarkerItem marker in col )
+					{
+						TrackEvent vet = EventLocator.EventAt( marker.Position, t );
+						if ( vet != null )
+						{
+							found = true;
+							break;
+						}
+					}
+				}
+				else
+				{
+					foreach ( RegionItem region in col )
+					{
+						TrackEvent vet = EventLocator.EventAt( ((Marker)region.Region).Position, t );
+						if ( vet != null )
+						{
+							found = true;
+							break;
+						}
+						vet = EventLocator.EventAt( region.Region.End, t );
+						if ( vet != null )
+						{
+							found = true;
+							break;
+						}
+					}
+				}
+			}
+			catch(Exception ex)
+			{ string ssd = Host.ReportException(ex, "TimelineTools - Marker/Region move failure with exception", ex.Message, ""); }
+			return found;
+		}
+	}
+}
