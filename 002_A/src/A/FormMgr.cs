@@ -121,20 +121,20 @@ namespace A
 			try
 			{
 				if(prefs==null)return;
-				// Nothing is read unless the section exists. Missing keys fall back to the form's
-				// current values.
+				// Nothing is read unless the file named by section exists. Missing keys fall back to
+				// the form's current values.
 				if(prefs.FileExists(section))
 				{
-					MG ret = prefs.ReadFile(name, true);
+					MG ret = prefs.IB(name, true);
 					if(ret != null)
 					{
-						TopPerct = ret.GetValue<float>("TopPercent",TopPerct);
-						LeftPerct = ret.GetValue<float>("LeftPercent",LeftPerct);
-						WidthPerct = ret.GetValue<float>("WidthPercent",WidthPerct);
-						HeightPerct = ret.GetValue<float>("HeightPercent",HeightPerct);
+						TopPerct = ret.SB<float>("TopPercent",TopPerct);
+						LeftPerct = ret.SB<float>("LeftPercent",LeftPerct);
+						WidthPerct = ret.SB<float>("WidthPercent",WidthPerct);
+						HeightPerct = ret.SB<float>("HeightPercent",HeightPerct);
 						// Enum.Parse throws on an unknown name. The catch then shows a message,
 						// and the bounds already applied stay in place.
-						WindowState= (FormWindowState)Enum.Parse(typeof(FormWindowState), ret.GetValue<string>("WindowState",form.WindowState.ToString()));
+						WindowState= (FormWindowState)Enum.Parse(typeof(FormWindowState), ret.SB<string>("WindowState",form.WindowState.ToString()));
 					}
 				}
 			}catch(Exception err)
@@ -153,20 +153,20 @@ namespace A
 				if(prefs==null)return;
 				if(prefs.FileExists(section))
 				{
-					MG ret = prefs.ReadFile(name, true);
+					MG ret = prefs.IB(name, true);
 					if(ret != null)
 					{
 
 						if(recall_pos)
 						{
-							TopPerct = ret.GetValue<float>("TopPercent",TopPerct);
-							LeftPerct = ret.GetValue<float>("LeftPercent",LeftPerct);
+							TopPerct = ret.SB<float>("TopPercent",TopPerct);
+							LeftPerct = ret.SB<float>("LeftPercent",LeftPerct);
 						}
 						if(recall_size)
 						{
-							WidthPerct = ret.GetValue<float>("WidthPercent",WidthPerct);
-							HeightPerct = ret.GetValue<float>("HeightPercent",HeightPerct);
-							WindowState= (FormWindowState)Enum.Parse(typeof(FormWindowState), ret.GetValue<string>("WindowState",form.WindowState.ToString()));
+							WidthPerct = ret.SB<float>("WidthPercent",WidthPerct);
+							HeightPerct = ret.SB<float>("HeightPercent",HeightPerct);
+							WindowState= (FormWindowState)Enum.Parse(typeof(FormWindowState), ret.SB<string>("WindowState",form.WindowState.ToString()));
 						}
 					}
 				}
@@ -182,18 +182,18 @@ namespace A
 			try
 			{
 				if(prefs==null)return;
-				MG ret = prefs.ReadFile(name, true);
+				MG ret = prefs.IB(name, true);
 				if(ret != null)
 				{
 
-					ret.SetValue("TopPercent",TopPerct);
-					ret.SetValue("LeftPercent",LeftPerct);
-					ret.SetValue("WidthPercent",WidthPerct);
-					ret.SetValue("HeightPercent",HeightPerct);
-					ret.SetValue("WindowState",WindowState.ToString());
+					ret.UB("TopPercent",TopPerct);
+					ret.UB("LeftPercent",LeftPerct);
+					ret.UB("WidthPercent",WidthPerct);
+					ret.UB("HeightPercent",HeightPerct);
+					ret.UB("WindowState",WindowState.ToString());
 
-					// Saved only when ReadFile returned a node.
-					prefs.Save();
+					// Saved only when IB returned a node.
+					prefs.N();
 				}
 			}catch(Exception err)
 			{

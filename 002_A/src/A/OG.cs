@@ -6,7 +6,6 @@ namespace A
     /// <summary>
     /// The time line.
     /// </summary>
-    [System.Reflection.DefaultMember("Item")]
     public sealed class OG : List<MG>, LG
     {
         /// <summary>
@@ -22,38 +21,47 @@ namespace A
         /// Indexes the list directly, so an index outside 0 to Count-1 throws instead of returning
         /// null.
         /// </summary>
-        public MG get_A(int index)
+        public new MG this[int index]
         {
-            return base[index];
+            get
+            {
+                return base[index];
+            }
         }
 
-        public MG get_A(Guid id)
+        public MG this[Guid id]
         {
-            // Returns the first track with a matching id; null when no track matches.
-            foreach (MG track in this)
+            get
             {
-                if (track.get_S() == id)
+                // Returns the first track with a matching id; null when no track matches.
+                foreach (MG track in this)
                 {
-                    return track;
+                    if (track.S == id)
+                    {
+                        return track;
+                    }
                 }
-            }
 
-            return null;
+                return null;
+            }
         }
 
-        public MG get_A(string name)
+        public MG this[string name]
         {
-            foreach (MG track in this)
+            get
             {
-                // The name comparison is exact and case-sensitive; with duplicate names the first
-                // wins, and null when none match.
-                if (track.get_L() == name)
+                foreach (MG track in this)
                 {
-                    return track;
+                    // The name comparison is exact and case-sensitive; with duplicate names the
+                    // first wins, and null when none match.
+                    if (track.L == name)
+                    {
+                        return track;
+                    }
                 }
-            }
 
-            return null;
+                return null;
+            }
         }
 
         /// <summary>

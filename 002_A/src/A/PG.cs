@@ -9,7 +9,6 @@ using System.ComponentModel;
 
 namespace A
 {
-    [DefaultMember("Item")]
     public sealed class PG : MG
     {
         private XmlNode node = null;
@@ -135,6 +134,10 @@ namespace A
             }
             catch (Exception) { }
             return r;
+        }
+        public bool FileExists(string n)
+        {
+            return File.Exists(n);
         }
         public string L { get { return K(node.Name); } }
         public string P
@@ -720,13 +723,16 @@ namespace A
             }
             return al;
         }
-        public string get_TB(string idAttr)
+        public string this[string idAttr]
         {
-            return SB<string>(idAttr);
-        }
-        public void set_TB(string idAttr, string Value)
-        {
-            UB(idAttr, Value);
+            get
+            {
+                return SB<string>(idAttr);
+            }
+            set
+            {
+                UB(idAttr, value);
+            }
         }
         public A SB<A>(string sIdAttrib)
         {

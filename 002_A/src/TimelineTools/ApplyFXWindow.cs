@@ -4,6 +4,7 @@ namespace TimelineTools
    using System.Drawing;
    using System.Windows.Forms;
    using Sony.Vegas;
+   using A;
 
    public sealed class ApplyFXWindow : Form
    {
@@ -34,7 +35,7 @@ namespace TimelineTools
       private CheckBox chkTranSel;
       private CheckBox chkFXSel;
       public bool ignore;
-      public RecentList reclist;
+      public MG reclist;
       public int trackindex;
       public ZD mfi;
       private RF cfgFile;
@@ -382,7 +383,7 @@ namespace TimelineTools
       {
          TopMost = true;
 
-         win_pos = new WF(this, new UF(this, ref reclist, reclist.apr));
+         win_pos = new WF(this, new UF(this, ref reclist, reclist.M));
          win_pos.BottomCenter(false, true);
          LoadTracks();
 

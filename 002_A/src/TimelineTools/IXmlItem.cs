@@ -3,95 +3,96 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 
-namespace TimelineTools
+namespace A
 {
    /// <summary>
-   /// Contract for an item in an XML tree: identity, depth, attributes, child access and
-   /// persistence.
+   /// Contract for an item in an XML tree: identity, attributes, child access and
+   /// persistence. PG implements it.
    /// </summary>
-   public interface IXmlItem
+   public interface MG
    {
       /// <summary>
-      /// Id and Level are read-only; Level gives the item's depth.
+      /// S and WB are read-only; WB gives the item's attribute count.
       /// </summary>
-      Guid Id { get; }
-      int Level { get; }
-      IXmlItemList GetChildNodes();
-      void Clear();
-      void Reset();
-      bool HasChildNodes { get; }
+      Guid S { get; }
+      int WB { get; }
+      LG A();
+      void B();
+      void C();
+      bool D { get; }
       /// <summary>
-      /// The generic getters take a fallback value that is returned when no value can be produced.
+      /// E writes an object's serialized markup into this node's children.
       /// </summary>
-      string FormatValue<TYPE>(TYPE defaultValue);
-      void SetValue<TYPE>(TYPE value);
-      bool HasAttribute(string name);
-      void AppendObject(Object value);
-      void LoadObject(Object value);
-      string GetAttribute(string name);
-      string GetChildValue(string name);
-      string Name { get; }
-      string Value { get; set; }
+      string E<TYPE>(TYPE defaultValue);
+      void F<TYPE>(TYPE value);
+      bool G(string name);
+      void H(Object value);
+      void I(Object value);
+      string J(string name);
+      string K(string name);
+      string L { get; }
+      string M { get; set; }
       /// <summary>
-      /// The overloads without a path work with FilePath.
+      /// The overloads without a path work with M.
       /// </summary>
-      void Save(string filePath);
-      void Save();
-      bool Load(string filePath);
-      bool Load();
-      string FilePath { get; set; }
-      string InnerText { get; set; }
-      XmlNode Node { get; }
-      ArrayList GetAttributes();
-      void RemoveAttributes();
-      void RemoveChildNodes();
+      void N(string filePath);
+      void N();
+      bool O(string filePath);
+      bool O();
+      string P { get; set; }
+      string Q { get; set; }
+      XmlNode R { get; }
+      ArrayList T();
+      void U();
+      void V();
       /// <summary>
-      /// Copies this item into the given container.
+      /// Removes the given child item.
       /// </summary>
-      void CopyTo(IXmlItem container);
-      void Remove();
-      void RemoveAttribute(string name);
-      void RemoveChild(string name);
-      void RemoveChildren(string name);
-      void RenameAttribute(string name, string newName);
-      ArrayList GetChildren();
-      void RemoveChildById(string id);
-      IXmlItem AddChild(string name);
-      IXmlItem AddChild(string name, string value);
+      void W(MG container);
+      void Z();
+      void AB(string name);
+      void BB(string name);
+      void CB(string name);
+      void DB(string name, string newName);
+      ArrayList EB();
+      void FB(string id);
+      MG GB(string name);
+      MG GB(string name, string value);
       /// <summary>
-      /// The overloads taking a bool choose case-sensitive or case-insensitive name matching.
+      /// The overloads taking a bool create what is missing when it is true.
       /// </summary>
-      IXmlItem GetChild(string id);
-      IXmlItem FindChild(string id);
-      IXmlItem FindDescendant(string id);
-      IXmlItem FindDescendant(string id, bool caseSensitive);
-      IXmlItem FindChild(string id, bool caseSensitive);
+      MG HB(string id);
+      MG IB(string id);
+      MG JB(string id);
+      MG JB(string id, bool create);
+      MG IB(string id, bool create);
       /// <summary>
-      /// Returns the named child, creating it when it does not exist.
+      /// Returns the first descendant with the name, searched depth first.
       /// </summary>
-      IXmlItem GetOrAddChild(string id);
-      IXmlItem GetParent();
-      IXmlItem AddPrefixedChild(string id, string prefix);
-      IXmlItem InsertChild(string id);
-      IXmlItem AddChildWithId(string name, Guid id);
-      IXmlItem AddChildWithId(string name, string value, Guid id);
-      IXmlItem SetChildValue(string id, string value);
-      IXmlItem SetChild(string id, Guid value);
-      IXmlItem ImportNode(IXmlItem node);
-      IXmlItem SetChild(string id);
-      IXmlItem SetChild(string id, string value);
-      TYPE GetValue<TYPE>(string name, TYPE defaultValue);
-      TYPE GetValue<TYPE>(string name);
+      MG KB(string id);
+      MG LB();
+      MG MB(string id, string prefix);
+      MG NB(string id);
+      MG OB(string name, Guid id);
+      MG OB(string name, string value, Guid id);
+      MG PB(string id, string value);
+      MG QB(string id, Guid value);
+      MG RB(MG node);
+      MG QB(string id);
+      MG QB(string id, string value);
+      TYPE SB<TYPE>(string name, TYPE defaultValue);
+      TYPE SB<TYPE>(string name);
       /// <summary>
       /// Indexer reads and writes values by name.
       /// </summary>
       string this[string name] { get; set; }
-      Object GetValue(Type type, string name);
-      Object GetValue(Type type, string name, Object defaultValue);
-      void SetAttributeValue(string name, Object value);
-      XmlDocument GetDocument();
-      ArrayList ToArrayList<TYPE>();
-      List<TYPE> ToList<TYPE>();
-      ArrayList ToTypedArrayList<TYPE>();
+      Object SB(Type type, string name);
+      Object SB(Type type, string name, Object defaultValue);
+      void UB(string name, Object value);
+      XmlDocument VB();
+      ArrayList XB<TYPE>();
+      List<TYPE> YB<TYPE>();
+      ArrayList ZB<TYPE>();
+      bool FileExists(string filePath);
    }
 }

@@ -2,20 +2,21 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-namespace TimelineTools
+namespace A
 {
    /// <summary>
-   /// Read-only list of XML items reachable by position, Guid or name.
+   /// List of XML items reachable by position, Guid or name.
    /// </summary>
-   public interface IXmlItemList
+   public interface LG
    {
       int Count { get; }
-      IXmlItem this[int index] { get; }
-      IXmlItem this[Guid id] { get; }
-      IXmlItem this[string name] { get; }
+      MG this[int index] { get; }
+      MG this[Guid id] { get; }
+      MG this[string name] { get; }
       /// <summary>
       /// Non-generic enumerator, so foreach yields object.
       /// </summary>
       IEnumerator GetEnumerator();
+      void Add(MG item);
    }
 }

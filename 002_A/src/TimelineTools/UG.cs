@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.DirectoryServices;
 using Sony.Vegas;
 using System.Diagnostics;
+using A;
 
 
 
@@ -54,14 +55,14 @@ namespace TimelineTools {
     #region Private Methods
     // Form load
     private void UG_Load(Object sender, EventArgs e) {
-      // asu must be assigned before the form loads, because get_M() is called on it here.
-      this.formHandler = new WF(this, new UF(this, ref this.asu, this.asu.get_M()));
-      this.formHandler.B(false, true);
+      // asu must be assigned before the form loads, because M is read from it here.
+      this.formHandler = new WF(this, new UF(this, ref this.asu, this.asu.M));
+      this.formHandler.Onclose(false, true);
     }
 
     private void UG_FormClosing(Object sender, FormClosingEventArgs e) {
       // formHandler is set only in Load, so closing before Load would use a null reference.
-      this.formHandler.C();
+      this.formHandler.OnExit();
     }
 
     // Ctrl+F1 - справка
