@@ -14,8 +14,6 @@ using System.Xml.Serialization;
 using Sony.Vegas;
 using System.Runtime.CompilerServices;
 using System.DirectoryServices;
-using RicherTextBoxSpace;
-using StringStuff;
 namespace A
 {
     [Browsable(true)]

@@ -48,14 +48,14 @@ namespace A
 		private Button btn_ok;
 		private Label lbl_total_files;
 		private FolderBrowserDialog fbd_import_folders;
-		private DataGridViewE dgv_file_browser;
+		private IG dgv_file_browser;
 		private SplitContainer spc_main;
 		private AxWindowsMediaPlayer Windows_Media_Player_1;
 		private ToolTip tt_main;
 		private System.Windows.Forms.Timer tmr_Select;
 		private System.Windows.Forms.Timer tmr_Pause;
 		private CheckBox chk_autoplay_toggle;
-		private ContextMenuStripE cms_file_browser;
+		private BG cms_file_browser;
 		private ToolStripMenuItem mnu_uncheck_all;
 		private ToolStripMenuItem mnu_check_all;
 		private ToolStripMenuItem mnu_check_selected;
@@ -79,8 +79,8 @@ namespace A
 			fbd_import_folders = new FolderBrowserDialog();
 			spc_main = new SplitContainer();
 			chk_autoplay_toggle = new CheckBox();
-			dgv_file_browser = new DataGridViewE();
-			cms_file_browser = new ContextMenuStripE(components);
+			dgv_file_browser = new IG();
+			cms_file_browser = new BG(components);
 			mnu_reset = new ToolStripMenuItem();
 			mnu_separator = new ToolStripSeparator();
 			mnu_uncheck_all = new ToolStripMenuItem();

@@ -4,6 +4,7 @@ using Sony.Vegas;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using TimelineTools;
 
 namespace A
 {

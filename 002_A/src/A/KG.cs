@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using Sony.Vegas;
+using TimelineTools;
 
 namespace A
 {

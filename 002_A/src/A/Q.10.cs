@@ -7,6 +7,7 @@ namespace A {
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using Sony.Vegas;
+    using TimelineTools;
 
     public sealed partial class Q : UserControl {
 

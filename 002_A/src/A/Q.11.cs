@@ -10,7 +10,6 @@ using System.Xml.Serialization;
 
 namespace A {
     public sealed partial class Q : UserControl {
-        [DllImport("user32.dll", EntryPoint = "PeekMessage", CharSet = CharSet.Auto)] private static extern bool A([In] [Out] ref d msg, HandleRef hWnd, int filterMin, int filterMax, int remove);
 
         /// <summary>
         /// All markers are cleared inside one undo block, so a single undo restores the whole set.

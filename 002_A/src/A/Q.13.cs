@@ -5,13 +5,12 @@ using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
+using TimelineTools;
 
 namespace A
 {
     public sealed partial class Q : UserControl
     {
-        [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-        private static extern bool PeekMessage([System.Runtime.InteropServices.In, System.Runtime.InteropServices.Out] ref d msg, System.Runtime.InteropServices.HandleRef hwnd, int msgMin, int msgMax, int remove);
 
         private void countUpdateBoardTriggered()
         {

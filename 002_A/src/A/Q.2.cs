@@ -13,6 +13,7 @@ using System.Security.AccessControl;
 
 
 using System.Media;
+using TimelineTools;
 
 
 namespace A

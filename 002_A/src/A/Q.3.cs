@@ -5,13 +5,12 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Sony.Vegas;
+using TimelineTools;
 
 namespace A
 {
 	public sealed partial class Q : UserControl
 	{
-		[DllImport("user32.dll", CharSet = CharSet.Auto)]
-		private static extern bool PeekMessage([In] [Out] ref Q.d msg, HandleRef handle, int filterMin, int filterMax, int removeMessage);
 
 		/// <summary>
 		/// With aom set for the option, the per-project file next to the project is preferred, and
@@ -227,7 +226,7 @@ namespace A
 			{
 				using (new MF())
 				{
-					du = XC.A;
+					du = global::A.XC.A;
 					this.E(true, false, true);
 					qw.Focus();
 				}
@@ -240,7 +239,7 @@ namespace A
 			{
 				using (new MF())
 				{
-					du = XC.B;
+					du = global::A.XC.B;
 					if (qt.Text.Trim().Length > 0)
 					{
 						BF.anx = true;
@@ -258,7 +257,7 @@ namespace A
 			{
 				using (new MF())
 				{
-					du = XC.C;
+					du = global::A.XC.C;
 					if (qt.Text.Trim().Length > 0)
 					{
 						BF.anx = true;
@@ -276,7 +275,7 @@ namespace A
 			{
 				using (new MF())
 				{
-					du = XC.D;
+					du = global::A.XC.D;
 					if (qt.Text.Trim().Length > 0)
 					{
 						this.E(true, false, true);

@@ -4,11 +4,10 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Globalization;
 using Sony.Vegas;
+using TimelineTools;
 
 namespace A {
 	public sealed partial class Q : UserControl {
-		[DllImport("user32.dll", EntryPoint = "PeekMessage", CharSet = CharSet.Auto)]
-		private static extern bool A([In][Out] ref Q.d p0, HandleRef p1, int p2, int p3, int p4);
 
 		private void AB(object e, EventArgs m) {
 			if (MessageBox.Show(this, IH.A(11181), IH.A(11286), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Cancel) {
@@ -58,7 +57,7 @@ namespace A {
 			}
 		}
 
-		private void FB(object e, EventArgs m) {
+		private void OnFB(object e, EventArgs m) {
 			try {
 				Track track = ((RE)this.oi.SelectedItem).track;
 				using (new UndoBlock(IH.A(11439))) {
@@ -141,7 +140,7 @@ namespace A {
 			}
 		}
 
-		private void JB(object e, EventArgs m) {
+		private void OnJB(object e, EventArgs m) {
 			KB(null, null);
 		}
 

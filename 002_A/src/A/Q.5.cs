@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Sony.Vegas;
+using TimelineTools;
 namespace A
 {
 	public sealed partial class Q : UserControl
@@ -195,8 +196,6 @@ namespace A
 			}
 		}
 
-		[DllImport("user32.dll", CharSet = CharSet.Auto)]
-		private static extern bool PeekMessage([In][Out] ref Q.d msg, HandleRef handle, int filterMin, int filterMax, int remove);
 
 		/// <summary>
 		/// Finds the first event on the current track, hands it to GE.A unless fg is set, and moves
@@ -462,7 +461,7 @@ namespace A
 		/// positions, one at its start and one at its end, with labels built from the region's
 		/// label.
 		/// </summary>
-		private void WB(object e, System.EventArgs m)
+		private void OnWB(object e, System.EventArgs m)
 		{
 			try
 			{

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Sony.Vegas;
+using TimelineTools;
 
 namespace A
 {
@@ -59,7 +60,7 @@ namespace A
 			}
 		}
 
-		private void GE(object sender, EventArgs e)
+		private void OnGE(object sender, EventArgs e)
 		{
 			using (new MF())
 			{
@@ -214,7 +215,7 @@ namespace A
 			this.lu.Text = string.Format(global::A.IH.A(18587), num);
 		}
 
-		private void KE(object sender, EventArgs e)
+		private void OnKE(object sender, EventArgs e)
 		{
 			this.SC();
 		}
@@ -369,7 +370,7 @@ namespace A
 			this.RB();
 		}
 
-		private void VE(object sender, EventArgs e)
+		private void OnVE(object sender, EventArgs e)
 		{
 			this.CC();
 		}
@@ -402,7 +403,7 @@ namespace A
 			bool flag = this.qw.Focus();
 		}
 
-		private void XE(object sender, EventArgs e)
+		private void OnXE(object sender, EventArgs e)
 		{
 			this.HC();
 		}
@@ -609,7 +610,7 @@ namespace A
 			this.ND();
 		}
 
-		private void BF(object sender, EventArgs e)
+		private void OnBF(object sender, EventArgs e)
 		{
 			this.IC();
 		}

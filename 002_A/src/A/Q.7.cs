@@ -11,14 +11,13 @@ using System.Windows.Forms;
 using Sony.Vegas;
 using System.Linq;
 using System.Xml.Linq;
+using TimelineTools;
 
 namespace A
 {
 	public sealed partial class Q : UserControl
 	{
 
-		[DllImport("user32.dll", EntryPoint = "PeekMessage", CharSet = CharSet.Auto)]
-		private static extern bool A([In, Out] ref d p0, HandleRef p1, int p2, int p3, int p4);
 
 		private void JC()
 		{
@@ -516,7 +515,7 @@ namespace A
 			this.PD();
 		}
 
-		private void RF(object e, EventArgs m)
+		private void OnRF(object e, EventArgs m)
 		{
 			this.PD();
 		}

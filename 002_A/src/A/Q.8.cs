@@ -11,14 +11,6 @@ namespace A
 {
     public sealed partial class Q : UserControl
     {
-        #region Import
-        /// <summary>
-        /// Win32 PeekMessage imported with a caller-supplied message struct; the remove argument
-        /// selects whether the message is taken off the queue.
-        /// </summary>
-        [DllImport("user32.dll", EntryPoint="PeekMessage", CharSet=CharSet.Auto)]
-        private static extern bool PeekMessage([In, Out] ref d msg, HandleRef hwnd, int msgMin, int msgMax, int remove);
-        #endregion Import
 		
 		#region Other Function
 		

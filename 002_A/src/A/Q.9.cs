@@ -11,13 +11,12 @@ using System.IO;
 
 using Sony.Vegas;
 using A;
+using TimelineTools;
 
 namespace A
 {
     public sealed partial class Q : UserControl
     {
-        [DllImport("user32.dll", EntryPoint = "PeekMessage", CharSet=CharSet.Auto)]
-        private static extern bool PeekMessage([In, Out] ref Q.d message, HandleRef window, int filterMin, int filterMax, int removeFlags);
 
         private void SplitButton_Click(object sender, EventArgs e)
         {

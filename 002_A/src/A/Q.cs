@@ -7,6 +7,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Sony.Vegas;
 using System.DirectoryServices;
+using TimelineTools;
 
 
 namespace A

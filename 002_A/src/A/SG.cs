@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 
 using Sony.Vegas;
+using TimelineTools;
 
 
 namespace A

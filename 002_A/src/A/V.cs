@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 
 using Sony.Vegas;
+using TimelineTools;
 
 namespace A {
 	public sealed class V : Form {

@@ -10,6 +10,11 @@ namespace A
     /// </summary>
     public sealed class VE
     {
+        public enum TE
+        {
+            A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T
+        }
+
         public enum SizingMode
         {
             None = 0,

@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Text;
 using Sony.Vegas;
+using TimelineTools;
 
 namespace A {
 	public sealed class Z : Form {

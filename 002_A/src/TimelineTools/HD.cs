@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Security.Permissions;
 using System.IO;
 using Sony.Vegas;
+using A;
 
 namespace TimelineTools
 {

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Security.Permissions;
 using Sony.Vegas;
+using A;
 
 namespace TimelineTools
 {

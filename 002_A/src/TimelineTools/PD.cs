@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Security.Permissions;
 using Sony.Vegas;
+using A;
 
 namespace TimelineTools
 {

@@ -9,6 +9,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using Sony.Vegas;
+using A;
 using RicherTextBox;
 using Un4seen.Bass;
 using Un4seen.Bass.AddOn.Fx;

@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Sony.Vegas;
+using A;
 using System.Drawing;
 using System.IO;
 

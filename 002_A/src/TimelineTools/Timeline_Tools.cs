@@ -6,6 +6,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Diagnostics;
 using Sony.Vegas;
+using A;
 using System.DirectoryServices;
 using System.Collections.Generic;
 using Un4seen.Bass;

@@ -40,8 +40,6 @@ namespace Zalvinor
 			UpdateListView();
 		}
 		
-		[DllImport("user32.dll", EntryPoint = "PeekMessage", CharSet = CharSet.Auto)]
-		private static extern bool PeekMessage([In, Out] ref MSG msg, HandleRef hwnd, int msgMin, int msgMax, int remove);
 		
 		void CloneCollector(bool isToSelectedItemsOnly, Button sourceButtonToPositionProgressBar)
 		{

@@ -4,6 +4,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using A;
 using System.Reflection;
+using TimelineTools;
 
 namespace ffMpeg
 {

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace RicherTextBox
+{
+    public class RicherTextBox : UserControl
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace A
+{
+    public class IG : DataGridView
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace A
+{
+    public enum TD
+    {
+        A, B, C, D, E
+    }
+}

@@ -1,0 +1,10 @@
+namespace A
+{
+    public sealed class UC
+    {
+        public enum PC
+        {
+            A, B, C
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace A
+{
+    public enum VC
+    {
+        A, B, C, D
+    }
+}

@@ -1,0 +1,7 @@
+namespace A
+{
+    public enum XC
+    {
+        A, B, C, D
+    }
+}

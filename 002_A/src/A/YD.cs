@@ -1,0 +1,8 @@
+using Sony.Vegas;
+
+namespace A
+{
+    public sealed class YD : Timecode
+    {
+    }
+}

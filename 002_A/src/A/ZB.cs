@@ -1,0 +1,11 @@
+using System;
+
+namespace A
+{
+    public sealed class ZB : IDisposable
+    {
+        public void Dispose()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace A
+{
+    public sealed class ZD
+    {
+        public enum PlugInOptionType
+        {
+            otNotSupported, otFX, otTransition
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace TimelineTools
+{
+    [Serializable]
+    public sealed class StoredMediaTags
+    {
+    }
+}

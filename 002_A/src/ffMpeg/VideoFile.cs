@@ -1,0 +1,6 @@
+namespace ffMpeg
+{
+    public class VideoFile
+    {
+    }
+}
