@@ -29,7 +29,12 @@ namespace Sony.Vegas
         string name;
         bool selected, mute, locked, loop;
 
-        protected TrackEvent(MediaType mediaType) { MediaType = mediaType; Takes = new Takes(this); }
+        protected TrackEvent(MediaType mediaType)
+        {
+            MediaType = mediaType;
+            Takes = new Takes(this);
+            FadeIn.owner = FadeOut.owner = this;
+        }
 
         protected TrackEvent(MediaType mediaType, Timecode start, Timecode length, string name) : this(mediaType)
         {
@@ -89,6 +94,7 @@ namespace Sony.Vegas
             var take = new Take(stream, name);
             Takes.Add(take);
             if (makeActive || ActiveTake == null) ActiveTake = take;
+            Notify(Change.EventState);
             if (Takes.Count == 1)
             {
                 if (length.units == 0) Length = take.Length;
@@ -122,7 +128,7 @@ namespace Sony.Vegas
         }
 
         internal abstract TrackEvent Twin();
-        void Notify(Change change) => Track?.Project?.Notify(change);
+        internal void Notify(Change change) => Track?.Project?.Notify(change);
     }
 
     public class AudioEvent : TrackEvent
@@ -189,6 +195,7 @@ namespace Sony.Vegas
         internal override void Removed(Take item)
         {
             if (owner.ActiveTake == item) owner.ActiveTake = items.Count > 0 ? items[0] : null;
+            owner.Notify(Change.EventState);
         }
     }
 
@@ -213,14 +220,20 @@ namespace Sony.Vegas
         public bool IsActive => list is Takes l && l.owner.ActiveTake == this;
     }
 
+    // A change to an event's fade raises the host's TrackEventStateChanged.
     public class Fade
     {
+        internal TrackEvent owner;
         Timecode length = new Timecode();
-        public Timecode Length { get => length; set => length = value ?? new Timecode(); }
-        public CurveType Curve { get; set; } = CurveType.Sharp;
-        public CurveType ReciprocalCurve { get; set; } = CurveType.Sharp;
-        public float Gain { get; set; } = 1f;
-        public Effect Transition { get; set; }
+        CurveType curve = CurveType.Sharp, reciprocalCurve = CurveType.Sharp;
+        float gain = 1f;
+        Effect transition;
+
+        public Timecode Length { get => length; set { if (Util.Set(ref length, value ?? new Timecode())) Changed(); } }
+        public CurveType Curve { get => curve; set { if (Util.Set(ref curve, value)) Changed(); } }
+        public CurveType ReciprocalCurve { get => reciprocalCurve; set { if (Util.Set(ref reciprocalCurve, value)) Changed(); } }
+        public float Gain { get => gain; set { if (Util.Set(ref gain, value)) Changed(); } }
+        public Effect Transition { get => transition; set { if (Util.Set(ref transition, value)) Changed(); } }
 
         public bool RemoveTransition()
         {
@@ -229,9 +242,11 @@ namespace Sony.Vegas
             return had;
         }
 
+        void Changed() => owner?.Notify(Change.EventState);
+
         internal void CopyFrom(Fade f)
         {
-            length = f.length; Curve = f.Curve; ReciprocalCurve = f.ReciprocalCurve; Gain = f.Gain; Transition = f.Transition;
+            length = f.length; curve = f.curve; reciprocalCurve = f.reciprocalCurve; gain = f.gain; transition = f.transition;
         }
     }
 }

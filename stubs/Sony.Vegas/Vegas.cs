@@ -100,9 +100,11 @@ namespace Sony.Vegas
             return true;
         }
 
-        public void Render()
+        // RenderStarted, then whileRendering (changes the host makes while it renders), RenderProgress, RenderFinished.
+        public void Render(Action whileRendering = null)
         {
             Fire(RenderStarted);
+            whileRendering?.Invoke();
             RenderProgress?.Invoke(this, new RenderStatusEventArgs());
             RenderFinished?.Invoke(this, new RenderStatusEventArgs());
         }

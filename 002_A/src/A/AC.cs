@@ -2,7 +2,26 @@ using System.Collections.Generic;
 
 namespace A
 {
+    /// <summary>
+    /// The regions the silence search placed, in the order they were found.
+    /// </summary>
     public sealed class AC : List<ZB>
     {
+        /// <summary>
+        /// Takes every region off the project and empties the list.
+        /// </summary>
+        public void A()
+        {
+            foreach (ZB zb in this)
+            {
+                zb.Dispose();
+            }
+            Clear();
+        }
+
+        public void A(ZB zb)
+        {
+            Add(zb);
+        }
     }
 }

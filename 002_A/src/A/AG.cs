@@ -35,7 +35,7 @@ namespace A
 			}
 			catch(Exception e)
 			{
-				string ddd  = BF.MxMessageBox(e, "", e.Message, "");
+				string ddd  = BF.A(e, "", e.Message, "");
 			}
 			return retValue;
 		}

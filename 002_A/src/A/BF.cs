@@ -45,9 +45,11 @@ namespace A
         public static int aoe = 0;
         public static int aof = 0;
         public static int aog = 0;
+        public static bool UndoGrouping = false;
 
         public static void A(Exception exception = null, string message = "", string detail = "")
         {
+            A(exception, message, detail, "");
         }
 
         // GetFocus：取得當前焦點視窗
@@ -846,7 +848,7 @@ namespace A
                 // frame count added to the whole seconds (TD.C). Otherwise it becomes the
                 // milliseconds argument of the TimeSpan. Example: for "00:00:01.15", the first
                 // case means 1 second plus 15 frames, and the second means 1.015 seconds.
-                if (TG.A(text).IndexOf(numberDecimalSeparator) == 2)
+                if (TG.reverse(text).IndexOf(numberDecimalSeparator) == 2)
                 {
                     td = TD.C;
                     TimeSpan span = new TimeSpan(0, hours, minutes, seconds);
@@ -1360,10 +1362,10 @@ namespace A
             bool videoMode = false;
             // filterText must not be null, because its Length is read before any check.
             bool hasFilterText = filterText.Length > 0;
-            bool showTags = columns[IH.A(85640)].aom;
-            bool showEffects = columns[IH.A(85571)].aom;
-            bool showMediaPath = columns[IH.A(85594)].aom;
-            bool showNotes = columns[IH.A(85667)].aom;
+            bool showTags = columns[IH.A(85640)].Default;
+            bool showEffects = columns[IH.A(85571)].Default;
+            bool showMediaPath = columns[IH.A(85594)].Default;
+            bool showNotes = columns[IH.A(85667)].Default;
             int eventTotal = 0;
             int progressStart = 0;
             int progressMaximum = 100;
@@ -1890,7 +1892,7 @@ namespace A
                                                         switch (filter)
                                                         {
                                                             case VE.TE.G:
-                                                                if ((VE.A((Sony.Vegas.VideoEvent)trackEvent) & VE.UE.B) == 0)
+                                                                if ((VE.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & VE.SizeFlags.Wide) == 0)
                                                                 {
                                                                     filteredOut = true;
                                                                     // Inside the take loop, continue skips the rest of
@@ -1901,7 +1903,7 @@ namespace A
                                                                 break;
 
                                                             case VE.TE.H:
-                                                                if ((VE.A((Sony.Vegas.VideoEvent)trackEvent) & VE.UE.C) == 0)
+                                                                if ((VE.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & VE.SizeFlags.Tall) == 0)
                                                                 {
                                                                     filteredOut = true;
                                                                     continue;
@@ -1909,7 +1911,7 @@ namespace A
                                                                 break;
 
                                                             case VE.TE.I:
-                                                                if ((VE.A((Sony.Vegas.VideoEvent)trackEvent) & VE.UE.D) == 0)
+                                                                if ((VE.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & VE.SizeFlags.Square) == 0)
                                                                 {
                                                                     filteredOut = true;
                                                                     continue;
@@ -1917,7 +1919,7 @@ namespace A
                                                                 break;
 
                                                             case VE.TE.J:
-                                                                if ((VE.A((Sony.Vegas.VideoEvent)trackEvent) & VE.UE.E) == 0)
+                                                                if ((VE.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & VE.SizeFlags.Smaller) == 0)
                                                                 {
                                                                     filteredOut = true;
                                                                     continue;
@@ -1925,7 +1927,7 @@ namespace A
                                                                 break;
 
                                                             case VE.TE.K:
-                                                                if ((VE.A((Sony.Vegas.VideoEvent)trackEvent) & VE.UE.G) == 0)
+                                                                if ((VE.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & VE.SizeFlags.Mixed) == 0)
                                                                 {
                                                                     filteredOut = true;
                                                                     continue;
@@ -1933,7 +1935,7 @@ namespace A
                                                                 break;
 
                                                             case VE.TE.L:
-                                                                if ((VE.A((Sony.Vegas.VideoEvent)trackEvent) & VE.UE.F) == 0)
+                                                                if ((VE.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & VE.SizeFlags.Larger) == 0)
                                                                 {
                                                                     filteredOut = true;
                                                                     continue;
@@ -1965,10 +1967,10 @@ namespace A
                                                                 // 1920, for a 1280-wide take, becomes a comparison
                                                                 // of 1280 with 1920.
                                                                 string expression = filterText;
-                                                                expression = expression.Replace(IH.A(139325), VE.A.ToString());
-                                                                expression = expression.Replace(IH.A(139344), VE.B.ToString());
-                                                                expression = expression.Replace(IH.A(139365), VE.C.ToString());
-                                                                expression = expression.Replace(IH.A(139388), VE.D.ToString());
+                                                                expression = expression.Replace(IH.A(139325), VE.ProjectWidth.ToString());
+                                                                expression = expression.Replace(IH.A(139344), VE.ProjectHeight.ToString());
+                                                                expression = expression.Replace(IH.A(139365), VE.ProjectPixelAspectRatio.ToString());
+                                                                expression = expression.Replace(IH.A(139388), VE.ProjectAspectRatio.ToString());
                                                                 expression = expression.Replace(IH.A(139409), size.Width.ToString());
                                                                 expression = expression.Replace(IH.A(139420), size.Height.ToString());
                                                                 // The evaluator returns a double, and
@@ -2245,7 +2247,7 @@ namespace A
                                         progressCounter++;
                                         if (progressCounter >= progressStep)
                                         {
-                                            ans.A(null);
+                                            ans.A((int?)null);
                                             progressCounter = 0;
                                         }
                                     }
@@ -2319,16 +2321,18 @@ namespace A
                                         hasEffect = true;
                                     }
                                 }
-                                if (!sd[duplicateTake.Name].Used)
+                                // The original is looked up by name for C and by lower-cased path for D.
+                                string originalKey = (filter == VE.TE.C) ? duplicateTake.Name : duplicateTake.MediaPath.ToLower();
+                                if (!sd[originalKey].Used)
                                 {
-                                    Sony.Vegas.Track originalTrack = ano.Project.Tracks[sd[duplicateTake.Name].TrackNum];
-                                    Sony.Vegas.TrackEvent originalEvent = originalTrack.Events[sd[duplicateTake.Name].EventNum];
-                                    Sony.Vegas.Take originalTake = originalEvent.Takes[sd[duplicateTake.Name].TakeNum];
-                                    sd[duplicateTake.Name].Used = true;
+                                    Sony.Vegas.Track originalTrack = ano.Project.Tracks[sd[originalKey].TrackNum];
+                                    Sony.Vegas.TrackEvent originalEvent = originalTrack.Events[sd[originalKey].EventNum];
+                                    Sony.Vegas.Take originalTake = originalEvent.Takes[sd[originalKey].TakeNum];
+                                    sd[originalKey].Used = true;
                                     column = 0;
                                     values[column++] = originalTrack.Index + 1;
                                     values[column++] = originalEvent.Index;
-                                    values[column++] = new MD(duplicateTake, originalEvent);
+                                    values[column++] = new MD(originalTake, originalEvent);
                                     values[column++] = originalEvent.Start.ToPositionString();
                                     values[column++] = originalEvent.Length.ToPositionString();
                                     values[column++] = originalEvent.Selected ? IH.A(106502) : "";
@@ -2438,8 +2442,9 @@ namespace A
             }
 
             /// <summary>
-            /// Each non-blank argument is split on ';' and every piece is passed to PB, including
-            /// empty pieces between doubled separators. first and second are handed over last.
+            /// Each non-blank argument is split on ';' (attachments also on IH.A(22575)) and every
+            /// piece is passed to PB, including empty pieces between doubled separators. first and
+            /// second are handed over last.
             /// </summary>
             public void A(string first, string second, string third, string includes, string excludes, string extras = "")
             {
@@ -2465,8 +2470,9 @@ namespace A
                 if (extras.Trim().Length > 0)
                 {
                     string text4 = extras;
-                    char[] chArray3 = new char[] { ';' };
-                    foreach (string str3 in text4.Split(chArray3))
+                    // Callers join attachments with IH.A(22575), so that splits them too.
+                    string[] chArray3 = new string[] { ";", IH.A(22575) };
+                    foreach (string str3 in text4.Split(chArray3, StringSplitOptions.None))
                     {
                         pb.axf(str3);
                     }

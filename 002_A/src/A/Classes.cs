@@ -232,14 +232,14 @@ namespace A
                                 double pr = Math.Round(((VideoStream)take.Media.Streams[0]).PixelAspectRatio, 4);
                                 string IPAR = "";
 
-                                var Dialog_IPAR = new RG();
-                                Dialog_IPAR.arn = parent;
-                                Dialog_IPAR.B = "Custom PAR";
+                                var Dialog_IPAR = new InputDialog();
+                                Dialog_IPAR.CallerForm = parent;
+                                Dialog_IPAR.Title = "Custom PAR";
                                 Dialog_IPAR.LabelText = "Enter custom PAR value:";
-                                Dialog_IPAR.C = string.Format("{0}", pr);
+                                Dialog_IPAR.Message = string.Format("{0}", pr);
 
                                 if (Dialog_IPAR.ShowDialog() == DialogResult.Cancel) { Dialog_IPAR.Close(); return; }
-                                IPAR = Dialog_IPAR.C;
+                                IPAR = Dialog_IPAR.Message;
                                 Dialog_IPAR.Close();
                                 // AllowDecimalPoint alone rejects a sign, exponent or group
                                 // separator, so "-1" or "1,5" throws and the catch leaves the

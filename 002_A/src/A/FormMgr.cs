@@ -140,7 +140,7 @@ namespace A
 				}
 			}catch(Exception err)
 			{
-				string dr = BF.MxMessageBox( err, "", err.Message, "");
+				string dr = BF.A( err, "", err.Message, "");
 			}
 		}
 
@@ -173,7 +173,7 @@ namespace A
 				}
 			}catch(Exception err)
 			{
-				string dr = BF.MxMessageBox( err, "", err.Message, "");
+				string dr = BF.A( err, "", err.Message, "");
 			}
 		}
 
@@ -198,7 +198,7 @@ namespace A
 				}
 			}catch(Exception err)
 			{
-				string dr = BF.MxMessageBox( err, "", err.Message, "");
+				string dr = BF.A( err, "", err.Message, "");
 			}
 
 
@@ -339,9 +339,9 @@ namespace A
 		public void Onload ()
 		{
 			// Holding left Ctrl and W during the call skips restoring.
-			if(TG.A(Keys.LControlKey))
+			if(TG.KeyPress(Keys.LControlKey))
 			{
-				if(TG.A(Keys.W))
+				if(TG.KeyPress(Keys.W))
 				{
 					return;
 				}
@@ -356,9 +356,9 @@ namespace A
 		/// </summary>
 		public void Onclose (bool recall_size = false,bool recall_pos = false)
 		{
-			if(TG.A(Keys.LControlKey))
+			if(TG.KeyPress(Keys.LControlKey))
 			{
-				if(TG.A(Keys.W))
+				if(TG.KeyPress(Keys.W))
 				{
 					return;
 				}

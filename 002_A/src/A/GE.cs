@@ -281,7 +281,7 @@ namespace A
                               i < this.comboBox.Items.Count;
                               i++)
                         {
-                            if (BF.EndsWith(((YD)this.comboBox.Items[i]).Text.Trim(), searchText, true))
+                            if (((YD)this.comboBox.Items[i]).Text.Trim().EndsWith(searchText, true, null))
                             {
                                 this.comboBox.SelectedItem = this.comboBox.Items[i];
                                 bool b = this.textBox.Focus();
@@ -313,7 +313,7 @@ namespace A
                     {
                         string foundText = t.Text.Trim();
 
-                        if (BF.EndsWith(foundText, searchText, true))
+                        if (foundText.EndsWith(searchText, true, null))
                         {
                             this.comboBox.SelectedItem = t;
                             bool b = this.textBox.Focus();
@@ -328,7 +328,7 @@ namespace A
 
                     if (!stringWasFound)
                     {
-                        bool b2 = this.Commit(BF.Vegas.Transport.CursorPosition, searchText, false);
+                        bool b2 = this.Commit(BF.ano.Transport.CursorPosition, searchText, false);
                     }
                     break;
             }
@@ -390,8 +390,8 @@ namespace A
             if (!handled)
             {
                 // The cursor only moves if no Pos_Updated handler marked the change as handled.
-                BF.Vegas.Transport.CursorPosition = yt;
-                BF.Vegas.Transport.ViewCursor(CenterInWindow);
+                BF.ano.Transport.CursorPosition = yt;
+                BF.ano.Transport.ViewCursor(CenterInWindow);
             }
 
             Update_CurrentPosition3(yt);
@@ -454,7 +454,7 @@ namespace A
                     this.ComboBoxDataSource.DisplayMember = "Text";
                     // The clamp keeps the index valid: an old index of 7 with 5 marks becomes 4,
                     // and -1 becomes 0.
-                    this.ComboBoxDataSource.SelectedIndex = BF.MinMaxClamp<int>(newIndex, 0, base.Count - 1);
+                    this.ComboBoxDataSource.SelectedIndex = BF.A<int>(newIndex, 0, base.Count - 1);
                     this.currentPosition = this.ComboBoxDataSource.SelectedIndex;
                 }
                 else
@@ -475,7 +475,7 @@ namespace A
             Sony.Vegas.Track selTrack = null;
 
             // Find the selected track
-            foreach (Sony.Vegas.Track track in BF.Vegas.Project.Tracks)
+            foreach (Sony.Vegas.Track track in BF.ano.Project.Tracks)
                 if (track.Selected) { selTrack = track; break; }
 
             return selTrack;
@@ -483,12 +483,12 @@ namespace A
 
         public Sony.Vegas.Timecode CursorPosition
         {
-            get { return BF.Vegas.Transport.CursorPosition; }
+            get { return BF.ano.Transport.CursorPosition; }
         }
 
         public void Update_CurrentPosition2()
         {
-            Update_CurrentPosition3(BF.Vegas.Transport.CursorPosition);
+            Update_CurrentPosition3(BF.ano.Transport.CursorPosition);
         }
 
         public void ADD_CurrentPosition(Sony.Vegas.Timecode time)
@@ -498,7 +498,7 @@ namespace A
 
         public static void Sync_CurrentPosition()
         {
-            Update_CurrentPosition3(BF.Vegas.Transport.CursorPosition);
+            Update_CurrentPosition3(BF.ano.Transport.CursorPosition);
         }
 
         public static void Update_LastAndCurrentTrack()
@@ -533,8 +533,8 @@ namespace A
             // The flag makes the cursor change ignored, and Sync_CurrentPosition then records the
             // new position once.
             lignoreCommitInternal = true;
-            BF.Vegas.Transport.CursorPosition = time;
-            BF.Vegas.Transport.ViewCursor(CenterInWindow);
+            BF.ano.Transport.CursorPosition = time;
+            BF.ano.Transport.ViewCursor(CenterInWindow);
             lignoreCommitInternal = false;
 
             Sync_CurrentPosition();
@@ -558,8 +558,8 @@ namespace A
             Sony.Vegas.Timecode position = event_.Start +
                 (CenterInEvent ? new Sony.Vegas.Timecode(event_.Length.ToMilliseconds() / 2.0) : Sony.Vegas.Timecode.FromSeconds(0.0));
 
-            BF.Vegas.Transport.CursorPosition = position;
-            BF.Vegas.Transport.ViewCursor(CenterInWindow);
+            BF.ano.Transport.CursorPosition = position;
+            BF.ano.Transport.ViewCursor(CenterInWindow);
             lignoreCommitInternal = false;
 
             Sync_CurrentPosition();
@@ -574,18 +574,18 @@ namespace A
             switch (point)
             {
                 case FE.Start:
-                    BF.Vegas.Transport.CursorPosition = event_.Start;
+                    BF.ano.Transport.CursorPosition = event_.Start;
                     break;
                 case FE.Center:
-                    BF.Vegas.Transport.CursorPosition = event_.Start + new Sony.Vegas.Timecode(event_.Length.ToMilliseconds() / 2.0);
+                    BF.ano.Transport.CursorPosition = event_.Start + new Sony.Vegas.Timecode(event_.Length.ToMilliseconds() / 2.0);
                     break;
                 case FE.End:
                     // End is Start plus Length, which is the first instant after the event.
-                    BF.Vegas.Transport.CursorPosition = event_.Start + event_.Length;
+                    BF.ano.Transport.CursorPosition = event_.Start + event_.Length;
                     break;
             }
 
-            BF.Vegas.Transport.ViewCursor(CenterInWindow);
+            BF.ano.Transport.ViewCursor(CenterInWindow);
             lignoreCommitInternal = false;
 
             Sync_CurrentPosition();
@@ -644,15 +644,15 @@ namespace A
             var rows = dataGridView.SelectedRows;
             if (rows.Count < 1) return;
 
-            var dgvrc = BF.SortDataGridViewRows(rows);
+            var dgvrc = BF.A(rows);
 
             foreach (System.Windows.Forms.DataGridViewRow dgv in dgvrc)
             {
-                // The grid's Track_ column counts from 1, so 1 is subtracted. Event_ is used as it
-                // stands.
-                var track = BF.Vegas.Project.Tracks[(int)dgv.Cells["Track_"].Value - 1];
+                // The grid's track column counts from 1, so 1 is subtracted. The event column is
+                // used as it stands. The columns are named as BF names them.
+                var track = BF.ano.Project.Tracks[(int)dgv.Cells[IH.A(5965)].Value - 1];
 
-                var event_ = track.Events[(int)dgv.Cells["Event_"].Value];
+                var event_ = track.Events[(int)dgv.Cells[IH.A(5976)].Value];
                 YD y = this.Add(new YD(event_.Start, ""));
 
             }
@@ -812,14 +812,14 @@ namespace A
             if (what)
             {
                 this.currentPosition = shift;
-                this.currentPosition = BF.MinMaxClamp<int>(this.currentPosition, 0, base.Count - 1);
+                this.currentPosition = BF.A<int>(this.currentPosition, 0, base.Count - 1);
             }
             else if (base.Count == 1)
             { this.currentPosition = 0; }
             else
             {
                 this.currentPosition = this.currentPosition + shift;
-                this.currentPosition = BF.MinMaxClamp<int>(this.currentPosition, 0, base.Count - 1);
+                this.currentPosition = BF.A<int>(this.currentPosition, 0, base.Count - 1);
             }
 
             // The last two arguments are passed in the opposite order to the parameter names of
@@ -839,8 +839,8 @@ namespace A
 
                 // Start of the event plus half the length of the event under the mark: a start of
                 // 10 s and a length of 4 s gives 12 s.
-                BF.Vegas.Transport.CursorPosition = tc1 + new Sony.Vegas.Timecode(tc.ToMilliseconds() / 2.0);
-                if (goto_OriginalEventStart) { BF.Vegas.Transport.ViewCursor(true); }
+                BF.ano.Transport.CursorPosition = tc1 + new Sony.Vegas.Timecode(tc.ToMilliseconds() / 2.0);
+                if (goto_OriginalEventStart) { BF.ano.Transport.ViewCursor(true); }
 
                 if (cnt > 1)
                 {
@@ -852,8 +852,8 @@ namespace A
             }
             else
             {
-                BF.Vegas.Transport.CursorPosition = (Sony.Vegas.Timecode)this[idx];
-                if (goto_OriginalEventStart) { BF.Vegas.Transport.ViewCursor(true); }
+                BF.ano.Transport.CursorPosition = (Sony.Vegas.Timecode)this[idx];
+                if (goto_OriginalEventStart) { BF.ano.Transport.ViewCursor(true); }
             }
 
             this.Update_CurrentPosition2();
@@ -876,8 +876,8 @@ namespace A
                 this.timeListElement_Pos_UpdatedEvent(yt, ref handled);
             }
 
-            BF.Vegas.Transport.CursorPosition = Toggle ? CurrentPosition : LastPosition;
-            BF.Vegas.Transport.ViewCursor(CenterInWindow);
+            BF.ano.Transport.CursorPosition = Toggle ? CurrentPosition : LastPosition;
+            BF.ano.Transport.ViewCursor(CenterInWindow);
 
             Update_LastAndCurrentTrack();
 

@@ -10,6 +10,7 @@ using System.Diagnostics;
 using AxWMPLib;
 using WMPLib;
 using Sony.Vegas;
+using TimelineTools;
 
 namespace A
 {
@@ -315,8 +316,8 @@ namespace A
 			PerformLayout();
 		}
 		
-		private UIThemes mUIThemes;
-		public ThemeSettings ui_themes;
+		private WF mUIThemes;
+		public MG ui_themes;
 		public Dictionary<string, string> action;
 		public Track curtrack;
 		public string curpath = "";
@@ -357,14 +358,14 @@ namespace A
 			bool result = false;
 			try {
 				// The comparison ignores case under the current culture. A null ext throws, and
-				// the exception is reported through fmsgbox before false is returned.
+				// the exception is logged through BF.A before false is returned.
 				for (int counter = img.GetLowerBound(0); counter <= img.GetUpperBound(0); counter++) {
 					if (ext.Equals(img[counter], StringComparison.CurrentCultureIgnoreCase)) {
 						return true;
 					}
 				}
 			} catch (Exception ex) {string InterpCatch =
-				clsmainFunctions.fmsgbox(ex, IH.A(4132), ex.ToString(), "");
+				BF.A(ex, IH.A(4132), ex.ToString(), "");
 			}
 			return result;
 		}
@@ -378,7 +379,7 @@ namespace A
 					}
 				}
 			} catch (Exception ex) {string InterpCatch =
-				clsmainFunctions.fmsgbox(ex, IH.A(4191), ex.ToString(), "");
+				BF.A(ex, IH.A(4191), ex.ToString(), "");
 			}
 			return result;
 		}
@@ -392,20 +393,20 @@ namespace A
 					}
 				}
 			} catch (Exception ex) {string InterpCatch =
-				clsmainFunctions.fmsgbox(ex, IH.A(4250), ex.ToString(), "");
+				BF.A(ex, IH.A(4250), ex.ToString(), "");
 			}
 			return result;
 		}
 		
 		void frm_file_browser_Load(object sender, EventArgs e)
 		{
-			mUIThemes = new UIThemes(
+			mUIThemes = new WF(
 				this,
-				new frmfb_ColorRegions(
+				new UF(
 								this,
 								ref ui_themes,
-								ui_themes.CurrentTheme));
-			mUIThemes.ApplyTheme(true, true);
+								ui_themes.M));
+			mUIThemes.Onclose(true, true);
 			try {
 				// With no folder given, the folder of the first key enumerated from action is
 				// used. If action is empty, curpath stays empty and populate_datagridview returns
@@ -421,13 +422,13 @@ namespace A
 				Refresh();
 				populate_datagridview();
 			} catch (Exception ex) {string InterpCatch =
-				clsmainFunctions.fmsgbox(ex, IH.A(4309), ex.ToString(), "");
+				BF.A(ex, IH.A(4309), ex.ToString(), "");
 			}
 		}
 		void frm_file_browser_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			// Theme resources created at load are released when the form closes.
-			mUIThemes.CleanUp();
+			// The size and position read at load are written back when the form closes.
+			mUIThemes.OnExit();
 		}
 		
 		void btn_select_folder_Click(object sender, EventArgs e)
@@ -435,13 +436,13 @@ namespace A
 			try {
 				fbd_import_folders.SelectedPath = curpath;
 				fbd_import_folders.Description = IH.A(4384);
-				if (FolderBrowserDialogE.ShowDialog(fbd_import_folders, this) == DialogResult.Cancel) {return;}
+				if (DB.A(fbd_import_folders, this) == DialogResult.Cancel) {return;}
 				curpath = fbd_import_folders.SelectedPath;
 				txt_fpath.Text = curpath;
 				// trigger the grid to populate itself
 				populate_datagridview();
 			} catch (Exception ex) {string InterpCatch =
-				clsmainFunctions.fmsgbox(ex, IH.A(4433), ex.ToString(), "");
+				BF.A(ex, IH.A(4433), ex.ToString(), "");
 			}
 		}
 		void folder_location_KeyDown(object sender, KeyEventArgs e)
@@ -469,7 +470,7 @@ namespace A
 			DataColumn hname = table.Columns.Add(IH.A(4505), typeof(string));
 			DataColumn hdate = table.Columns.Add(IH.A(4523), typeof(DateTime));
 			object[] obj = new object[table.Columns.Count];
-			using (clsAPIs_mci capi = new clsAPIs_mci()) {
+			using (MF capi = new MF()) {
 				for (int i = files.GetLowerBound(0); i <= files.GetUpperBound(0); i++) {
 					// Keys of action are full paths, compared as-is with Directory.GetFiles
 					// results. Files already listed there are left out of the grid.
@@ -503,7 +504,7 @@ namespace A
 						dgv_file_browser.Columns[1].SortMode = DataGridViewColumnSortMode.Automatic;
 						dgv_file_browser.Columns[2].SortMode = DataGridViewColumnSortMode.Automatic;
 						dgv_file_browser.ResumeLayout();
-						dgv_file_browser.AutoAdjustColumns();
+						dgv_file_browser.A();
 						dgv_file_browser.ScrollBars = ScrollBars.Both;
 						// Selecting the first row raises SelectionChanged, which previews that
 						// file.
@@ -517,14 +518,15 @@ namespace A
 						dgv_file_browser.DataSource = null;
 					}
 				} catch (Exception ex) {string InterpCatch =
-					clsmainFunctions.fmsgbox(ex, IH.A(4588), ex.ToString(), "");
+					BF.A(ex, IH.A(4588), ex.ToString(), "");
 				}
 			}
 		}
 		void btn_ok_Click(object sender, EventArgs e)
 		{
-			// The folder shown when OK is pressed is kept in _mc.mProp.fPath.
-			_mc.mProp.fPath = curpath;
+			// The folder shown when OK is pressed is kept in the panel's fb, which it hands in as
+			// curpath the next time.
+			BH.avu.fb = curpath;
 			Close();
 		}
 		void col_Add(object sender, DataGridViewColumnEventArgs e)
@@ -548,10 +550,10 @@ namespace A
 				if (e.RowIndex < 0) {return;}
 				// A Shift or Ctrl click keeps the extended selection instead of collapsing it onto
 				// the clicked row.
-				if (clsAPIs.IsKeyDown(Keys.ShiftKey) || clsAPIs.IsKeyDown(Keys.ControlKey)) {return;}
+				if (TG.KeyPress(Keys.ShiftKey) || TG.KeyPress(Keys.ControlKey)) {return;}
 				dgv_file_browser.CurrentCell = dgv_file_browser[0, e.RowIndex];
 			} catch (Exception ex) {string InterpCatch =
-				clsmainFunctions.fmsgbox(ex, IH.A(4673), ex.ToString(), "");
+				BF.A(ex, IH.A(4673), ex.ToString(), "");
 			}
 		}
 		void tmr_Select_Tick(object sender, EventArgs e)
@@ -596,11 +598,11 @@ namespace A
 		
 		void btn_viewer_loc_Click(object sender, EventArgs e)
 		{
-			// The destination folder for the viewer is remembered apart from curpath. It is
-			// initially the folder shown at load.
+			// The checked files are copied to a folder, which is remembered apart from curpath. It
+			// is initially the folder shown at load.
 			fbd_import_folders.SelectedPath = last_text_browser_2;
 			fbd_import_folders.Description = IH.A(4762);
-			if (FolderBrowserDialogE.ShowDialog(fbd_import_folders, this) == DialogResult.Cancel) {return;}
+			if (DB.A(fbd_import_folders, this) == DialogResult.Cancel) {return;}
 			last_text_browser_2 = fbd_import_folders.SelectedPath;
 			try {
 				bool check;
@@ -614,15 +616,15 @@ namespace A
 					}
 				}
 				if (files2view.Count > 0) {
-					using (clsAPIs_mci capi = new clsAPIs_mci()) {
-						frm_view_files viewer = new frm_view_files();
-						viewer.files = files2view;
-						viewer.folder = last_text_browser_2;
+					using (MF capi = new MF()) {
+						CopyProgressForm viewer = new CopyProgressForm();
+						viewer.Files = files2view;
+						viewer.DestinationFolder = last_text_browser_2;
 						DialogResult dlres = viewer.ShowDialog(this);
 					}
 				}
 			} catch (Exception ex) {string InterpCatch =
-				clsmainFunctions.fmsgbox(ex, IH.A(4817), ex.ToString(), "");
+				BF.A(ex, IH.A(4817), ex.ToString(), "");
 			}
 		}
 		void check_rows(object sender, EventArgs e)
@@ -716,7 +718,7 @@ namespace A
 			List<string> files2import = new List<string>();
 			if (dgv_file_browser.Rows.Count <= 0) {return;}
 			// whether were selecting a video track or not
-			bool have_vt = clsmainFunctions.select_track_type(curtrack, ref action);
+			bool have_vt = BF.A(curtrack, ref action);
 			foreach (DataGridViewRow r in dgv_file_browser.Rows) {
 				check = (bool)r.Cells[0].Value;
 				if (check) {
@@ -724,7 +726,7 @@ namespace A
 				}
 			}
 			if (files2import.Count > 0) {
-				using (clsAPIs_mci capi = new clsAPIs_mci()) {
+				using (MF capi = new MF()) {
 					// All events added in this pass form one undo step.
 					using (UndoBlock ub = new UndoBlock(IH.A(4894))) {
 						string ext;
@@ -736,15 +738,14 @@ namespace A
 								if (!action.ContainsKey(f)) {
 									try {
 										// The new event starts where the track's last event ends,
-										// read before anything is added. On a track with no events
-										// the index is -1. The exception that follows is reported
-										// by the catch below for that file only.
-										Timecode endTime = curtrack.Events[curtrack.Events.Count - 1].End;
+										// read before anything is added; on a track with no events,
+										// at the start.
+										Timecode endTime = curtrack.Events.Count > 0 ? curtrack.Events[curtrack.Events.Count - 1].End : new Timecode();
 										// Only media not yet in the project's media pool gets an
 										// event. A file already in the pool adds nothing.
-										Media med = clsmainFunctions.CurrentVegasApp.Project.MediaPool.Find(f);
+										Media med = BF.ano.Project.MediaPool.Find(f);
 										if (med == null) {
-											med = clsmainFunctions.CurrentVegasApp.Project.MediaPool.AddMedia(f);
+											med = BF.ano.Project.MediaPool.AddMedia(f);
 											if (med == null) { continue; }
 											MediaStream ms = med.Streams[0];
 											TrackEvent trckEvnt = null;
@@ -756,7 +757,7 @@ namespace A
 												// Media with neither a video nor an audio stream is
 												// taken out of the pool again, so the loop leaves no
 												// unused entry behind.
-												clsmainFunctions.CurrentVegasApp.Project.MediaPool.Remove(f);
+												BF.ano.Project.MediaPool.Remove(f);
 												continue;
 											}
 											// The event goes onto the track first. Then it gets
@@ -767,12 +768,12 @@ namespace A
 											trckEvnt.Start = endTime;
 										}
 									} catch (Exception ex) {string InterpCatch =
-										clsmainFunctions.fmsgbox(ex, IH.A(4995), ex.ToString(), "");
+										BF.A(ex, IH.A(4995), ex.ToString(), "");
 									}
 								}
 							}
 						}
-						clsmainFunctions.CurrentVegasApp.UpdateUI();
+						BF.ano.UpdateUI();
 					}
 				}
 			}
@@ -821,10 +822,10 @@ namespace A
 		}
 		void dgv_file_browser_KeyDown(object sender, KeyEventArgs e)
 		{
-			// interpret_keys works on a copy. If it handles the keys, the form's own shortcuts are
-			// skipped, but e is left unmarked.
+			// BF.A (the panel's shortcuts) works on a copy. If it handles the keys, the form's own
+			// shortcuts are skipped, but e is left unmarked.
 			KeyEventArgs kea = new KeyEventArgs(e.KeyData);
-			clsmainFunctions.interpret_keys(ref kea);
+			BF.A(ref kea);
 			if (kea.Handled) {return;}
 			if (e.Control) {
 				Keys k = e.KeyCode;
@@ -851,7 +852,7 @@ namespace A
 				MessageBoxButtons.OKCancel,
 				MessageBoxIcon.Question,
 				MessageBoxDefaultButton.Button2) == DialogResult.Cancel) {return;}
-			dgv_file_browser.ResetColumns();
+			dgv_file_browser.C();
 			bool result = dgv_file_browser.Focus();
 		}
 		void btn_open_help_Click(object sender, EventArgs e)

@@ -53,7 +53,7 @@ namespace A
         {
             PlugInNode plugIn = null;
 
-            TG.A(this.aqh, this);
+            TG.centeringForm(this.aqh, this);
 
             // Kept so Cancel can put back the time in place when the dialog opened, since leaving
             // the time box or pressing Enter writes the typed time straight into the chain.
@@ -84,16 +84,16 @@ namespace A
                     this.grpTime.Text = IH.A(124692);
                     this.grpTransition.Visible = false;
 
-                    plugIn = this.Option.get_A();
+                    plugIn = this.Option.A;
 
-                    // Effects always open in seconds, whatever format was saved, so the text
-                    // written above in frames is reparsed here as seconds.
+                    // Effects always open in seconds, whatever format was saved, so text written
+                    // above in frames is converted to seconds here.
                     this.radTime.Checked = true;
                     this.radPosition.Checked = false;
 
                     // Parses the text just written back into the chain, so a value that does not
                     // parse leaves the chain time unchanged.
-                    this.UpdateTime(false);
+                    this.UpdateTime(!this.aqj);
                     break;
 
                 case ZD.PlugInOptionType.otTransition:
@@ -101,7 +101,7 @@ namespace A
                     this.grpTime.Text = IH.A(143580);
                     this.grpTransition.Visible = true;
 
-                    plugIn = this.Option.get_A();
+                    plugIn = this.Option.A;
 
                     this.radFadeIn.Checked = this.Option.FadeIn;
                     this.radFadeOut.Checked = this.Option.FadeOut;

@@ -36,8 +36,13 @@ namespace A
 		{
 			this.InitializeComponent();
 
-            ((ToolStrip)this.propertyGrid.Controls[3]).Items[3].Visible = false;
-            ((ToolStrip)this.propertyGrid.Controls[3]).Items[4].Visible = false;
+            // The grid's tool strip is its fourth control in the .NET Framework; Mono places it
+            // elsewhere, and there the buttons stay as they are.
+            if (this.propertyGrid.Controls[3] is ToolStrip)
+            {
+                ((ToolStrip)this.propertyGrid.Controls[3]).Items[3].Visible = false;
+                ((ToolStrip)this.propertyGrid.Controls[3]).Items[4].Visible = false;
+            }
 		}
 
 		protected override void Dispose(bool disposing)
@@ -86,8 +91,8 @@ namespace A
 		{
 			// The helper is given the track by reference, so this.arc must be set before the form
 			// loads.
-			this.formHelper = new WF(this, new UF(this, ref this.arc, this.arc.get_M()));
-			this.formHelper.B(true, true);
+			this.formHelper = new WF(this, new UF(this, ref this.arc, this.arc.M));
+			this.formHelper.Onclose(true, true);
 
 			// The title is built before the null check below, and it reads the first item, so an
 			// empty or null arb fails here first.
@@ -103,9 +108,9 @@ namespace A
                     List<JF> videoItems = new List<JF>();
                     List<FF> audioItems = new List<FF>();
 
-                    // Every item is cast to the first item's type, so a mixed selection throws and
-                    // leaves the grid empty.
-                    if (this.arb[0].Evnt.IsVideo())
+                    // A selection of one media type gets that type's wrapper; a mixed selection gets
+                    // the shared event properties only.
+                    if (this.arb.TrueForAll(item => item.Evnt.IsVideo()))
                     {
                         foreach (HD item in this.arb)
                         {
@@ -114,7 +119,7 @@ namespace A
 
                         this.propertyGrid.SelectedObjects = videoItems.ToArray();
                     }
-                    else
+                    else if (this.arb.TrueForAll(item => item.Evnt.IsAudio()))
                     {
                         foreach (HD item in this.arb)
                         {
@@ -122,6 +127,16 @@ namespace A
                         }
 
                         this.propertyGrid.SelectedObjects = audioItems.ToArray();
+                    }
+                    else
+                    {
+                        List<EF> mixedItems = new List<EF>();
+                        foreach (HD item in this.arb)
+                        {
+                            mixedItems.Add(new EF(item.Evnt));
+                        }
+
+                        this.propertyGrid.SelectedObjects = mixedItems.ToArray();
                     }
                 }
             }
@@ -137,7 +152,7 @@ namespace A
         /// </summary>
         private void KG_FormClosing(object sender, FormClosingEventArgs e)
         {
-            this.formHelper.C();
+            this.formHelper.OnExit();
             // Disposing the undo block ends the block opened when the form was created, so all
             // edits made in the grid form one undo step.
             this.undoBlock.Dispose();

@@ -47,7 +47,7 @@ namespace A {
                     dialog.InitialDirectory = Path.GetDirectoryName(path);
                     if (dialog.ShowDialog(this) == DialogResult.Cancel) { return; }
                     path = dialog.FileName;
-                    this.C(path, true, false);
+                    this.loadMediaTags(path, true, false);
                     BF.ans.E();
                 }
             }
@@ -118,13 +118,13 @@ namespace A {
             if (e.Control && e.Shift && e.KeyCode == Keys.P) {
                 e.Handled = true;
                 e.SuppressKeyPress = true;
-                this.WG(null, null);
+                this.ShowSelectedTrackEventsButton_Click(null, null);
                 return;
             }
             if (e.Control && e.Alt && e.KeyCode == Keys.P) {
                 e.Handled = true;
                 e.SuppressKeyPress = true;
-                this.VG(null, null);
+                this.ShowSelectedRowsButton_Click(null, null);
             }
         }
 
@@ -295,7 +295,7 @@ namespace A {
                 DefaultExt = ".txt",
                 CheckFileExists = true,
                 CheckPathExists = true,
-                InitialDirectory = (string.IsNullOrEmpty(fa) ? Path.GetDirectoryName(ef.B) : fa),
+                InitialDirectory = (string.IsNullOrEmpty(fa) ? Path.GetDirectoryName(ef.ProjectFilePath) : fa),
                 FileName = ""
             };
             DialogResult result = dialog.ShowDialog(this);
@@ -361,10 +361,10 @@ namespace A {
             uy.Items.Clear();
             foreach (WE preset in en) {
                 int itemIndex = uy.Items.Add((object)preset);
-                int sourceIndex = uy.AutoCompleteCustomSource.Add(preset.A);
+                int sourceIndex = uy.AutoCompleteCustomSource.Add(preset._Name);
             }
             if (uy.Items.Count > 0) {
-                uy.DisplayMember = "A";
+                uy.DisplayMember = "DisplayText";
                 // e selects the last item, which is the newly added preset. Otherwise m is clamped
                 // into the item range, and -1 selects the first item.
                 if (e) uy.SelectedIndex = uy.Items.Count - 1;
@@ -386,7 +386,7 @@ namespace A {
             // separator compared here is "." whatever the user's locale.
             NumberFormatInfo format = new NumberFormatInfo();
             string separator = format.NumberDecimalSeparator;
-            if (separator.Equals(TG.A(e).ToString())) return result;
+            if (separator.Equals(TG.virtualKeyCodeToChar(e).ToString())) return result;
             // Numeric keypad keys 0 to 9 have key values 96 to 105 and map to 0 to 9. For example,
             // NumPad7 (103) gives 7.
             if (e.KeyValue >= 96 && e.KeyValue <= 105) return e.KeyValue - 96;
@@ -465,10 +465,10 @@ namespace A {
                 return;
             }
             try {
-                EH.awa = "";
-                EH.avv = fr;
-                EH.avw = fs;
-                EH.C = ft;
+                BeatDetect.audioFilePath = "";
+                BeatDetect.minBPM = fr;
+                BeatDetect.maxBPM = fs;
+                BeatDetect.passes = ft;
                 double rangeStart = 0.0;
                 // Relative mode scans a fixed window from 0 to 3600 seconds. Absolute mode uses
                 // the start and length typed by the user.
@@ -477,8 +477,8 @@ namespace A {
                     rangeStart = start;
                     rangeLength = length;
                 }
-                EH.avx = rangeStart;
-                EH.avy = rangeLength;
+                BeatDetect.analysisStart = rangeStart;
+                BeatDetect.analysisEnd = rangeLength;
                 using (MF wait = new MF())
                 using (XF progress = new XF(BF.ans, ""))
                 using (UndoBlock undo = new UndoBlock("")) {
@@ -489,8 +489,8 @@ namespace A {
                         if (uc.Checked && !trackEvent.Selected) continue;
                         Timecode eventStart = wrapper.Evnt.Start;
                         try {
-                            EH.A(wrapper.Evnt.ActiveTake.MediaPath);
-                            List<double> points = EH.avz;
+                            BeatDetect.Extract(wrapper.Evnt.ActiveTake.MediaPath);
+                            List<double> points = BeatDetect.beats;
                             if (points.Count > 0) {
                                 if (vg.Checked) {
                                     Timecode position = wrapper.Evnt.Start;
@@ -534,21 +534,21 @@ namespace A {
             if (preset != null) {
                 // Selecting a preset updates both the controls and the stored fields, so later
                 // runs use the preset without any further edits.
-                uv.Value = Convert.ToInt32(preset.anf);
-                uu.Value = Convert.ToInt32(preset.B);
-                ut.Value = Convert.ToInt32(preset.C);
-                uk.Checked = preset.ang;
-                uj.Checked = !preset.ang;
-                ug.Text = preset.ani.ToString();
-                uf.Text = preset.anj.ToString();
-                vg.Checked = preset.anh;
-                fr = preset.anf;
-                fs = preset.B;
-                ft = preset.C;
-                fu = preset.ang;
-                fx = preset.anh;
-                fv = preset.ani;
-                fw = preset.anj;
+                uv.Value = Convert.ToInt32(preset.X);
+                uu.Value = Convert.ToInt32(preset.Y);
+                ut.Value = Convert.ToInt32(preset.Z);
+                uk.Checked = preset._Optimise;
+                uj.Checked = !preset._Optimise;
+                ug.Text = preset._InFrame.ToString();
+                uf.Text = preset._OutFrame.ToString();
+                vg.Checked = preset._UseSlope;
+                fr = preset.X;
+                fs = preset.Y;
+                ft = preset.Z;
+                fu = preset._Optimise;
+                fx = preset._UseSlope;
+                fv = preset._InFrame;
+                fw = preset._OutFrame;
             }
         }
         private void AI(object sender, EventArgs e) {
@@ -561,7 +561,7 @@ namespace A {
             fw = double.Parse(uf.Text.Trim());
             WE preset = new WE(uy.Text.Trim(), fr, fs, ft, fu, fv, fw, fx);
             // The list is rebuilt and the new preset selected only when en.A accepts it.
-            if (en.A(preset, false)) {
+            if (en.Add(preset, false)) {
                 this.A(true, -1);
                 this.UC();
                 uy.SelectionStart = 0;
@@ -571,8 +571,8 @@ namespace A {
         }
         private void BI(object sender, EventArgs e) {
             int index = 0;
-            WE preset = en.A(uy.Text.Trim(), out index);
-            if (preset != null && en.A(preset.A, false)) {
+            WE preset = en.GetItem(uy.Text.Trim(), out index);
+            if (preset != null && en.Remove(preset._Name, false)) {
                 uy.Text = "";
                 // After a deletion, the index is clamped to the shortened list so the neighbouring
                 // preset is selected.

@@ -23,51 +23,51 @@ namespace A {
 
         private void C(string key, ItemCheckEventArgs args) {
             try {
-                if (ef.ahc != global::A.JB.IB.H) return;
-                // Re-entry guard: setting `aom` and calling `dy.B()` below can raise ItemCheck
-                // again. The `finally` resets the flag even when a branch returns early or throws.
+                if (ef.ProjectState != global::A.JB.EventState.ProjectOpen) return;
+                // Re-entry guard: setting `Default` and calling `dy.Refresh()` below can raise
+                // ItemCheck again. The `finally` resets the flag even when a branch returns early or throws.
                 if (hf) return;
                 hf = true;
                 // The keys 10820/10839 and 10276/10291 form mutually exclusive pairs. Checking one
                 // side forces the other off, while unchecking leaves the partner unchanged.
                 if (key == global::A.IH.A(10820)) {
                     if (args.NewValue == CheckState.Checked) {
-                        this.dy[global::A.IH.A(10839)].aom = false;
-                        this.dy.B();
+                        this.dy[global::A.IH.A(10839)].Default = false;
+                        this.dy.Refresh();
                     }
                 } else if (key == global::A.IH.A(10839)) {
                     if (args.NewValue == CheckState.Checked) {
-                        this.dy[global::A.IH.A(10820)].aom = false;
-                        this.dy.B();
+                        this.dy[global::A.IH.A(10820)].Default = false;
+                        this.dy.Refresh();
                     }
                 } else if (key == global::A.IH.A(24537)) {
                     // This key and the next return before the shared update at the end, so `PD()`
                     // is not run for them.
-                    this.dy[global::A.IH.A(24537)].aom = args.NewValue == CheckState.Checked;
+                    this.dy[global::A.IH.A(24537)].Default = args.NewValue == CheckState.Checked;
                     return;
                 } else if (key == global::A.IH.A(24514)) {
                     // Unchecking this key also forces 24537 off (`&=` can only clear it) and sets
-                    // its `aoo` to match. Checking it leaves 24537 as it was.
-                    this.dy[global::A.IH.A(24537)].aom &= args.NewValue == CheckState.Checked;
-                    this.dy[global::A.IH.A(24537)].aoo = args.NewValue == CheckState.Checked;
-                    this.dy[global::A.IH.A(24514)].aom = args.NewValue == CheckState.Checked;
-                    this.dy.B();
+                    // its `Enabled` to match. Checking it leaves 24537 as it was.
+                    this.dy[global::A.IH.A(24537)].Default &= args.NewValue == CheckState.Checked;
+                    this.dy[global::A.IH.A(24537)].Enabled = args.NewValue == CheckState.Checked;
+                    this.dy[global::A.IH.A(24514)].Default = args.NewValue == CheckState.Checked;
+                    this.dy.Refresh();
                     // `NC()` runs only when this option ends up checked.
-                    if (this.dy[global::A.IH.A(24514)].aom) this.NC();
+                    if (this.dy[global::A.IH.A(24514)].Default) this.NC();
                     return;
                 } else if (key == global::A.IH.A(10276)) {
                     if (args.NewValue == CheckState.Checked) {
-                        this.dy[global::A.IH.A(10291)].aom = false;
-                        this.dy.B();
+                        this.dy[global::A.IH.A(10291)].Default = false;
+                        this.dy.Refresh();
                     }
                 } else if (key == global::A.IH.A(10291)) {
                     if (args.NewValue == CheckState.Checked) {
-                        this.dy[global::A.IH.A(10276)].aom = false;
-                        this.dy.B();
+                        this.dy[global::A.IH.A(10276)].Default = false;
+                        this.dy.Refresh();
                     }
                 }
                 // Records the new state for every key that falls through, then `PD()` runs.
-                this.dy[key].aom = args.NewValue == CheckState.Checked;
+                this.dy[key].Default = args.NewValue == CheckState.Checked;
                 this.PD();
             } catch {
             } finally {
@@ -200,7 +200,7 @@ namespace A {
         }
 
         private void PI(object sender, EventArgs args) {
-            dz.A();
+            dz.AllUnchecked();
             this.HC(null, null);
         }
 
@@ -211,10 +211,10 @@ namespace A {
                 Dictionary<string,string> newGroupData = new Dictionary<string,string>();
                 bool result = BF.A(cTrack, ref newGroupData);
                 I editWindow = new I();
-                editWindow.cc = this.ec;
-                editWindow.cd = this.fb;
-                editWindow.ce = newGroupData;
-                editWindow.cf = cTrack;
+                editWindow.ui_themes = this.ec;
+                editWindow.curpath = this.fb;
+                editWindow.action = newGroupData;
+                editWindow.curtrack = cTrack;
                 editWindow.Show(this);
             } catch {
             }

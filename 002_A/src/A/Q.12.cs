@@ -15,6 +15,405 @@ namespace A
 {
   public sealed partial class Q : UserControl
   {
+    #region Designer Names
+
+    // The designer code below keeps its own control names; each one stands for the field of Q
+    // that the other parts use (Q.cs, region Designer Fields).
+    private IContainer components { get { return hg; } set { hg = value; } }
+    private ToolTip toolTip { get { return hq; } set { hq = value; } }
+    private LinkLabel linkLabel1 { get { return ku; } set { ku = value; } }
+    private Button button1 { get { return kt; } set { kt = value; } }
+    private Button button2 { get { return ks; } set { ks = value; } }
+    private RadioButton radioButton1 { get { return mn; } set { mn = value; } }
+    private RadioButton radioButton2 { get { return mm; } set { mm = value; } }
+    private RadioButton radioButton3 { get { return ml; } set { ml = value; } }
+    private ComboBox comboBox1 { get { return mi; } set { mi = value; } }
+    private Button button3 { get { return mg; } set { mg = value; } }
+    private Button button4 { get { return mf; } set { mf = value; } }
+    private Button button5 { get { return me; } set { me = value; } }
+    private ComboBox comboBox2 { get { return md; } set { md = value; } }
+    private Button button6 { get { return mb; } set { mb = value; } }
+    private Button button7 { get { return ma; } set { ma = value; } }
+    private Button button8 { get { return lz; } set { lz = value; } }
+    private Button button9 { get { return ly; } set { ly = value; } }
+    private TextBox textBox1 { get { return lu; } set { lu = value; } }
+    private CheckBox checkBox1 { get { return lr; } set { lr = value; } }
+    private CheckBox checkBox2 { get { return lq; } set { lq = value; } }
+    private CheckBox checkBox3 { get { return lp; } set { lp = value; } }
+    private TextBox textBox2 { get { return lo; } set { lo = value; } }
+    private RadioButton radioButton4 { get { return lm; } set { lm = value; } }
+    private RadioButton radioButton5 { get { return ll; } set { ll = value; } }
+    private CheckBox checkBox4 { get { return lk; } set { lk = value; } }
+    private ComboBox comboBox3 { get { return ob; } set { ob = value; } }
+    private RadioButton radioButton6 { get { return nv; } set { nv = value; } }
+    private RadioButton radioButton7 { get { return nu; } set { nu = value; } }
+    private TextBox textBox3 { get { return nt; } set { nt = value; } }
+    private Button button10 { get { return nr; } set { nr = value; } }
+    private Button button11 { get { return nq; } set { nq = value; } }
+    private Button button12 { get { return np; } set { np = value; } }
+    private Button button13 { get { return no; } set { no = value; } }
+    private Button button14 { get { return nm; } set { nm = value; } }
+    private Button button15 { get { return nl; } set { nl = value; } }
+    private TextBox textBox4 { get { return nj; } set { nj = value; } }
+    private RadioButton radioButton8 { get { return ng; } set { ng = value; } }
+    private Button button16 { get { return nf; } set { nf = value; } }
+    private CheckBox checkBox5 { get { return ne; } set { ne = value; } }
+    private Button button17 { get { return nd; } set { nd = value; } }
+    private ComboBox comboBox4 { get { return nc; } set { nc = value; } }
+    private Button button18 { get { return mw; } set { mw = value; } }
+    private CheckBox checkBox6 { get { return mu; } set { mu = value; } }
+    private TextBox textBox5 { get { return mt; } set { mt = value; } }
+    private CheckBox checkBox7 { get { return mr; } set { mr = value; } }
+    private ListBox listBox1 { get { return oi; } set { oi = value; } }
+    private Button button19 { get { return og; } set { og = value; } }
+    private Button button20 { get { return of; } set { of = value; } }
+    private Button button21 { get { return oe; } set { oe = value; } }
+    private ListBox listBox2 { get { return pz; } set { pz = value; } }
+    private Button button22 { get { return px; } set { px = value; } }
+    private Button button23 { get { return pw; } set { pw = value; } }
+    private RadioButton radioButton9 { get { return ps; } set { ps = value; } }
+    private RadioButton radioButton10 { get { return pr; } set { pr = value; } }
+    private TextBox textBox6 { get { return pq; } set { pq = value; } }
+    private Button button24 { get { return po; } set { po = value; } }
+    private CheckBox checkBox8 { get { return pn; } set { pn = value; } }
+    private RadioButton radioButton11 { get { return pm; } set { pm = value; } }
+    private ComboBox comboBox5 { get { return pl; } set { pl = value; } }
+    private TextBox textBox7 { get { return pj; } set { pj = value; } }
+    private RadioButton radioButton12 { get { return ph; } set { ph = value; } }
+    private RadioButton radioButton13 { get { return pg; } set { pg = value; } }
+    private CheckBox checkBox9 { get { return pd; } set { pd = value; } }
+    private CheckBox checkBox10 { get { return pc; } set { pc = value; } }
+    private CheckBox checkBox11 { get { return pb; } set { pb = value; } }
+    private CheckBox checkBox12 { get { return pa; } set { pa = value; } }
+    private TextBox textBox8 { get { return oy; } set { oy = value; } }
+    private ListBox listBox3 { get { return ot; } set { ot = value; } }
+    private Button button25 { get { return oq; } set { oq = value; } }
+    private Button button26 { get { return op; } set { op = value; } }
+    private RadioButton radioButton14 { get { return oo; } set { oo = value; } }
+    private RadioButton radioButton15 { get { return om; } set { om = value; } }
+    private ComboBox comboBox6 { get { return qx; } set { qx = value; } }
+    private Button button27 { get { return qv; } set { qv = value; } }
+    private TextBox textBox9 { get { return qt; } set { qt = value; } }
+    private RadioButton radioButton16 { get { return qs; } set { qs = value; } }
+    private RadioButton radioButton17 { get { return qr; } set { qr = value; } }
+    private RadioButton radioButton18 { get { return qq; } set { qq = value; } }
+    private RadioButton radioButton19 { get { return qp; } set { qp = value; } }
+    private Button button28 { get { return qo; } set { qo = value; } }
+    private ComboBox comboBox7 { get { return qm; } set { qm = value; } }
+    private GroupBox groupBox1 { get { return qd; } set { qd = value; } }
+    private TextBox textBox10 { get { return ry; } set { ry = value; } }
+    private Button button29 { get { return qe; } set { qe = value; } }
+    private Button button30 { get { return qf; } set { qf = value; } }
+    private ComboBox comboBox8 { get { return qg; } set { qg = value; } }
+    private BG contextMenu1 { get { return ht; } set { ht = value; } }
+    private ToolStripMenuItem toolStripMenuItem1 { get { return hi; } set { hi = value; } }
+    private ToolStripMenuItem toolStripMenuItem2 { get { return hj; } set { hj = value; } }
+    private ToolStripMenuItem toolStripMenuItem3 { get { return hk; } set { hk = value; } }
+    private ToolStripSeparator toolStripSeparator1 { get { return hl; } set { hl = value; } }
+    private ToolStripMenuItem toolStripMenuItem4 { get { return sa; } set { sa = value; } }
+    private ToolStripSeparator toolStripSeparator2 { get { return ho; } set { ho = value; } }
+    private ToolStripMenuItem toolStripMenuItem5 { get { return hn; } set { hn = value; } }
+    private ToolStripMenuItem toolStripMenuItem6 { get { return kg; } set { kg = value; } }
+    private ToolStripMenuItem toolStripMenuItem7 { get { return hp; } set { hp = value; } }
+    private ToolStripMenuItem toolStripMenuItem8 { get { return hu; } set { hu = value; } }
+    private ToolStripMenuItem toolStripMenuItem9 { get { return hv; } set { hv = value; } }
+    private ToolStripSeparator toolStripSeparator3 { get { return ia; } set { ia = value; } }
+    private ToolStripMenuItem toolStripMenuItem10 { get { return hw; } set { hw = value; } }
+    private ToolStripMenuItem toolStripMenuItem11 { get { return hx; } set { hx = value; } }
+    private ToolStripSeparator toolStripSeparator4 { get { return ib; } set { ib = value; } }
+    private ToolStripMenuItem toolStripMenuItem12 { get { return hy; } set { hy = value; } }
+    private ToolStripMenuItem toolStripMenuItem13 { get { return hz; } set { hz = value; } }
+    private ToolStripSeparator toolStripSeparator5 { get { return io; } set { io = value; } }
+    private ToolStripMenuItem toolStripMenuItem14 { get { return ic; } set { ic = value; } }
+    private CheckBox checkBox13 { get { return qb; } set { qb = value; } }
+    private Button button31 { get { return kr; } set { kr = value; } }
+    private Button button32 { get { return rp; } set { rp = value; } }
+    private Button button33 { get { return rq; } set { rq = value; } }
+    private CheckBox checkBox14 { get { return rr; } set { rr = value; } }
+    private ListBox listBox4 { get { return ru; } set { ru = value; } }
+    private Button button34 { get { return re; } set { re = value; } }
+    private Button button35 { get { return rf; } set { rf = value; } }
+    private Button button36 { get { return rg; } set { rg = value; } }
+    private RadioButton radioButton20 { get { return rh; } set { rh = value; } }
+    private RadioButton radioButton21 { get { return ri; } set { ri = value; } }
+    private Button button37 { get { return rj; } set { rj = value; } }
+    private Button button38 { get { return rk; } set { rk = value; } }
+    private Button button39 { get { return rl; } set { rl = value; } }
+    private Button button40 { get { return rm; } set { rm = value; } }
+    private TextBox textBox11 { get { return ra; } set { ra = value; } }
+    private TabControl tabControl { get { return qy; } set { qy = value; } }
+    private TabPage tabPage1 { get { return qa; } set { qa = value; } }
+    private DG displayControl1 { get { return qc; } set { qc = value; } }
+    private Label label1 { get { return qh; } set { qh = value; } }
+    private GroupBox groupBox2 { get { return qi; } set { qi = value; } }
+    private Label label2 { get { return qj; } set { qj = value; } }
+    private Label label3 { get { return qk; } set { qk = value; } }
+    private TextBox textBox12 { get { return ql; } set { ql = value; } }
+    private GroupBox groupBox3 { get { return sp; } set { sp = value; } }
+    private Button button41 { get { return sq; } set { sq = value; } }
+    private CheckBox checkBox15 { get { return sr; } set { sr = value; } }
+    private GroupBox groupBox4 { get { return qn; } set { qn = value; } }
+    private Label label4 { get { return qu; } set { qu = value; } }
+    private IG dataGridView1 { get { return qw; } set { qw = value; } }
+    private BG contextMenu2 { get { return hh; } set { hh = value; } }
+    private ToolStripMenuItem toolStripMenuItem15 { get { return id; } set { id = value; } }
+    private ToolStripSeparator toolStripSeparator6 { get { return iq; } set { iq = value; } }
+    private ToolStripMenuItem toolStripMenuItem16 { get { return ie; } set { ie = value; } }
+    private ToolStripMenuItem toolStripMenuItem17 { get { return ig; } set { ig = value; } }
+    private ToolStripMenuItem toolStripMenuItem18 { get { return ip; } set { ip = value; } }
+    private ToolStripSeparator toolStripSeparator7 { get { return ir; } set { ir = value; } }
+    private ToolStripMenuItem toolStripMenuItem19 { get { return hm; } set { hm = value; } }
+    private ToolStripMenuItem toolStripMenuItem20 { get { return jl; } set { jl = value; } }
+    private ToolStripSeparator toolStripSeparator8 { get { return jn; } set { jn = value; } }
+    private ToolStripMenuItem toolStripMenuItem21 { get { return jm; } set { jm = value; } }
+    private ToolStripMenuItem toolStripMenuItem22 { get { return jo; } set { jo = value; } }
+    private ToolStripMenuItem toolStripMenuItem23 { get { return kh; } set { kh = value; } }
+    private ToolStripMenuItem toolStripMenuItem24 { get { return iu; } set { iu = value; } }
+    private ToolStripSeparator toolStripSeparator9 { get { return hr; } set { hr = value; } }
+    private ToolStripMenuItem toolStripMenuItem25 { get { return ja; } set { ja = value; } }
+    private ToolStripMenuItem toolStripMenuItem26 { get { return wb; } set { wb = value; } }
+    private ToolStripMenuItem toolStripMenuItem27 { get { return jb; } set { jb = value; } }
+    private ToolStripSeparator toolStripSeparator10 { get { return iz; } set { iz = value; } }
+    private ToolStripMenuItem toolStripMenuItem28 { get { return iw; } set { iw = value; } }
+    private ToolStripMenuItem toolStripMenuItem29 { get { return ix; } set { ix = value; } }
+    private ToolStripMenuItem toolStripMenuItem30 { get { return ti; } set { ti = value; } }
+    private ToolStripSeparator toolStripSeparator11 { get { return it; } set { it = value; } }
+    private ToolStripMenuItem toolStripMenuItem31 { get { return hs; } set { hs = value; } }
+    private ToolStripSeparator toolStripSeparator12 { get { return jh; } set { jh = value; } }
+    private ToolStripMenuItem toolStripMenuItem32 { get { return iy; } set { iy = value; } }
+    private ToolStripMenuItem toolStripMenuItem33 { get { return jp; } set { jp = value; } }
+    private ToolStripMenuItem toolStripMenuItem34 { get { return jd; } set { jd = value; } }
+    private ToolStripMenuItem toolStripMenuItem35 { get { return kn; } set { kn = value; } }
+    private ToolStripMenuItem toolStripMenuItem36 { get { return je; } set { je = value; } }
+    private ToolStripMenuItem toolStripMenuItem37 { get { return jg; } set { jg = value; } }
+    private ToolStripMenuItem toolStripMenuItem38 { get { return ji; } set { ji = value; } }
+    private ToolStripMenuItem toolStripMenuItem39 { get { return jj; } set { jj = value; } }
+    private ToolStripSeparator toolStripSeparator13 { get { return jz; } set { jz = value; } }
+    private ToolStripMenuItem toolStripMenuItem40 { get { return ju; } set { ju = value; } }
+    private ToolStripMenuItem toolStripMenuItem41 { get { return jk; } set { jk = value; } }
+    private ToolStripSeparator toolStripSeparator14 { get { return ke; } set { ke = value; } }
+    private ToolStripMenuItem toolStripMenuItem42 { get { return jq; } set { jq = value; } }
+    private ToolStripMenuItem toolStripMenuItem43 { get { return jr; } set { jr = value; } }
+    private ToolStripSeparator toolStripSeparator15 { get { return sb; } set { sb = value; } }
+    private ToolStripMenuItem toolStripMenuItem44 { get { return sx; } set { sx = value; } }
+    private TabPage tabPage2 { get { return oj; } set { oj = value; } }
+    private GroupBox groupBox5 { get { return ok; } set { ok = value; } }
+    private CheckBox checkBox16 { get { return tc; } set { tc = value; } }
+    private CheckBox checkBox17 { get { return td; } set { td = value; } }
+    private Label label5 { get { return te; } set { te = value; } }
+    private Label label6 { get { return ol; } set { ol = value; } }
+    private Label label7 { get { return os; } set { os = value; } }
+    private GroupBox groupBox6 { get { return ou; } set { ou = value; } }
+    private CheckedListBox checkedListBox1 { get { return ov; } set { ov = value; } }
+    private GroupBox groupBox7 { get { return ow; } set { ow = value; } }
+    private RadioButton radioButton22 { get { return tz; } set { tz = value; } }
+    private Label label8 { get { return tu; } set { tu = value; } }
+    private RadioButton radioButton23 { get { return tv; } set { tv = value; } }
+    private Button button42 { get { return tw; } set { tw = value; } }
+    private CheckBox checkBox18 { get { return tn; } set { tn = value; } }
+    private CheckBox checkBox19 { get { return sl; } set { sl = value; } }
+    private CheckBox checkBox20 { get { return sm; } set { sm = value; } }
+    private CheckBox checkBox21 { get { return sn; } set { sn = value; } }
+    private GroupBox groupBox8 { get { return sh; } set { sh = value; } }
+    private RadioButton radioButton24 { get { return si; } set { si = value; } }
+    private RadioButton radioButton25 { get { return sj; } set { sj = value; } }
+    private TextBox textBox13 { get { return sk; } set { sk = value; } }
+    private Label label9 { get { return ox; } set { ox = value; } }
+    private Label label10 { get { return oz; } set { oz = value; } }
+    private Label label11 { get { return pe; } set { pe = value; } }
+    private GroupBox groupBox9 { get { return pf; } set { pf = value; } }
+    private Label label12 { get { return pi; } set { pi = value; } }
+    private Label label13 { get { return pk; } set { pk = value; } }
+    private Label label14 { get { return pp; } set { pp = value; } }
+    private Label label15 { get { return pt; } set { pt = value; } }
+    private Label label16 { get { return pu; } set { pu = value; } }
+    private Label label17 { get { return pv; } set { pv = value; } }
+    private Label label18 { get { return py; } set { py = value; } }
+    private TabPage tabPage3 { get { return oc; } set { oc = value; } }
+    private CheckBox checkBox22 { get { return vs; } set { vs = value; } }
+    private Label label19 { get { return vr; } set { vr = value; } }
+    private GroupBox groupBox10 { get { return vq; } set { vq = value; } }
+    private RadioButton radioButton26 { get { return uw; } set { uw = value; } }
+    private ListView listView1 { get { return vo; } set { vo = value; } }
+    private ColumnHeader columnHeader1 { get { return vp; } set { vp = value; } }
+    private Button button43 { get { return vl; } set { vl = value; } }
+    private Button button44 { get { return vm; } set { vm = value; } }
+    private Label label20 { get { return tx; } set { tx = value; } }
+    private TextBox textBox14 { get { return ty; } set { ty = value; } }
+    private Button button45 { get { return sd; } set { sd = value; } }
+    private Button button46 { get { return tb; } set { tb = value; } }
+    private Button button47 { get { return tr; } set { tr = value; } }
+    private Label label21 { get { return qz; } set { qz = value; } }
+    private GroupBox groupBox11 { get { return rb; } set { rb = value; } }
+    private CheckBox checkBox23 { get { return tt; } set { tt = value; } }
+    private RadioButton radioButton27 { get { return rc; } set { rc = value; } }
+    private RadioButton radioButton28 { get { return rd; } set { rd = value; } }
+    private Label label22 { get { return rn; } set { rn = value; } }
+    private Label label23 { get { return rs; } set { rs = value; } }
+    private Label label24 { get { return rt; } set { rt = value; } }
+    private ListBox listBox5 { get { return ro; } set { ro = value; } }
+    private BG contextMenu3 { get { return jf; } set { jf = value; } }
+    private ToolStripMenuItem toolStripMenuItem45 { get { return jv; } set { jv = value; } }
+    private ToolStripSeparator toolStripSeparator16 { get { return sf; } set { sf = value; } }
+    private ToolStripMenuItem toolStripMenuItem46 { get { return jx; } set { jx = value; } }
+    private ToolStripMenuItem toolStripMenuItem47 { get { return jy; } set { jy = value; } }
+    private ToolStripMenuItem toolStripMenuItem48 { get { return kf; } set { kf = value; } }
+    private ToolStripSeparator toolStripSeparator17 { get { return sw; } set { sw = value; } }
+    private ToolStripMenuItem toolStripMenuItem49 { get { return kk; } set { kk = value; } }
+    private ToolStripMenuItem toolStripMenuItem50 { get { return kl; } set { kl = value; } }
+    private ToolStripSeparator toolStripSeparator18 { get { return tg; } set { tg = value; } }
+    private ToolStripMenuItem toolStripMenuItem51 { get { return km; } set { km = value; } }
+    private ToolStripSeparator toolStripSeparator19 { get { return vd; } set { vd = value; } }
+    private ToolStripMenuItem toolStripMenuItem52 { get { return ko; } set { ko = value; } }
+    private ToolStripMenuItem toolStripMenuItem53 { get { return rw; } set { rw = value; } }
+    private GroupBox groupBox12 { get { return od; } set { od = value; } }
+    private Button button48 { get { return wh; } set { wh = value; } }
+    private Label label25 { get { return wg; } set { wg = value; } }
+    private ListView listView2 { get { return wd; } set { wd = value; } }
+    private ColumnHeader columnHeader2 { get { return we; } set { we = value; } }
+    private Label label26 { get { return oh; } set { oh = value; } }
+    private TabPage tabPage4 { get { return mp; } set { mp = value; } }
+    private GroupBox groupBox13 { get { return mq; } set { mq = value; } }
+    private Label label27 { get { return ms; } set { ms = value; } }
+    private GroupBox groupBox14 { get { return mv; } set { mv = value; } }
+    private TreeView treeView1 { get { return mx; } set { mx = value; } }
+    private BG contextMenu4 { get { return iv; } set { iv = value; } }
+    private ToolStripMenuItem toolStripMenuItem54 { get { return rx; } set { rx = value; } }
+    private ToolStripMenuItem toolStripMenuItem55 { get { return rz; } set { rz = value; } }
+    private ToolStripSeparator toolStripSeparator20 { get { return vj; } set { vj = value; } }
+    private ToolStripMenuItem toolStripMenuItem56 { get { return sc; } set { sc = value; } }
+    private ToolStripMenuItem toolStripMenuItem57 { get { return se; } set { se = value; } }
+    private ToolStripMenuItem toolStripMenuItem58 { get { return sg; } set { sg = value; } }
+    private ToolStripSeparator toolStripSeparator21 { get { return vt; } set { vt = value; } }
+    private ToolStripMenuItem toolStripMenuItem59 { get { return sv; } set { sv = value; } }
+    private GroupBox groupBox15 { get { return my; } set { my = value; } }
+    private Button button49 { get { return sy; } set { sy = value; } }
+    private Button button50 { get { return sz; } set { sz = value; } }
+    private Label label28 { get { return mz; } set { mz = value; } }
+    private Label label29 { get { return na; } set { na = value; } }
+    private Label label30 { get { return nb; } set { nb = value; } }
+    private CheckBox checkBox24 { get { return nh; } set { nh = value; } }
+    private Label label31 { get { return ni; } set { ni = value; } }
+    private Label label32 { get { return nk; } set { nk = value; } }
+    private Label label33 { get { return nn; } set { nn = value; } }
+    private Label label34 { get { return ns; } set { ns = value; } }
+    private Label label35 { get { return nw; } set { nw = value; } }
+    private ListBox listBox6 { get { return nx; } set { nx = value; } }
+    private BG contextMenu5 { get { return jc; } set { jc = value; } }
+    private ToolStripMenuItem toolStripMenuItem60 { get { return th; } set { th = value; } }
+    private ToolStripMenuItem toolStripMenuItem61 { get { return tk; } set { tk = value; } }
+    private ToolStripMenuItem toolStripMenuItem62 { get { return tl; } set { tl = value; } }
+    private Label label36 { get { return ny; } set { ny = value; } }
+    private ComboBox comboBox9 { get { return nz; } set { nz = value; } }
+    private Label label37 { get { return oa; } set { oa = value; } }
+    private TabPage tabPage5 { get { return lf; } set { lf = value; } }
+    private GroupBox groupBox16 { get { return lg; } set { lg = value; } }
+    private GroupBox groupBox17 { get { return lh; } set { lh = value; } }
+    private CheckBox checkBox25 { get { return tq; } set { tq = value; } }
+    private CheckBox checkBox26 { get { return tp; } set { tp = value; } }
+    private GroupBox groupBox18 { get { return lx; } set { lx = value; } }
+    private Label label38 { get { return st; } set { st = value; } }
+    private TextBox textBox15 { get { return su; } set { su = value; } }
+    private GroupBox groupBox19 { get { return ls; } set { ls = value; } }
+    private Label label39 { get { return lt; } set { lt = value; } }
+    private RadioButton radioButton29 { get { return lv; } set { lv = value; } }
+    private RadioButton radioButton30 { get { return lw; } set { lw = value; } }
+    private ProgressBar progressBar1 { get { return li; } set { li = value; } }
+    private GroupBox groupBox20 { get { return lj; } set { lj = value; } }
+    private CheckBox checkBox27 { get { return to; } set { to = value; } }
+    private Label label40 { get { return ln; } set { ln = value; } }
+    private Label label41 { get { return mc; } set { mc = value; } }
+    private TreeView treeView2 { get { return mh; } set { mh = value; } }
+    private BG contextMenu6 { get { return ih; } set { ih = value; } }
+    private ToolStripMenuItem toolStripMenuItem63 { get { return tm; } set { tm = value; } }
+    private ToolStripMenuItem toolStripMenuItem64 { get { return vf; } set { vf = value; } }
+    private ToolStripSeparator toolStripSeparator22 { get { return js; } set { js = value; } }
+    private ToolStripMenuItem toolStripMenuItem65 { get { return ii; } set { ii = value; } }
+    private ToolStripMenuItem toolStripMenuItem66 { get { return ij; } set { ij = value; } }
+    private ToolStripMenuItem toolStripMenuItem67 { get { return ik; } set { ik = value; } }
+    private ToolStripSeparator toolStripSeparator23 { get { return il; } set { il = value; } }
+    private ToolStripMenuItem toolStripMenuItem68 { get { return im; } set { im = value; } }
+    private Label label42 { get { return mj; } set { mj = value; } }
+    private GroupBox groupBox21 { get { return mk; } set { mk = value; } }
+    private TreeView treeView3 { get { return mo; } set { mo = value; } }
+    private BG contextMenu7 { get { return jt; } set { jt = value; } }
+    private ToolStripMenuItem toolStripMenuItem69 { get { return vi; } set { vi = value; } }
+    private ToolStripSeparator toolStripSeparator24 { get { return vw; } set { vw = value; } }
+    private ToolStripMenuItem toolStripMenuItem70 { get { return vk; } set { vk = value; } }
+    private ToolStripSeparator toolStripSeparator25 { get { return wc; } set { wc = value; } }
+    private ToolStripMenuItem toolStripMenuItem71 { get { return vu; } set { vu = value; } }
+    private ToolStripMenuItem toolStripMenuItem72 { get { return vv; } set { vv = value; } }
+    private ToolStripSeparator toolStripSeparator26 { get { return jw; } set { jw = value; } }
+    private ToolStripMenuItem toolStripMenuItem73 { get { return ss; } set { ss = value; } }
+    private ToolStripMenuItem toolStripMenuItem74 { get { return kp; } set { kp = value; } }
+    private TabPage tabPage6 { get { return ua; } set { ua = value; } }
+    private GroupBox groupBox22 { get { return ub; } set { ub = value; } }
+    private Label label43 { get { return vn; } set { vn = value; } }
+    private Button button51 { get { return vc; } set { vc = value; } }
+    private LinkLabel linkLabel2 { get { return vh; } set { vh = value; } }
+    private CheckBox checkBox28 { get { return vg; } set { vg = value; } }
+    private Label label44 { get { return uz; } set { uz = value; } }
+    private Button button52 { get { return va; } set { va = value; } }
+    private Button button53 { get { return vb; } set { vb = value; } }
+    private ComboBox comboBox10 { get { return uy; } set { uy = value; } }
+    private GroupBox groupBox23 { get { return ux; } set { ux = value; } }
+    private TextBox textBox16 { get { return uf; } set { uf = value; } }
+    private Label label45 { get { return uh; } set { uh = value; } }
+    private Label label46 { get { return ui; } set { ui = value; } }
+    private TextBox textBox17 { get { return ug; } set { ug = value; } }
+    private CheckBox checkBox29 { get { return uc; } set { uc = value; } }
+    private Label label47 { get { return ud; } set { ud = value; } }
+    private ListBox listBox7 { get { return ue; } set { ue = value; } }
+    private RadioButton radioButton31 { get { return uj; } set { uj = value; } }
+    private RadioButton radioButton32 { get { return uk; } set { uk = value; } }
+    private Button button54 { get { return ul; } set { ul = value; } }
+    private Label label48 { get { return um; } set { um = value; } }
+    private Label label49 { get { return un; } set { un = value; } }
+    private Label label50 { get { return uo; } set { uo = value; } }
+    private Button button55 { get { return up; } set { up = value; } }
+    private Label label51 { get { return uq; } set { uq = value; } }
+    private Label label52 { get { return ur; } set { ur = value; } }
+    private Label label53 { get { return us; } set { us = value; } }
+    private TrackBar trackBar1 { get { return ut; } set { ut = value; } }
+    private TrackBar trackBar2 { get { return uu; } set { uu = value; } }
+    private TrackBar trackBar3 { get { return uv; } set { uv = value; } }
+    private TabPage tabPage7 { get { return ld; } set { ld = value; } }
+    private RicherTextBox.RicherTextBox richerTextBox1 { get { return le; } set { le = value; } }
+    private TabPage tabPage8 { get { return kq; } set { kq = value; } }
+    private Button button56 { get { return ts; } set { ts = value; } }
+    private LinkLabel linkLabel3 { get { return tf; } set { tf = value; } }
+    private Button button57 { get { return wl; } set { wl = value; } }
+    private Button button58 { get { return wm; } set { wm = value; } }
+    private Button button59 { get { return wn; } set { wn = value; } }
+    private Label label54 { get { return kv; } set { kv = value; } }
+    private Label label55 { get { return kw; } set { kw = value; } }
+    private Label label56 { get { return kx; } set { kx = value; } }
+    private PictureBox pictureBox1 { get { return ky; } set { ky = value; } }
+    private Label label57 { get { return kz; } set { kz = value; } }
+    private Label label58 { get { return la; } set { la = value; } }
+    private Label label59 { get { return lb; } set { lb = value; } }
+    private Label label60 { get { return lc; } set { lc = value; } }
+    private StatusStrip statusStrip1 { get { return ka; } set { ka = value; } }
+    private ToolStripStatusLabel toolStripStatusLabel1 { get { return kb; } set { kb = value; } }
+    private ToolStripStatusLabel toolStripStatusLabel2 { get { return kc; } set { kc = value; } }
+    private ToolStripStatusLabel toolStripStatusLabel3 { get { return kd; } set { kd = value; } }
+    private ToolStripStatusLabel toolStripStatusLabel4 { get { return kj; } set { kj = value; } }
+    private ToolStripProgressBar toolStripProgressBar1 { get { return wa; } set { wa = value; } }
+    private Timer timer1 { get { return ki; } set { ki = value; } }
+    private Timer timer2 { get { return so; } set { so = value; } }
+    private ErrorProvider errorProvider1 { get { return ta; } set { ta = value; } }
+    private Timer timer3 { get { return tj; } set { tj = value; } }
+    private ToolTip balloonToolTip { get { return vz; } set { vz = value; } }
+    private OpenFileDialog openFileDialog1 { get { return wf; } set { wf = value; } }
+    private BG contextMenu8 { get { return rv; } set { rv = value; } }
+    private ToolStripMenuItem toolStripMenuItem75 { get { return vx; } set { vx = value; } }
+    private ToolStripMenuItem toolStripMenuItem76 { get { return vy; } set { vy = value; } }
+    private ToolStripSeparator toolStripSeparator27 { get { return wk; } set { wk = value; } }
+    private ToolStripMenuItem toolStripMenuItem77 { get { return wi; } set { wi = value; } }
+    private ToolStripMenuItem toolStripMenuItem78 { get { return wj; } set { wj = value; } }
+
+    #endregion
+
     /// <summary>
     /// Builds every control, then resumes layout only after all children are added and sized.
     /// </summary>
@@ -474,7 +873,7 @@ namespace A
       linkLabel1.TabStop = true;
       linkLabel1.Text = IH.A(22692);
       toolTip.SetToolTip(linkLabel1, IH.A(34008));
-      linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(linkLabel1_LinkClicked);
+      linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(FeedbackLink_LinkClicked);
       button1.Location = new System.Drawing.Point(13, 372);
       button1.Name = IH.A(34047);
       button1.Size = new System.Drawing.Size(54, 25);
@@ -482,7 +881,7 @@ namespace A
       button1.Text = IH.A(34062);
       toolTip.SetToolTip(button1, IH.A(34071));
       button1.UseVisualStyleBackColor = true;
-      button1.Click += new System.EventHandler(button1_Click);
+      button1.Click += new System.EventHandler(EC);
       button2.Location = new System.Drawing.Point(80, 372);
       button2.Name = IH.A(34158);
       button2.Size = new System.Drawing.Size(115, 25);
@@ -490,7 +889,7 @@ namespace A
       button2.Text = IH.A(34193);
       toolTip.SetToolTip(button2, IH.A(34226));
       button2.UseVisualStyleBackColor = true;
-      button2.Click += new System.EventHandler(button2_Click);
+      button2.Click += new System.EventHandler(CheckForUpdatesButton_Click);
       radioButton1.AutoSize = true;
       radioButton1.Location = new System.Drawing.Point(14, 15);
       radioButton1.Name = IH.A(34319);
@@ -499,7 +898,7 @@ namespace A
       radioButton1.Text = IH.A(34340);
       toolTip.SetToolTip(radioButton1, IH.A(34369));
       radioButton1.UseVisualStyleBackColor = true;
-      radioButton1.Click += new System.EventHandler(radioButton1_Click);
+      radioButton1.Click += new System.EventHandler(HG);
       radioButton2.AutoSize = true;
       radioButton2.Location = new System.Drawing.Point(111, 15);
       radioButton2.Name = IH.A(34446);
@@ -508,7 +907,7 @@ namespace A
       radioButton2.Text = IH.A(34467);
       toolTip.SetToolTip(radioButton2, IH.A(34488));
       radioButton2.UseVisualStyleBackColor = true;
-      radioButton2.Click += new System.EventHandler(radioButton2_Click);
+      radioButton2.Click += new System.EventHandler(IG);
       radioButton3.AutoSize = true;
       radioButton3.Checked = true;
       radioButton3.Location = new System.Drawing.Point(192, 15);
@@ -519,7 +918,7 @@ namespace A
       radioButton3.Text = IH.A(34578);
       toolTip.SetToolTip(radioButton3, IH.A(34599));
       radioButton3.UseVisualStyleBackColor = true;
-      radioButton3.Click += new System.EventHandler(radioButton3_Click);
+      radioButton3.Click += new System.EventHandler(JG);
       comboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
       comboBox1.FormattingEnabled = true;
       comboBox1.Location = new System.Drawing.Point(10, 34);
@@ -534,7 +933,7 @@ namespace A
       button3.Text = IH.A(34815);
       toolTip.SetToolTip(button3, IH.A(34854));
       button3.UseVisualStyleBackColor = true;
-      button3.Click += new System.EventHandler(button3_Click);
+      button3.Click += new System.EventHandler(KG);
       button4.Enabled = false;
       button4.Location = new System.Drawing.Point(150, 101);
       button4.Name = IH.A(35232);
@@ -543,7 +942,7 @@ namespace A
       button4.Text = IH.A(35279);
       toolTip.SetToolTip(button4, IH.A(35306));
       button4.UseVisualStyleBackColor = true;
-      button4.Click += new System.EventHandler(button4_Click);
+      button4.Click += new System.EventHandler(LG);
       button5.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
       button5.Location = new System.Drawing.Point(10, 364);
       button5.Name = IH.A(35403);
@@ -552,7 +951,7 @@ namespace A
       button5.Text = IH.A(35462);
       toolTip.SetToolTip(button5, IH.A(35499));
       button5.UseVisualStyleBackColor = true;
-      button5.Click += new System.EventHandler(button5_Click);
+      button5.Click += new System.EventHandler(OG);
       comboBox2.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
       comboBox2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
       comboBox2.Font = new System.Drawing.Font(IH.A(35767), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -562,7 +961,7 @@ namespace A
       comboBox2.Size = new System.Drawing.Size(159, 23);
       comboBox2.TabIndex = 13;
       toolTip.SetToolTip(comboBox2, IH.A(35831));
-      comboBox2.MouseDown += new System.Windows.Forms.MouseEventHandler(comboBox2_MouseDown);
+      comboBox2.MouseDown += new System.Windows.Forms.MouseEventHandler(I);
       button6.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
       button6.Location = new System.Drawing.Point(165, 239);
       button6.Name = IH.A(36043);
@@ -571,7 +970,7 @@ namespace A
       button6.Text = IH.A(36078);
       toolTip.SetToolTip(button6, IH.A(36087));
       button6.UseVisualStyleBackColor = true;
-      button6.Click += new System.EventHandler(button6_Click);
+      button6.Click += new System.EventHandler(OpenFile);
       button7.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
       button7.Location = new System.Drawing.Point(240, 239);
       button7.Name = IH.A(36289);
@@ -580,7 +979,7 @@ namespace A
       button7.Text = IH.A(36324);
       toolTip.SetToolTip(button7, IH.A(36333));
       button7.UseVisualStyleBackColor = true;
-      button7.Click += new System.EventHandler(button7_Click);
+      button7.Click += new System.EventHandler(SaveFile);
       button8.Location = new System.Drawing.Point(240, 101);
       button8.Name = IH.A(36454);
       button8.Size = new System.Drawing.Size(66, 23);
@@ -588,7 +987,7 @@ namespace A
       button8.Text = IH.A(36493);
       toolTip.SetToolTip(button8, IH.A(36514));
       button8.UseVisualStyleBackColor = true;
-      button8.Click += new System.EventHandler(button8_Click);
+      button8.Click += new System.EventHandler(MG);
       button9.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
       button9.Location = new System.Drawing.Point(10, 239);
       button9.Name = IH.A(36597);
@@ -597,7 +996,7 @@ namespace A
       button9.Text = IH.A(36626);
       toolTip.SetToolTip(button9, resources.GetString(IH.A(36675)));
       button9.UseVisualStyleBackColor = true;
-      button9.Click += new System.EventHandler(button9_Click);
+      button9.Click += new System.EventHandler(BuildTransitionOrFX);
       textBox1.Location = new System.Drawing.Point(169, 12);
       textBox1.Name = IH.A(36720);
       textBox1.Size = new System.Drawing.Size(48, 21);
@@ -605,7 +1004,7 @@ namespace A
       textBox1.Text = IH.A(36759);
       textBox1.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
       toolTip.SetToolTip(textBox1, IH.A(36766));
-      textBox1.Leave += new System.EventHandler(textBox1_Leave);
+      textBox1.Leave += new System.EventHandler(JE);
       checkBox1.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
       checkBox1.AutoSize = true;
       checkBox1.Location = new System.Drawing.Point(8, -1);
@@ -615,7 +1014,7 @@ namespace A
       checkBox1.Text = IH.A(36890);
       toolTip.SetToolTip(checkBox1, IH.A(36931));
       checkBox1.UseVisualStyleBackColor = true;
-      checkBox1.Click += new System.EventHandler(checkBox1_Click);
+      checkBox1.Click += new System.EventHandler(LE);
       checkBox2.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
       checkBox2.AutoSize = true;
       checkBox2.Checked = true;
@@ -655,7 +1054,7 @@ namespace A
       radioButton4.Text = IH.A(38057);
       toolTip.SetToolTip(radioButton4, IH.A(38070));
       radioButton4.UseVisualStyleBackColor = true;
-      radioButton4.Click += new System.EventHandler(radioButton4_Click);
+      radioButton4.Click += new System.EventHandler(OnBF);
       radioButton5.AutoSize = true;
       radioButton5.Location = new System.Drawing.Point(79, 86);
       radioButton5.Name = IH.A(38141);
@@ -664,7 +1063,7 @@ namespace A
       radioButton5.Text = IH.A(38170);
       toolTip.SetToolTip(radioButton5, IH.A(38185));
       radioButton5.UseVisualStyleBackColor = true;
-      radioButton5.Click += new System.EventHandler(radioButton5_Click);
+      radioButton5.Click += new System.EventHandler(CF);
       checkBox4.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
       checkBox4.AutoSize = true;
       checkBox4.Enabled = false;
@@ -675,7 +1074,7 @@ namespace A
       checkBox4.Text = IH.A(38297);
       toolTip.SetToolTip(checkBox4, IH.A(38322));
       checkBox4.UseVisualStyleBackColor = true;
-      checkBox4.Click += new System.EventHandler(checkBox4_Click);
+      checkBox4.Click += new System.EventHandler(NH);
       comboBox3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
       comboBox3.Font = new System.Drawing.Font(IH.A(35767), 8F);
       comboBox3.FormattingEnabled = true;
@@ -685,8 +1084,8 @@ namespace A
       comboBox3.Size = new System.Drawing.Size(169, 23);
       comboBox3.TabIndex = 4;
       toolTip.SetToolTip(comboBox3, IH.A(38563));
-      comboBox3.SelectedIndexChanged += new System.EventHandler(comboBox3_SelectedIndexChanged);
-      comboBox3.MouseDown += new System.Windows.Forms.MouseEventHandler(comboBox3_MouseDown);
+      comboBox3.SelectedIndexChanged += new System.EventHandler(EnvelopeTrackCombo_SelectedIndexChanged);
+      comboBox3.MouseDown += new System.Windows.Forms.MouseEventHandler(J);
       radioButton6.AutoSize = true;
       radioButton6.Checked = true;
       radioButton6.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -698,7 +1097,7 @@ namespace A
       radioButton6.Text = IH.A(38802);
       toolTip.SetToolTip(radioButton6, IH.A(38835));
       radioButton6.UseVisualStyleBackColor = true;
-      radioButton6.Click += new System.EventHandler(radioButton6_Click);
+      radioButton6.Click += new System.EventHandler(PointMode_Changed);
       radioButton7.AutoSize = true;
       radioButton7.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       radioButton7.Location = new System.Drawing.Point(215, 79);
@@ -708,7 +1107,7 @@ namespace A
       radioButton7.Text = IH.A(38955);
       toolTip.SetToolTip(radioButton7, IH.A(38986));
       radioButton7.UseVisualStyleBackColor = true;
-      radioButton7.Click += new System.EventHandler(radioButton7_Click);
+      radioButton7.Click += new System.EventHandler(PointMode_Changed);
       textBox3.Enabled = false;
       textBox3.Location = new System.Drawing.Point(236, 139);
       textBox3.Name = IH.A(39057);
@@ -717,8 +1116,6 @@ namespace A
       textBox3.Text = IH.A(36759);
       textBox3.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
       toolTip.SetToolTip(textBox3, IH.A(39086));
-      textBox3.KeyDown += new System.Windows.Forms.KeyEventHandler(textBox3_KeyDown);
-      textBox3.Leave += new System.EventHandler(textBox3_Leave);
       button10.Font = new System.Drawing.Font(IH.A(14348), 12F);
       button10.Location = new System.Drawing.Point(215, 203);
       button10.Name = IH.A(39290);
@@ -727,7 +1124,6 @@ namespace A
       button10.Text = IH.A(39315);
       toolTip.SetToolTip(button10, IH.A(39318));
       button10.UseVisualStyleBackColor = true;
-      button10.Click += new System.EventHandler(button10_Click);
       button11.Font = new System.Drawing.Font(IH.A(14348), 12F);
       button11.Location = new System.Drawing.Point(291, 203);
       button11.Name = IH.A(39435);
@@ -736,7 +1132,6 @@ namespace A
       button11.Text = IH.A(39462);
       toolTip.SetToolTip(button11, IH.A(39465));
       button11.UseVisualStyleBackColor = true;
-      button11.Click += new System.EventHandler(button11_Click);
       button12.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button12.Location = new System.Drawing.Point(196, 17);
       button12.Name = IH.A(39584);
@@ -745,7 +1140,7 @@ namespace A
       button12.Text = IH.A(39621);
       toolTip.SetToolTip(button12, IH.A(39642));
       button12.UseVisualStyleBackColor = true;
-      button12.Click += new System.EventHandler(button12_Click);
+      button12.Click += new System.EventHandler(SelectAllPointsButton_Click);
       button13.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button13.Location = new System.Drawing.Point(277, 17);
       button13.Name = IH.A(39701);
@@ -754,7 +1149,7 @@ namespace A
       button13.Text = IH.A(39736);
       toolTip.SetToolTip(button13, IH.A(39759));
       button13.UseVisualStyleBackColor = true;
-      button13.Click += new System.EventHandler(button13_Click);
+      button13.Click += new System.EventHandler(EnvelopeAllPointsButton_Click);
       button14.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button14.Location = new System.Drawing.Point(103, 17);
       button14.Name = IH.A(39822);
@@ -763,7 +1158,7 @@ namespace A
       button14.Text = IH.A(39855);
       toolTip.SetToolTip(button14, IH.A(39884));
       button14.UseVisualStyleBackColor = true;
-      button14.Click += new System.EventHandler(button14_Click);
+      button14.Click += new System.EventHandler(TI);
       button15.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
       button15.Enabled = false;
       button15.Location = new System.Drawing.Point(212, 359);
@@ -773,7 +1168,7 @@ namespace A
       button15.Text = IH.A(39978);
       toolTip.SetToolTip(button15, IH.A(40017));
       button15.UseVisualStyleBackColor = true;
-      button15.Click += new System.EventHandler(button15_Click);
+      button15.Click += new System.EventHandler(LD);
       textBox4.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
       textBox4.Enabled = false;
       textBox4.Location = new System.Drawing.Point(212, 331);
@@ -782,7 +1177,7 @@ namespace A
       textBox4.TabIndex = 26;
       textBox4.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
       toolTip.SetToolTip(textBox4, IH.A(40157));
-      textBox4.KeyDown += new System.Windows.Forms.KeyEventHandler(textBox4_KeyDown);
+      textBox4.KeyDown += new System.Windows.Forms.KeyEventHandler(O);
       radioButton8.AutoSize = true;
       radioButton8.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       radioButton8.Location = new System.Drawing.Point(215, 61);
@@ -792,7 +1187,7 @@ namespace A
       radioButton8.Text = IH.A(40352);
       toolTip.SetToolTip(radioButton8, IH.A(40397));
       radioButton8.UseVisualStyleBackColor = true;
-      radioButton8.CheckedChanged += new System.EventHandler(radioButton8_CheckedChanged);
+      radioButton8.CheckedChanged += new System.EventHandler(PointMode_Changed);
       button16.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button16.Location = new System.Drawing.Point(10, 17);
       button16.Name = IH.A(40737);
@@ -801,7 +1196,7 @@ namespace A
       button16.Text = IH.A(40776);
       toolTip.SetToolTip(button16, IH.A(40805));
       button16.UseVisualStyleBackColor = true;
-      button16.Click += new System.EventHandler(button16_Click);
+      button16.Click += new System.EventHandler(SI);
       checkBox5.AutoSize = true;
       checkBox5.Location = new System.Drawing.Point(12, 213);
       checkBox5.Name = IH.A(40870);
@@ -819,7 +1214,6 @@ namespace A
       button17.Text = IH.A(41090);
       toolTip.SetToolTip(button17, IH.A(41117));
       button17.UseVisualStyleBackColor = true;
-      button17.Click += new System.EventHandler(button17_Click);
       comboBox4.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
       comboBox4.Font = new System.Drawing.Font(IH.A(35767), 8F);
       comboBox4.FormattingEnabled = true;
@@ -828,7 +1222,7 @@ namespace A
       comboBox4.Size = new System.Drawing.Size(169, 23);
       comboBox4.TabIndex = 8;
       toolTip.SetToolTip(comboBox4, IH.A(41241));
-      comboBox4.SelectedIndexChanged += new System.EventHandler(comboBox4_SelectedIndexChanged);
+      comboBox4.SelectedIndexChanged += new System.EventHandler(HF);
       button18.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button18.Location = new System.Drawing.Point(11, 20);
       button18.Name = IH.A(41489);
@@ -837,7 +1231,7 @@ namespace A
       button18.Text = IH.A(41528);
       toolTip.SetToolTip(button18, IH.A(41583));
       button18.UseVisualStyleBackColor = true;
-      button18.Click += new System.EventHandler(button18_Click);
+      button18.Click += new System.EventHandler(GroupsRefreshButton_Click);
       checkBox6.AutoSize = true;
       checkBox6.Location = new System.Drawing.Point(9, 22);
       checkBox6.Name = IH.A(41656);
@@ -846,7 +1240,7 @@ namespace A
       checkBox6.Text = IH.A(41679);
       toolTip.SetToolTip(checkBox6, IH.A(41712));
       checkBox6.UseVisualStyleBackColor = true;
-      checkBox6.Click += new System.EventHandler(checkBox6_Click);
+      checkBox6.Click += new System.EventHandler(YE);
       textBox5.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       textBox5.Location = new System.Drawing.Point(188, 19);
       textBox5.Name = IH.A(41900);
@@ -855,8 +1249,8 @@ namespace A
       textBox5.Text = IH.A(41939);
       textBox5.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
       toolTip.SetToolTip(textBox5, IH.A(41712));
-      textBox5.KeyDown += new System.Windows.Forms.KeyEventHandler(textBox5_KeyDown);
-      textBox5.Leave += new System.EventHandler(textBox5_Leave);
+      textBox5.KeyDown += new System.Windows.Forms.KeyEventHandler(J);
+      textBox5.Leave += new System.EventHandler(OnXE);
       checkBox7.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       checkBox7.AutoSize = true;
       checkBox7.Location = new System.Drawing.Point(272, 22);
@@ -872,7 +1266,7 @@ namespace A
       listBox1.Size = new System.Drawing.Size(150, 56);
       listBox1.TabIndex = 1;
       toolTip.SetToolTip(listBox1, IH.A(42142));
-      listBox1.MouseDown += new System.Windows.Forms.MouseEventHandler(listBox1_MouseDown);
+      listBox1.MouseDown += new System.Windows.Forms.MouseEventHandler(G);
       button19.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button19.Location = new System.Drawing.Point(337, 102);
       button19.Name = IH.A(42316);
@@ -881,7 +1275,7 @@ namespace A
       button19.Text = IH.A(42327);
       toolTip.SetToolTip(button19, IH.A(42354));
       button19.UseVisualStyleBackColor = true;
-      button19.Click += new System.EventHandler(button19_Click);
+      button19.Click += new System.EventHandler(T);
       button20.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button20.Location = new System.Drawing.Point(244, 98);
       button20.Name = IH.A(42646);
@@ -890,7 +1284,7 @@ namespace A
       button20.Text = IH.A(42683);
       toolTip.SetToolTip(button20, IH.A(42730));
       button20.UseVisualStyleBackColor = true;
-      button20.Click += new System.EventHandler(button20_Click);
+      button20.Click += new System.EventHandler(EB);
       button21.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button21.Location = new System.Drawing.Point(242, 137);
       button21.Name = IH.A(42807);
@@ -899,15 +1293,15 @@ namespace A
       button21.Text = IH.A(42842);
       toolTip.SetToolTip(button21, IH.A(42895));
       button21.UseVisualStyleBackColor = true;
-      button21.Click += new System.EventHandler(button21_Click);
+      button21.Click += new System.EventHandler(OnFB);
       listBox2.FormattingEnabled = true;
       listBox2.Location = new System.Drawing.Point(9, 35);
       listBox2.Name = IH.A(42978);
       listBox2.Size = new System.Drawing.Size(146, 43);
       listBox2.TabIndex = 1;
       toolTip.SetToolTip(listBox2, IH.A(43001));
-      listBox2.SelectedIndexChanged += new System.EventHandler(listBox2_SelectedIndexChanged);
-      listBox2.MouseDown += new System.Windows.Forms.MouseEventHandler(listBox2_MouseDown);
+      listBox2.SelectedIndexChanged += new System.EventHandler(GB);
+      listBox2.MouseDown += new System.Windows.Forms.MouseEventHandler(F);
       button22.Font = new System.Drawing.Font(IH.A(14348), 12F);
       button22.Location = new System.Drawing.Point(205, 146);
       button22.Name = IH.A(43181);
@@ -916,7 +1310,7 @@ namespace A
       button22.Text = IH.A(39315);
       toolTip.SetToolTip(button22, IH.A(43214));
       button22.UseVisualStyleBackColor = true;
-      button22.Click += new System.EventHandler(button22_Click);
+      button22.Click += new System.EventHandler(HB);
       button23.Font = new System.Drawing.Font(IH.A(14348), 12F);
       button23.Location = new System.Drawing.Point(263, 146);
       button23.Name = IH.A(43295);
@@ -925,7 +1319,7 @@ namespace A
       button23.Text = IH.A(39462);
       toolTip.SetToolTip(button23, IH.A(43328));
       button23.UseVisualStyleBackColor = true;
-      button23.Click += new System.EventHandler(button23_Click);
+      button23.Click += new System.EventHandler(IB);
       radioButton9.AutoSize = true;
       radioButton9.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       radioButton9.Location = new System.Drawing.Point(10, 248);
@@ -943,7 +1337,7 @@ namespace A
       radioButton10.Text = IH.A(43666);
       toolTip.SetToolTip(radioButton10, IH.A(43751));
       radioButton10.UseVisualStyleBackColor = true;
-      radioButton10.CheckedChanged += new System.EventHandler(radioButton10_CheckedChanged);
+      radioButton10.CheckedChanged += new System.EventHandler(KB);
       textBox6.Enabled = false;
       textBox6.Location = new System.Drawing.Point(192, 337);
       textBox6.Name = IH.A(44011);
@@ -952,9 +1346,8 @@ namespace A
       textBox6.Text = IH.A(16016);
       textBox6.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
       toolTip.SetToolTip(textBox6, IH.A(44036));
-      textBox6.TextChanged += new System.EventHandler(textBox6_TextChanged);
-      textBox6.KeyDown += new System.Windows.Forms.KeyEventHandler(textBox6_KeyDown);
-      textBox6.Leave += new System.EventHandler(textBox6_Leave);
+      textBox6.KeyDown += new System.Windows.Forms.KeyEventHandler(SpacingValue_KeyDown);
+      textBox6.Leave += new System.EventHandler(SpacingValue_Leave);
       button24.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button24.Location = new System.Drawing.Point(10, 389);
       button24.Name = IH.A(44268);
@@ -963,7 +1356,7 @@ namespace A
       button24.Text = IH.A(44295);
       toolTip.SetToolTip(button24, resources.GetString(IH.A(44322)));
       button24.UseVisualStyleBackColor = true;
-      button24.Click += new System.EventHandler(button24_Click);
+      button24.Click += new System.EventHandler(LB);
       checkBox8.AutoSize = true;
       checkBox8.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       checkBox8.Location = new System.Drawing.Point(12, 157);
@@ -973,7 +1366,7 @@ namespace A
       checkBox8.Text = IH.A(44408);
       toolTip.SetToolTip(checkBox8, IH.A(44449));
       checkBox8.UseVisualStyleBackColor = true;
-      checkBox8.Click += new System.EventHandler(checkBox8_Click);
+      checkBox8.Click += new System.EventHandler(KF);
       radioButton11.AutoSize = true;
       radioButton11.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       radioButton11.Location = new System.Drawing.Point(10, 227);
@@ -1000,8 +1393,8 @@ namespace A
       textBox7.Text = IH.A(16016);
       textBox7.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
       toolTip.SetToolTip(textBox7, IH.A(45136));
-      textBox7.KeyDown += new System.Windows.Forms.KeyEventHandler(textBox7_KeyDown);
-      textBox7.Leave += new System.EventHandler(textBox7_Leave);
+      textBox7.KeyDown += new System.Windows.Forms.KeyEventHandler(SpacingValue_KeyDown);
+      textBox7.Leave += new System.EventHandler(SpacingValue_Leave);
       radioButton12.AutoSize = true;
       radioButton12.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       radioButton12.Location = new System.Drawing.Point(9, 18);
@@ -1011,7 +1404,7 @@ namespace A
       radioButton12.Text = IH.A(45258);
       toolTip.SetToolTip(radioButton12, IH.A(45285));
       radioButton12.UseVisualStyleBackColor = true;
-      radioButton12.Click += new System.EventHandler(radioButton12_Click);
+      radioButton12.Click += new System.EventHandler(MB);
       radioButton13.AutoSize = true;
       radioButton13.Checked = true;
       radioButton13.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -1023,7 +1416,7 @@ namespace A
       radioButton13.Text = IH.A(45472);
       toolTip.SetToolTip(radioButton13, IH.A(45503));
       radioButton13.UseVisualStyleBackColor = true;
-      radioButton13.Click += new System.EventHandler(radioButton13_Click);
+      radioButton13.Click += new System.EventHandler(MB);
       checkBox9.AutoSize = true;
       checkBox9.Enabled = false;
       checkBox9.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -1034,7 +1427,7 @@ namespace A
       checkBox9.Text = IH.A(45680);
       toolTip.SetToolTip(checkBox9, IH.A(45725));
       checkBox9.UseVisualStyleBackColor = true;
-      checkBox9.CheckedChanged += new System.EventHandler(checkBox9_CheckedChanged);
+      checkBox9.CheckedChanged += new System.EventHandler(JF);
       checkBox10.AutoSize = true;
       checkBox10.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       checkBox10.Location = new System.Drawing.Point(164, 264);
@@ -1075,7 +1468,7 @@ namespace A
       listBox3.Size = new System.Drawing.Size(282, 69);
       listBox3.TabIndex = 1;
       toolTip.SetToolTip(listBox3, IH.A(47060));
-      listBox3.DoubleClick += new System.EventHandler(listBox3_DoubleClick);
+      listBox3.DoubleClick += new System.EventHandler(VB);
       button25.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       button25.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button25.Location = new System.Drawing.Point(309, 13);
@@ -1085,7 +1478,7 @@ namespace A
       button25.Text = IH.A(47200);
       toolTip.SetToolTip(button25, IH.A(47217));
       button25.UseVisualStyleBackColor = true;
-      button25.Click += new System.EventHandler(button25_Click);
+      button25.Click += new System.EventHandler(RB);
       button26.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       button26.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button26.Location = new System.Drawing.Point(309, 41);
@@ -1095,7 +1488,7 @@ namespace A
       button26.Text = IH.A(47343);
       toolTip.SetToolTip(button26, IH.A(47356));
       button26.UseVisualStyleBackColor = true;
-      button26.Click += new System.EventHandler(button26_Click);
+      button26.Click += new System.EventHandler(SB);
       radioButton14.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       radioButton14.AutoSize = true;
       radioButton14.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -1106,7 +1499,7 @@ namespace A
       radioButton14.Text = IH.A(47458);
       toolTip.SetToolTip(radioButton14, IH.A(47481));
       radioButton14.UseVisualStyleBackColor = true;
-      radioButton14.CheckedChanged += new System.EventHandler(radioButton14_CheckedChanged);
+      radioButton14.CheckedChanged += new System.EventHandler(CC);
       radioButton15.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       radioButton15.AutoSize = true;
       radioButton15.Checked = true;
@@ -1119,7 +1512,7 @@ namespace A
       radioButton15.Text = IH.A(47573);
       toolTip.SetToolTip(radioButton15, IH.A(47596));
       radioButton15.UseVisualStyleBackColor = true;
-      radioButton15.CheckedChanged += new System.EventHandler(radioButton15_CheckedChanged);
+      radioButton15.CheckedChanged += new System.EventHandler(DC);
       comboBox6.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
       comboBox6.Font = new System.Drawing.Font(IH.A(35767), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       comboBox6.FormattingEnabled = true;
@@ -1128,8 +1521,8 @@ namespace A
       comboBox6.Size = new System.Drawing.Size(132, 23);
       comboBox6.TabIndex = 1;
       toolTip.SetToolTip(comboBox6, IH.A(47680));
-      comboBox6.SelectedIndexChanged += new System.EventHandler(comboBox6_SelectedIndexChanged);
-      comboBox6.MouseDown += new System.Windows.Forms.MouseEventHandler(comboBox6_MouseDown);
+      comboBox6.SelectedIndexChanged += new System.EventHandler(C);
+      comboBox6.MouseDown += new System.Windows.Forms.MouseEventHandler(K);
       button27.Enabled = false;
       button27.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button27.Location = new System.Drawing.Point(6, 72);
@@ -1139,7 +1532,7 @@ namespace A
       button27.Text = IH.A(47883);
       toolTip.SetToolTip(button27, IH.A(47910));
       button27.UseVisualStyleBackColor = true;
-      button27.Click += new System.EventHandler(button27_Click);
+      button27.Click += new System.EventHandler(D);
       textBox9.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
       textBox9.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.CustomSource;
       textBox9.Font = new System.Drawing.Font(IH.A(35767), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -1148,7 +1541,7 @@ namespace A
       textBox9.Size = new System.Drawing.Size(219, 20);
       textBox9.TabIndex = 0;
       toolTip.SetToolTip(textBox9, IH.A(48042));
-      textBox9.KeyDown += new System.Windows.Forms.KeyEventHandler(textBox9_KeyDown);
+      textBox9.KeyDown += new System.Windows.Forms.KeyEventHandler(B);
       radioButton16.AutoSize = true;
       radioButton16.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       radioButton16.Location = new System.Drawing.Point(55, 38);
@@ -1158,7 +1551,7 @@ namespace A
       radioButton16.Text = IH.A(48377);
       toolTip.SetToolTip(radioButton16, IH.A(48402));
       radioButton16.UseVisualStyleBackColor = true;
-      radioButton16.Click += new System.EventHandler(radioButton16_Click);
+      radioButton16.Click += new System.EventHandler(F);
       radioButton17.AutoSize = true;
       radioButton17.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       radioButton17.Location = new System.Drawing.Point(227, 38);
@@ -1169,7 +1562,7 @@ namespace A
       toolTip.SetToolTip(radioButton17, IH.A(48694));
       radioButton17.UseVisualStyleBackColor = true;
       radioButton17.Visible = false;
-      radioButton17.Click += new System.EventHandler(radioButton17_Click);
+      radioButton17.Click += new System.EventHandler(H);
       radioButton18.AutoSize = true;
       radioButton18.Checked = true;
       radioButton18.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -1181,7 +1574,7 @@ namespace A
       radioButton18.Text = IH.A(48844);
       toolTip.SetToolTip(radioButton18, IH.A(48851));
       radioButton18.UseVisualStyleBackColor = true;
-      radioButton18.Click += new System.EventHandler(radioButton18_Click);
+      radioButton18.Click += new System.EventHandler(E);
       radioButton19.AutoSize = true;
       radioButton19.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       radioButton19.Location = new System.Drawing.Point(141, 38);
@@ -1191,7 +1584,7 @@ namespace A
       radioButton19.Text = IH.A(48937);
       toolTip.SetToolTip(radioButton19, IH.A(48962));
       radioButton19.UseVisualStyleBackColor = true;
-      radioButton19.Click += new System.EventHandler(radioButton19_Click);
+      radioButton19.Click += new System.EventHandler(G);
       button28.Location = new System.Drawing.Point(245, 12);
       button28.Name = IH.A(49182);
       button28.Size = new System.Drawing.Size(67, 23);
@@ -1199,7 +1592,7 @@ namespace A
       button28.Text = IH.A(49205);
       toolTip.SetToolTip(button28, IH.A(49226));
       button28.UseVisualStyleBackColor = true;
-      button28.Click += new System.EventHandler(button28_Click);
+      button28.Click += new System.EventHandler(TakeFilterButton_Click);
       comboBox7.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
       comboBox7.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       comboBox7.FormattingEnabled = true;
@@ -1208,7 +1601,7 @@ namespace A
       comboBox7.Size = new System.Drawing.Size(179, 21);
       comboBox7.TabIndex = 1;
       toolTip.SetToolTip(comboBox7, IH.A(49401));
-      comboBox7.SelectedIndexChanged += new System.EventHandler(comboBox7_SelectedIndexChanged);
+      comboBox7.SelectedIndexChanged += new System.EventHandler(LF);
       groupBox1.Controls.Add(textBox10);
       groupBox1.Controls.Add(button29);
       groupBox1.Controls.Add(button30);
@@ -1235,7 +1628,7 @@ namespace A
       button29.Text = IH.A(50090);
       toolTip.SetToolTip(button29, IH.A(50115));
       button29.UseVisualStyleBackColor = true;
-      button29.Click += new System.EventHandler(button29_Click);
+      button29.Click += new System.EventHandler(S);
       button30.Font = new System.Drawing.Font(IH.A(410), 8F);
       button30.Location = new System.Drawing.Point(226, 17);
       button30.Name = IH.A(50178);
@@ -1244,7 +1637,7 @@ namespace A
       button30.Text = IH.A(50211);
       toolTip.SetToolTip(button30, IH.A(50240));
       button30.UseVisualStyleBackColor = true;
-      button30.Click += new System.EventHandler(button30_Click);
+      button30.Click += new System.EventHandler(XF);
       comboBox8.ContextMenuStrip = contextMenu1;
       comboBox8.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
       comboBox8.DropDownWidth = 250;
@@ -1255,7 +1648,6 @@ namespace A
       comboBox8.Size = new System.Drawing.Size(95, 22);
       comboBox8.TabIndex = 0;
       toolTip.SetToolTip(comboBox8, IH.A(50483));
-      comboBox8.KeyDown += new System.Windows.Forms.KeyEventHandler(comboBox8_KeyDown);
       contextMenu1.Items.AddRange(new ToolStripItem[] {
             toolStripMenuItem1,
             toolStripSeparator1,
@@ -1276,7 +1668,7 @@ namespace A
             toolStripMenuItem14});
       contextMenu1.Name = IH.A(50683);
       contextMenu1.Size = new System.Drawing.Size(377, 298);
-      contextMenu1.Opening += new System.ComponentModel.CancelEventHandler(contextMenu1_Opening);
+      contextMenu1.Opening += new System.ComponentModel.CancelEventHandler(B);
       toolStripMenuItem1.DropDownItems.AddRange(new ToolStripItem[] {
             toolStripMenuItem2,
             toolStripMenuItem3});
@@ -1286,60 +1678,57 @@ namespace A
       toolStripMenuItem2.Name = IH.A(50856);
       toolStripMenuItem2.Size = new System.Drawing.Size(131, 22);
       toolStripMenuItem2.Text = IH.A(50909);
-      toolStripMenuItem2.Click += new System.EventHandler(toolStripMenuItem2_Click);
+      toolStripMenuItem2.Click += new System.EventHandler(XB);
       toolStripMenuItem3.Name = IH.A(50928);
       toolStripMenuItem3.Size = new System.Drawing.Size(131, 22);
       toolStripMenuItem3.Text = IH.A(50981);
-      toolStripMenuItem3.Click += new System.EventHandler(toolStripMenuItem3_Click);
+      toolStripMenuItem3.Click += new System.EventHandler(YB);
       toolStripSeparator1.Name = IH.A(51000);
       toolStripSeparator1.Size = new System.Drawing.Size(373, 6);
       toolStripMenuItem4.Name = IH.A(51037);
       toolStripMenuItem4.Size = new System.Drawing.Size(376, 22);
       toolStripMenuItem4.Text = IH.A(51122);
-      toolStripMenuItem4.DropDownClosed += new System.EventHandler(toolStripMenuItem4_DropDownClosed);
-      toolStripMenuItem4.DropDownOpened += new System.EventHandler(toolStripMenuItem4_DropDownOpened);
+      toolStripMenuItem4.DropDownClosed += new System.EventHandler(ZF);
+      toolStripMenuItem4.DropDownOpened += new System.EventHandler(YF);
       toolStripSeparator2.Name = IH.A(51179);
       toolStripSeparator2.Size = new System.Drawing.Size(373, 6);
       toolStripMenuItem5.Name = IH.A(51218);
       toolStripMenuItem5.Size = new System.Drawing.Size(376, 22);
       toolStripMenuItem5.Text = IH.A(51323);
-      toolStripMenuItem5.Click += new System.EventHandler(toolStripMenuItem5_Click);
+      toolStripMenuItem5.Click += new System.EventHandler(QB);
       toolStripMenuItem6.Name = IH.A(51428);
       toolStripMenuItem6.Size = new System.Drawing.Size(376, 22);
       toolStripMenuItem6.Text = IH.A(51519);
-      toolStripMenuItem6.Click += new System.EventHandler(toolStripMenuItem6_Click);
+      toolStripMenuItem6.Click += new System.EventHandler(M);
       toolStripMenuItem7.Name = IH.A(51602);
       toolStripMenuItem7.Size = new System.Drawing.Size(376, 22);
       toolStripMenuItem7.Text = IH.A(51715);
-      toolStripMenuItem7.Click += new System.EventHandler(toolStripMenuItem7_Click);
+      toolStripMenuItem7.Click += new System.EventHandler(ZB);
       toolStripMenuItem8.Name = IH.A(51810);
       toolStripMenuItem8.Size = new System.Drawing.Size(376, 22);
       toolStripMenuItem8.Text = IH.A(51909);
-      toolStripMenuItem8.Click += new System.EventHandler(toolStripMenuItem8_Click);
+      toolStripMenuItem8.Click += new System.EventHandler(SeekToNextMarker);
       toolStripMenuItem9.Name = IH.A(51984);
       toolStripMenuItem9.Size = new System.Drawing.Size(376, 22);
       toolStripMenuItem9.Text = IH.A(52114);
-      toolStripMenuItem9.Click += new System.EventHandler(toolStripMenuItem9_Click);
       toolStripSeparator3.Name = IH.A(3429);
       toolStripSeparator3.Size = new System.Drawing.Size(373, 6);
       toolStripMenuItem10.Name = IH.A(52229);
       toolStripMenuItem10.Size = new System.Drawing.Size(376, 22);
       toolStripMenuItem10.Text = IH.A(52350);
-      toolStripMenuItem10.Click += new System.EventHandler(toolStripMenuItem10_Click);
       toolStripMenuItem11.Name = IH.A(52419);
       toolStripMenuItem11.Size = new System.Drawing.Size(376, 22);
       toolStripMenuItem11.Text = IH.A(52492);
-      toolStripMenuItem11.Click += new System.EventHandler(toolStripMenuItem11_Click);
       toolStripSeparator4.Name = IH.A(52555);
       toolStripSeparator4.Size = new System.Drawing.Size(373, 6);
       toolStripMenuItem12.Name = IH.A(52592);
       toolStripMenuItem12.Size = new System.Drawing.Size(376, 22);
       toolStripMenuItem12.Text = IH.A(52703);
-      toolStripMenuItem12.Click += new System.EventHandler(toolStripMenuItem12_Click);
+      toolStripMenuItem12.Click += new System.EventHandler(N);
       toolStripMenuItem13.Name = IH.A(52820);
       toolStripMenuItem13.Size = new System.Drawing.Size(376, 22);
       toolStripMenuItem13.Text = IH.A(52925);
-      toolStripMenuItem13.Click += new System.EventHandler(toolStripMenuItem13_Click);
+      toolStripMenuItem13.Click += new System.EventHandler(FC);
       toolStripSeparator5.Name = IH.A(53006);
       toolStripSeparator5.Size = new System.Drawing.Size(373, 6);
       toolStripMenuItem14.Name = IH.A(53043);
@@ -1353,7 +1742,7 @@ namespace A
       checkBox13.Text = IH.A(53282);
       toolTip.SetToolTip(checkBox13, IH.A(53325));
       checkBox13.UseVisualStyleBackColor = true;
-      checkBox13.CheckedChanged += new System.EventHandler(checkBox13_CheckedChanged);
+      checkBox13.CheckedChanged += new System.EventHandler(IE);
       button31.Location = new System.Drawing.Point(326, 372);
       button31.Name = IH.A(53657);
       button31.Size = new System.Drawing.Size(115, 25);
@@ -1361,7 +1750,7 @@ namespace A
       button31.Text = IH.A(53690);
       toolTip.SetToolTip(button31, IH.A(53719));
       button31.UseVisualStyleBackColor = true;
-      button31.Click += new System.EventHandler(button31_Click);
+      button31.Click += new System.EventHandler(PF);
       button32.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       button32.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button32.Location = new System.Drawing.Point(614, 99);
@@ -1371,7 +1760,7 @@ namespace A
       button32.Text = IH.A(54134);
       toolTip.SetToolTip(button32, IH.A(54171));
       button32.UseVisualStyleBackColor = true;
-      button32.Click += new System.EventHandler(button32_Click);
+      button32.Click += new System.EventHandler(AB);
       button33.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       button33.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button33.Location = new System.Drawing.Point(615, 73);
@@ -1381,7 +1770,7 @@ namespace A
       button33.Text = IH.A(54285);
       toolTip.SetToolTip(button33, IH.A(54326));
       button33.UseVisualStyleBackColor = true;
-      button33.Click += new System.EventHandler(button33_Click);
+      button33.Click += new System.EventHandler(Z);
       checkBox14.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       checkBox14.AutoSize = true;
       checkBox14.Checked = true;
@@ -1401,7 +1790,7 @@ namespace A
       listBox4.Size = new System.Drawing.Size(172, 56);
       listBox4.TabIndex = 19;
       toolTip.SetToolTip(listBox4, IH.A(54798));
-      listBox4.MouseDown += new System.Windows.Forms.MouseEventHandler(listBox4_MouseDown);
+      listBox4.MouseDown += new System.Windows.Forms.MouseEventHandler(H);
       button34.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       button34.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button34.Location = new System.Drawing.Point(576, 261);
@@ -1411,7 +1800,6 @@ namespace A
       button34.Text = IH.A(55009);
       toolTip.SetToolTip(button34, IH.A(55070));
       button34.UseVisualStyleBackColor = true;
-      button34.Click += new System.EventHandler(button34_Click);
       button35.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       button35.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button35.Location = new System.Drawing.Point(576, 229);
@@ -1421,7 +1809,6 @@ namespace A
       button35.Text = IH.A(55309);
       toolTip.SetToolTip(button35, IH.A(55360));
       button35.UseVisualStyleBackColor = true;
-      button35.Click += new System.EventHandler(button35_Click);
       button36.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       button36.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button36.Location = new System.Drawing.Point(576, 195);
@@ -1431,7 +1818,6 @@ namespace A
       button36.Text = IH.A(55565);
       toolTip.SetToolTip(button36, IH.A(55620));
       button36.UseVisualStyleBackColor = true;
-      button36.Click += new System.EventHandler(button36_Click);
       radioButton20.AutoSize = true;
       radioButton20.Checked = true;
       radioButton20.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -1443,7 +1829,7 @@ namespace A
       radioButton20.Text = IH.A(55785);
       toolTip.SetToolTip(radioButton20, IH.A(55810));
       radioButton20.UseVisualStyleBackColor = true;
-      radioButton20.CheckedChanged += new System.EventHandler(radioButton20_CheckedChanged);
+      radioButton20.CheckedChanged += new System.EventHandler(CB);
       radioButton21.AutoSize = true;
       radioButton21.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       radioButton21.Location = new System.Drawing.Point(7, 37);
@@ -1453,7 +1839,7 @@ namespace A
       radioButton21.Text = IH.A(55938);
       toolTip.SetToolTip(radioButton21, IH.A(55955));
       radioButton21.UseVisualStyleBackColor = true;
-      radioButton21.CheckedChanged += new System.EventHandler(radioButton21_CheckedChanged);
+      radioButton21.CheckedChanged += new System.EventHandler(BB);
       button37.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       button37.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button37.Location = new System.Drawing.Point(683, 334);
@@ -1463,7 +1849,7 @@ namespace A
       button37.Text = IH.A(56069);
       toolTip.SetToolTip(button37, IH.A(56078));
       button37.UseVisualStyleBackColor = true;
-      button37.Click += new System.EventHandler(button37_Click);
+      button37.Click += new System.EventHandler(W);
       button38.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       button38.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button38.Location = new System.Drawing.Point(683, 301);
@@ -1473,7 +1859,7 @@ namespace A
       button38.Text = IH.A(39621);
       toolTip.SetToolTip(button38, IH.A(56182));
       button38.UseVisualStyleBackColor = true;
-      button38.Click += new System.EventHandler(button38_Click);
+      button38.Click += new System.EventHandler(V);
       button39.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       button39.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button39.Location = new System.Drawing.Point(433, 142);
@@ -1483,7 +1869,7 @@ namespace A
       button39.Text = IH.A(56310);
       toolTip.SetToolTip(button39, IH.A(56379));
       button39.UseVisualStyleBackColor = true;
-      button39.Click += new System.EventHandler(button39_Click);
+      button39.Click += new System.EventHandler(SplitButton_Click);
       button40.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       button40.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button40.Location = new System.Drawing.Point(433, 195);
@@ -1493,7 +1879,7 @@ namespace A
       button40.Text = IH.A(56778);
       toolTip.SetToolTip(button40, IH.A(56803));
       button40.UseVisualStyleBackColor = true;
-      button40.Click += new System.EventHandler(button40_Click);
+      button40.Click += new System.EventHandler(QH);
       textBox11.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
       textBox11.Font = new System.Drawing.Font(IH.A(35767), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       textBox11.Location = new System.Drawing.Point(261, 249);
@@ -1501,7 +1887,7 @@ namespace A
       textBox11.Size = new System.Drawing.Size(142, 20);
       textBox11.TabIndex = 5;
       toolTip.SetToolTip(textBox11, resources.GetString(IH.A(56897)));
-      textBox11.KeyDown += new System.Windows.Forms.KeyEventHandler(textBox11_KeyDown);
+      textBox11.KeyDown += new System.Windows.Forms.KeyEventHandler(L);
       tabControl.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
       tabControl.Controls.Add(tabPage1);
       tabControl.Controls.Add(tabPage2);
@@ -1519,8 +1905,8 @@ namespace A
       tabControl.Size = new System.Drawing.Size(769, 471);
       tabControl.TabIndex = 0;
       toolTip.SetToolTip(tabControl, IH.A(56973));
-      tabControl.Selected += new System.Windows.Forms.TabControlEventHandler(tabControl_Selected);
-      tabControl.KeyDown += new System.Windows.Forms.KeyEventHandler(tabControl_KeyDown);
+      tabControl.Selected += new System.Windows.Forms.TabControlEventHandler(A);
+      tabControl.KeyDown += new System.Windows.Forms.KeyEventHandler(M);
       tabPage1.Controls.Add(checkBox13);
       tabPage1.Controls.Add(displayControl1);
       tabPage1.Controls.Add(groupBox1);
@@ -1588,7 +1974,7 @@ namespace A
       textBox12.Name = IH.A(57805);
       textBox12.Size = new System.Drawing.Size(179, 20);
       textBox12.TabIndex = 3;
-      textBox12.KeyDown += new System.Windows.Forms.KeyEventHandler(textBox12_KeyDown);
+      textBox12.KeyDown += new System.Windows.Forms.KeyEventHandler(K);
       groupBox3.Controls.Add(button41);
       groupBox3.Controls.Add(checkBox15);
       groupBox3.Location = new System.Drawing.Point(7, 57);
@@ -1606,7 +1992,7 @@ namespace A
       button41.Text = IH.A(57915);
       toolTip.SetToolTip(button41, resources.GetString(IH.A(57942)));
       button41.UseVisualStyleBackColor = true;
-      button41.Click += new System.EventHandler(button41_Click);
+      button41.Click += new System.EventHandler(UpdateButton_Click);
       checkBox15.Font = new System.Drawing.Font(IH.A(57871), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       checkBox15.Location = new System.Drawing.Point(7, 11);
       checkBox15.Name = IH.A(57989);
@@ -1615,8 +2001,8 @@ namespace A
       checkBox15.Text = IH.A(58018);
       toolTip.SetToolTip(checkBox15, IH.A(58055));
       checkBox15.UseVisualStyleBackColor = true;
-      checkBox15.CheckedChanged += new System.EventHandler(checkBox15_CheckedChanged);
-      checkBox15.Click += new System.EventHandler(checkBox15_Click);
+      checkBox15.CheckedChanged += new System.EventHandler(AutoUpdateCheckBox_CheckedChanged);
+      checkBox15.Click += new System.EventHandler(B);
       groupBox4.Controls.Add(button28);
       groupBox4.Controls.Add(radioButton19);
       groupBox4.Controls.Add(radioButton18);
@@ -1665,18 +2051,16 @@ namespace A
       dataGridView1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
       dataGridView1.Size = new System.Drawing.Size(758, 328);
       dataGridView1.TabIndex = 8;
-      dataGridView1.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(dataGridView1_CellFormatting);
-      dataGridView1.ColumnAdded += new System.Windows.Forms.DataGridViewColumnEventHandler(dataGridView1_ColumnAdded);
-      dataGridView1.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(dataGridView1_ColumnHeaderMouseClick);
-      dataGridView1.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(dataGridView1_RowsAdded);
-      dataGridView1.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(dataGridView1_RowsRemoved);
-      dataGridView1.SelectionChanged += new System.EventHandler(dataGridView1_SelectionChanged);
-      dataGridView1.Click += new System.EventHandler(dataGridView1_Click);
-      dataGridView1.Paint += new System.Windows.Forms.PaintEventHandler(dataGridView1_Paint);
-      dataGridView1.DoubleClick += new System.EventHandler(dataGridView1_DoubleClick);
-      dataGridView1.KeyDown += new System.Windows.Forms.KeyEventHandler(dataGridView1_KeyDown);
-      dataGridView1.MouseDown += new System.Windows.Forms.MouseEventHandler(dataGridView1_MouseDown);
-      dataGridView1.MouseMove += new System.Windows.Forms.MouseEventHandler(dataGridView1_MouseMove);
+      dataGridView1.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(EventsGrid_CellFormatting);
+      dataGridView1.ColumnAdded += new System.Windows.Forms.DataGridViewColumnEventHandler(A);
+      dataGridView1.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(A);
+      dataGridView1.RowsAdded += new System.Windows.Forms.DataGridViewRowsAddedEventHandler(A);
+      dataGridView1.RowsRemoved += new System.Windows.Forms.DataGridViewRowsRemovedEventHandler(A);
+      dataGridView1.SelectionChanged += new System.EventHandler(P);
+      dataGridView1.Click += new System.EventHandler(O);
+      dataGridView1.KeyDown += new System.Windows.Forms.KeyEventHandler(A);
+      dataGridView1.MouseDown += new System.Windows.Forms.MouseEventHandler(A);
+      dataGridView1.MouseMove += new System.Windows.Forms.MouseEventHandler(EventsGrid_MouseDown);
       contextMenu2.Items.AddRange(new ToolStripItem[] {
             toolStripMenuItem15,
             toolStripSeparator6,
@@ -1717,82 +2101,82 @@ namespace A
             toolStripMenuItem44});
       contextMenu2.Name = IH.A(3216);
       contextMenu2.Size = new System.Drawing.Size(386, 658);
-      contextMenu2.Opening += new System.ComponentModel.CancelEventHandler(contextMenu2_Opening);
-      contextMenu2.MouseMove += new System.Windows.Forms.MouseEventHandler(contextMenu2_MouseMove);
+      contextMenu2.Opening += new System.ComponentModel.CancelEventHandler(A);
+      contextMenu2.MouseMove += new System.Windows.Forms.MouseEventHandler(D);
       toolStripMenuItem15.Name = IH.A(58391);
       toolStripMenuItem15.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem15.Text = IH.A(3352);
-      toolStripMenuItem15.Click += new System.EventHandler(toolStripMenuItem15_Click);
+      toolStripMenuItem15.Click += new System.EventHandler(R);
       toolStripSeparator6.Name = IH.A(58490);
       toolStripSeparator6.Size = new System.Drawing.Size(382, 6);
       toolStripMenuItem16.Name = IH.A(58527);
       toolStripMenuItem16.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem16.Text = IH.A(58610);
-      toolStripMenuItem16.Click += new System.EventHandler(toolStripMenuItem16_Click);
+      toolStripMenuItem16.Click += new System.EventHandler(I);
       toolStripMenuItem17.Name = IH.A(58677);
       toolStripMenuItem17.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem17.Text = IH.A(58792);
-      toolStripMenuItem17.Click += new System.EventHandler(toolStripMenuItem17_Click);
+      toolStripMenuItem17.Click += new System.EventHandler(J);
       toolStripMenuItem18.Name = IH.A(58911);
       toolStripMenuItem18.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem18.Text = IH.A(58996);
-      toolStripMenuItem18.Click += new System.EventHandler(toolStripMenuItem18_Click);
+      toolStripMenuItem18.Click += new System.EventHandler(PB);
       toolStripSeparator7.Name = IH.A(59117);
       toolStripSeparator7.Size = new System.Drawing.Size(382, 6);
       toolStripMenuItem19.Name = IH.A(59154);
       toolStripMenuItem19.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem19.Text = IH.A(59271);
-      toolStripMenuItem19.Click += new System.EventHandler(toolStripMenuItem19_Click);
+      toolStripMenuItem19.Click += new System.EventHandler(L);
       toolStripMenuItem20.Name = IH.A(59344);
       toolStripMenuItem20.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem20.Text = IH.A(59413);
-      toolStripMenuItem20.Click += new System.EventHandler(toolStripMenuItem20_Click);
+      toolStripMenuItem20.Click += new System.EventHandler(NF);
       toolStripSeparator8.Name = IH.A(59480);
       toolStripSeparator8.Size = new System.Drawing.Size(382, 6);
       toolStripMenuItem21.Name = IH.A(59517);
       toolStripMenuItem21.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem21.Text = IH.A(59634);
-      toolStripMenuItem21.Click += new System.EventHandler(toolStripMenuItem21_Click);
+      toolStripMenuItem21.Click += new System.EventHandler(OnGE);
       toolStripMenuItem22.Name = IH.A(59681);
       toolStripMenuItem22.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem22.Text = IH.A(59750);
-      toolStripMenuItem22.Click += new System.EventHandler(toolStripMenuItem22_Click);
+      toolStripMenuItem22.Click += new System.EventHandler(ME);
       toolStripMenuItem23.Name = IH.A(59803);
       toolStripMenuItem23.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem23.Text = IH.A(59910);
-      toolStripMenuItem23.Click += new System.EventHandler(toolStripMenuItem23_Click);
+      toolStripMenuItem23.Click += new System.EventHandler(WE);
       toolStripMenuItem24.Name = IH.A(59987);
       toolStripMenuItem24.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem24.Text = IH.A(52703);
-      toolStripMenuItem24.Click += new System.EventHandler(toolStripMenuItem24_Click);
+      toolStripMenuItem24.Click += new System.EventHandler(UE);
       toolStripSeparator9.Name = IH.A(60110);
       toolStripSeparator9.Size = new System.Drawing.Size(382, 6);
       toolStripMenuItem25.Name = IH.A(60149);
       toolStripMenuItem25.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem25.Text = IH.A(60208);
-      toolStripMenuItem25.Click += new System.EventHandler(toolStripMenuItem25_Click);
+      toolStripMenuItem25.Click += new System.EventHandler(DF);
       toolStripMenuItem26.Name = IH.A(60237);
       toolStripMenuItem26.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem26.Text = IH.A(60332);
-      toolStripMenuItem26.Click += new System.EventHandler(toolStripMenuItem26_Click);
+      toolStripMenuItem26.Click += new System.EventHandler(OI);
       toolStripMenuItem27.Name = IH.A(60443);
       toolStripMenuItem27.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem27.Text = IH.A(60546);
-      toolStripMenuItem27.Click += new System.EventHandler(toolStripMenuItem27_Click);
+      toolStripMenuItem27.Click += new System.EventHandler(QI);
       toolStripSeparator10.Name = IH.A(60611);
       toolStripSeparator10.Size = new System.Drawing.Size(382, 6);
       toolStripMenuItem28.Name = IH.A(60640);
       toolStripMenuItem28.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem28.Text = IH.A(60723);
-      toolStripMenuItem28.Click += new System.EventHandler(toolStripMenuItem28_Click);
+      toolStripMenuItem28.Click += new System.EventHandler(RI);
       toolStripMenuItem29.Name = IH.A(60840);
       toolStripMenuItem29.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem29.Text = IH.A(60970);
-      toolStripMenuItem29.Click += new System.EventHandler(toolStripMenuItem29_Click);
+      toolStripMenuItem29.Click += new System.EventHandler(ReplaceMediaMenuItem_Click);
       toolStripMenuItem30.Name = IH.A(61079);
       toolStripMenuItem30.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem30.Text = IH.A(61170);
-      toolStripMenuItem30.Click += new System.EventHandler(toolStripMenuItem30_Click);
+      toolStripMenuItem30.Click += new System.EventHandler(EditNoteMenuItem_Click);
       toolStripSeparator11.Name = IH.A(61235);
       toolStripSeparator11.Size = new System.Drawing.Size(382, 6);
       toolStripMenuItem31.Name = IH.A(61262);
@@ -1804,11 +2188,11 @@ namespace A
       toolStripMenuItem32.Name = IH.A(61463);
       toolStripMenuItem32.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem32.Text = IH.A(61552);
-      toolStripMenuItem32.Click += new System.EventHandler(toolStripMenuItem32_Click);
+      toolStripMenuItem32.Click += new System.EventHandler(ImportListMenuItem_Click);
       toolStripMenuItem33.Name = IH.A(61657);
       toolStripMenuItem33.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem33.Text = IH.A(61718);
-      toolStripMenuItem33.Click += new System.EventHandler(toolStripMenuItem33_Click);
+      toolStripMenuItem33.Click += new System.EventHandler(K);
       toolStripMenuItem34.DropDownItems.AddRange(new ToolStripItem[] {
             toolStripMenuItem35,
             toolStripMenuItem36,
@@ -1820,52 +2204,50 @@ namespace A
       toolStripMenuItem35.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.M;
       toolStripMenuItem35.Size = new System.Drawing.Size(211, 22);
       toolStripMenuItem35.Text = IH.A(61974);
-      toolStripMenuItem35.Click += new System.EventHandler(toolStripMenuItem35_Click);
+      toolStripMenuItem35.Click += new System.EventHandler(MF);
       toolStripMenuItem36.Name = IH.A(62001);
       toolStripMenuItem36.Size = new System.Drawing.Size(211, 22);
       toolStripMenuItem36.Text = IH.A(62056);
-      toolStripMenuItem36.Click += new System.EventHandler(toolStripMenuItem36_Click);
+      toolStripMenuItem36.Click += new System.EventHandler(LH);
       toolStripMenuItem37.Name = IH.A(62079);
       toolStripMenuItem37.Size = new System.Drawing.Size(211, 22);
       toolStripMenuItem37.Text = IH.A(62134);
-      toolStripMenuItem37.Click += new System.EventHandler(toolStripMenuItem37_Click);
+      toolStripMenuItem37.Click += new System.EventHandler(MH);
       toolStripMenuItem38.Name = IH.A(62157);
       toolStripMenuItem38.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem38.Text = IH.A(62224);
-      toolStripMenuItem38.Click += new System.EventHandler(toolStripMenuItem38_Click);
+      toolStripMenuItem38.Click += new System.EventHandler(HE);
       toolStripMenuItem39.Name = IH.A(62293);
       toolStripMenuItem39.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem39.Text = IH.A(62388);
-      toolStripMenuItem39.Click += new System.EventHandler(toolStripMenuItem39_Click);
       toolStripSeparator13.Name = IH.A(62443);
       toolStripSeparator13.Size = new System.Drawing.Size(382, 6);
       toolStripMenuItem40.Name = IH.A(62480);
       toolStripMenuItem40.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem40.Text = IH.A(62571);
       toolStripMenuItem40.Visible = false;
-      toolStripMenuItem40.Click += new System.EventHandler(toolStripMenuItem40_Click);
       toolStripMenuItem41.Name = IH.A(62668);
       toolStripMenuItem41.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem41.Text = IH.A(62798);
-      toolStripMenuItem41.Click += new System.EventHandler(toolStripMenuItem41_Click);
+      toolStripMenuItem41.Click += new System.EventHandler(OnVE);
       toolStripSeparator14.Name = IH.A(62891);
       toolStripSeparator14.Size = new System.Drawing.Size(382, 6);
       toolStripMenuItem42.Name = IH.A(62930);
       toolStripMenuItem42.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Alt | System.Windows.Forms.Keys.P;
       toolStripMenuItem42.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem42.Text = IH.A(63019);
-      toolStripMenuItem42.Click += new System.EventHandler(toolStripMenuItem42_Click);
+      toolStripMenuItem42.Click += new System.EventHandler(ShowSelectedRowsButton_Click);
       toolStripMenuItem43.Name = IH.A(63094);
       toolStripMenuItem43.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.P;
       toolStripMenuItem43.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem43.Text = IH.A(63185);
-      toolStripMenuItem43.Click += new System.EventHandler(toolStripMenuItem43_Click);
+      toolStripMenuItem43.Click += new System.EventHandler(ShowSelectedTrackEventsButton_Click);
       toolStripSeparator15.Name = IH.A(63254);
       toolStripSeparator15.Size = new System.Drawing.Size(382, 6);
       toolStripMenuItem44.Name = IH.A(63291);
       toolStripMenuItem44.Size = new System.Drawing.Size(385, 22);
       toolStripMenuItem44.Text = IH.A(63382);
-      toolStripMenuItem44.Click += new System.EventHandler(toolStripMenuItem44_Click);
+      toolStripMenuItem44.Click += new System.EventHandler(GC);
       tabPage2.Controls.Add(groupBox5);
       tabPage2.Controls.Add(groupBox6);
       tabPage2.Controls.Add(groupBox7);
@@ -1946,7 +2328,7 @@ namespace A
       checkedListBox1.Name = IH.A(64246);
       checkedListBox1.Size = new System.Drawing.Size(378, 212);
       checkedListBox1.TabIndex = 0;
-      checkedListBox1.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(checkedListBox1_ItemCheck);
+      checkedListBox1.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(A);
       groupBox7.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
       groupBox7.Controls.Add(radioButton22);
       groupBox7.Controls.Add(label8);
@@ -2000,7 +2382,7 @@ namespace A
       radioButton22.Text = IH.A(64384);
       toolTip.SetToolTip(radioButton22, IH.A(64431));
       radioButton22.UseVisualStyleBackColor = true;
-      radioButton22.CheckedChanged += new System.EventHandler(radioButton22_CheckedChanged);
+      radioButton22.CheckedChanged += new System.EventHandler(TH);
       label8.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
       label8.Location = new System.Drawing.Point(15, 200);
       label8.Name = IH.A(64741);
@@ -2017,7 +2399,7 @@ namespace A
       radioButton23.Text = IH.A(64793);
       toolTip.SetToolTip(radioButton23, IH.A(64836));
       radioButton23.UseVisualStyleBackColor = true;
-      radioButton23.CheckedChanged += new System.EventHandler(radioButton23_CheckedChanged);
+      radioButton23.CheckedChanged += new System.EventHandler(OnJB);
       button42.Location = new System.Drawing.Point(9, 123);
       button42.Name = IH.A(65170);
       button42.Size = new System.Drawing.Size(149, 23);
@@ -2025,7 +2407,7 @@ namespace A
       button42.Text = IH.A(65213);
       toolTip.SetToolTip(button42, IH.A(65264));
       button42.UseVisualStyleBackColor = true;
-      button42.Click += new System.EventHandler(button42_Click);
+      button42.Click += new System.EventHandler(PH);
       checkBox18.AutoSize = true;
       checkBox18.Location = new System.Drawing.Point(192, 186);
       checkBox18.Name = IH.A(65406);
@@ -2074,7 +2456,7 @@ namespace A
       radioButton24.Text = IH.A(38057);
       toolTip.SetToolTip(radioButton24, IH.A(45503));
       radioButton24.UseVisualStyleBackColor = true;
-      radioButton24.Click += new System.EventHandler(radioButton24_Click);
+      radioButton24.Click += new System.EventHandler(SecondsToFramesButton_Click);
       radioButton25.AutoSize = true;
       radioButton25.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       radioButton25.Location = new System.Drawing.Point(71, 16);
@@ -2084,7 +2466,7 @@ namespace A
       radioButton25.Text = IH.A(38170);
       toolTip.SetToolTip(radioButton25, IH.A(45285));
       radioButton25.UseVisualStyleBackColor = true;
-      radioButton25.Click += new System.EventHandler(radioButton25_Click);
+      radioButton25.Click += new System.EventHandler(FramesToSecondsButton_Click);
       textBox13.Location = new System.Drawing.Point(9, 25);
       textBox13.Name = IH.A(66023);
       textBox13.Size = new System.Drawing.Size(52, 21);
@@ -2092,8 +2474,8 @@ namespace A
       textBox13.Text = IH.A(66052);
       textBox13.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
       toolTip.SetToolTip(textBox13, IH.A(66061));
-      textBox13.KeyDown += new System.Windows.Forms.KeyEventHandler(textBox13_KeyDown);
-      textBox13.Leave += new System.EventHandler(textBox13_Leave);
+      textBox13.KeyDown += new System.Windows.Forms.KeyEventHandler(C);
+      textBox13.Leave += new System.EventHandler(NB);
       label9.AutoSize = true;
       label9.Enabled = false;
       label9.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -2244,7 +2626,7 @@ namespace A
       radioButton26.Text = IH.A(28494);
       toolTip.SetToolTip(radioButton26, IH.A(67530));
       radioButton26.UseVisualStyleBackColor = true;
-      radioButton26.CheckedChanged += new System.EventHandler(radioButton26_CheckedChanged);
+      radioButton26.CheckedChanged += new System.EventHandler(DB);
       listView1.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
       listView1.CheckBoxes = true;
       listView1.Columns.AddRange(new ColumnHeader[] {
@@ -2265,7 +2647,7 @@ namespace A
       button43.Text = IH.A(67752);
       toolTip.SetToolTip(button43, IH.A(67769));
       button43.UseVisualStyleBackColor = true;
-      button43.Click += new System.EventHandler(button43_Click);
+      button43.Click += new System.EventHandler(II);
       button44.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       button44.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button44.Location = new System.Drawing.Point(683, 367);
@@ -2275,7 +2657,7 @@ namespace A
       button44.Text = IH.A(47343);
       toolTip.SetToolTip(button44, IH.A(68002));
       button44.UseVisualStyleBackColor = true;
-      button44.Click += new System.EventHandler(button44_Click);
+      button44.Click += new System.EventHandler(FI);
       label20.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       label20.AutoSize = true;
       label20.Location = new System.Drawing.Point(508, 239);
@@ -2290,7 +2672,7 @@ namespace A
       textBox14.TabIndex = 33;
       textBox14.Text = IH.A(68172);
       toolTip.SetToolTip(textBox14, IH.A(68195));
-      textBox14.KeyDown += new System.Windows.Forms.KeyEventHandler(textBox14_KeyDown);
+      textBox14.KeyDown += new System.Windows.Forms.KeyEventHandler(P);
       button45.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       button45.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button45.Location = new System.Drawing.Point(417, 261);
@@ -2300,7 +2682,7 @@ namespace A
       button45.Text = IH.A(68392);
       toolTip.SetToolTip(button45, resources.GetString(IH.A(68443)));
       button45.UseVisualStyleBackColor = true;
-      button45.Click += new System.EventHandler(button45_Click);
+      button45.Click += new System.EventHandler(UH);
       button46.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       button46.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button46.Location = new System.Drawing.Point(613, 160);
@@ -2310,7 +2692,7 @@ namespace A
       button46.Text = IH.A(68523);
       toolTip.SetToolTip(button46, resources.GetString(IH.A(68564)));
       button46.UseVisualStyleBackColor = true;
-      button46.Click += new System.EventHandler(button46_Click);
+      button46.Click += new System.EventHandler(U);
       button47.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
       button47.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       button47.Location = new System.Drawing.Point(613, 125);
@@ -2320,7 +2702,6 @@ namespace A
       button47.Text = IH.A(68640);
       toolTip.SetToolTip(button47, resources.GetString(IH.A(68683)));
       button47.UseVisualStyleBackColor = true;
-      button47.Click += new System.EventHandler(button47_Click);
       label21.AutoSize = true;
       label21.Enabled = false;
       label21.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -2347,7 +2728,7 @@ namespace A
       checkBox23.Text = IH.A(68865);
       toolTip.SetToolTip(checkBox23, IH.A(68902));
       checkBox23.UseVisualStyleBackColor = true;
-      checkBox23.CheckedChanged += new System.EventHandler(checkBox23_CheckedChanged);
+      checkBox23.CheckedChanged += new System.EventHandler(SF);
       radioButton27.AutoSize = true;
       radioButton27.Location = new System.Drawing.Point(9, 36);
       radioButton27.Name = IH.A(69170);
@@ -2356,7 +2737,7 @@ namespace A
       radioButton27.Text = IH.A(33255);
       toolTip.SetToolTip(radioButton27, IH.A(69197));
       radioButton27.UseVisualStyleBackColor = true;
-      radioButton27.Click += new System.EventHandler(radioButton27_Click);
+      radioButton27.Click += new System.EventHandler(QF);
       radioButton28.AutoSize = true;
       radioButton28.Checked = true;
       radioButton28.Location = new System.Drawing.Point(9, 14);
@@ -2367,7 +2748,7 @@ namespace A
       radioButton28.Text = IH.A(33270);
       toolTip.SetToolTip(radioButton28, IH.A(69279));
       radioButton28.UseVisualStyleBackColor = true;
-      radioButton28.Click += new System.EventHandler(radioButton28_Click);
+      radioButton28.Click += new System.EventHandler(OnRF);
       label22.AutoSize = true;
       label22.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       label22.Location = new System.Drawing.Point(205, 279);
@@ -2398,9 +2779,9 @@ namespace A
       listBox5.Size = new System.Drawing.Size(464, 134);
       listBox5.TabIndex = 9;
       toolTip.SetToolTip(listBox5, IH.A(69683));
-      listBox5.SelectedIndexChanged += new System.EventHandler(listBox5_SelectedIndexChanged);
-      listBox5.DoubleClick += new System.EventHandler(listBox5_DoubleClick);
-      listBox5.KeyDown += new System.Windows.Forms.KeyEventHandler(listBox5_KeyDown);
+      listBox5.SelectedIndexChanged += new System.EventHandler(BG);
+      listBox5.DoubleClick += new System.EventHandler(AG);
+      listBox5.KeyDown += new System.Windows.Forms.KeyEventHandler(xa);
       contextMenu3.Items.AddRange(new ToolStripItem[] {
             toolStripMenuItem45,
             toolStripSeparator16,
@@ -2417,52 +2798,50 @@ namespace A
             toolStripMenuItem53});
       contextMenu3.Name = IH.A(69740);
       contextMenu3.Size = new System.Drawing.Size(348, 226);
-      contextMenu3.Opening += new System.ComponentModel.CancelEventHandler(contextMenu3_Opening);
       toolStripMenuItem45.Name = IH.A(69775);
       toolStripMenuItem45.Size = new System.Drawing.Size(347, 22);
       toolStripMenuItem45.Text = IH.A(69878);
-      toolStripMenuItem45.Click += new System.EventHandler(toolStripMenuItem45_Click);
+      toolStripMenuItem45.Click += new System.EventHandler(MI);
       toolStripSeparator16.Name = IH.A(69965);
       toolStripSeparator16.Size = new System.Drawing.Size(344, 6);
       toolStripMenuItem46.Name = IH.A(69994);
       toolStripMenuItem46.Size = new System.Drawing.Size(347, 22);
       toolStripMenuItem46.Text = IH.A(70093);
-      toolStripMenuItem46.Click += new System.EventHandler(toolStripMenuItem46_Click);
+      toolStripMenuItem46.Click += new System.EventHandler(NI);
       toolStripMenuItem47.Name = IH.A(70166);
       toolStripMenuItem47.Size = new System.Drawing.Size(347, 22);
       toolStripMenuItem47.Text = IH.A(70267);
-      toolStripMenuItem47.Click += new System.EventHandler(toolStripMenuItem47_Click);
+      toolStripMenuItem47.Click += new System.EventHandler(JI);
       toolStripMenuItem48.Name = IH.A(70342);
       toolStripMenuItem48.Size = new System.Drawing.Size(347, 22);
       toolStripMenuItem48.Text = IH.A(70437);
-      toolStripMenuItem48.Click += new System.EventHandler(toolStripMenuItem48_Click);
+      toolStripMenuItem48.Click += new System.EventHandler(VF);
       toolStripSeparator17.Name = IH.A(70506);
       toolStripSeparator17.Size = new System.Drawing.Size(344, 6);
       toolStripMenuItem49.Name = IH.A(3466);
       toolStripMenuItem49.Size = new System.Drawing.Size(347, 22);
       toolStripMenuItem49.Text = IH.A(70545);
-      toolStripMenuItem49.Click += new System.EventHandler(toolStripMenuItem49_Click);
+      toolStripMenuItem49.Click += new System.EventHandler(HI);
       toolStripMenuItem50.Name = IH.A(70586);
       toolStripMenuItem50.ShortcutKeys = System.Windows.Forms.Keys.Delete;
       toolStripMenuItem50.Size = new System.Drawing.Size(347, 22);
       toolStripMenuItem50.Text = IH.A(70645);
-      toolStripMenuItem50.Click += new System.EventHandler(toolStripMenuItem50_Click);
+      toolStripMenuItem50.Click += new System.EventHandler(GI);
       toolStripSeparator18.Name = IH.A(70692);
       toolStripSeparator18.Size = new System.Drawing.Size(344, 6);
       toolStripMenuItem51.Name = IH.A(70731);
       toolStripMenuItem51.Size = new System.Drawing.Size(347, 22);
       toolStripMenuItem51.Text = IH.A(70796);
-      toolStripMenuItem51.Click += new System.EventHandler(toolStripMenuItem51_Click);
       toolStripSeparator19.Name = IH.A(70837);
       toolStripSeparator19.Size = new System.Drawing.Size(344, 6);
       toolStripMenuItem52.Name = IH.A(70876);
       toolStripMenuItem52.Size = new System.Drawing.Size(347, 22);
       toolStripMenuItem52.Text = IH.A(70973);
-      toolStripMenuItem52.Click += new System.EventHandler(toolStripMenuItem52_Click);
+      toolStripMenuItem52.Click += new System.EventHandler(OnWB);
       toolStripMenuItem53.Name = IH.A(71084);
       toolStripMenuItem53.Size = new System.Drawing.Size(347, 22);
       toolStripMenuItem53.Text = IH.A(71183);
-      toolStripMenuItem53.Click += new System.EventHandler(toolStripMenuItem53_Click);
+      toolStripMenuItem53.Click += new System.EventHandler(OB);
       groupBox12.Controls.Add(button48);
       groupBox12.Controls.Add(label25);
       groupBox12.Controls.Add(listView2);
@@ -2485,7 +2864,7 @@ namespace A
       button48.Text = IH.A(71389);
       toolTip.SetToolTip(button48, IH.A(71400));
       button48.UseVisualStyleBackColor = true;
-      button48.Click += new System.EventHandler(button48_Click);
+      button48.Click += new System.EventHandler(PI);
       label25.AutoSize = true;
       label25.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       label25.Location = new System.Drawing.Point(8, 27);
@@ -2556,8 +2935,7 @@ namespace A
       treeView1.Name = IH.A(71839);
       treeView1.Size = new System.Drawing.Size(342, 303);
       treeView1.TabIndex = 1;
-      treeView1.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(treeView1_AfterSelect);
-      treeView1.MouseClick += new System.Windows.Forms.MouseEventHandler(treeView1_MouseClick);
+      treeView1.MouseClick += new System.Windows.Forms.MouseEventHandler(GroupsTree_MouseClick);
       contextMenu4.Items.AddRange(new ToolStripItem[] {
             toolStripMenuItem54,
             toolStripMenuItem55,
@@ -2570,16 +2948,15 @@ namespace A
       contextMenu4.Name = IH.A(71866);
       contextMenu4.Size = new System.Drawing.Size(242, 148);
       contextMenu4.Text = IH.A(71901);
-      contextMenu4.Opening += new System.ComponentModel.CancelEventHandler(contextMenu4_Opening);
-      contextMenu4.MouseLeave += new System.EventHandler(contextMenu4_MouseLeave);
+      contextMenu4.Opening += new System.ComponentModel.CancelEventHandler(GroupsMenu_Opening);
       toolStripMenuItem54.Name = IH.A(71964);
       toolStripMenuItem54.Size = new System.Drawing.Size(241, 22);
       toolStripMenuItem54.Text = IH.A(72029);
-      toolStripMenuItem54.Click += new System.EventHandler(toolStripMenuItem54_Click);
+      toolStripMenuItem54.Click += new System.EventHandler(RE);
       toolStripMenuItem55.Name = IH.A(72062);
       toolStripMenuItem55.Size = new System.Drawing.Size(241, 22);
       toolStripMenuItem55.Text = IH.A(72131);
-      toolStripMenuItem55.Click += new System.EventHandler(toolStripMenuItem55_Click);
+      toolStripMenuItem55.Click += new System.EventHandler(SE);
       toolStripSeparator20.Name = IH.A(72168);
       toolStripSeparator20.Size = new System.Drawing.Size(238, 6);
       toolStripSeparator20.Visible = false;
@@ -2587,17 +2964,15 @@ namespace A
       toolStripMenuItem56.Size = new System.Drawing.Size(241, 22);
       toolStripMenuItem56.Text = IH.A(71901);
       toolStripMenuItem56.Visible = false;
-      toolStripMenuItem56.Click += new System.EventHandler(toolStripMenuItem56_Click);
+      toolStripMenuItem56.Click += new System.EventHandler(TE);
       toolStripMenuItem57.Name = IH.A(72284);
       toolStripMenuItem57.Size = new System.Drawing.Size(241, 22);
       toolStripMenuItem57.Text = IH.A(72375);
       toolStripMenuItem57.Visible = false;
-      toolStripMenuItem57.Click += new System.EventHandler(toolStripMenuItem57_Click);
       toolStripMenuItem58.Name = IH.A(72442);
       toolStripMenuItem58.Size = new System.Drawing.Size(241, 22);
       toolStripMenuItem58.Text = IH.A(72513);
       toolStripMenuItem58.Visible = false;
-      toolStripMenuItem58.Click += new System.EventHandler(toolStripMenuItem58_Click);
       toolStripSeparator21.Name = IH.A(72568);
       toolStripSeparator21.Size = new System.Drawing.Size(238, 6);
       toolStripSeparator21.Visible = false;
@@ -2605,7 +2980,6 @@ namespace A
       toolStripMenuItem59.Size = new System.Drawing.Size(241, 22);
       toolStripMenuItem59.Text = IH.A(72662);
       toolStripMenuItem59.Visible = false;
-      toolStripMenuItem59.Click += new System.EventHandler(toolStripMenuItem59_Click);
       groupBox15.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
       groupBox15.Controls.Add(button49);
       groupBox15.Controls.Add(button50);
@@ -2654,7 +3028,6 @@ namespace A
       button49.Text = IH.A(72830);
       toolTip.SetToolTip(button49, IH.A(72833));
       button49.UseVisualStyleBackColor = true;
-      button49.Click += new System.EventHandler(button49_Click);
       button50.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left;
       button50.Font = new System.Drawing.Font(IH.A(14348), 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(2)));
       button50.Location = new System.Drawing.Point(306, 330);
@@ -2664,7 +3037,6 @@ namespace A
       button50.Text = IH.A(73014);
       toolTip.SetToolTip(button50, IH.A(73017));
       button50.UseVisualStyleBackColor = true;
-      button50.Click += new System.EventHandler(button50_Click);
       label28.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
       label28.Location = new System.Drawing.Point(206, 51);
       label28.Name = IH.A(73169);
@@ -2691,7 +3063,6 @@ namespace A
       checkBox24.TabIndex = 2;
       checkBox24.Text = IH.A(73308);
       checkBox24.UseVisualStyleBackColor = true;
-      checkBox24.CheckedChanged += new System.EventHandler(checkBox24_CheckedChanged);
       label31.Font = new System.Drawing.Font(IH.A(35767), 9F);
       label31.Location = new System.Drawing.Point(208, 240);
       label31.Name = IH.A(73359);
@@ -2737,28 +3108,25 @@ namespace A
       listBox6.Sorted = true;
       listBox6.TabIndex = 11;
       toolTip.SetToolTip(listBox6, IH.A(73783));
-      listBox6.SelectedIndexChanged += new System.EventHandler(listBox6_SelectedIndexChanged);
-      listBox6.DoubleClick += new System.EventHandler(listBox6_DoubleClick);
       contextMenu5.Items.AddRange(new ToolStripItem[] {
             toolStripMenuItem60,
             toolStripMenuItem61,
             toolStripMenuItem62});
       contextMenu5.Name = IH.A(73935);
       contextMenu5.Size = new System.Drawing.Size(438, 70);
-      contextMenu5.Opening += new System.ComponentModel.CancelEventHandler(contextMenu5_Opening);
       toolStripMenuItem60.Name = IH.A(73970);
       toolStripMenuItem60.Size = new System.Drawing.Size(437, 22);
       toolStripMenuItem60.Text = IH.A(74049);
       toolStripMenuItem60.Visible = false;
-      toolStripMenuItem60.Click += new System.EventHandler(toolStripMenuItem60_Click);
+      toolStripMenuItem60.Click += new System.EventHandler(EF);
       toolStripMenuItem61.Name = IH.A(74201);
       toolStripMenuItem61.Size = new System.Drawing.Size(437, 22);
       toolStripMenuItem61.Text = IH.A(74328);
-      toolStripMenuItem61.Click += new System.EventHandler(toolStripMenuItem61_Click);
+      toolStripMenuItem61.Click += new System.EventHandler(FF);
       toolStripMenuItem62.Name = IH.A(74429);
       toolStripMenuItem62.Size = new System.Drawing.Size(437, 22);
       toolStripMenuItem62.Text = IH.A(74591);
-      toolStripMenuItem62.Click += new System.EventHandler(toolStripMenuItem62_Click);
+      toolStripMenuItem62.Click += new System.EventHandler(GF);
       label36.AutoSize = true;
       label36.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       label36.Location = new System.Drawing.Point(9, 112);
@@ -2774,7 +3142,7 @@ namespace A
       comboBox9.Size = new System.Drawing.Size(169, 23);
       comboBox9.TabIndex = 6;
       toolTip.SetToolTip(comboBox9, IH.A(74806));
-      comboBox9.SelectedIndexChanged += new System.EventHandler(comboBox9_SelectedIndexChanged);
+      comboBox9.SelectedIndexChanged += new System.EventHandler(EnvelopeCombo_SelectedIndexChanged);
       label37.AutoSize = true;
       label37.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       label37.Location = new System.Drawing.Point(9, 64);
@@ -2934,7 +3302,7 @@ namespace A
       checkBox27.Text = IH.A(76554);
       toolTip.SetToolTip(checkBox27, IH.A(76585));
       checkBox27.UseVisualStyleBackColor = true;
-      checkBox27.Click += new System.EventHandler(checkBox27_Click);
+      checkBox27.Click += new System.EventHandler(OH);
       label40.AutoSize = true;
       label40.Enabled = false;
       label40.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -2958,9 +3326,9 @@ namespace A
       treeView2.Size = new System.Drawing.Size(377, 93);
       treeView2.TabIndex = 6;
       toolTip.SetToolTip(treeView2, IH.A(76977));
-      treeView2.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(treeView2_AfterSelect);
-      treeView2.DoubleClick += new System.EventHandler(treeView2_DoubleClick);
-      treeView2.KeyDown += new System.Windows.Forms.KeyEventHandler(treeView2_KeyDown);
+      treeView2.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(B);
+      treeView2.DoubleClick += new System.EventHandler(OnKE);
+      treeView2.KeyDown += new System.Windows.Forms.KeyEventHandler(I);
       contextMenu6.Items.AddRange(new ToolStripItem[] {
             toolStripMenuItem63,
             toolStripMenuItem64,
@@ -2972,35 +3340,35 @@ namespace A
             toolStripMenuItem68});
       contextMenu6.Name = IH.A(77159);
       contextMenu6.Size = new System.Drawing.Size(264, 148);
-      contextMenu6.Opening += new System.ComponentModel.CancelEventHandler(contextMenu6_Opening);
+      contextMenu6.Opening += new System.ComponentModel.CancelEventHandler(G);
       toolStripMenuItem63.Name = IH.A(77194);
       toolStripMenuItem63.Size = new System.Drawing.Size(263, 22);
       toolStripMenuItem63.Text = IH.A(72029);
-      toolStripMenuItem63.Click += new System.EventHandler(toolStripMenuItem63_Click);
+      toolStripMenuItem63.Click += new System.EventHandler(NE);
       toolStripMenuItem64.Name = IH.A(77257);
       toolStripMenuItem64.Size = new System.Drawing.Size(263, 22);
       toolStripMenuItem64.Text = IH.A(72131);
-      toolStripMenuItem64.Click += new System.EventHandler(toolStripMenuItem64_Click);
+      toolStripMenuItem64.Click += new System.EventHandler(OE);
       toolStripSeparator22.Name = IH.A(77322);
       toolStripSeparator22.Size = new System.Drawing.Size(260, 6);
       toolStripMenuItem65.Name = IH.A(77355);
       toolStripMenuItem65.Size = new System.Drawing.Size(263, 22);
       toolStripMenuItem65.Text = IH.A(77442);
-      toolStripMenuItem65.Click += new System.EventHandler(toolStripMenuItem65_Click);
+      toolStripMenuItem65.Click += new System.EventHandler(DG);
       toolStripMenuItem66.Name = IH.A(77521);
       toolStripMenuItem66.Size = new System.Drawing.Size(263, 22);
       toolStripMenuItem66.Text = IH.A(77580);
-      toolStripMenuItem66.Click += new System.EventHandler(toolStripMenuItem66_Click);
+      toolStripMenuItem66.Click += new System.EventHandler(EG);
       toolStripMenuItem67.Name = IH.A(77611);
       toolStripMenuItem67.Size = new System.Drawing.Size(263, 22);
       toolStripMenuItem67.Text = IH.A(77674);
-      toolStripMenuItem67.Click += new System.EventHandler(toolStripMenuItem67_Click);
+      toolStripMenuItem67.Click += new System.EventHandler(FG);
       toolStripSeparator23.Name = IH.A(77709);
       toolStripSeparator23.Size = new System.Drawing.Size(260, 6);
       toolStripMenuItem68.Name = IH.A(77746);
       toolStripMenuItem68.Size = new System.Drawing.Size(263, 22);
       toolStripMenuItem68.Text = IH.A(77821);
-      toolStripMenuItem68.Click += new System.EventHandler(toolStripMenuItem68_Click);
+      toolStripMenuItem68.Click += new System.EventHandler(GG);
       label42.AutoSize = true;
       label42.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       label42.Location = new System.Drawing.Point(10, 16);
@@ -3026,8 +3394,8 @@ namespace A
       treeView3.Name = IH.A(78072);
       treeView3.Size = new System.Drawing.Size(317, 349);
       treeView3.TabIndex = 1;
-      treeView3.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(treeView3_AfterSelect);
-      treeView3.MouseUp += new System.Windows.Forms.MouseEventHandler(treeView3_MouseUp);
+      treeView3.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(C);
+      treeView3.MouseUp += new System.Windows.Forms.MouseEventHandler(C);
       contextMenu7.Items.AddRange(new ToolStripItem[] {
             toolStripMenuItem69,
             toolStripSeparator24,
@@ -3040,37 +3408,36 @@ namespace A
             toolStripMenuItem74});
       contextMenu7.Name = IH.A(78097);
       contextMenu7.Size = new System.Drawing.Size(275, 154);
-      contextMenu7.Opening += new System.ComponentModel.CancelEventHandler(contextMenu7_Opening);
+      contextMenu7.Opening += new System.ComponentModel.CancelEventHandler(F);
       toolStripMenuItem69.Name = IH.A(78132);
       toolStripMenuItem69.Size = new System.Drawing.Size(274, 22);
       toolStripMenuItem69.Text = IH.A(78235);
-      toolStripMenuItem69.Click += new System.EventHandler(toolStripMenuItem69_Click);
       toolStripSeparator24.Name = IH.A(78322);
       toolStripSeparator24.Size = new System.Drawing.Size(271, 6);
       toolStripMenuItem70.Name = IH.A(78361);
       toolStripMenuItem70.Size = new System.Drawing.Size(274, 22);
       toolStripMenuItem70.Text = IH.A(78424);
-      toolStripMenuItem70.Click += new System.EventHandler(toolStripMenuItem70_Click);
+      toolStripMenuItem70.Click += new System.EventHandler(CopyNodeNameMenuItem_Click);
       toolStripSeparator25.Name = IH.A(78457);
       toolStripSeparator25.Size = new System.Drawing.Size(271, 6);
       toolStripMenuItem71.Name = IH.A(78496);
       toolStripMenuItem71.Size = new System.Drawing.Size(274, 22);
       toolStripMenuItem71.Text = IH.A(72029);
-      toolStripMenuItem71.Click += new System.EventHandler(toolStripMenuItem71_Click);
+      toolStripMenuItem71.Click += new System.EventHandler(PE);
       toolStripMenuItem72.Name = IH.A(78561);
       toolStripMenuItem72.Size = new System.Drawing.Size(274, 22);
       toolStripMenuItem72.Text = IH.A(72131);
-      toolStripMenuItem72.Click += new System.EventHandler(toolStripMenuItem72_Click);
+      toolStripMenuItem72.Click += new System.EventHandler(QE);
       toolStripSeparator26.Name = IH.A(78628);
       toolStripSeparator26.Size = new System.Drawing.Size(271, 6);
       toolStripMenuItem73.Name = IH.A(78667);
       toolStripMenuItem73.Size = new System.Drawing.Size(274, 22);
       toolStripMenuItem73.Text = IH.A(78778);
-      toolStripMenuItem73.Click += new System.EventHandler(toolStripMenuItem73_Click);
+      toolStripMenuItem73.Click += new System.EventHandler(OF);
       toolStripMenuItem74.Name = IH.A(78823);
       toolStripMenuItem74.Size = new System.Drawing.Size(274, 22);
       toolStripMenuItem74.Text = IH.A(78950);
-      toolStripMenuItem74.Click += new System.EventHandler(toolStripMenuItem74_Click);
+      toolStripMenuItem74.Click += new System.EventHandler(EditNodeMenuItem_Click);
       tabPage6.Controls.Add(groupBox22);
       tabPage6.Location = new System.Drawing.Point(4, 22);
       tabPage6.Name = IH.A(23436);
@@ -3079,7 +3446,7 @@ namespace A
       tabPage6.TabIndex = 7;
       tabPage6.Text = IH.A(47458);
       tabPage6.UseVisualStyleBackColor = true;
-      tabPage6.Enter += new System.EventHandler(tabPage6_Enter);
+      tabPage6.Enter += new System.EventHandler(WH);
       groupBox22.Controls.Add(label43);
       groupBox22.Controls.Add(button51);
       groupBox22.Controls.Add(linkLabel2);
@@ -3124,7 +3491,7 @@ namespace A
       button51.Text = IH.A(54134);
       toolTip.SetToolTip(button51, IH.A(79222));
       button51.UseVisualStyleBackColor = true;
-      button51.Click += new System.EventHandler(button51_Click);
+      button51.Click += new System.EventHandler(LI);
       linkLabel2.AutoSize = true;
       linkLabel2.Font = new System.Drawing.Font(IH.A(79289), 11.25F, System.Drawing.FontStyle.Italic, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       linkLabel2.Location = new System.Drawing.Point(13, 371);
@@ -3133,7 +3500,7 @@ namespace A
       linkLabel2.TabIndex = 46;
       linkLabel2.TabStop = true;
       linkLabel2.Text = IH.A(79335);
-      linkLabel2.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(linkLabel2_LinkClicked);
+      linkLabel2.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(C);
       checkBox28.AutoSize = true;
       checkBox28.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       checkBox28.Location = new System.Drawing.Point(178, 69);
@@ -3156,7 +3523,7 @@ namespace A
       button52.TabIndex = 42;
       toolTip.SetToolTip(button52, IH.A(79709));
       button52.UseVisualStyleBackColor = true;
-      button52.Click += new System.EventHandler(button52_Click);
+      button52.Click += new System.EventHandler(BI);
       button53.Image = (System.Drawing.Image)(resources.GetObject(IH.A(79772)));
       button53.Location = new System.Drawing.Point(358, 39);
       button53.Name = IH.A(79813);
@@ -3164,7 +3531,7 @@ namespace A
       button53.TabIndex = 41;
       toolTip.SetToolTip(button53, IH.A(79842));
       button53.UseVisualStyleBackColor = true;
-      button53.Click += new System.EventHandler(button53_Click);
+      button53.Click += new System.EventHandler(AI);
       comboBox10.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.Suggest;
       comboBox10.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.CustomSource;
       comboBox10.FormattingEnabled = true;
@@ -3175,7 +3542,7 @@ namespace A
       comboBox10.Size = new System.Drawing.Size(173, 21);
       comboBox10.TabIndex = 40;
       toolTip.SetToolTip(comboBox10, IH.A(79956));
-      comboBox10.SelectedValueChanged += new System.EventHandler(comboBox10_SelectedValueChanged);
+      comboBox10.SelectedValueChanged += new System.EventHandler(ZH);
       groupBox23.Controls.Add(textBox16);
       groupBox23.Controls.Add(label45);
       groupBox23.Controls.Add(label46);
@@ -3191,7 +3558,7 @@ namespace A
       textBox16.Size = new System.Drawing.Size(100, 21);
       textBox16.TabIndex = 23;
       toolTip.SetToolTip(textBox16, IH.A(80219));
-      textBox16.KeyDown += new System.Windows.Forms.KeyEventHandler(textBox14_KeyDown);
+      textBox16.KeyDown += new System.Windows.Forms.KeyEventHandler(P);
       label45.AutoSize = true;
       label45.Location = new System.Drawing.Point(7, 19);
       label45.Name = IH.A(80421);
@@ -3209,7 +3576,7 @@ namespace A
       textBox17.Size = new System.Drawing.Size(100, 21);
       textBox17.TabIndex = 20;
       toolTip.SetToolTip(textBox17, IH.A(80580));
-      textBox17.KeyDown += new System.Windows.Forms.KeyEventHandler(textBox14_KeyDown);
+      textBox17.KeyDown += new System.Windows.Forms.KeyEventHandler(P);
       checkBox29.AutoSize = true;
       checkBox29.Font = new System.Drawing.Font(IH.A(410), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       checkBox29.Location = new System.Drawing.Point(11, 102);
@@ -3232,8 +3599,8 @@ namespace A
       listBox7.Size = new System.Drawing.Size(153, 43);
       listBox7.TabIndex = 37;
       toolTip.SetToolTip(listBox7, IH.A(81277));
-      listBox7.MouseClick += new System.Windows.Forms.MouseEventHandler(listBox7_MouseClick);
-      listBox7.SelectedIndexChanged += new System.EventHandler(listBox7_SelectedIndexChanged);
+      listBox7.MouseClick += new System.Windows.Forms.MouseEventHandler(L);
+      listBox7.SelectedIndexChanged += new System.EventHandler(KI);
       radioButton31.AutoSize = true;
       radioButton31.Location = new System.Drawing.Point(22, 148);
       radioButton31.Name = IH.A(81495);
@@ -3242,7 +3609,7 @@ namespace A
       radioButton31.Text = IH.A(81528);
       toolTip.SetToolTip(radioButton31, IH.A(81585));
       radioButton31.UseVisualStyleBackColor = true;
-      radioButton31.CheckedChanged += new System.EventHandler(radioButton31_CheckedChanged);
+      radioButton31.CheckedChanged += new System.EventHandler(VH);
       radioButton32.AutoSize = true;
       radioButton32.Checked = true;
       radioButton32.Location = new System.Drawing.Point(22, 127);
@@ -3253,7 +3620,7 @@ namespace A
       radioButton32.Text = IH.A(81768);
       toolTip.SetToolTip(radioButton32, IH.A(81807));
       radioButton32.UseVisualStyleBackColor = true;
-      radioButton32.CheckedChanged += new System.EventHandler(radioButton31_CheckedChanged);
+      radioButton32.CheckedChanged += new System.EventHandler(VH);
       button54.Location = new System.Drawing.Point(13, 333);
       button54.Name = IH.A(81914);
       button54.Size = new System.Drawing.Size(98, 26);
@@ -3261,7 +3628,7 @@ namespace A
       button54.Text = IH.A(81951);
       toolTip.SetToolTip(button54, IH.A(81984));
       button54.UseVisualStyleBackColor = true;
-      button54.Click += new System.EventHandler(button54_Click);
+      button54.Click += new System.EventHandler(YH);
       label48.AutoSize = true;
       label48.Location = new System.Drawing.Point(240, 300);
       label48.Name = IH.A(82101);
@@ -3290,7 +3657,7 @@ namespace A
       button55.Text = IH.A(82254);
       toolTip.SetToolTip(button55, IH.A(82295));
       button55.UseVisualStyleBackColor = true;
-      button55.Click += new System.EventHandler(button55_Click);
+      button55.Click += new System.EventHandler(XH);
       label51.AutoSize = true;
       label51.Font = new System.Drawing.Font(IH.A(66562), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       label51.Location = new System.Drawing.Point(6, 286);
@@ -3325,7 +3692,7 @@ namespace A
       trackBar1.TickFrequency = 10;
       trackBar1.TickStyle = System.Windows.Forms.TickStyle.TopLeft;
       trackBar1.Value = 1;
-      trackBar1.ValueChanged += new System.EventHandler(trackBar1_ValueChanged);
+      trackBar1.ValueChanged += new System.EventHandler(EI);
       trackBar2.BackColor = System.Drawing.SystemColors.ButtonFace;
       trackBar2.LargeChange = 50;
       trackBar2.Location = new System.Drawing.Point(107, 225);
@@ -3337,7 +3704,7 @@ namespace A
       trackBar2.TickFrequency = 40;
       trackBar2.TickStyle = System.Windows.Forms.TickStyle.TopLeft;
       trackBar2.Value = 10;
-      trackBar2.ValueChanged += new System.EventHandler(trackBar2_ValueChanged);
+      trackBar2.ValueChanged += new System.EventHandler(DI);
       trackBar3.BackColor = System.Drawing.SystemColors.ButtonFace;
       trackBar3.LargeChange = 10;
       trackBar3.Location = new System.Drawing.Point(107, 176);
@@ -3349,7 +3716,7 @@ namespace A
       trackBar3.TickFrequency = 20;
       trackBar3.TickStyle = System.Windows.Forms.TickStyle.TopLeft;
       trackBar3.Value = 10;
-      trackBar3.ValueChanged += new System.EventHandler(trackBar3_ValueChanged);
+      trackBar3.ValueChanged += new System.EventHandler(CI);
       tabPage7.Controls.Add(richerTextBox1);
       tabPage7.Location = new System.Drawing.Point(4, 22);
       tabPage7.Name = IH.A(19464);
@@ -3412,9 +3779,9 @@ namespace A
       richerTextBox1.ZoomFactorTextVisible = false;
       richerTextBox1.ZoomInVisible = false;
       richerTextBox1.ZoomOutVisible = false;
-      richerTextBox1.ReturnTimecodeString += new RicherTextBox.RicherTextBox.GetTimecode(richerTextBox1_ReturnTimecodeString);
-      richerTextBox1.ValidateTimecodeString += new RicherTextBox.RicherTextBox.ValidateTimecode(richerTextBox1_ValidateTimecodeString);
-      richerTextBox1.SetCursorLocation += new RicherTextBox.RicherTextBox.SetTimecode(richerTextBox1_SetCursorLocation);
+      richerTextBox1.ReturnTimecodeString += new RicherTextBox.RicherTextBox.GetTimecode(awp);
+      richerTextBox1.ValidateTimecodeString += new RicherTextBox.RicherTextBox.ValidateTimecode(awu);
+      richerTextBox1.SetCursorLocation += new RicherTextBox.RicherTextBox.SetTimecode(awv);
       tabPage8.BackColor = System.Drawing.Color.Transparent;
       tabPage8.Controls.Add(button56);
       tabPage8.Controls.Add(linkLabel3);
@@ -3446,7 +3813,7 @@ namespace A
       button56.Text = IH.A(83095);
       toolTip.SetToolTip(button56, IH.A(83124));
       button56.UseVisualStyleBackColor = true;
-      button56.Click += new System.EventHandler(button56_Click);
+      button56.Click += new System.EventHandler(UI);
       linkLabel3.AutoSize = true;
       linkLabel3.Font = new System.Drawing.Font(IH.A(83209), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       linkLabel3.Location = new System.Drawing.Point(232, 332);
@@ -3455,7 +3822,7 @@ namespace A
       linkLabel3.TabIndex = 14;
       linkLabel3.TabStop = true;
       linkLabel3.Text = IH.A(83243);
-      linkLabel3.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(linkLabel3_LinkClicked);
+      linkLabel3.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(WebsiteLink_LinkClicked);
       button57.Location = new System.Drawing.Point(567, 372);
       button57.Name = IH.A(83296);
       button57.Size = new System.Drawing.Size(54, 25);
@@ -3463,7 +3830,7 @@ namespace A
       button57.Text = IH.A(83333);
       toolTip.SetToolTip(button57, IH.A(83348));
       button57.UseVisualStyleBackColor = true;
-      button57.Click += new System.EventHandler(button57_Click);
+      button57.Click += new System.EventHandler(OpenProgramFolder_Click);
       button58.Location = new System.Drawing.Point(508, 372);
       button58.Name = IH.A(83417);
       button58.Size = new System.Drawing.Size(54, 25);
@@ -3471,7 +3838,7 @@ namespace A
       button58.Text = IH.A(83440);
       toolTip.SetToolTip(button58, IH.A(83451));
       button58.UseVisualStyleBackColor = true;
-      button58.Click += new System.EventHandler(button58_Click);
+      button58.Click += new System.EventHandler(OpenSettingsFolder_Click);
       button59.Location = new System.Drawing.Point(449, 372);
       button59.Name = IH.A(83526);
       button59.Size = new System.Drawing.Size(54, 25);
@@ -3479,7 +3846,7 @@ namespace A
       button59.Text = IH.A(83541);
       toolTip.SetToolTip(button59, IH.A(83550));
       button59.UseVisualStyleBackColor = true;
-      button59.Click += new System.EventHandler(button59_Click);
+      button59.Click += new System.EventHandler(OpenProjectFolder_Click);
       label54.Font = new System.Drawing.Font(IH.A(83209), 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       label54.Location = new System.Drawing.Point(13, 221);
       label54.Name = IH.A(83619);
@@ -3562,12 +3929,11 @@ namespace A
       toolStripProgressBar1.Size = new System.Drawing.Size(200, 16);
       toolStripProgressBar1.Visible = false;
       timer1.Interval = 300000;
-      timer1.Tick += new System.EventHandler(timer1_Tick);
-      timer2.Tick += new System.EventHandler(timer2_Tick);
+      timer1.Tick += new System.EventHandler(ZE);
+      timer2.Tick += new System.EventHandler(RefreshTimer_Tick);
       errorProvider1.ContainerControl = this;
-      timer3.Tick += new System.EventHandler(timer3_Tick);
       balloonToolTip.IsBalloon = true;
-      balloonToolTip.Popup += new System.Windows.Forms.PopupEventHandler(balloonToolTip_Popup);
+      balloonToolTip.Popup += new System.Windows.Forms.PopupEventHandler(A);
       openFileDialog1.FileName = IH.A(84336);
       contextMenu8.Items.AddRange(new ToolStripItem[] {
             toolStripMenuItem75,
@@ -3580,21 +3946,21 @@ namespace A
       toolStripMenuItem75.Name = IH.A(84367);
       toolStripMenuItem75.Size = new System.Drawing.Size(347, 22);
       toolStripMenuItem75.Text = IH.A(84430);
-      toolStripMenuItem75.Click += new System.EventHandler(toolStripMenuItem75_Click);
+      toolStripMenuItem75.Click += new System.EventHandler(TF);
       toolStripMenuItem76.Name = IH.A(84497);
       toolStripMenuItem76.Size = new System.Drawing.Size(347, 22);
       toolStripMenuItem76.Text = IH.A(84556);
-      toolStripMenuItem76.Click += new System.EventHandler(toolStripMenuItem76_Click);
+      toolStripMenuItem76.Click += new System.EventHandler(UF);
       toolStripSeparator27.Name = IH.A(84607);
       toolStripSeparator27.Size = new System.Drawing.Size(344, 6);
       toolStripMenuItem77.Name = IH.A(84646);
       toolStripMenuItem77.Size = new System.Drawing.Size(347, 22);
       toolStripMenuItem77.Text = IH.A(84743);
-      toolStripMenuItem77.Click += new System.EventHandler(toolStripMenuItem52_Click);
+      toolStripMenuItem77.Click += new System.EventHandler(OnWB);
       toolStripMenuItem78.Name = IH.A(84854);
       toolStripMenuItem78.Size = new System.Drawing.Size(347, 22);
       toolStripMenuItem78.Text = IH.A(84953);
-      toolStripMenuItem78.Click += new System.EventHandler(toolStripMenuItem53_Click);
+      toolStripMenuItem78.Click += new System.EventHandler(OB);
       AccessibleRole = System.Windows.Forms.AccessibleRole.Window;
       AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
       AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -3602,7 +3968,7 @@ namespace A
       Controls.Add(tabControl);
       Name = IH.A(85062);
       Size = new System.Drawing.Size(775, 491);
-      KeyDown += new System.Windows.Forms.KeyEventHandler(Q_KeyDown);
+      KeyDown += new System.Windows.Forms.KeyEventHandler(M);
       groupBox1.ResumeLayout(false);
       groupBox1.PerformLayout();
       contextMenu1.ResumeLayout(false);

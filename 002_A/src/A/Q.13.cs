@@ -19,11 +19,11 @@ namespace A
                 this.ry.Text = "";
                 if (this.qg.Items.Count > 0)
                 {
-                    if (this.qg.SelectedIndex != this.dw.alp)
+                    if (this.qg.SelectedIndex != this.dw.currentPosition)
                     {
-                        int index = BF.A(this.dw.alp, 0, this.dw.Count - 1);
-                        this.dw.A(index);
-                        this.dw.B();
+                        int index = BF.A(this.dw.currentPosition, 0, this.dw.Count - 1);
+                        this.dw.Set_CurrentSelectedIndex(index);
+                        this.dw.Combo_SelectedIndexChanged();
                     }
                 }
                 this.qd.Text = IH.A(85099) + this.dw.Count + IH.A(85130);
@@ -65,20 +65,20 @@ namespace A
 
         public void M(bool videoTrack)
         {
-            this.qw.Columns[IH.A(5965)].Visible = this.dx[IH.A(85324)].aom;
-            this.qw.Columns[IH.A(5976)].Visible = this.dx[IH.A(85355)].aom;
-            this.qw.Columns[IH.A(5987)].Visible = this.dx[IH.A(6512)].aom;
-            this.qw.Columns[IH.A(14173)].Visible = this.dx[IH.A(85384)].aom;
-            this.qw.Columns[IH.A(14184)].Visible = this.dx[IH.A(85411)].aom;
-            this.qw.Columns[IH.A(14197)].Visible = this.dx[IH.A(85440)].aom;
-            this.qw.Columns[IH.A(14210)].Visible = this.dx[IH.A(85469)].aom;
-            this.qw.Columns[IH.A(14223)].Visible = this.dx[IH.A(85494)].aom;
-            this.qw.Columns[IH.A(14234)].Visible = this.dx[IH.A(85519)].aom;
-            this.qw.Columns[IH.A(14164)].Visible = this.dx[IH.A(85544)].aom;
-            this.qw.Columns[IH.A(14251)].Visible = this.dx[IH.A(85571)].aom;
-            this.qw.Columns[IH.A(14266)].Visible = this.dx[IH.A(85594)].aom;
-            this.qw.Columns[IH.A(85621)].Visible = this.dx[IH.A(85640)].aom;
-            this.qw.Columns[IH.A(14285)].Visible = this.dx[IH.A(85667)].aom;
+            this.qw.Columns[IH.A(5965)].Visible = this.dx[IH.A(85324)].Default;
+            this.qw.Columns[IH.A(5976)].Visible = this.dx[IH.A(85355)].Default;
+            this.qw.Columns[IH.A(5987)].Visible = this.dx[IH.A(6512)].Default;
+            this.qw.Columns[IH.A(14173)].Visible = this.dx[IH.A(85384)].Default;
+            this.qw.Columns[IH.A(14184)].Visible = this.dx[IH.A(85411)].Default;
+            this.qw.Columns[IH.A(14197)].Visible = this.dx[IH.A(85440)].Default;
+            this.qw.Columns[IH.A(14210)].Visible = this.dx[IH.A(85469)].Default;
+            this.qw.Columns[IH.A(14223)].Visible = this.dx[IH.A(85494)].Default;
+            this.qw.Columns[IH.A(14234)].Visible = this.dx[IH.A(85519)].Default;
+            this.qw.Columns[IH.A(14164)].Visible = this.dx[IH.A(85544)].Default;
+            this.qw.Columns[IH.A(14251)].Visible = this.dx[IH.A(85571)].Default;
+            this.qw.Columns[IH.A(14266)].Visible = this.dx[IH.A(85594)].Default;
+            this.qw.Columns[IH.A(85621)].Visible = this.dx[IH.A(85640)].Default;
+            this.qw.Columns[IH.A(14285)].Visible = this.dx[IH.A(85667)].Default;
         }
 
         public DataGridViewCell A(DataGridViewRow row)
@@ -140,9 +140,9 @@ namespace A
                         // The indices were gathered in grid order; reversing leaves the highest
                         // row first.
                         selectedIndices.Reverse();
-                        // Only refreshes while ef.ahc equals JB.IB.H; any other state leaves the
-                        // grid bound to its previous table.
-                        if (this.ef.ahc != JB.IB.H)
+                        // Only refreshes while ef.ProjectState equals JB.EventState.ProjectOpen; any other state
+                        // leaves the grid bound to its previous table.
+                        if (this.ef.ProjectState != JB.EventState.ProjectOpen)
                         {
                             return;
                         }
@@ -171,7 +171,7 @@ namespace A
                             }
                             RE selectedItem = (RE)this.qx.SelectedItem;
                             Sony.Vegas.Track selectedTrack = (selectedItem.track != null) ? selectedItem.track : null;
-                            bool showVideoColumns = (selectedTrack != null) ? (selectedTrack.IsVideo() && this.dx[IH.A(85544)].aom) : (selectedItem.AllVideoTracks && this.dx[IH.A(85544)].aom);
+                            bool showVideoColumns = (selectedTrack != null) ? (selectedTrack.IsVideo() && this.dx[IH.A(85544)].Default) : (selectedItem.AllVideoTracks && this.dx[IH.A(85544)].Default);
                             // resetScroll comes back true when the filter result means the old
                             // scroll position should not be reused; dx is passed by ref and may be
                             // replaced.
@@ -304,7 +304,7 @@ namespace A
                                     {
                                         this.enforceSelectedTriggered();
                                     }
-                                    this.P(null, null);
+                                    this.P(null, (EventArgs)null);
                                 }
                                 catch (Exception ex2)
                                 {
@@ -337,7 +337,7 @@ namespace A
                                     {
                                         this.qw.CurrentCell = this.qw.Rows[rowIndex].Cells[0];
                                     }
-                                    this.P(null, null);
+                                    this.P(null, (EventArgs)null);
                                 }
                                 catch (Exception ex3)
                                 {
@@ -377,7 +377,7 @@ namespace A
             {
                 foreach (DataGridViewRow dataGridViewRow in grid.Rows)
                 {
-                    if ((int)dataGridViewRow.Cells[0].Value == entry.TrackIdx && (int)dataGridViewRow.Cells[1].Value == entry.EventIdx)
+                    if ((int)dataGridViewRow.Cells[0].Value == entry.TrackIdx + 1 && (int)dataGridViewRow.Cells[1].Value == entry.EventIdx)
                     {
                         return dataGridViewRow.Index;
                     }
@@ -486,12 +486,12 @@ namespace A
             {
                 return;
             }
-            if (this.dx[IH.A(10084)].aom)
+            if (this.dx[IH.A(10084)].Default)
             {
                 int eventIndex = 0;
                 try
                 {
-                    Sony.Vegas.Track track = this.ef.A;
+                    Sony.Vegas.Track track = this.ef.SelectedTrack;
                     Sony.Vegas.TrackEvent trackEvent = this.A(track, ref eventIndex);
                     if (trackEvent != null)
                     {
@@ -547,7 +547,7 @@ namespace A
                                 {
                                     // Each column setting keeps its current value as the default
                                     // when its key is missing.
-                                    setting.aom = section.SB<bool>(setting.aol, setting.aom);
+                                    setting.Default = section.SB<bool>(setting.ParameterValue, setting.Default);
                                 }
                                 catch
                                 {
@@ -640,7 +640,7 @@ namespace A
                             }
                         }
                     }
-                    bool value = XE.A(this.ec, this.en);
+                    bool value = XE.LoadMementos(this.ec, this.en);
                     section = this.ec.IB(IH.A(86403), true);
                     if (section != null)
                     {
@@ -714,7 +714,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string message = IH.A(86586) + this.ef.C + IH.A(7893);
+                string message = IH.A(86586) + this.ef.LocalPath + IH.A(7893);
                 string logged3 = BF.A(ex, message, ex.Message, "");
             }
         }
@@ -874,9 +874,9 @@ namespace A
                             try
                             {
                                 value = entry.SB<string>(IH.A(86736), "");
-                                mediaTag.Tags = new System.Collections.Generic.List<string>(value.Split(new char[]
+                                mediaTag.Tags = new System.Collections.Generic.List<string>(value.Split(new string[]
                                 {
-                                    ','
+                                    IH.A(15494)
                                 }, StringSplitOptions.RemoveEmptyEntries));
                                 mediaTag.Tags.Sort();
                             }

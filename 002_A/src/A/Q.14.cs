@@ -37,7 +37,7 @@ namespace A
 						// merging with them.
 						if (WB.ail && storeMediaPoolTags)
 						{
-							IG ig = this.eb.IB(IH.A(86676), true);
+							MG ig = this.eb.IB(IH.A(86676), true);
 							if (ig != null)
 							{
 								ig.U();
@@ -81,12 +81,12 @@ namespace A
 							{
 								return;
 							}
-							// Nothing is written if get_P() returns an empty array.
-							if (this.eb.get_P().Length == 0)
+							// Nothing is written if P is empty.
+							if (this.eb.P.Length == 0)
 							{
 								return;
 							}
-							IG ig2 = this.eb.IB(IH.A(86676), true);
+							MG ig2 = this.eb.IB(IH.A(86676), true);
 							if (ig2 != null)
 							{
 								ig2.U();
@@ -111,7 +111,6 @@ namespace A
 									}
 								}
 								ig2.UB(IH.A(28737), this.ej.Count);
-								this.eb.N(fileName);
 							}
 							string text = Path.GetDirectoryName(fileName);
 							// Backup path: the same folder and base name with a fixed suffix. For
@@ -292,7 +291,7 @@ namespace A
 						{
 							// Existing markers are cleared only when the file holds at least one
 							// marker. Markers are added back only while the project has tracks.
-							this.dw.A();
+							this.dw.Clear();
 							if (BF.ano.Project.Tracks.Count > 0)
 							{
 								LG lg = null;
@@ -316,7 +315,7 @@ namespace A
 										try
 										{
 											YD marker = new YD(mg2.SB<double>(IH.A(88049), 0.0), mg2.SB<string>(IH.A(88070), ""));
-											YD addedMarker = this.dw.A(marker);
+											YD addedMarker = this.dw.Add(marker);
 										}
 										catch
 										{
@@ -517,16 +516,37 @@ namespace A
 					mg = this.ea.IB(IH.A(33270), true);
 					if (mg != null)
 					{
+						try
+						{
+							this.rr.Checked = mg.SB<bool>(IH.A(104594), true);
+						}
+						catch
+						{
+						}
+						try
+						{
+							this.rh.Checked = mg.SB<bool>(IH.A(104607), true);
+						}
+						catch
+						{
+						}
+						try
+						{
+							this.ri.Checked = mg.SB<bool>(IH.A(55938), false);
+						}
+						catch
+						{
+						}
 						MG mg3 = mg.IB(IH.A(88739));
 						if (mg3 != null)
 						{
 							// Each option keeps its current state when the file has no entry under
-							// its key (aol).
+							// its key (ParameterValue).
 							foreach (NF nf in this.dy)
 							{
 								try
 								{
-									nf.aom = mg3.SB<bool>(nf.aol, nf.aom);
+									nf.Default = mg3.SB<bool>(nf.ParameterValue, nf.Default);
 								}
 								catch
 								{
@@ -650,7 +670,7 @@ namespace A
 						{
 							// This overrides the entry for the same key that was restored from the
 							// section read earlier; the later value wins.
-							this.dy.get_A(IH.A(24514)).aom = mg.SB<bool>(IH.A(24514), true);
+							this.dy[IH.A(24514)].Default = mg.SB<bool>(IH.A(24514), true);
 						}
 						catch
 						{
@@ -829,6 +849,13 @@ namespace A
 										zd.Preset = (string.IsNullOrEmpty(zd.Preset) ? null : zd.Preset);
 										try
 										{
+											zd.Time = Timecode.FromString(mg4.SB<string>(IH.A(28494)));
+										}
+										catch
+										{
+										}
+										try
+										{
 											zd.FadeIn = mg4.SB<bool>(IH.A(28503), true);
 										}
 										catch
@@ -898,7 +925,7 @@ namespace A
 				this.dz.Add(new NF(IH.A(92125), IH.A(92168), false, IH.A(92193), -1, true));
 				this.dz.Add(new NF(IH.A(92501), IH.A(92530), false, IH.A(92557), -1, true));
 				this.dz.Add(new NF(IH.A(92721), IH.A(92760), false, IH.A(92793), -1, true));
-				this.dz.C();
+				this.dz.Update();
 			}
 			catch (Exception e)
 			{
@@ -907,8 +934,8 @@ namespace A
 		}
 
 		/// <summary>
-		/// Rebuilds dy. C's load matches these entries by key (aol), so changing a key here orphans
-		/// its saved value. The entry keyed IH.A(24514) is also reached by name there.
+		/// Rebuilds dy. C's load matches these entries by key (ParameterValue), so changing a key
+		/// here orphans its saved value. The entry keyed IH.A(24514) is also reached by name there.
 		/// </summary>
 		public void ED()
 		{
@@ -927,7 +954,7 @@ namespace A
 				this.dy.Add(new NF(IH.A(95251), IH.A(10291), false, IH.A(95296), 8000, true));
 				this.dy.Add(new NF(IH.A(95618), IH.A(10261), false, IH.A(95661), -1, true));
 				this.dy.Add(new NF(IH.A(95811), IH.A(29079), true, IH.A(95860), -1, true));
-				this.dy.C();
+				this.dy.Update();
 			}
 			catch (Exception e)
 			{
@@ -976,7 +1003,7 @@ namespace A
 				this.dx.Add(new NF(IH.A(104144), IH.A(85594), false, IH.A(103387), -1, true));
 				this.dx.Add(new NF(IH.A(104189), IH.A(85640), true, IH.A(103387), -1, true));
 				this.dx.Add(new NF(IH.A(104234), IH.A(85667), true, IH.A(103387), -1, true));
-				this.dx.C();
+				this.dx.Update();
 			}
 			catch (Exception e)
 			{

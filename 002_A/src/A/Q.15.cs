@@ -17,7 +17,7 @@ namespace A
         private void GD()
         {
             // Nothing is saved while ef reports no value. The user gets a message instead.
-            if (string.IsNullOrEmpty(ef.get_C()))
+            if (string.IsNullOrEmpty(ef.LocalPath))
             {
                 BF.A(null, IH.A(104346), IH.A(86160), "");
                 return;
@@ -43,7 +43,7 @@ namespace A
                     {
                         try
                         {
-                            mg.UB(nf.aol, nf.aom);
+                            mg.UB(nf.ParameterValue, nf.Default);
                         }
                         catch
                         {
@@ -124,7 +124,7 @@ namespace A
                         }
                     }
                 }
-                bool flag = XE.B(ec, en);
+                bool flag = XE.SaveMementos(ec, en);
                 mg2 = ec.IB(IH.A(86403), true);
                 if (mg2 != null)
                 {
@@ -272,7 +272,7 @@ namespace A
                     }
                     try
                     {
-                        m.UB(IH.A(87829), dw.get_A().ToString());
+                        m.UB(IH.A(87829), dw.CursorPosition.ToString());
                     }
                     catch
                     {
@@ -328,7 +328,7 @@ namespace A
                         }
                         // Empty or null marker labels are stored as an empty string; others are
                         // stored trimmed.
-                        string str = string.IsNullOrEmpty(yd.get_A()) ? "" : yd.get_A().Trim();
+                        string str = string.IsNullOrEmpty(yd.Text) ? "" : yd.Text.Trim();
                         try
                         {
                             mg2.UB(IH.A(88070), str);
@@ -527,7 +527,7 @@ namespace A
                         {
                             try
                             {
-                                mg3.UB(nf2.aol, nf2.aom);
+                                mg3.UB(nf2.ParameterValue, nf2.Default);
                             }
                             catch
                             {
@@ -658,7 +658,7 @@ namespace A
                     // swallowed and this key is not written.
                     try
                     {
-                        m.UB(IH.A(24514), dy.get_A(IH.A(24514)).aom);
+                        m.UB(IH.A(24514), dy[IH.A(24514)].Default);
                     }
                     catch
                     {
@@ -799,7 +799,7 @@ namespace A
                             }
                             try
                             {
-                                mg2.UB(IH.A(28463), zd.Text);
+                                mg2.UB(IH.A(28463), zd.OptionType);
                             }
                             catch
                             {
@@ -881,14 +881,14 @@ namespace A
             try
             {
                 // Rebuilds dw using the index and flag passed in, together with a value taken from
-                // dx. A failure is ignored, but ZC still runs afterwards.
-                dw.A(e, m, null, false, dx.get_A(IH.A(6423)).aom);
+                // dx. A failure is ignored, but countUpdateBoardTriggered still runs afterwards.
+                dw.Select(e, m, null, false, dx[IH.A(6423)].Default);
             }
             catch
             {
             }
 
-            this.ZC();
+            this.countUpdateBoardTriggered();
         }
 
         private void HD()
@@ -974,13 +974,13 @@ namespace A
 
         private void JD()
         {
-            // Runs only in the IB.H state; any other state returns without changes.
-            if (ef.ahc == JB.IB.H)
+            // Runs only in the ProjectOpen state; any other state returns without changes.
+            if (ef.ProjectState == JB.EventState.ProjectOpen)
             {
                 this.RC();
                 this.PD();
-                dw.B(false);
-                this.ZC();
+                dw.ReFill(false);
+                this.countUpdateBoardTriggered();
                 this.I(false);
                 this.FC();
             }

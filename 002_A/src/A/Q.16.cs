@@ -47,12 +47,12 @@ namespace A
 												// rebuilds one full-frame keyframe. Every later
 												// option in this loop then works on that single
 												// keyframe.
-												if (this.dz[IH.A(90653)].aom)
+												if (this.dz[IH.A(90653)].Default)
 												{
 													videoEvent.VideoMotion.Keyframes.Clear();
 													this.A(videoEvent);
 												}
-												if (this.dz[IH.A(90846)].aom)
+												if (this.dz[IH.A(90846)].Default)
 												{
 													// Walks backwards and stops above index 0, so the
 													// first keyframe stays and only the later ones go.
@@ -63,21 +63,21 @@ namespace A
 														videoEvent.VideoMotion.Keyframes.RemoveAt(count);
 													}
 												}
-												if (this.dz[IH.A(91070)].aom)
+												if (this.dz[IH.A(91070)].Default)
 												{
 													this.A(videoEvent);
 												}
-												if (this.dz[IH.A(92760)].aom)
+												if (this.dz[IH.A(92760)].Default)
 												{
 													JF jf = new JF(videoEvent);
 													jf.Size = new SizeF((float)global::A.BF.ano.Project.Video.Width, (float)global::A.BF.ano.Project.Video.Height);
 												}
-												if (this.dz[IH.A(5903)].aom)
+												if (this.dz[IH.A(5903)].Default)
 												{
 													// When the second option is on, the aspect fix
 													// applies only to events for which axa reports a
 													// width-to-height ratio above 1.
-													if (!this.dz[IH.A(5938)].aom || this.axa(videoEvent))
+													if (!this.dz[IH.A(5938)].Default || this.axa(videoEvent))
 													{
 														foreach (VideoMotionKeyframe videoMotionKeyframe in videoEvent.VideoMotion.Keyframes)
 														{
@@ -85,7 +85,7 @@ namespace A
 														}
 													}
 												}
-												if (this.dz[IH.A(92530)].aom)
+												if (this.dz[IH.A(92530)].Default)
 												{
 													foreach (VideoMotionKeyframe videoMotionKeyframe2 in videoEvent.VideoMotion.Keyframes)
 													{
@@ -97,7 +97,7 @@ namespace A
 												// The motion is reset first, so filling starts from
 												// the full-frame bounds and not from earlier crop or
 												// pan.
-												if (this.dz[IH.A(92168)].aom && global::A.BF.A(videoEvent))
+												if (this.dz[IH.A(92168)].Default && global::A.BF.A(videoEvent))
 												{
 													this.A(videoEvent);
 													foreach (VideoMotionKeyframe e in videoEvent.VideoMotion.Keyframes)
@@ -105,7 +105,7 @@ namespace A
 														this.A(e, videoEvent);
 													}
 												}
-												if (this.dz[IH.A(91814)].aom)
+												if (this.dz[IH.A(91814)].Default)
 												{
 													if (global::A.BF.B(videoEvent))
 													{
@@ -116,7 +116,7 @@ namespace A
 														};
 													}
 												}
-												if (this.dz[IH.A(89709)].aom)
+												if (this.dz[IH.A(89709)].Default)
 												{
 													// delkeyframe picks where the work happens. When
 													// true, it works on the effects of the take's media;
@@ -137,12 +137,12 @@ namespace A
 													videoEvent.FadeIn.Transition = null;
 													videoEvent.FadeOut.Transition = null;
 												}
-												if (this.dz[IH.A(90403)].aom)
+												if (this.dz[IH.A(90403)].Default)
 												{
 													videoEvent.FadeIn.Transition = null;
 													videoEvent.FadeOut.Transition = null;
 												}
-												if (this.dz[IH.A(89915)].aom)
+												if (this.dz[IH.A(89915)].Default)
 												{
 													if (delkeyframe)
 													{
@@ -159,7 +159,7 @@ namespace A
 														}
 													}
 												}
-												if (this.dz[IH.A(90149)].aom)
+												if (this.dz[IH.A(90149)].Default)
 												{
 													if (delkeyframe)
 													{
@@ -368,15 +368,15 @@ namespace A
 				this.dm = true;
 				this.re.Enabled = (this.rd.Checked && !this.tt.Checked);
 				// Each option is switched off when its condition fails, but never switched on
-				// here. aoo mirrors whether the option may be used.
-				this.dy[IH.A(24537)].aom = (this.dy[IH.A(24537)].aom && this.dy[IH.A(24514)].aom);
-				this.dy[IH.A(24537)].aoo = this.dy[IH.A(24514)].aom;
-				this.dy[IH.A(23007)].aom = (this.dy[IH.A(23007)].aom && this.rd.Checked && !this.tt.Checked);
-				this.dy[IH.A(23007)].aoo = (this.rd.Checked && !this.tt.Checked);
-				this.dy[IH.A(10820)].aom = (this.dy[IH.A(10820)].aom && !this.rd.Checked);
-				this.dy[IH.A(10820)].aoo = !this.rd.Checked;
-				this.dy[IH.A(10839)].aom = (this.dy[IH.A(10839)].aom && !this.rd.Checked);
-				this.dy[IH.A(10839)].aoo = !this.rd.Checked;
+				// here. Enabled mirrors whether the option may be used.
+				this.dy[IH.A(24537)].Default = (this.dy[IH.A(24537)].Default && this.dy[IH.A(24514)].Default);
+				this.dy[IH.A(24537)].Enabled = this.dy[IH.A(24514)].Default;
+				this.dy[IH.A(23007)].Default = (this.dy[IH.A(23007)].Default && this.rd.Checked && !this.tt.Checked);
+				this.dy[IH.A(23007)].Enabled = (this.rd.Checked && !this.tt.Checked);
+				this.dy[IH.A(10820)].Default = (this.dy[IH.A(10820)].Default && !this.rd.Checked);
+				this.dy[IH.A(10820)].Enabled = !this.rd.Checked;
+				this.dy[IH.A(10839)].Default = (this.dy[IH.A(10839)].Default && !this.rd.Checked);
+				this.dy[IH.A(10839)].Enabled = !this.rd.Checked;
 				this.ro.SuspendLayout();
 				this.ro.DataSource = null;
 				this.ro.DisplayMember = "";
@@ -421,14 +421,14 @@ namespace A
 						for (int i = 0; i < this.ro.Items.Count; i++)
 						{
 							object obj = this.ro.Items[i];
-							if (obj.GetType().Name.Equals(IH.A(105568)))
+							if (obj is VD)
 							{
 								if (((VD)obj).Temp)
 								{
 									this.ro.SetSelected(i, true);
 								}
 							}
-							else if (obj.GetType().Name.Equals(IH.A(105595)) && ((XD)obj).Temp)
+							else if (obj is XD && ((XD)obj).Temp)
 							{
 								this.ro.SetSelected(i, true);
 							}
@@ -457,7 +457,7 @@ namespace A
 				// Runs even after a failure, so the marker count and dy refresh always happen and
 				// dm is cleared.
 				this.vn.Text = BF.ano.Project.Markers.Count.ToString() + IH.A(105703);
-				this.dy.B();
+				this.dy.Refresh();
 				this.dm = false;
 			}
 		}
@@ -518,7 +518,7 @@ namespace A
 				this.ro.DataSource = null;
 				if (delgridthumbs)
 				{
-					this.dw.A();
+					this.dw.Clear();
 				}
 				this.qw.DataSource = null;
 				this.ob.Items.Clear();

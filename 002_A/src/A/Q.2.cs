@@ -64,10 +64,10 @@ namespace A
                 {
                     dgvr = dgvr_loopVariable;
                     // The track cell is 1-based and converted to the 0-based Tracks index here.
-                    // The take cell holds an MD whose get_B() gives the take index.
+                    // The take cell holds an MD whose B gives the take index.
                     t = (int)dgvr.Cells[global::A.IH.A(5965)].Value - 1;
                     e = (int)dgvr.Cells[global::A.IH.A(5976)].Value;
-                    takeindex = ((MD)dgvr.Cells[global::A.IH.A(5987)].Value).get_B();
+                    takeindex = ((MD)dgvr.Cells[global::A.IH.A(5987)].Value).B;
 
                     track = global::A.BF.ano.Project.Tracks[t];
                     evnt = track.Events[e];
@@ -109,8 +109,8 @@ namespace A
             try
             {
                 E(true, false, true);
-                dw.B(false);
-                ZC();
+                dw.ReFill(false);
+                countUpdateBoardTriggered();
 
                 RC();
             }
@@ -138,7 +138,7 @@ namespace A
             try
             {
                 global::A.BF.ano.UpdateUI();
-                dw.C(el);
+                dw.GoTo(el);
                 global::A.BF.ano.UpdateUI();
 
                 ff = true;
@@ -254,7 +254,7 @@ namespace A
 
         private void SelectEventAt(Timecode tc, ref bool found)
         {
-            if (dx.get_A(global::A.IH.A(6321)).aom)
+            if (dx[global::A.IH.A(6321)].Default)
             {
                 Track track = ((RE)qx.SelectedItem).track;
 
@@ -303,7 +303,7 @@ namespace A
                                 // selection-change handlers can tell the change came from code; it
                                 // is reset before breaking.
                                 ff = true;
-                                ef.set_A(track.Index);
+                                ef.SelectedTrackIndex = track.Index;
                                 NB();
                                 dgvr.Selected = true;
                                 qw.CurrentCell = dgvr.Cells[0];
@@ -342,17 +342,17 @@ namespace A
 
         private void OnOptionItemChecked(string n, ItemCheckEventArgs e)
         {
-            // Option changes are applied only while ef is in state H; in any other state they are
+            // Option changes are applied only while ef is in state ProjectOpen; in any other state they are
             // ignored.
-            if (ef.ahc != global::A.JB.IB.H)
+            if (ef.ProjectState != global::A.JB.EventState.ProjectOpen)
             {
                 return;
             }
 
             if (n == global::A.IH.A(6423) || n == global::A.IH.A(6452))
             {
-                global::A.GE.CenterInEvent = dx.get_A(global::A.IH.A(6452)).aom;
-                global::A.GE.CenterInWindow = dx.get_A(global::A.IH.A(6423)).aom;
+                global::A.GE.CenterInEvent = dx[global::A.IH.A(6452)].Default;
+                global::A.GE.CenterInWindow = dx[global::A.IH.A(6423)].Default;
             }
             else if (n == global::A.IH.A(6487))
             {
@@ -367,12 +367,12 @@ namespace A
             }
             else if (n == global::A.IH.A(6512))
             {
-                global::A.BF.F = dx.get_A(global::A.IH.A(6512)).aom;
+                global::A.BF.F = dx[global::A.IH.A(6512)].Default;
                 E(true, false, true);
             }
             else if (n == global::A.IH.A(6537))
             {
-                dp = dx.get_A(global::A.IH.A(6537)).aom;
+                dp = dx[global::A.IH.A(6537)].Default;
             }
             else
             {
@@ -530,7 +530,7 @@ namespace A
             MF busy = new MF();
             try
             {
-                global::A.GE.set_A(true);
+                global::A.GE.Lock = true;
                 wd = 0;
                 A(true, false, ref wd);
                 C(wd, false);
@@ -552,7 +552,7 @@ namespace A
             {
                 // GE's flag is reset and JD runs in finally, so a failure while reloading does not
                 // leave the flag set.
-                global::A.GE.set_A(false);
+                global::A.GE.Lock = false;
                 JD();
                 if (busy != null)
                 {
@@ -568,7 +568,7 @@ namespace A
                 FD();
                 ED();
                 DD();
-                CD();
+                loadSettings();
                 HD();
                 QD();
                 D(false);
@@ -580,13 +580,13 @@ namespace A
                 ok.Enabled = true;
                 ou.Enabled = true;
                 lg.Enabled = true;
-                dx.C();
-                global::A.GE.CenterInEvent = dx.get_A(global::A.IH.A(6452)).aom;
-                global::A.GE.CenterInWindow = dx.get_A(global::A.IH.A(6423)).aom;
-                global::A.BF.F = dx.get_A(global::A.IH.A(6512)).aom;
-                ZC();
+                dx.Update();
+                global::A.GE.CenterInEvent = dx[global::A.IH.A(6452)].Default;
+                global::A.GE.CenterInWindow = dx[global::A.IH.A(6423)].Default;
+                global::A.BF.F = dx[global::A.IH.A(6512)].Default;
+                countUpdateBoardTriggered();
 
-                bool dummy = global::A.EH.A(global::A.IH.A(6870), global::A.IH.A(6909), System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
+                bool dummy = BeatDetect.Initialize(global::A.IH.A(6870), global::A.IH.A(6909), System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location));
             }
             catch (Exception ex)
             {
@@ -679,7 +679,7 @@ namespace A
 
         private void SaveNotes()
         {
-            if (dx.get_A(global::A.IH.A(6487)).aom)
+            if (dx[global::A.IH.A(6487)].Default)
             {
                 if (string.IsNullOrEmpty(ew))
                 {
@@ -737,7 +737,7 @@ namespace A
                     return;
                 }
 
-                if (dx.get_A(global::A.IH.A(6487)).aom)
+                if (dx[global::A.IH.A(6487)].Default)
                 {
                     // The main notes file wins. The backup is read only when the main file is
                     // missing; if neither exists the editor keeps its current text.
@@ -818,7 +818,7 @@ namespace A
                     SaveNotes();
                     GD();
 
-                    if (dx.get_A(global::A.IH.A(7440)).aom)
+                    if (dx[global::A.IH.A(7440)].Default)
                     {
                         if (!string.IsNullOrEmpty(gr))
                         {
@@ -833,7 +833,7 @@ namespace A
                         }
                     }
 
-                    if (dx.get_A(global::A.IH.A(7461)).aom)
+                    if (dx[global::A.IH.A(7461)].Default)
                     {
                         msg = System.IO.Path.GetDirectoryName(global::A.BF.ano.Project.FilePath) + global::A.IH.A(738) + System.IO.Path.GetFileNameWithoutExtension(global::A.BF.ano.Project.FilePath) + global::A.IH.A(7492);
                         awx(msg, true);
@@ -882,13 +882,13 @@ namespace A
                 {
                 }
                 eu = string.Concat(System.IO.Path.GetDirectoryName(A((string)null, true)), global::A.IH.A(738));
-                ev = ef.get_B();
+                ev = ef.ProjectFilePath;
                 ev = System.IO.Path.ChangeExtension(ev, global::A.IH.A(7604));
                 ex = System.IO.Path.GetDirectoryName(ev);
-                ew = ef.get_B();
+                ew = ef.ProjectFilePath;
                 ew = System.IO.Path.ChangeExtension(ew, global::A.IH.A(7613));
-                ey = ef.get_B();
-                // ey is derived from ew, not from the fresh ef.get_B() value, so it follows
+                ey = ef.ProjectFilePath;
+                // ey is derived from ew, not from the fresh ef.ProjectFilePath value, so it follows
                 // whatever ew's extension change produced. Any change to ew's derivation moves ey
                 // with it.
                 ey = System.IO.Path.ChangeExtension(ew, global::A.IH.A(7622));
@@ -919,7 +919,7 @@ namespace A
                     // The probe call with its last flag true decides whether the file import is
                     // needed. A false result marks the project as imported and skips the undoable
                     // load.
-                    if (!C(ey, false, true))
+                    if (!loadMediaTags(ey, false, true))
                     {
                         imported = true;
                     }
@@ -945,7 +945,7 @@ namespace A
                     using (new UndoBlock(global::A.IH.A(7631)))
                     {
                         global::A.WB.ail = false;
-                        bool loaded = C(ey, false, false);
+                        bool loaded = loadMediaTags(ey, false, false);
                         ej.D();
                         ej.C();
                         global::A.BF.anr = ej.ain;
@@ -1039,15 +1039,15 @@ namespace A
                 }
 
                 value = 0;
-                gs = global::A.TG.ayc();
+                gs = TG.deleteAppDataPath();
                 ef.AppLocalPath = gs;
                 global::A.BF.aoa = gs;
                 global::A.BF.aob = global::A.BF.aoa + global::A.IH.A(7893);
                 A(true, true, ref value);
                 C(value, true);
-                EnableNotesEditor(dx.get_A(global::A.IH.A(6487)).aom);
+                EnableNotesEditor(dx[global::A.IH.A(6487)].Default);
                 eh.Text = global::A.IH.A(7944);
-                dp = dx.get_A(global::A.IH.A(6537)).aom;
+                dp = dx[global::A.IH.A(6537)].Default;
             }
             catch (Exception ex)
             {
@@ -1126,7 +1126,7 @@ namespace A
 
         public void MB()
         {
-            if (dx.get_A(global::A.IH.A(8188)).aom)
+            if (dx[global::A.IH.A(8188)].Default)
             {
                 da = new System.Windows.Forms.Timer();
                 // 5000 ms, so the first online check runs five seconds after MB, not during

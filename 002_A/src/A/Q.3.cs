@@ -13,26 +13,26 @@ namespace A
 	{
 
 		/// <summary>
-		/// With aom set for the option, the per-project file next to the project is preferred, and
+		/// With Default set for the option, the per-project file next to the project is preferred, and
 		/// useDefault falls back to a shared file in the same folder when the per-project file does
-		/// not exist. Otherwise the shared file in ef.C is always used.
+		/// not exist. Otherwise the shared file in ef.LocalPath is always used.
 		/// </summary>
 		private string A(string folder, bool useDefault = false)
 		{
 			string path = "";
-			if (dx[IH.A(9026)].aom)
+			if (dx[IH.A(9026)].Default)
 			{
 				if (string.IsNullOrEmpty(folder))
 				{
-					path = string.Concat(ef.A, IH.A(738), Path.GetFileNameWithoutExtension(ef.B), IH.A(9061));
+					path = string.Concat(ef.ProjectFolder, IH.A(738), Path.GetFileNameWithoutExtension(ef.ProjectFilePath), IH.A(9061));
 					if (!File.Exists(path) && useDefault)
 					{
-						path = string.Concat(ef.A, IH.A(9078));
+						path = string.Concat(ef.ProjectFolder, IH.A(9078));
 					}
 				}
 				else
 				{
-					path = string.Concat(folder, IH.A(738), Path.GetFileNameWithoutExtension(ef.B), IH.A(9061));
+					path = string.Concat(folder, IH.A(738), Path.GetFileNameWithoutExtension(ef.ProjectFilePath), IH.A(9061));
 					if (!File.Exists(path) && useDefault)
 					{
 						path = string.Concat(folder, IH.A(9078));
@@ -41,7 +41,7 @@ namespace A
 			}
 			else
 			{
-				path = string.Concat(ef.C, IH.A(9078));
+				path = string.Concat(ef.LocalPath, IH.A(9078));
 			}
 			return path;
 		}
@@ -50,7 +50,7 @@ namespace A
 		{
 			try
 			{
-				EH.A();
+				BeatDetect.Free();
 			}
 			catch
 			{
@@ -77,9 +77,9 @@ namespace A
 				return;
 			}
 			this.D(eo);
-			this.DB();
+			this.SaveNotes();
 			GD();
-			if (dx[IH.A(7461)].aom)
+			if (dx[IH.A(7461)].Default)
 			{
 				string path = Path.GetDirectoryName(BF.ano.Project.FilePath) + IH.A(738) + Path.GetFileNameWithoutExtension(BF.ano.Project.FilePath) + IH.A(7492);
 				awx(path, true);
@@ -92,19 +92,19 @@ namespace A
 			dn = true;
 			BF.anu = false;
 			ef.ShutdownStateActive = true;
-			this.B(false);
+			this.EnableNotesEditor(false);
 			qw.DataSource = null;
 		}
 
 		public void A(EventArgs e)
 		{
 			dn = false;
-			gs = TG.ayc();
+			gs = TG.deleteAppDataPath();
 			ef.AppLocalPath = gs;
 			BF.aoa = gs;
 			BF.aob = BF.aoa + IH.A(7893);
-			this.AB();
-			ef.A();
+			this.FullReload();
+			ef.Start();
 		}
 
 		private void B(object sender, EventArgs e)
@@ -143,13 +143,13 @@ namespace A
 				using (new MF())
 				{
 					// dj stays set while the list is rebuilt so that selection-change handlers
-					// ignore the intermediate changes; it is cleared before BD runs with ff set
+					// ignore the intermediate changes; it is cleared before enforceSelectedTriggered runs with ff set
 					// instead.
 					dj = true;
 					cursor = BF.ano.Transport.CursorPosition;
 					if (((RE)qx.SelectedItem).track != null)
 					{
-						ef.A = ((RE)qx.SelectedItem).track.Index;
+						ef.SelectedTrackIndex = ((RE)qx.SelectedItem).track.Index;
 					}
 					else
 					{
@@ -163,11 +163,11 @@ namespace A
 					// The cursor read before the rebuild is put back afterwards unless ws is set.
 					if (!ws)
 					{
-						dw.C(cursor);
+						dw.GoTo(cursor);
 					}
 					dj = false;
 					ff = true;
-					this.BD();
+					this.enforceSelectedTriggered();
 					ff = false;
 				}
 			}
@@ -212,9 +212,9 @@ namespace A
 
 		public void E(bool refresh = true, bool keepSelection = false, bool scroll = true)
 		{
-			// The list is rebuilt only when both view states ahc and ahd are in their H and M
-			// values; otherwise this call does nothing.
-			if (ef.ahc == JB.IB.H && ef.ahd == JB.IB.M)
+			// The list is rebuilt only when the view states ProjectState and MonitorState are
+			// ProjectOpen and MonitorActive; otherwise this call does nothing.
+			if (ef.ProjectState == JB.EventState.ProjectOpen && ef.MonitorState == JB.EventState.MonitorActive)
 			{
 				N(refresh, keepSelection, scroll);
 			}
@@ -448,11 +448,11 @@ namespace A
 					trackEvent = track.Events[(int)row.Cells[IH.A(5976)].Value];
 					takeIndex = ((MD)row.Cells[IH.A(5987)].Value).B;
 					take = trackEvent.Takes[takeIndex];
-					if (ef.A != track.Index)
+					if (ef.SelectedTrackIndex != track.Index)
 					{
-						ef.A = track.Index;
+						ef.SelectedTrackIndex = track.Index;
 					}
-					GE.A(trackEvent);
+					GE.GoToEvent(trackEvent);
 					break;
 				}
 				this.A(trackEvent, take);
@@ -471,7 +471,7 @@ namespace A
 			}
 			try
 			{
-				if (BF.ans.A)
+				if (BF.ans.TagWindowOpen)
 				{
 					if (WB.ail)
 					{
@@ -493,7 +493,7 @@ namespace A
 
 		private void M(object sender, EventArgs e)
 		{
-			dw.A(qw);
+			dw.AddFromDataGridView(qw);
 		}
 
 		private void N(object sender, EventArgs e)
@@ -507,7 +507,7 @@ namespace A
 			{
 				return;
 			}
-			dw.A();
+			dw.Clear();
 		}
 
 		public void A(KeyEventArgs e)
@@ -540,13 +540,13 @@ namespace A
 				switch (e.KeyCode)
 				{
 				case Keys.Space:
-					dw.axp();
+					dw.SwitchPosition();
 					e.Handled = true;
 					e.SuppressKeyPress = true;
 					break;
 				case Keys.Insert:
-					dw.A(BF.ano.Transport.CursorPosition, ry.Text.Trim(), false);
-					this.ZC();
+					dw.Commit(BF.ano.Transport.CursorPosition, ry.Text.Trim(), false);
+					this.countUpdateBoardTriggered();
 					qw.Focus();
 					e.Handled = true;
 					break;
@@ -594,11 +594,11 @@ namespace A
 				}
 				// The delayed action is debounced: every selection change restarts the timer with
 				// interval gw, so it fires only after the selection has been stable for that long.
-				if (dx[IH.A(10084)].aom && qw.DataSource != null)
+				if (dx[IH.A(10084)].Default && qw.DataSource != null)
 				{
-					L(null, null);
+					L(null, (EventArgs)null);
 				}
-				if (dx[IH.A(10115)].aom && qw.DataSource != null)
+				if (dx[IH.A(10115)].Default && qw.DataSource != null)
 				{
 					if (dt == null)
 					{
@@ -628,7 +628,7 @@ namespace A
 		{
 			// While Shift, Ctrl or the left mouse button is held, the user is probably still
 			// extending the selection, so the timer is restarted instead of firing.
-			if (TG.A(Keys.ShiftKey) || TG.A(Keys.ControlKey) || MouseButtons == MouseButtons.Left)
+			if (TG.KeyPress(Keys.ShiftKey) || TG.KeyPress(Keys.ControlKey) || MouseButtons == MouseButtons.Left)
 			{
 				dt.Enabled = false;
 				dt.Interval = gw;
@@ -711,8 +711,8 @@ namespace A
 		{
 			try
 			{
-				dw.A(BF.ano.Transport.CursorPosition, ry.Text.Trim(), false);
-				this.ZC();
+				dw.Commit(BF.ano.Transport.CursorPosition, ry.Text.Trim(), false);
+				this.countUpdateBoardTriggered();
 				qw.Focus();
 			}
 			catch
@@ -727,7 +727,7 @@ namespace A
 				try
 				{
 					int firstRow = qw.FirstDisplayedScrollingRowIndex;
-					O(dz[IH.A(10156)].aom);
+					O(dz[IH.A(10156)].Default);
 					dl = true;
 					this.E(true, true, true);
 					dl = false;
@@ -750,24 +750,24 @@ namespace A
 			// file changes with the regional settings of the machine.
 			string separator = CultureInfo.CurrentCulture.TextInfo.ListSeparator + IH.A(10258);
 			string groupSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
-			bool singleLine = dy[IH.A(10261)].aom;
-			if (!dy[IH.A(10276)].aom)
+			bool singleLine = dy[IH.A(10261)].Default;
+			if (!dy[IH.A(10276)].Default)
 			{
 				try
 				{
-					if (!dy[IH.A(10291)].aom)
+					if (!dy[IH.A(10291)].Default)
 					{
-						fileName = Path.ChangeExtension(ef.B, IH.A(741));
+						fileName = Path.ChangeExtension(ef.ProjectFilePath, IH.A(741));
 					}
 					else
 					{
-						fileName = Path.ChangeExtension(ef.B, IH.A(10306));
+						fileName = Path.ChangeExtension(ef.ProjectFilePath, IH.A(10306));
 					}
 					saveDialog.InitialDirectory = fileName;
 					saveDialog.CheckPathExists = true;
 					saveDialog.AddExtension = true;
 					saveDialog.FilterIndex = 0;
-					if (!dy[IH.A(10291)].aom)
+					if (!dy[IH.A(10291)].Default)
 					{
 						saveDialog.DefaultExt = IH.A(741);
 					}
@@ -776,7 +776,7 @@ namespace A
 						saveDialog.DefaultExt = IH.A(10306);
 					}
 					saveDialog.FileName = fileName;
-					if (!dy[IH.A(10291)].aom)
+					if (!dy[IH.A(10291)].Default)
 					{
 						saveDialog.Filter = IH.A(10325);
 					}
@@ -814,7 +814,7 @@ namespace A
 								MessageBox.Show(this, IH.A(10650), IH.A(10733), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 								return;
 							}
-							bool withLabels = dy[IH.A(10768)].aom;
+							bool withLabels = dy[IH.A(10768)].Default;
 							if (rd.Checked)
 							{
 								foreach (VD marker in selectedItems)
@@ -822,7 +822,7 @@ namespace A
 									label = string.IsNullOrEmpty(marker.Marker.Label) ? "" : marker.Marker.Label;
 									if (!singleLine)
 									{
-										if (!dy[IH.A(10291)].aom)
+										if (!dy[IH.A(10291)].Default)
 										{
 											// Removing the culture's group separator keeps numbers
 											// in the exported name from containing a character
@@ -836,7 +836,7 @@ namespace A
 											writer.WriteLine(marker.Position.FrameCount.ToString() + IH.A(10787) + (withLabels ? label : "") + IH.A(8327));
 										}
 									}
-									else if (!dy[IH.A(10291)].aom)
+									else if (!dy[IH.A(10291)].Default)
 									{
 										lines = lines + marker.ExportName.Replace(groupSeparator, "") + (withLabels ? separator + label : "") + IH.A(10802);
 									}
@@ -854,12 +854,12 @@ namespace A
 									// building its ExportName and are reset at the end of the loop
 									// body, so an exception between here and the reset leaves them
 									// set on that region.
-									region._end = dy[IH.A(10820)].aom;
-									region._length = dy[IH.A(10839)].aom;
+									region._end = dy[IH.A(10820)].Default;
+									region._length = dy[IH.A(10839)].Default;
 									label = string.IsNullOrEmpty(region.Region.Label) ? "" : region.Region.Label;
 									if (!singleLine)
 									{
-										if (!dy[IH.A(10291)].aom)
+										if (!dy[IH.A(10291)].Default)
 										{
 											writer.WriteLine(region.ExportName.Replace(groupSeparator, "") + (withLabels ? separator + label : ""));
 										}
@@ -868,7 +868,7 @@ namespace A
 											writer.WriteLine(region.Region.Position.FrameCount.ToString() + IH.A(10787) + (withLabels ? label : "") + IH.A(8327));
 										}
 									}
-									else if (!dy[IH.A(10291)].aom)
+									else if (!dy[IH.A(10291)].Default)
 									{
 										lines = lines + region.ExportName.Replace(groupSeparator, "") + (withLabels ? separator + label : "") + separator;
 									}

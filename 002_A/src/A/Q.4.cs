@@ -116,7 +116,7 @@ namespace A {
 				}
 				// IB differs from this handler only in the first argument passed to BF.A: -1 here,
 				// 1 there.
-				TrackEvent trackEvent = BF.A(selectedTake, relatedTrack, startTime, true, false, false, this.dx.A(IH.A(6423)).aom);
+				TrackEvent trackEvent = BF.A(selectedTake, relatedTrack, startTime, true, false, false, this.dx[IH.A(6423)].Default);
 			} catch (Exception ex) {
 				string message = BF.A(ex, IH.A(11482), ex.Message, "");
 			}
@@ -134,7 +134,7 @@ namespace A {
 				} else {
 					startTime = Timecode.FromSeconds(num);
 				}
-				TrackEvent trackEvent = BF.A(selectedTake, relatedTrack, startTime, true, false, false, this.dx.A(IH.A(6423)).aom);
+				TrackEvent trackEvent = BF.A(selectedTake, relatedTrack, startTime, true, false, false, this.dx[IH.A(6423)].Default);
 			} catch (Exception ex) {
 				string message = BF.A(ex, IH.A(11559), ex.Message, "");
 			}
@@ -250,7 +250,7 @@ namespace A {
 						return;
 					}
 					PD pd = new PD(track);
-					PD pd2 = new PD(track, selectedOnly, global::A.PD.OD.A);
+					PD pd2 = new PD(track, selectedOnly, global::TimelineTools.PD.OD.A);
 					if (pd2.Count == 0) {
 						MessageBox.Show(this, IH.A(11878), IH.A(11995), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						return;
@@ -333,12 +333,12 @@ namespace A {
 					BF.ano.UpdateUI();
 					return;
 				}
-				new PD(track, true, global::A.PD.OD.A);
+				new PD(track, true, global::TimelineTools.PD.OD.A);
 				PD pd3 = new PD();
 				bool flag = this.pr.Checked;
 				bool flag2 = this.ph.Checked;
 				byte[] array = new byte[0];
-				bool aom = this.dx.A(IH.A(12360)).aom;
+				bool aom = this.dx[IH.A(12360)].Default;
 				bool flag3 = false;
 				Timecode timecode5 = Timecode.FromMilliseconds(0.0);
 				Timecode timecode6 = Timecode.FromNanos(0L);
@@ -456,7 +456,7 @@ namespace A {
 					}
 				}
 				using (UndoBlock undoBlock = new UndoBlock(IH.A(12387))) {
-					bool flag6 = RF.Opts.A(IH.A(12456)).aom;
+					bool flag6 = RF.Opts[IH.A(12456)].Default;
 					if (flag6) {
 						pd3.C();
 					}
@@ -645,7 +645,7 @@ namespace A {
 		}
 
 		private void PB(object e, EventArgs m) {
-			if (this.dx.A(IH.A(12704)).aom) {
+			if (this.dx[IH.A(12704)].Default) {
 				VB();
 			}
 			this.F(true);
@@ -653,7 +653,7 @@ namespace A {
 
 		private void A(object e, ItemCheckEventArgs m) {
 			// The checked list's item index is assumed to line up with the index in dx.
-			this.dx[m.Index].aom = (m.NewValue == CheckState.Checked);
+			this.dx[m.Index].Default = (m.NewValue == CheckState.Checked);
 		}
 
 		private void QB(object e, EventArgs m) {

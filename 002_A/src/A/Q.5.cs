@@ -198,7 +198,7 @@ namespace A
 
 
 		/// <summary>
-		/// Finds the first event on the current track, hands it to GE.A unless fg is set, and moves
+		/// Finds the first event on the current track, hands it to GE.GoToEvent unless fg is set, and moves
 		/// the grid's current cell to the row for that track, event and active take.
 		/// </summary>
 		public void UB()
@@ -211,7 +211,7 @@ namespace A
 				{
 					if (!fg)
 					{
-						GE.A(trackEvent);
+						GE.GoToEvent(trackEvent);
 					}
 					foreach (System.Windows.Forms.DataGridViewRow item in qw.Rows)
 					{
@@ -314,7 +314,7 @@ namespace A
 				hr.Visible = flag;
 				jm.Visible = ((eg.Count > 0) ? flag : false);
 				track = awo();
-				hm.Visible = !dx[IH.A(10084)].aom;
+				hm.Visible = !dx[IH.A(10084)].Default;
 				if (track != null)
 				{
 					trackEvent = ((BaseList<TrackEvent>)track.Events)[(int)dataGridViewSelectedRowCollection[0].Cells[IH.A(5976)].Value];
@@ -394,7 +394,7 @@ namespace A
 					// With no tool path, list[0] picks the associated program, so the extension of
 					// the first file decides for the whole selection. An empty selection throws
 					// here and is swallowed.
-					string application = associations.A(System.IO.Path.GetExtension(list[0]));
+					string application = associations.GetAppPath(System.IO.Path.GetExtension(list[0]));
 					if (application.Length > 0)
 					{
 						System.Diagnostics.Process process = System.Diagnostics.Process.Start(application, text);
@@ -474,18 +474,18 @@ namespace A
 				{
 					foreach (VD item in selectedItems)
 					{
-						bool flag = dw.A(item.Position, item.Marker.Label, true);
+						bool flag = dw.Commit(item.Position, item.Marker.Label, true);
 					}
 				}
 				else
 				{
 					foreach (XD item2 in selectedItems)
 					{
-						bool flag = dw.A(((Marker)item2.Region).Position, IH.A(13706) + ((Marker)item2.Region).Label, true);
-						bool flag2 = dw.A(item2.Region.End, ((Marker)item2.Region).Label + IH.A(13709), true);
+						bool flag = dw.Commit(((Marker)item2.Region).Position, IH.A(13706) + ((Marker)item2.Region).Label, true);
+						bool flag2 = dw.Commit(item2.Region.End, ((Marker)item2.Region).Label + IH.A(13709), true);
 					}
 				}
-				dw.B(false);
+				dw.ReFill(false);
 			}
 			catch (Exception ex)
 			{
@@ -504,8 +504,8 @@ namespace A
 				ww = C;
 			}
 			markers.Sort(ww);
-			dw.B(false);
-			ZC();
+			dw.ReFill(false);
+			countUpdateBoardTriggered();
 			qw.Focus();
 		}
 
@@ -517,21 +517,21 @@ namespace A
 				wx = D;
 			}
 			markers.Sort(wx);
-			dw.G();
-			dw.B(false);
-			ZC();
+			dw.Reverse();
+			dw.ReFill(false);
+			countUpdateBoardTriggered();
 			qw.Focus();
 		}
 
 		/// <summary>
-		/// Asks only when there are saved positions; the selected index from qg is handed to dw.C.
+		/// Asks only when there are saved positions; the selected index from qg is handed to dw.DeleteSelectedLine.
 		/// </summary>
 		private void ZB(object e, System.EventArgs m)
 		{
 			if (dw.Count > 0 && MessageBox.Show(this, IH.A(13791), IH.A(13937), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Cancel)
 			{
 				int num = qg.SelectedIndex;
-				dw.C(num);
+				dw.DeleteSelectedLine(num);
 			}
 		}
 
@@ -561,7 +561,7 @@ namespace A
 					return;
 				}
 				// Only an event under the play cursor on the chosen track gets the tool submenu.
-				TrackEvent trackEvent = GE.A(BF.ano.Transport.CursorPosition, track2);
+				TrackEvent trackEvent = GE.GetEventAtCursor(BF.ano.Transport.CursorPosition, track2);
 				if (trackEvent != null)
 				{
 					if (!trackEvent.ActiveTake.Media.KeyString.Contains(IH.A(13257)))
@@ -590,7 +590,7 @@ namespace A
 					}
 				}
 				sa.DropDownItems.Clear();
-				if (GE.alo.Count == 0)
+				if (GE.tl_LoopQueue.Count == 0)
 				{
 					sa.Enabled = false;
 					return;
@@ -611,7 +611,7 @@ namespace A
 		{
 			int num = 0;
 			List<ToolStripItem> list = new List<ToolStripItem>();
-			foreach (YD item in GE.alo)
+			foreach (YD item in GE.tl_LoopQueue)
 			{
 				checked
 				{
@@ -654,7 +654,7 @@ namespace A
 				YD position = ((System.Windows.Forms.ToolStripMenuItem)e).Tag as YD;
 				BF.ano.Transport.CursorPosition = (Timecode)position;
 				BF.ano.Transport.ViewCursor(GE.CenterInWindow);
-				GE.B((Timecode)position);
+				GE.Update_CurrentPosition3((Timecode)position);
 			}
 			catch
 			{

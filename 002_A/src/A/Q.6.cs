@@ -254,9 +254,9 @@ namespace A
 		private void ME(object sender, EventArgs e)
 		{
 			S s = new S();
-			s.xl = this;
-			s.xk = this.eh;
-			s.xj = this.eb;
+			s.ParentForm = this;
+			s.txtProfile = this.eh;
+			s.XmlWrapper = this.eb;
 			s.SelectedTrack = this.awo();
 			if (s.SelectedTrack == null)
 			{
@@ -425,7 +425,7 @@ namespace A
 					num = 60;
 				}
 				this.ki.Interval = num * 1000;
-				if (this.dx[global::A.IH.A(18716)].aom)
+				if (this.dx[global::A.IH.A(18716)].Default)
 				{
 					this.so.Enabled = true;
 				}
@@ -548,7 +548,7 @@ namespace A
 					if (forceBackup)
 					{
 						File.Copy(filePath, text);
-						if (this.dx[global::A.IH.A(7461)].aom)
+						if (this.dx[global::A.IH.A(7461)].Default)
 						{
 							File.Copy(text2, text3);
 						}
@@ -559,12 +559,12 @@ namespace A
 						// its old name is still free, then rewritten at the original path.
 						if (File.Exists(text2))
 						{
-							if (this.dx[global::A.IH.A(7461)].aom)
+							if (this.dx[global::A.IH.A(7461)].Default)
 							{
 								File.Move(text2, text3);
 							}
 						}
-						if (this.dx[global::A.IH.A(7461)].aom)
+						if (this.dx[global::A.IH.A(7461)].Default)
 						{
 							this.awx(text2, true);
 						}
@@ -577,7 +577,7 @@ namespace A
 						this.gn = true;
 						bool flag = global::A.BF.ano.SaveProject();
 						this.D(this.eo);
-						this.DB();
+						this.SaveNotes();
 						GD();
 						this.gn = false;
 					}
@@ -658,37 +658,37 @@ namespace A
 				return;
 			}
 			V v = new V();
-			v.aat = this;
-			v.aau = this.ec;
-			v.aaw = this.ge;
-			v.aax = this.gf;
-			v.aay = this.gg;
-			v.aba = this.gi;
-			v.abb = this.gj;
-			v.aaz = this.gh;
-			v.abc = this.gk;
-			v.abd = this.gl;
-			v.abe = this.gm;
-			v.aas.track = track;
+			v.ownerControl = this;
+			v.settings = this.ec;
+			v.lastTrack = this.ge;
+			v.lastEnvelope = this.gf;
+			v.eventName = this.gg;
+			v.autoLang = this.gi;
+			v.ec160 = this.gj;
+			v.eventDuration = this.gh;
+			v.forceEvent = this.gk;
+			v.keepTimeSel = this.gl;
+			v.ecWhole = this.gm;
+			v.events.track = track;
 			foreach (TrackEvent trackEvent2 in track.Events)
 			{
 				if (trackEvent2.Selected)
 				{
 					HD item = new HD(trackEvent2);
-					v.aas.Add(item);
+					v.events.Add(item);
 				}
 			}
-			if (v.aas.Count > 0 && v.ShowDialog(this) == DialogResult.OK)
+			if (v.events.Count > 0 && v.ShowDialog(this) == DialogResult.OK)
 			{
-				this.ge = v.aaw;
-				this.gf = v.aax;
-				this.gg = v.aay;
-				this.gi = v.aba;
-				this.gj = v.abb;
-				this.gh = v.aaz;
-				this.gk = v.abc;
-				this.gl = v.abd;
-				this.gm = v.abe;
+				this.ge = v.lastTrack;
+				this.gf = v.lastEnvelope;
+				this.gg = v.eventName;
+				this.gi = v.autoLang;
+				this.gj = v.ec160;
+				this.gh = v.eventDuration;
+				this.gk = v.forceEvent;
+				this.gl = v.keepTimeSel;
+				this.gm = v.ecWhole;
 				global::A.BF.ano.UpdateUI();
 			}
 			v.Close();
@@ -779,7 +779,7 @@ namespace A
 					}
 					E dialog = new E();
 					dialog.o = this.ec;
-					dialog.n = se.A;
+					dialog.n = se.bustrack;
 					DialogResult shown = dialog.ShowDialog(this);
 					track = dialog.p;
 					DialogResult dialogResult = dialog.q;
@@ -812,9 +812,9 @@ namespace A
 						int num = (int)obj;
 						LE obj2 = (LE)this.nx.Items[num];
 						EnvelopePoint envelopePoint = obj2.point;
-						// Each selected point selects the clip GE.A finds at the point's time; a
+						// Each selected point selects the clip GE.GetEventAtCursor finds at the point's time; a
 						// point with no clip there is skipped.
-						TrackEvent trackEvent = global::A.GE.A(envelopePoint.X, track);
+						TrackEvent trackEvent = global::A.GE.GetEventAtCursor(envelopePoint.X, track);
 						if (trackEvent != null)
 						{
 							trackEvent.Selected = true;
@@ -836,7 +836,7 @@ namespace A
 			}
 			this.nx.ClearSelected();
 			this.nx.TopIndex = 0;
-			PD pd = new PD(track, true, global::A.PD.OD.A);
+			PD pd = new PD(track, true, global::TimelineTools.PD.OD.A);
 			foreach (HD current in pd)
 			{
 				Timecode start = current.Evnt.Start;
@@ -876,7 +876,7 @@ namespace A
 		{
 			if (e.TabPage.Name.Equals(global::A.IH.A(19464)))
 			{
-				if (this.dx[global::A.IH.A(6487)].aom)
+				if (this.dx[global::A.IH.A(6487)].Default)
 				{
 					// Focus is set through a 50 ms one-shot timer, which IF stops and discards on
 					// its first tick.
@@ -951,8 +951,8 @@ namespace A
 			{
 				using (new MF())
 				{
-					this.dv = ((VE)this.qm.SelectedItem).Type;
-					this.A(this.gx);
+					this.dv = ((VE)this.qm.SelectedItem).Filter;
+					this.A(gx);
 					this.cv.AutoPopDelay = 5000;
 					this.cv.InitialDelay = 1000;
 					this.sp.Visible = false;
@@ -1002,7 +1002,7 @@ namespace A
 						this.qk.Enabled = false;
 						break;
 					}
-					this.gx = this.dv;
+					gx = this.dv;
 					// The anx flag is raised only for the E refresh and always reset right after
 					// it.
 					if (this.du != 0)

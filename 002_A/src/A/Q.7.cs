@@ -196,8 +196,8 @@ namespace A
 			ek = new XG();
 			// These two subscriptions are removed in KC when the dialog reports back, so each
 			// dialog is wired exactly once.
-			ek.A += new XG.WG(KC);
-			BF.ans.A += new UC.TC(this.A);
+			ek.DialogClosed += new XG.WG(KC);
+			BF.ans.KeyForwarded += new UC.TC(this.A);
 			// Uses the last row in the selection. The track column is 1-based, hence the minus
 			// one; the event column is used as the index unchanged.
 			int trackIndex = (int)selectedRows[selectedRows.Count - 1].Cells[IH.A(5965)].Value - 1;
@@ -217,6 +217,7 @@ namespace A
 			else
 			{
 				TimelineTools.MediaTag mediaTag = ej.A(trackEvent, take, true);
+				ek.aus = ec;
 				ek.aut = mediaTag;
 				ek.MediaTags = ej;
 				ek.auu = false;
@@ -362,8 +363,8 @@ namespace A
 
 		private void KC()
 		{
-			ek.A -= new XG.WG(KC);
-			BF.ans.A -= new UC.TC(this.A);
+			ek.DialogClosed -= new XG.WG(KC);
+			BF.ans.KeyForwarded -= new UC.TC(this.A);
 			ek = null;
 			ej.D();
 		}
@@ -410,8 +411,8 @@ namespace A
 				if (mo.SelectedNode != null)
 				{
 					// The effect options are shown only for FX and transition plug-in nodes, and
-					// only while ef.ahc is JB.IB.H. Every other case hides them.
-					if (mo.SelectedNode.Tag != null && ef.ahc == JB.IB.H)
+					// only while ef.ProjectState is ProjectOpen. Every other case hides them.
+					if (mo.SelectedNode.Tag != null && ef.ProjectState == JB.EventState.ProjectOpen)
 					{
 						PlugInNode plugInNode = ((ZD)mo.SelectedNode.Tag).A;
 						switch (((ZD)mo.SelectedNode.Tag).OptionType)
@@ -451,14 +452,14 @@ namespace A
 			{
 				try
 				{
-					AB m = new AB();
+					ApplyFXWindow m = new ApplyFXWindow();
 					Track track = ((RE)md.SelectedItem).track;
-					m.A(ref dx);
-					m.aey = true;
-					m.afa = track.Index;
-					m.aez = ec;
+					m.Add(ref dx);
+					m.ignore = true;
+					m.trackindex = track.Index;
+					m.reclist = ec;
 					m.owner = this;
-					m.A(ref e);
+					m.Add(ref e);
 					m.SelTrack = (RE)md.SelectedItem;
 					m.Show(this);
 				}
@@ -566,11 +567,11 @@ namespace A
 								// not listed twice.
 								if (!markers.IsProjectMarkerPresent(marker.Position))
 								{
-									markers.Add(new VD(marker, fd, dy[IH.A(22986)].aom, isMatch, null, false));
+									markers.Add(new VD(marker, fd, dy[IH.A(22986)].Default, isMatch, null, false));
 								}
 							}
 						}
-						if (dy[IH.A(23007)].aom)
+						if (dy[IH.A(23007)].Default)
 						{
 							foreach (Track track in BF.ano.Project.Tracks)
 							{
@@ -593,7 +594,7 @@ namespace A
 											{
 												if (!markers.IsProjectMarkerPresent(trackEvent.Start + mediaMarker.Position))
 												{
-													markers.Add(new VD(mediaMarker, fd, dy[IH.A(22986)].aom, isMatch, trackEvent.Start, true));
+													markers.Add(new VD(mediaMarker, fd, dy[IH.A(22986)].Default, isMatch, trackEvent.Start, true));
 												}
 											}
 										}
@@ -618,7 +619,7 @@ namespace A
 							bool isMatch = BF.B(region.Label.Trim(), e, true);
 							if (!matchesOnly || isMatch || m)
 							{
-								items.Add(new XD(region, fd, dy[IH.A(10820)].aom, dy[IH.A(10839)].aom, dy[IH.A(22986)].aom, isMatch));
+								items.Add(new XD(region, fd, dy[IH.A(10820)].Default, dy[IH.A(10839)].Default, dy[IH.A(22986)].Default, isMatch));
 							}
 						}
 						rn.Text = items.Count.ToString() + IH.A(23071);
@@ -631,7 +632,7 @@ namespace A
 						bool isMatch = BF.B(cdMarker.Label.Trim(), e, true);
 						if (!matchesOnly || isMatch)
 						{
-							items.Add(new VD(cdMarker, fd, dy[IH.A(22986)].aom, isMatch, null, false));
+							items.Add(new VD(cdMarker, fd, dy[IH.A(22986)].Default, isMatch, null, false));
 						}
 					}
 					rn.Text = items.Count.ToString() + IH.A(23110);
@@ -643,7 +644,7 @@ namespace A
 						bool isMatch = BF.B(cdRegion.Label.Trim(), e, true);
 						if (!matchesOnly || isMatch)
 						{
-							items.Add(new XD(cdRegion, fd, dy[IH.A(10820)].aom, dy[IH.A(10839)].aom, dy[IH.A(22986)].aom, isMatch));
+							items.Add(new XD(cdRegion, fd, dy[IH.A(10820)].Default, dy[IH.A(10839)].Default, dy[IH.A(22986)].Default, isMatch));
 						}
 					}
 					rn.Text = items.Count.ToString() + IH.A(23161);
@@ -712,7 +713,7 @@ namespace A
 						ToolStripMenuItem menuItem = new ToolStripMenuItem();
 						menuItem.Tag = new TB();
 						((TB)menuItem.Tag).Tool = ed.A(selection[0].ajt.IsVideo());
-						this.UB(menuItem, null);
+						this.RunToolClick(menuItem, null);
 						break;
 					}
 				}
@@ -771,7 +772,7 @@ namespace A
 			if (ro.SelectedItems.Count > 0)
 			{
 				XD item = (XD)ro.SelectedItem;
-				dw.C(item.TogglePosition);
+				dw.GoTo(item.TogglePosition);
 			}
 		}
 
@@ -794,7 +795,7 @@ namespace A
 
 		private void XF(object e, EventArgs m)
 		{
-			bool added = dw.A(BF.ano.Transport.CursorPosition, ry.Text.Trim(), true);
+			bool added = dw.Commit(BF.ano.Transport.CursorPosition, ry.Text.Trim(), true);
 			qw.Focus();
 		}
 
@@ -823,7 +824,7 @@ namespace A
 			// A non-null ro.Tag suppresses jump-on-select.
 			if (ro.Tag == null)
 			{
-				if (dy[IH.A(24514)].aom)
+				if (dy[IH.A(24514)].Default)
 				{
 					NC();
 				}
@@ -844,8 +845,8 @@ namespace A
 						VD m = e[0] as VD;
 						if (m != null)
 						{
-							dw.C(m.Position);
-							if (dy[IH.A(24537)].aom)
+							dw.GoTo(m.Position);
+							if (dy[IH.A(24537)].Default)
 							{
 								OC();
 							}
@@ -856,8 +857,8 @@ namespace A
 						XD item = e[0] as XD;
 						if (item != null)
 						{
-							dw.C(item.TogglePosition);
-							if (dy[IH.A(24537)].aom)
+							dw.GoTo(item.TogglePosition);
+							if (dy[IH.A(24537)].Default)
 							{
 								OC();
 							}
@@ -867,9 +868,9 @@ namespace A
 				catch
 				{
 				}
-				if (dy[IH.A(24554)].aom)
+				if (dy[IH.A(24554)].Default)
 				{
-					TG.ayd();
+					TG.GetEditHWND();
 				}
 			}
 		}
@@ -878,7 +879,7 @@ namespace A
 		{
 			BF.ano.Transport.Play();
 			db.Enabled = true;
-			TG.ayd();
+			TG.GetEditHWND();
 		}
 
 		private void CG(object e, EventArgs m)
@@ -888,7 +889,7 @@ namespace A
 				// Stops the timer before stopping playback, so it fires once per preview.
 				db.Enabled = false;
 				BF.ano.Transport.Stop();
-				if (!dy[IH.A(24554)].aom)
+				if (!dy[IH.A(24554)].Default)
 				{
 					// Processing pending messages around the focus change lets the stop take
 					// effect before the host UI is refreshed.

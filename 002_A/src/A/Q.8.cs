@@ -163,8 +163,8 @@ namespace A
 				
 				// hb holds the same path as hc with a trailing backslash, so it can be joined
 				// directly with a file name.
-				hb = ef.C + "\\";
-				hc = ef.C;
+				hb = ef.LocalPath + "\\";
+				hc = ef.LocalPath;
 
                 try
                 {
@@ -464,7 +464,7 @@ namespace A
 				
 				foreach(ZD zo in he)
 				{
-					ts = new TreeNode(zo.get_A());
+					ts = new TreeNode(zo.Name);
 					ts.Tag = zo;
 					tn.Nodes.Add(ts);
 					

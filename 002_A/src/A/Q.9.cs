@@ -22,7 +22,7 @@ namespace A
         {
             // This stored value is read but the prompt answers below decide, through
             // includeOtherTracks, whether events on other tracks are split.
-            bool storedChoice = this.dy.get_A(IH.A(29079)).aom;
+            bool storedChoice = this.dy[IH.A(29079)].Default;
             bool includeOtherTracks = false;
             try
             {
@@ -56,14 +56,14 @@ namespace A
                                 // members from a previous marker would be split at this marker's
                                 // position.
                                 groupedEvents.Clear();
-                                TrackEvent trackEvent = GE.A(marker.Position, track);
+                                TrackEvent trackEvent = GE.GetEventAtCursor(marker.Position, track);
                                 if (trackEvent != null)
                                 {
                                     if (trackEvent.IsGrouped)
                                     {
                                         foreach (TrackEvent member in trackEvent.Group)
                                         {
-                                            if (GE.A(marker.Position, member))
+                                            if (GE.GetEventAtCursor2(marker.Position, member))
                                             {
                                                 if (member.Track.Index != track.Index)
                                                 {
@@ -116,8 +116,8 @@ namespace A
                                 if (regionItem != null)
                                 {
                                     groupedEvents.Clear();
-                                    TrackEvent startEvent = GE.A(regionItem.Region.Position, track);
-                                    TrackEvent endEvent = GE.A(regionItem.Region.End, track);
+                                    TrackEvent startEvent = GE.GetEventAtCursor(regionItem.Region.Position, track);
+                                    TrackEvent endEvent = GE.GetEventAtCursor(regionItem.Region.End, track);
                                     if (startEvent != null)
                                     {
                                         if (endEvent != null)
@@ -148,7 +148,7 @@ namespace A
                                         {
                                             foreach (TrackEvent member in endEvent.Group)
                                             {
-                                                if (GE.A(regionItem.Region.End, member))
+                                                if (GE.GetEventAtCursor2(regionItem.Region.End, member))
                                                 {
                                                     if (member.Track.Index != track.Index)
                                                     {
@@ -188,7 +188,7 @@ namespace A
                                         {
                                             foreach (TrackEvent member in startEvent.Group)
                                             {
-                                                if (GE.A(regionItem.Region.Position, member))
+                                                if (GE.GetEventAtCursor2(regionItem.Region.Position, member))
                                                 {
                                                     if (member.Track.Index != track.Index)
                                                     {
@@ -354,13 +354,13 @@ namespace A
                 {
                     try
                     {
-                        AB editor = new AB();
+                        ApplyFXWindow editor = new ApplyFXWindow();
                         Track track = ((RE)this.md.SelectedItem).track;
-                        editor.A(ref this.dx);
-                        editor.afa = track.Index;
-                        editor.aez = this.ec;
+                        editor.Add(ref this.dx);
+                        editor.trackindex = track.Index;
+                        editor.reclist = this.ec;
                         editor.owner = this;
-                        editor.A(ref node);
+                        editor.Add(ref node);
                         editor.SelTrack = (RE)this.md.SelectedItem;
                         editor.Show(this);
                     }
@@ -374,7 +374,7 @@ namespace A
         {
             // Assumes a selected node whose Tag is a ZD; otherwise this throws.
             ZD node = (ZD)this.mo.SelectedNode.Tag;
-            Clipboard.SetText(node.get_A().Name);
+            Clipboard.SetText(node.A.Name);
         }
         private void ReplaceMediaMenuItem_Click(object sender, EventArgs e)
         {
@@ -543,7 +543,7 @@ namespace A
                         MD takeInfo = e.Value as MD;
                         if (takeInfo != null)
                         {
-                            if (takeInfo.get_C())
+                            if (takeInfo.C)
                             {
                                 e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Bold);
                                 e.CellStyle.ForeColor = Color.Red;
@@ -551,7 +551,7 @@ namespace A
                             }
                             else
                             {
-                                if (takeInfo.get_B())
+                                if (takeInfo.HasMultipleTakes)
                                 {
                                     e.CellStyle.BackColor = highlightColor;
                                 }
@@ -582,7 +582,7 @@ namespace A
                         {
                             return;
                         }
-                        int takeIndex = takeInfo.get_B();
+                        int takeIndex = takeInfo.B;
                         if (trackIndex >= 0)
                         {
                             if (eventIndex >= 0)
@@ -600,14 +600,14 @@ namespace A
                                         {
                                             e.CellStyle.Font = new Font(e.CellStyle.Font, FontStyle.Bold);
                                             e.CellStyle.ForeColor = effectColor;
-                                            if (takeInfo.get_B() && BF.F)
+                                            if (takeInfo.HasMultipleTakes && BF.F)
                                             {
                                                 e.CellStyle.BackColor = highlightColor;
                                             }
                                         }
                                         else
                                         {
-                                            if (takeInfo.get_B() && BF.F)
+                                            if (takeInfo.HasMultipleTakes && BF.F)
                                             {
                                                 e.CellStyle.BackColor = highlightColor;
                                             }
@@ -699,9 +699,9 @@ namespace A
                 return;
             }
             // A list that reports a problem is shown to the user, who may still continue with OK.
-            if (!list.get_A())
+            if (!list.A)
             {
-                if (MessageBox.Show(list.get_A(), IH.A(31675), MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.Cancel)
+                if (MessageBox.Show(list.C, IH.A(31675), MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.Cancel)
                 {
                     return;
                 }
@@ -781,7 +781,7 @@ namespace A
         {
             // Acts only in the mode flag or while Control is held. A click on a non-active take
             // marks it; a click outside any cell clears the mark.
-            if (this.dp || TG.A(Keys.ControlKey))
+            if (this.dp || TG.KeyPress(Keys.ControlKey))
             {
                 DataGridView.HitTestInfo hit = this.qw.HitTest(e.X, e.Y);
                 if (hit.Type == DataGridViewHitTestType.Cell)
@@ -789,19 +789,19 @@ namespace A
                     MD cell = this.qw.Rows[hit.RowIndex].Cells[hit.ColumnIndex].Value as MD;
                     if (cell != null)
                     {
-                        if (cell.get_A())
+                        if (cell.HasMultipleTakes)
                         {
                             if (!cell.take.IsActive)
                             {
                                 this.de = true;
-                                this.gt.set_A(cell);
+                                this.gt.A = cell;
                             }
                         }
                     }
                 }
                 else
                 {
-                    this.gt.set_A(null);
+                    this.gt.A = null;
                 }
             }
         }

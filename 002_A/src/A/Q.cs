@@ -926,41 +926,44 @@ namespace A
             string currentMethodName = "Q constructor";
             try
             {
-                // YC must run first, since every designer control used below (ty, uf, ug, kc, qg,
-                // ry, wd, vo, ov) is referenced right after it.
-                YC();
+                // InitializeComponent must run first, since every designer control used below (ty,
+                // uf, ug, kc, qg, ry, wd, vo, ov) is referenced right after it.
+                InitializeComponent();
 
                 currentMethodName = "QC components/initialcomponents???";
-                // The three text boxes start at "0" before J runs.
+                // The three text boxes start at "0" before ConfigureNotesEditor runs.
                 ty.Text = (0).ToString();
                 uf.Text = (0).ToString();
                 ug.Text = (0).ToString();
 
-                J();
+                ConfigureNotesEditor();
+
+                // BF and Z reach the panel through BH.avu.
+                BH.avu = this;
 
                 // XF is built on kc, the same status label that A(string, ref string) rewrites.
                 eh = new XF(kc);
-                add_A(new Q.b(N));
+                add_A(new Q.b(() => N()));
 
                 //GE
                 currentMethodName = "GE new";
                 dw = new GE(qg, ry);
-                dw.add_A(new GE.DE(A));
-                dw.add_A(new GE.EE(B));
+                dw.Pos_Updated += new GE.DE(SelectEventAt);
+                dw.TimelistCountUpdated += new GE.EE(B);
 
                 // horribly inefficient GV linkage. all gridviews?
                 currentMethodName = "RF new";
                 dz = new RF(wd);
-                dz.add_A(new RF.QF(A));
+                dz.ItemCheckEv += new RF.QF(A);
                 // HC is called once, right after dz is created and hooked, so the first view is
                 // built before the other RF instances exist.
                 HC(null, null);
 
                 dy = new RF(vo);
-                dy.add_A(new RF.QF(C));
+                dy.ItemCheckEv += new RF.QF(C);
 
                 dx = new RF(ov);
-                dx.add_A(new RF.QF(B));
+                dx.ItemCheckEv += new RF.QF(OnOptionItemChecked);
                 // RF.Opts is static and refers to this instance's dx, so the last Q constructed
                 // decides what it points to.
                 global::A.RF.Opts = dx;
@@ -972,7 +975,7 @@ namespace A
                 // gs, the application data path, is handed to RicherTextBox, to ef and to BF. The
                 // properties file path is derived from it: for example, gs = C:\Data gives BF.aob
                 // = C:\Data\properties.txt, which also becomes ec.M.
-                gs = global::A.TG.ayc();
+                gs = TG.deleteAppDataPath();
 
                 RicherTextBox.Code.AppDataPath = gs;
 
@@ -989,43 +992,43 @@ namespace A
                 xa(false);
 
                 currentMethodName = "JB add_x's for skiptimelinetools form";
-                ef.add_D(new JB.GB(KB));
-                ef.add_A(new JB.HB(B));
-                ef.add_A(new JB.GB(I));
-                ef.add_B(new JB.GB(H));
-                ef.add_E(new JB.GB(JB));
-                ef.add_F(new JB.GB(HB));
-                ef.add_B(new JB.HB(A));
-                ef.add_H(new JB.GB(FB));
-                ef.add_G(new JB.GB(GB));
-                ef.add_I(new JB.GB(BB));
-                ef.add_J(new JB.GB(Z));
-                ef.add_K(new JB.GB(W));
-                ef.add_M(new JB.GB(T));
-                ef.add_N(new JB.GB(S));
-                ef.add_O(new JB.GB(R));
-                ef.add_P(new JB.GB(xa));
-                ef.add_Q(new JB.GB(P));
-                ef.add_R(new JB.GB(O));
-                ef.add_S(new JB.GB(L));
-                ef.add_L(new JB.GB(K));
-                ef.add_T(new JB.GB(F));
-                ef.add_U(new JB.GB(E));
-                ef.add_V(new JB.GB(D));
+                ef.ProjectClosed += new JB.MonitorEventHandler(PrepareShutdown);
+                ef.ProjectClosing += new JB.ProjectPathEventHandler(CloseTool);
+                ef.MonitoringStarting += new JB.MonitorEventHandler(NoAction1);
+                ef.MonitoringStarted += new JB.MonitorEventHandler(GoToCursor);
+                ef.ProjectOpening += new JB.MonitorEventHandler(InitializeSettings);
+                ef.ProjectOpened += new JB.MonitorEventHandler(InitializeProject);
+                ef.ProjectSaved += new JB.ProjectPathEventHandler(LoadMediaTagFile);
+                ef.Stopping += new JB.MonitorEventHandler(DisposeResources);
+                ef.Stopped += new JB.MonitorEventHandler(NoAction3);
+                ef.Started += new JB.MonitorEventHandler(UpdateUserInterface);
+                ef.TrackCountChanged += new JB.MonitorEventHandler(ReloadTracks);
+                ef.TrackStateChanged += new JB.MonitorEventHandler(SelectTrackFilter);
+                ef.TrackEventCountChanged += new JB.MonitorEventHandler(UpdatePreviewAndTags);
+                ef.TrackEventStateChanged += new JB.MonitorEventHandler(UpdatePreview);
+                ef.TrackEventTimeChanged += new JB.MonitorEventHandler(UpdateControls);
+                ef.MarkersChanged += new JB.MonitorEventHandler(UpdateGrid);
+                ef.PlaybackStarted += new JB.MonitorEventHandler(DisposeAndDisable);
+                ef.PlaybackStopped += new JB.MonitorEventHandler(EnableAndReload);
+                ef.MediaPoolChanged += new JB.MonitorEventHandler(RefreshSelectedTrack);
+                ef.SelectedTrackChanged += new JB.MonitorEventHandler(NoAction2);
+                ef.RulerFormatChanged += new JB.MonitorEventHandler(RefreshView);
+                ef.RenderStarted += new JB.MonitorEventHandler(DisableControls);
+                ef.RenderFinished += new JB.MonitorEventHandler(EnableAndRefresh);
 
                 currentMethodName = "PC.add_x's for main form";
                 // These handlers are added to the shared BF.ans object and are never removed here,
                 // so every Q instance keeps its own subscriptions on it.
-                global::A.BF.ans.add_A(new UC.LC(A));
-                global::A.BF.ans.add_A(new UC.NC(A));
-                global::A.BF.ans.add_A(new UC.KC(G));
-                global::A.BF.ans.add_A(new UC.MC(C));
-                global::A.BF.ans.add_A(new UC.OC(B));
-                global::A.BF.ans.add_A(new UC.QC(A));
-                global::A.BF.ans.add_A(new UC.EC(A));
-                global::A.BF.ans.add_A(new UC.FC(A));
-                global::A.BF.ans.add_A(new UC.DC(A));
-                global::A.BF.ans.add_A(new UC.RC(A));
+                global::A.BF.ans.StatusTextChanged += new UC.LC(A);
+                global::A.BF.ans.ProgressEnded += new UC.NC(A);
+                global::A.BF.ans.RefreshRequested += new UC.KC(RefreshAndUpdateUI);
+                global::A.BF.ans.RepaintRequested += new UC.MC(C);
+                global::A.BF.ans.MediaPoolChangeIgnored += new UC.OC(B);
+                global::A.BF.ans.PreviewStateChanged += new UC.QC(A);
+                global::A.BF.ans.ProgressStarted += new UC.EC(A);
+                global::A.BF.ans.ProgressStepped += new UC.FC(A);
+                global::A.BF.ans.SelectedEventsRequested += new UC.DC(GetSelectedEvents);
+                global::A.BF.ans.EditStateQueried += new UC.RC(A);
 
                 db = new Timer();
                 // db fires every 5000 ms and calls CG once started. It is created here but is not
@@ -1088,10 +1091,10 @@ namespace A
         {
             try
             {
-                // Check changes are acted on only while ef.ahc is in state H. In any other state
-                // the event is ignored, and because this return happens inside the try, the
+                // Check changes are acted on only while ef.ProjectState is ProjectOpen. In any other
+                // state the event is ignored, and because this return happens inside the try, the
                 // finally block still runs HC.
-                if (ef.ahc != global::A.JB.IB.H)
+                if (ef.ProjectState != global::A.JB.EventState.ProjectOpen)
                 {
                     return;
                 }
@@ -1113,20 +1116,20 @@ namespace A
                 switch (groupName)
                 {
                     case "Events":
-                        // For "Events", Selection's aom can only be turned off here (&=), never
-                        // turned on, while its aoo and Events' aom follow the new check state.
+                        // For "Events", Selection's Default can only be turned off here (&=), never
+                        // turned on, while its Enabled and Events' Default follow the new check state.
                         // Unchecking Events therefore clears Selection too, and checking Events
                         // leaves Selection as it was.
-                        dz["Selection"].aom &= e.NewValue == CheckState.Checked;
-                        dz["Selection"].aoo = e.NewValue == CheckState.Checked;
-                        dz["Events"].aom = e.NewValue == CheckState.Checked;
-                        dz.B();
+                        dz["Selection"].Default &= e.NewValue == CheckState.Checked;
+                        dz["Selection"].Enabled = e.NewValue == CheckState.Checked;
+                        dz["Events"].Default = e.NewValue == CheckState.Checked;
+                        dz.Refresh();
                         break;
                     default:
                         // Any other group name is used directly as the dz key. The empty catch
                         // swallows whatever dz does with an unknown name.
-                        dz[groupName].aom = e.NewValue == CheckState.Checked;
-                        dz.B();
+                        dz[groupName].Default = e.NewValue == CheckState.Checked;
+                        dz.Refresh();
                         break;
                 }
             }
@@ -1209,16 +1212,16 @@ namespace A
 
         private void B()
         {
-            // Sets ef.A to true and nothing else.
-            ef.A = true;
+            // Sets ef.IgnoreMediaPoolChange to true and nothing else.
+            ef.IgnoreMediaPoolChange = true;
         }
 
         private void B(int index)
         {
-            // The index argument is not used. Each call does the same thing: dw.B(false), then ZC,
-            // then moves focus to qw.
-            dw.B(false);
-            ZC();
+            // The index argument is not used. Each call does the same thing: dw.ReFill(false),
+            // then countUpdateBoardTriggered, then moves focus to qw.
+            dw.ReFill(false);
+            countUpdateBoardTriggered();
             bool took = qw.Focus();
         }
 

@@ -102,7 +102,7 @@ namespace A
 				bool retValue = false;
 				foreach(NF x in this)
 				{
-					if(x.Checked)
+					if(x.Default)
 					{
 						retValue = true;
 						break;
@@ -122,7 +122,7 @@ namespace A
 				bool retValue = true;
 				foreach(NF x in this)
 				{
-					if(!x.Checked)
+					if(!x.Default)
 					{
 						retValue = false;
 						break;
@@ -136,7 +136,7 @@ namespace A
 		{
 			foreach(NF x in this)
 			{
-				x.Checked = false;
+				x.Default = false;
 			}
 			Refresh();
 		}
@@ -170,12 +170,12 @@ namespace A
 					if(ttPrevIndex != i)
 					{
 						ttPrevIndex=i;
-						string tt_txt = this[i].ToolTipText;
+						string tt_txt = this[i].Description;
 						if(!string.IsNullOrEmpty(tt_txt))
 						{
 
 							// A ToolTipTime of -1 means the 5000 ms default display time is used.
-							int from_item = this[i].ToolTipTime;
+							int from_item = this[i].Index;
 							// A new ToolTip is made for each row so the last row's text and delays
 							// don't carry over.
 							tt.Dispose();
@@ -228,13 +228,13 @@ namespace A
 				// session on the undo host.
 				if(!BF.UndoGrouping)
 				{
-					using(new MF())ItemCheckEv(this[e.Index].ControlName, e);
+					using(new MF())ItemCheckEv(this[e.Index].ParameterValue, e);
 				}
 				else
 				{
-					using(new XF(BF.UndoHost,"Sync Undo group "))
+					using(new XF(BF.ans,"Sync Undo group "))
 					{
-						using(new MF())ItemCheckEv(this[e.Index].ControlName, e);
+						using(new MF())ItemCheckEv(this[e.Index].ParameterValue, e);
 					}
 				}
 			}
@@ -249,7 +249,7 @@ namespace A
 		{
 			for(int i=0;i<cr.Count;i++)
 			{
-				this.Add(new NF(cr[i].ItemText,cr[i].ControlName,cr[i].Checked,"",-1,true));
+				this.Add(new NF(cr[i].DisplayText,cr[i].ParameterValue,cr[i].Default,"",-1,true));
 			}
 		}
 
@@ -260,10 +260,10 @@ namespace A
 		{
 			foreach(NF x in from)
 			{
-				NF dst = this[x.ControlName];
+				NF dst = this[x.ParameterValue];
 				if(dst!=null)
 				{
-					dst.Checked = x.Checked;
+					dst.Default = x.Default;
 				}
 			}
 		}
@@ -285,7 +285,7 @@ namespace A
 					CheckedListBox.BeginUpdate();
 					foreach(NF x in this)
 					{
-						CheckedListBox.SetItemCheckState(i,x.Checked?CheckState.Checked:CheckState.Unchecked);
+						CheckedListBox.SetItemCheckState(i,x.Default?CheckState.Checked:CheckState.Unchecked);
 						i++;
 					}
 					CheckedListBox.EndUpdate();
@@ -295,7 +295,7 @@ namespace A
 					foreach(NF x in this)
 					{
 
-						ListView.Items[i].Checked = x.Checked;
+						ListView.Items[i].Checked = x.Default;
 						// Disabled items are shown in grey text.
 						ListView.Items[i].UseItemStyleForSubItems = x.Enabled;
 						ListView.Items[i].ForeColor = x.Enabled ? SystemColors.WindowText : SystemColors.GrayText;
@@ -339,7 +339,7 @@ namespace A
 					foreach(NF x in this)
 					{
                         int idx = CheckedListBox.Items.Add(x); 
-						CheckedListBox.SetItemCheckState(CheckedListBox.Items.Count-1,x.Checked ? CheckState.Checked : CheckState.Unchecked);
+						CheckedListBox.SetItemCheckState(CheckedListBox.Items.Count-1,x.Default ? CheckState.Checked : CheckState.Unchecked);
 					}
 					CheckedListBox.ResumeLayout();
 					_checkedFlag=false;
@@ -353,7 +353,7 @@ namespace A
 					{
 						ListViewItem item = new ListViewItem();
 						item.Tag = x;
-						item.Checked = x.Checked;
+						item.Checked = x.Default;
 						item.Text = x.DisplayString;
 						ListViewItem li = ListView.Items.Add(item);
 						++i;
@@ -367,7 +367,7 @@ namespace A
 				Refresh();
 			}catch(Exception err)
 			{
-				string dr = BF.MxMessageBox( err, "", err.ToString(), "");
+				string dr = BF.A( err, "", err.ToString(), "");
 			}
 
 		}
@@ -382,7 +382,7 @@ namespace A
 			{
 				foreach(NF x in this)
 				{
-					if(x.ControlName == s)
+					if(x.ParameterValue == s)
 					{
 						return x;
 					}

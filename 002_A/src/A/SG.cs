@@ -94,8 +94,8 @@ namespace A
         private void SG_Load(object sender, System.EventArgs e)
         {
             formHelper = new WF(this, new UF(this, ref art, art.M));
-            formHelper.B(true, false);
-            TG.A(aru, this);
+            formHelper.Onclose(true, false);
+            TG.centeringForm(aru, this);
             // The playhead position is saved here so that FormClosing can put it back after
             // following the selection has moved it.
             ary = BF.ano.Transport.CursorPosition;
@@ -116,7 +116,7 @@ namespace A
             // Row 0 is read without a row-count check, so an empty list throws here. The cell
             // holds the event's index on the track, which BuildTable wrote into the second column.
             Sony.Vegas.TrackEvent trackEvent = arv.Events[(int)eventGrid.Rows[0].Cells[IH.A(5976)].Value];
-            GE.A(trackEvent);
+            GE.GoToEvent(trackEvent);
             BF.ano.UpdateUI();
             if (art != null)
             {
@@ -133,7 +133,7 @@ namespace A
 
         private void SG_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)  // form closing
         {
-            formHelper.C();
+            formHelper.OnExit();
             // This restores the playhead saved in SG_Load on every close path, OK and Cancel
             // alike, so jumping to clips while browsing is never kept.
             BF.ano.Transport.CursorPosition = ary;
@@ -169,7 +169,8 @@ namespace A
             List<int> list = new List<int>();
             foreach (System.Windows.Forms.DataGridViewRow dataGridViewRow in dataGridViewSelectedRowCollection)
             {
-                list.Add(dataGridViewRow.Index);
+                // The table's row order is arw's order, which a header sort does not change.
+                list.Add(eventTable.Rows.IndexOf(((DataRowView)dataGridViewRow.DataBoundItem).Row));
             }
 
             // Indices are removed from highest to lowest, so each RemoveAt leaves the positions of
@@ -314,7 +315,7 @@ namespace A
                     // Only the first selected row moves the timeline. The break skips the rest,
                     // and any failure in the lookup is swallowed.
                     Sony.Vegas.TrackEvent trackEvent = arv.Events[(int)dataGridViewRow.Cells[IH.A(5976)].Value];
-                    GE.A(trackEvent);
+                    GE.GoToEvent(trackEvent);
 
                     BF.ano.UpdateUI();
 

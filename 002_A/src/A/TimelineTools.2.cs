@@ -263,7 +263,7 @@ namespace A
         }
         private void Form1_Load(object sender,EventArgs e)
         {
-            TG.A(CallerForm,this);
+            TG.centeringForm(CallerForm,this);
         }
         private void InitializeComponent()
         {

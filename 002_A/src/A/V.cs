@@ -66,9 +66,9 @@ namespace A {
             // Restores the saved window placement; the settings are passed by reference so the
             // saved state can be written back.
             windowKeeper = new WF(this, new UF(this, ref settings, settings.M));
-			windowKeeper.B(false, false);
+			windowKeeper.Onclose(false, false);
 
-			TG.A(ownerControl, this);
+			TG.centeringForm(ownerControl, this);
 
 			Timer tm = new Timer {Interval = 200};
 			tm.Tick += InfoMsg;
@@ -110,7 +110,7 @@ namespace A {
 			// Setting SelectedIndex raises SelectedIndexChanged, which fills the curve list for
 			// the chosen track.
 			if (cbTracksMaster.Items.Count > 0) {
-				cbTracksMaster.DisplayMember = "TName";
+				cbTracksMaster.DisplayMember = "DisplayText";
 				cbTracksMaster.SelectedIndex = 0;
 				if (this.lastTrack.Length > 0) {
 					cbTracksMaster.Text = lastTrack;
@@ -174,7 +174,7 @@ namespace A {
 				tbEventName.Enabled = true;
 				tbEventDuration.Enabled = true;
 
-                cbEnvelopes.DisplayMember = "TName";
+                cbEnvelopes.DisplayMember = "DisplayText";
                 cbEnvelopes.SelectedIndex = 0;
                 // Setting Text picks the item whose display text matches; when no item matches,
                 // the first item selected above stays.
@@ -297,7 +297,7 @@ namespace A {
 		void cbEnvelopes_SelectedIndexChanged(object sender, EventArgs e) {
 			QE which = (QE) cbEnvelopes.SelectedItem;
 
-            lblEnvName.Text = QE.A(which);
+            lblEnvName.Text = QE.GetValueDescription(which);
         }
 
 		void cbAddi_CheckedChanged(object sender, EventArgs e) {
@@ -309,7 +309,7 @@ namespace A {
         }
 
 		void Form_FormClosing(object sender, FormClosingEventArgs e) {
-			windowKeeper.C();
+			windowKeeper.OnExit();
         }
 
 		void Form_KeyDown(object sender, KeyEventArgs e) {

@@ -57,14 +57,21 @@ namespace A
 
         #endregion Fields
 
-        #region Constructors (2)
+        #region Constructors (3)
 
         public VE() { Type = SizingMode.FitProject; }
 
         public VE(SizingMode ut) { Type = ut; }
+
+        public VE(TE filter) { Filter = filter; }
         #endregion Constructors
 
-        #region Properties (6)
+        #region Properties (7)
+
+        /// <summary>
+        /// The kind of event search this item stands for in the filter list.
+        /// </summary>
+        public TE Filter { get; private set; }
 
         public SizingMode Type
         {

@@ -1087,7 +1087,7 @@ namespace A
         /// </summary>
         private void OnProjectClosed(object sender, EventArgs e)
         {
-            BF.A(null, "", IH.A(128987));
+            BF.A((Exception)null, "", IH.A(128987));
             if (ShutdownStateActive)
             {
                 return;

@@ -149,11 +149,11 @@ namespace A
 			// 
 			this.updateButton.Enabled = false;
 			this.updateButton.Location = new System.Drawing.Point(236, 77);
-			this.updateButton.Name = "removeButton";
+			this.updateButton.Name = "updateButton";
 			this.updateButton.Size = new System.Drawing.Size(75, 21);
 			this.updateButton.TabIndex = 5;
-			this.updateButton.Text = "Remove";
-			this.toolTip.SetToolTip(this.updateButton, "Remove the selected tag/s from the media of the selected take/s.");
+			this.updateButton.Text = "Update";
+			this.toolTip.SetToolTip(this.updateButton, "Rename the selected tag to the text above.");
 			this.updateButton.UseVisualStyleBackColor = true;
 			this.updateButton.Click += new System.EventHandler(this.UpdateButton_Click);
 			// 
@@ -161,11 +161,11 @@ namespace A
 			// 
 			this.removeButton.Enabled = false;
 			this.removeButton.Location = new System.Drawing.Point(236, 106);
-			this.removeButton.Name = "removeAllButton";
+			this.removeButton.Name = "removeButton";
 			this.removeButton.Size = new System.Drawing.Size(75, 21);
 			this.removeButton.TabIndex = 6;
-			this.removeButton.Text = "Remove All";
-			this.toolTip.SetToolTip(this.removeButton, "Remove all tags from the media of the selected take/s.");
+			this.removeButton.Text = "Remove";
+			this.toolTip.SetToolTip(this.removeButton, "Remove the selected tag/s from the media of the selected take/s.");
 			this.removeButton.UseVisualStyleBackColor = true;
 			this.removeButton.Click += new System.EventHandler(this.RemoveButton_Click);
 			// 
@@ -173,11 +173,11 @@ namespace A
 			// 
 			this.removeAllButton.Enabled = false;
 			this.removeAllButton.Location = new System.Drawing.Point(236, 135);
-			this.removeAllButton.Name = "copyButton";
+			this.removeAllButton.Name = "removeAllButton";
 			this.removeAllButton.Size = new System.Drawing.Size(75, 21);
 			this.removeAllButton.TabIndex = 7;
-			this.removeAllButton.Text = "Copy";
-			this.toolTip.SetToolTip(this.removeAllButton, "Copy the selected tags.");
+			this.removeAllButton.Text = "Remove All";
+			this.toolTip.SetToolTip(this.removeAllButton, "Remove all tags from the media of the selected take/s.");
 			this.removeAllButton.UseVisualStyleBackColor = true;
 			this.removeAllButton.Click += new System.EventHandler(this.RemoveAllButton_Click);
 			// 
@@ -228,21 +228,21 @@ namespace A
 			//
 			this.copyAllMenuItem.Name = "tsmiCopySelected";
 			this.copyAllMenuItem.Size = new System.Drawing.Size(209, 22);
-			this.copyAllMenuItem.Text = "Copy Selected Tag Items";
+			this.copyAllMenuItem.Text = "Copy All Tags";
 			this.copyAllMenuItem.Click += new System.EventHandler(this.CopyAllMenuItem_Click);
 			// 
 			// copySelectedMenuItem
 			//
 			this.copySelectedMenuItem.Name = "tsmiCopyToList";
 			this.copySelectedMenuItem.Size = new System.Drawing.Size(209, 22);
-			this.copySelectedMenuItem.Text = "Select All -> Copy Selected...";
+			this.copySelectedMenuItem.Text = "Copy Selected Tags";
 			this.copySelectedMenuItem.Click += new System.EventHandler(this.CopySelectedMenuItem_Click);
 			// 
 			// pasteMenuItem
 			//
 			this.pasteMenuItem.Name = "tsmiCopyAll";
 			this.pasteMenuItem.Size = new System.Drawing.Size(209, 22);
-			this.pasteMenuItem.Text = "Copy All Tags From Other Copied Selected";
+			this.pasteMenuItem.Text = "Paste Tags";
 			this.pasteMenuItem.Click += new System.EventHandler(this.PasteMenuItem_Click);
 			// 
 			// focusTimer
@@ -336,15 +336,15 @@ namespace A
 			TopMost = true;
 			
 			windowHelper = new WF(this, new UF(this, ref aus, aus.M));
-			windowHelper.B(false, true);
+			windowHelper.Onclose(false, true);
 			// Each handler added here is removed in XG_FormClosing. Delegate equality compares
 			// target and method, so the new instances created there detach these ones.
-			BF.ans.A += new UC.GC(OnNavigatorChanged);
-			BF.ans.A += new UC.HC(IsCurrentMediaTag);
-			BF.ans.A += new UC.IC(OnNavigatorChanged);
-			BF.ans.A += new UC.JC(IsCurrentTake);
-			BF.ans.A += new UC.SC(FocusTagTextBox);
-			BF.ans.A += new UC.RC(OnNavigatorChanged);
+			BF.ans.TakeShown += new UC.GC(OnNavigatorChanged);
+			BF.ans.IsMediaTagShown += new UC.HC(IsCurrentMediaTag);
+			BF.ans.MediaTagShown += new UC.IC(OnNavigatorChanged);
+			BF.ans.IsTakeShown += new UC.JC(IsCurrentTake);
+			BF.ans.TagTextFocusRequested += new UC.SC(FocusTagTextBox);
+			BF.ans.EditStateQueried += new UC.RC(OnNavigatorChanged);
 			
 			RefreshTagList();
 			RefreshAutoComplete();
@@ -378,7 +378,7 @@ namespace A
 		
 		private bool IsCurrentMediaTag(MediaTag mediaTag)
 		{
-			return mediaTag.Equals(aut);
+			return object.Equals(mediaTag, aut);
 		}
 		private bool IsCurrentTake(Take take)
 		{
@@ -388,14 +388,14 @@ namespace A
 		}
 		private void XG_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
-			windowHelper.C();
+			windowHelper.OnExit();
 			
-			BF.ans.A -= new UC.GC(OnNavigatorChanged);
-			BF.ans.A -= new UC.HC(IsCurrentMediaTag);
-			BF.ans.A -= new UC.IC(OnNavigatorChanged);
-			BF.ans.A -= new UC.JC(IsCurrentTake);
-			BF.ans.A -= new UC.SC(FocusTagTextBox);
-			BF.ans.A -= new UC.RC(OnNavigatorChanged);
+			BF.ans.TakeShown -= new UC.GC(OnNavigatorChanged);
+			BF.ans.IsMediaTagShown -= new UC.HC(IsCurrentMediaTag);
+			BF.ans.MediaTagShown -= new UC.IC(OnNavigatorChanged);
+			BF.ans.IsTakeShown -= new UC.JC(IsCurrentTake);
+			BF.ans.TagTextFocusRequested -= new UC.SC(FocusTagTextBox);
+			BF.ans.EditStateQueried -= new UC.RC(OnNavigatorChanged);
 			
 			// Called after unsubscribing, so this dialog's handlers are no longer attached when it
 			// runs.
@@ -1329,7 +1329,7 @@ namespace A
 					return ;
 				}
 				
-				case Keys.C: if(kea.Control){kea.Handled = true; kea.SuppressKeyPress = true; aut.A(null); focused = tagTextBox.Focus(); return ;} break; 
+				case Keys.C: if(kea.Control){kea.Handled = true; kea.SuppressKeyPress = true; CopyAllMenuItem_Click(null, null); focused = tagTextBox.Focus(); return ;} break; 
 				
 				case Keys.V: 
 				{

@@ -66,7 +66,7 @@ namespace A {
 		public Z() {
 			InitializeComponent();
 			this.EnableOffsetControls( false );
-			this.selectedRows = BH.avu.A;
+			this.selectedRows = BH.avu.SelectedGridRows;
 			System.Windows.Forms.ListBox.IntegerCollection tabOffsetsList = this.markerList.CustomTabOffsets;
 			tabOffsetsList.Clear();
 			System.Drawing.Graphics gx = this.markerList.CreateGraphics();
@@ -92,18 +92,18 @@ namespace A {
 		}
 		private void Z_Load( object sender, EventArgs e ) {
 			TopMost = true;
-			// The track coloring and the marker-change subscription are set up here rather than in
+			// The track coloring and the ruler-format subscription are set up here rather than in
 			// the constructor because they use aby and aca, which are assigned after construction.
 			this.trackColoring = new WF( this, new UF( this, ref aby, aby.M ) );
-			this.trackColoring.B( false, true );
-			this.aca.T += new JB.GB( this.OnMarkersChanged );
+			this.trackColoring.Onclose( false, true );
+			this.aca.RulerFormatChanged += new JB.MonitorEventHandler( this.OnMarkersChanged );
 			this.thresholdSlider.Value = this.threshold;
 			this.thresholdTextBox.Text = this.threshold.ToString();
 			// The last selected grid row only seeds the status text. Analyze reads every selected
 			// row again.
 			DataGridViewRow lastRow = this.selectedRows[this.selectedRows.Count - 1];
-			this.currentTrackIndex = ( int ) lastRow.Cells["A"].Value - 1;
-			this.currentEventIndex = ( int ) lastRow.Cells["B"].Value;
+			this.currentTrackIndex = ( int ) lastRow.Cells[IH.A( 5965 )].Value - 1;
+			this.currentEventIndex = ( int ) lastRow.Cells[IH.A( 5976 )].Value;
 			string status = IH.A( 117948 ) + ( this.currentTrackIndex + 1 ).ToString() + " and event " + this.currentEventIndex.ToString();
 			this.statusLabel.Text = status;
 		}
@@ -127,8 +127,8 @@ namespace A {
 				}
 				return;
 			}
-			this.trackColoring.C();
-			this.aca.T -= new JB.GB( this.OnMarkersChanged );
+			this.trackColoring.OnExit();
+			this.aca.RulerFormatChanged -= new JB.MonitorEventHandler( this.OnMarkersChanged );
 			this.undoBlock.Dispose();
 		}
 		private void CancelButton_Click( object sender, EventArgs e ) {
@@ -166,7 +166,7 @@ namespace A {
 					}
 					using( new UndoBlock( "Trim marker length" ) ) {
 						previousMarker.ait.End = marker.ait.Position;
-						previousMarker.set_B( 0 );
+						previousMarker.EndOffset = 0;
 					}
 				}
 				previousMarker = marker;
@@ -242,7 +242,7 @@ namespace A {
 					return;
 				this.debugOutput = false;
 				this.UseWaitCursor = true;
-				selectedRows = BH.avu.A;
+				selectedRows = BH.avu.SelectedGridRows;
 				this.busyPicture.Enabled = true;
 				this.analyzeButton.Enabled = false;
 				this.waitLabel.Text = "Wait. Analyzing events.";
@@ -258,8 +258,8 @@ namespace A {
 					this.process.StartInfo.UseShellExecute = false;
 					this.process.StartInfo.RedirectStandardError = true;
 					this.process.StartInfo.CreateNoWindow = true;
-					this.currentTrackIndex = ( int ) row.Cells["A"].Value - 1;
-					this.currentEventIndex = ( int ) row.Cells["B"].Value;
+					this.currentTrackIndex = ( int ) row.Cells[IH.A( 5965 )].Value - 1;
+					this.currentEventIndex = ( int ) row.Cells[IH.A( 5976 )].Value;
 					this.track = BF.ano.Project.Tracks[currentTrackIndex];
 					this.trackEvent = this.track.Events[currentEventIndex];
 					this.take = this.trackEvent.ActiveTake;
@@ -281,30 +281,33 @@ namespace A {
 					string volume = ratio.ToString( "#0.######", format );
 					string arguments = "-i \"" + mediaPath + "\" -max_interleave_delta 0 -f matroska -vn -sn -dn -y NUL" +
 							" -af silencedetect=n=-" + volume + IH.A( 118597 );
-					exePath += ( TG.A() ? @"\!!!ffmpeg.exe" : @"\!ffmpeg.exe" );
+					exePath = Path.Combine( exePath, TG.bit() ? "!!!ffmpeg.exe" : "!ffmpeg.exe" );
+					// Not beside the extension, the bare name is looked up on the PATH.
+					if( !File.Exists( exePath ) )
+						exePath = Path.GetFileName( exePath );
 					this.process.StartInfo.FileName = exePath;
 					this.process.StartInfo.Arguments = arguments;
 
 
 					// Holding Shift lets the user edit the argument string before the run. Still
 					// holding Shift when the editor closes also opens the debug log window.
-					if( TG.A( Keys.ShiftKey ) ) {
-						RG editor = new RG();
-						editor.arn = this;
-						editor.B = "edit your ffmpeg string";
+					if( TG.KeyPress( Keys.ShiftKey ) ) {
+						InputDialog editor = new InputDialog();
+						editor.CallerForm = this;
+						editor.Title = "edit your ffmpeg string";
 						editor.LabelText = "add one more shift do not do this";
-						editor.C = arguments;
+						editor.Message = arguments;
 						editor.Width = 600;
 						editor.Height = 130;
-						editor.A = "ffmpeg_ff";
+						editor.Name = "ffmpeg_ff";
 						if( editor.ShowDialog( this ) == DialogResult.OK ) {
-							arguments = editor.C;
+							arguments = editor.Message;
 							this.process.StartInfo.Arguments = arguments;
 						}
 						editor.Close();
 						editor = null;
 
-						if( TG.A( Keys.ShiftKey ) ) {
+						if( TG.KeyPress( Keys.ShiftKey ) ) {
 							this.debugOutput = true;
 							this.debugWindow = BF.ann;
 							if( BF.ann == null ) {
@@ -361,7 +364,7 @@ namespace A {
 					// previous boundary. Ends outside the event are skipped, so numbering stays
 					// continuous from "#1".
 					foreach( double silenceEnd in silences ) {
-						position = this.ToProjectTime( this.trackEvent, TG.B( Sony.Vegas.Timecode.FromSeconds( silenceEnd ) ) );
+						position = this.ToProjectTime( this.trackEvent, TG.rofr( Sony.Vegas.Timecode.FromSeconds( silenceEnd ) ) );
 						if( IsInsideEvent( this.trackEvent, position ) ) {
 							marker = new ZB( this.trackEvent, initial, position, "#" + number++ );
 							this.abz.A( marker );
@@ -404,8 +407,8 @@ namespace A {
 		}
 		/// <summary>
 		/// Returns false and leaves value as NaN unless the line starts with "[silencedetect" and
-		/// contains a "silence_end" token. The number is read from the text after that word within
-		/// the same space-separated token, using "." as the decimal separator.
+		/// contains a "silence_end" token. ffmpeg writes "silence_end: 2.5 | silence_duration: 1", so
+		/// the number is read from the next space-separated token, using "." as the decimal separator.
 		/// </summary>
 		private bool TryParseSilenceEnd( string line, ref double value ) {
 			bool result = false;
@@ -416,7 +419,7 @@ namespace A {
 				var parts = line.Split( ' ' );
 				int partIndex = this.IndexOfContaining( parts, "silence_end" );
 				if( partIndex > -1 ) {
-					value = Convert.ToDouble( parts[partIndex].Substring( parts[partIndex].IndexOf( "silence_end" ) + "silence_end".Length ), format );
+					value = Convert.ToDouble( parts[partIndex + 1], format );
 					result = true;
 				}
 			}
@@ -485,8 +488,8 @@ namespace A {
 						// starts empty.
 						StringBuilder removed = this.tempStringBuilder.Remove( 0, this.tempStringBuilder.Length );
 
-						if( TG.A( Keys.LControlKey ) ) {
-							if( TG.A( Keys.X ) ) {
+						if( TG.KeyPress( Keys.LControlKey ) ) {
+							if( TG.KeyPress( Keys.X ) ) {
 								userCanceled = true;
 								break;
 							}
@@ -557,8 +560,8 @@ namespace A {
 					ZB marker = this.markerList.SelectedItem as ZB;
 					if( marker != null ) {
 						this.SelectMarker( marker, true );
-						this.startOffset.Value = ( decimal ) marker.get_A();
-						this.endOffset.Value = ( decimal ) marker.get_B();
+						this.startOffset.Value = ( decimal ) marker.StartOffset;
+						this.endOffset.Value = ( decimal ) marker.EndOffset;
 					}
 				}
 				else {
@@ -574,7 +577,7 @@ namespace A {
 		private void SelectMarker( ZB marker, bool defaultFromCurrentState = true ) {
 			if( marker.ait != null ) {
 				// Holding Shift selects the region's range but leaves the cursor where it was.
-				bool moveCursor = TG.A( Keys.ShiftKey ) ? false : defaultFromCurrentState;
+				bool moveCursor = TG.KeyPress( Keys.ShiftKey ) ? false : defaultFromCurrentState;
 				Sony.Vegas.Timecode storedState = BF.ano.Transport.CursorPosition;
 				BF.ano.Transport.SelectionStart = marker.ait.Position;
 				BF.ano.Transport.SelectionLength = marker.ait.Length;
@@ -602,8 +605,8 @@ namespace A {
 				// Merging works by handing the current region's span to its neighbour and then
 				// deleting the selected current region.
 				ZB previous = this.markerList.Items[selectedIndex - 1] as ZB;
-				previous.set_B( current.E );
-				previous.set_B( 0 );
+				previous.End = current.E;
+				previous.EndOffset = 0;
 				this.SelectMarker( previous, false );
 				this.DeleteButton_Click( null, null );
 			}
@@ -650,8 +653,8 @@ namespace A {
 				int selectedIndex = this.markerList.SelectedIndex;
 				ZB current = this.markerList.SelectedItem as ZB;
 				ZB next = this.markerList.Items[selectedIndex + 1] as ZB;
-				next.set_A( current.D );
-				next.set_A( 0 );
+				next.Start = current.D;
+				next.StartOffset = 0;
 				this.SelectMarker( next, false );
 				this.DeleteButton_Click( null, null );
 			}

@@ -384,13 +384,13 @@ namespace TimelineTools
          TopMost = true;
 
          win_pos = new WF(this, new UF(this, ref reclist, reclist.M));
-         win_pos.BottomCenter(false, true);
+         win_pos.Onclose(false, true);
          LoadTracks();
 
          if (this.mfi == null)
             return;
 
-         plugInFind = this.mfi.VegasPlugInNode;
+         plugInFind = this.mfi.A;
 
          this.gbTranTime.Visible = false;
          this.gbFXTime.Visible = false;
@@ -402,7 +402,7 @@ namespace TimelineTools
             int downsize = 200;
 
             this.Text = "Change transition event times - prinelix's Timeline-Arranger";
-            this.lblFXName.Text = "Change transition time at the selected tracks : " + this.mfi.VegasPlugInNode.Name + ".";
+            this.lblFXName.Text = "Change transition time at the selected tracks : " + this.mfi.A.Name + ".";
             this.lblTrackIndex.Visible = false;
             this.cbFXPreset.Visible = false;
             this.chkFXIgnoreSel.Top -= downsize;
@@ -414,20 +414,20 @@ namespace TimelineTools
          }
          else
          {
-            this.lblFXName.Text = "Apply FX to selected tracks : " + this.mfi.VegasPlugInNode.Name + ".";
+            this.lblFXName.Text = "Apply FX to selected tracks : " + this.mfi.A.Name + ".";
 
             // Only FX and transitions are supported; any other option type leaves the Apply button
             // disabled.
             switch (this.mfi.OptionType)
             {
                case ZD.PlugInOptionType.otFX:
-                  this.txtFXTime.Text = BF.vegasaddress.ToString();
+                  this.txtFXTime.Text = BF.anz.ToString();
                   this.gbFXTime.Visible = true;
                   break;
 
                case ZD.PlugInOptionType.otTransition:
                   this.Text = "Adding transitions - prinelix's Timeline-Arranger";
-                  this.txtTranTime.Text = BF.vegasaddress.ToString();
+                  this.txtTranTime.Text = BF.anz.ToString();
                   // The transition group takes the FX group's place, and the controls below rise
                   // 103 pixels to close the space.
                   this.gbTranTime.Location = gbFXTime.Location;
@@ -493,7 +493,7 @@ namespace TimelineTools
 
       private void ApplyFXWindow_FormClosing(object sender, FormClosingEventArgs e)
       {
-         win_pos.Recording();
+         win_pos.OnExit();
       }
 
       private void LoadTracks()
@@ -503,7 +503,7 @@ namespace TimelineTools
 
          try
          {
-            foreach (Sony.Vegas.Track sonytrk in BF.vegasmain.Project.Tracks)
+            foreach (Sony.Vegas.Track sonytrk in BF.ano.Project.Tracks)
             {
                RE tmptrk = new RE(sonytrk);
 
@@ -526,7 +526,7 @@ namespace TimelineTools
                   this.cbTrack.SelectedIndex = 0;
             }
 
-            this.cbTrack.DisplayMember = "Name";
+            this.cbTrack.DisplayMember = "DisplayText";
          }
          catch
          {
@@ -559,6 +559,8 @@ namespace TimelineTools
 
       private void btnOk_Click(object sender, System.EventArgs e)
       {
+         // The track chosen in the list is the one acted on; it starts at the caller's track.
+         this.SelTrack = (RE)this.cbTrack.SelectedItem;
          if (this.ignore)
          {
             if (!this.ApplyTransitionChange(this.SelTrack.track, this.mfi, this.chkFXIgnoreSel.Checked))
@@ -580,6 +582,7 @@ namespace TimelineTools
       /// </summary>
       private void btnApply_Click(object sender, System.EventArgs e)
       {
+         this.SelTrack = (RE)this.cbTrack.SelectedItem;
          if (this.ignore)
          {
             bool re_b = this.ApplyTransitionChange(this.SelTrack.track, this.mfi, this.chkFXIgnoreSel.Checked);
@@ -656,10 +659,10 @@ namespace TimelineTools
          int OutTimeMoveVal = 0;
          try
          {
-            // When the config flag is set, the confirmation is skipped entirely. Any exception
-            // here, including a non-numeric duration from Int32.Parse, aborts the run and returns
-            // false with no message.
-            if (!cfgFile["Confirm-Arranger-Change-Transition"].hexStatus)
+            // When the config flag is set, the confirmation is skipped entirely; an option list
+            // without that flag asks. Any exception here, including a non-numeric duration from
+            // Int32.Parse, aborts the run and returns false with no message.
+            if (cfgFile["Confirm-Arranger-Change-Transition"] == null || !cfgFile["Confirm-Arranger-Change-Transition"].Default)
             {
                 switch (adMoveType)
                 {
@@ -743,7 +746,7 @@ namespace TimelineTools
             }
 
             // edit each event of the track
-            using (XF writer = new XF(BF.vegascfg, "Event-Transitions"))
+            using (XF writer = new XF(BF.ans, "Event-Transitions"))
             {
                foreach (Sony.Vegas.TrackEvent i in mtrack.Events)
                {
@@ -781,8 +784,8 @@ namespace TimelineTools
                              moveValue = Math.Abs(Int32.Parse(this.txtFXSel.Text.Trim(), System.Globalization.NumberStyles.Integer));
                          }
 
-                         bool tmpmatched = TG.SetTranTime(this.chkTranIgnoreSel.Checked, evt, this.plugInFind, fxmfi,
-                                     this.chkApplyOpposite.Checked, adMoveType, moveValue);
+                         bool tmpmatched = TG.PutEffect(this.chkTranIgnoreSel.Checked, evt, this.plugInFind, fxmfi,
+                                     this.chkApplyOpposite.Checked, (VC)adMoveType, moveValue);
 
                          // matched latches true once any event reports a change; later events
                          // returning false cannot clear it.
@@ -795,14 +798,14 @@ namespace TimelineTools
                      case ZD.PlugInOptionType.otTransition:
                          // For transitions ret_status takes the result of the last event only;
                          // matched stays false, so the final check leaves that value untouched.
-                         ret_status = TG.SetTranType(evt, fxmfi);
+                         ret_status = TG.PutEffectFade(evt, fxmfi);
                          break;
                      }
                   }
                }
             }
 
-            BF.vegascfg.E();
+            BF.ans.E();
 
             // The region message is shown only when no event overlapped the region; atTimeline
             // never reports failure.
@@ -842,12 +845,12 @@ namespace TimelineTools
          bool matched = false;
          bool checked1 = false;
 
-         PlugInNode sonyplugin = fxmfi.VegasPlugInNode;
+         PlugInNode sonyplugin = fxmfi.A;
          string tracklbl = string.IsNullOrEmpty(mtrack.Name) ? "": " " + mtrack.Name.Trim();
 
          try
          {
-            if (!cfgFile["Confirm-Arranger-Change-Transition"].hexStatus)
+            if (cfgFile["Confirm-Arranger-Change-Transition"] == null || !cfgFile["Confirm-Arranger-Change-Transition"].Default)
             {
                DialogResult ret_a = MessageBox.Show(this, "Remove the FX set from " +
                               ((ignoreselected) ? "the selected events" : "all events") +
@@ -865,7 +868,7 @@ namespace TimelineTools
             return matched;
          }
 
-         using (XF writer = new XF(BF.vegascfg, "Event-Transitions"))
+         using (XF writer = new XF(BF.ans, "Event-Transitions"))
          {
             try
             {
@@ -954,7 +957,7 @@ namespace TimelineTools
                   // The config is flushed only when something was removed.
                   if (checked1)
                   {
-                     BF.vegascfg.E();
+                     BF.ans.E();
                      matched = true;
                   }
                }

@@ -113,9 +113,9 @@ namespace TimelineTools
 		/// </summary>
 		private void FeedbackForm_Load(object sender, EventArgs e)
 		{
-			TG.A(this.HostControl, this);
-			this.windowState = new WF(this, new UF(this, ref this.Settings, this.Settings.get_M()));
-			this.windowState.B(false, true);
+			TG.centeringForm(this.HostControl, this);
+			this.windowState = new WF(this, new UF(this, ref this.Settings, this.Settings.M));
+			this.windowState.Onclose(false, true);
 			this.sendButton.Enabled = false;
 		}
 		public string GetVersionText()
@@ -209,7 +209,7 @@ namespace TimelineTools
 		}
 		private void FeedbackForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			this.windowState.C();
+			this.windowState.OnExit();
 		}
 		private void EmailTextBox_KeyDown(object sender, KeyEventArgs e)
 		{

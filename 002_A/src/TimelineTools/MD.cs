@@ -123,6 +123,15 @@ namespace TimelineTools
             return ( this.take.Index + 1 ).ToString ( );
         }
         
+        /// <summary>
+        /// The tags stored with the take's media, comma separated, or "" when it has none.
+        /// </summary>
+        public string DescriptionList ( )
+        {
+            StoredMediaTags tags = this.take.Media == null ? null : this.take.Media.CustomData.GetObject ( global::A.BF.anm ) as StoredMediaTags;
+            return tags == null ? "" : tags.CommaSepString;
+        }
+
         public override string ToString ( )
         {
             string[] parts = new string[5];

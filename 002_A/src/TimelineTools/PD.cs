@@ -280,7 +280,7 @@ namespace TimelineTools
         
         public void A ( HD item, Timecode start, Timecode length )
         {
-            bool trackGroupTracks = RF.Opts.A[RF.axb.axc].aom;
+            bool trackGroupTracks = RF.Opts[IH.A(100878)].Default;
             if ( item.Evnt.IsGrouped )
             {
                 foreach ( TrackEvent member in item.Evnt.Group )
@@ -352,7 +352,7 @@ namespace TimelineTools
         private void MoveBackward ( HD item, int target )
         {
             TrackEvent trackEvent = item.Evnt;
-            bool trackGroupTracks = RF.Opts.A[RF.axb.axc].aom;
+            bool trackGroupTracks = RF.Opts[IH.A(100878)].Default;
             if ( target < 0 || target >= this.Count )
             {
                 return;
@@ -468,7 +468,7 @@ namespace TimelineTools
         private void MoveForward ( HD item, int target )
         {
             TrackEvent trackEvent = item.Evnt;
-            bool trackGroupTracks = RF.Opts.A[RF.axb.axc].aom;
+            bool trackGroupTracks = RF.Opts[IH.A(100878)].Default;
             if ( target < 0 || target >= this.Count )
             {
                 return;

@@ -166,7 +166,7 @@ namespace TimelineTools
 		
 
 		void DlgConfigLoad(object sender, EventArgs e) {
-			TG.Scale(ParentForm, this);
+			TG.centeringForm(ParentForm, this);
 			// An export path that names only a folder (empty file-name part) gets a default file
 			// name appended; the trimmed folder is used as-is, so it must already end in a
 			// separator for the result to land inside it.
@@ -284,9 +284,9 @@ namespace TimelineTools
 					/*
 					 * GRAB Vegas Track object
 					 */
-					Track track = BF.ano.Project.Tracks[(int)row.Cells[TS.HelpColName.Track.ToString()].Value - 1];
-					int event_index = int.Parse(row.Cells[TS.HelpColName.Event_Index.ToString()].Value.ToString().Trim());
-					MD trackData = row.Cells[TS.HelpColName.Column_Name.ToString()].Value as MD;
+					Track track = BF.ano.Project.Tracks[(int)row.Cells[IH.A(5965)].Value - 1];
+					int event_index = int.Parse(row.Cells[IH.A(5976)].Value.ToString().Trim());
+					MD trackData = row.Cells[IH.A(5987)].Value as MD;
 
 					bool event_media_is_generated = track.Events[event_index].ActiveTake.Media.KeyString.Contains(TS.ReservedMedia);
 					// Generated media, detected by the reserved key in the active take's media key
@@ -339,7 +339,7 @@ namespace TimelineTools
 					textSourceFile.Close();
 				}
 				this.txtProfile.Text = "Exporting Captioning Data:\r\n" + ex.Message;
-				string report = BF.HelpReport(ex, "TimelineTools encountered a problem exporting captioning data to:\r\n" + ExportPath, ex.Message, "");
+				string report = BF.A(ex, "TimelineTools encountered a problem exporting captioning data to:\r\n" + ExportPath, ex.Message, "");
 
 				DialogResult outcome = MessageBox.Show("TimelineTools encountered a problem exporting captioning data to:\r\n" + ExportPath, "TimelineTools Exporting Captioning Data", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
@@ -480,9 +480,9 @@ namespace TimelineTools
 
 				// (1) ensure all media file names are unique
 				foreach (DataGridViewRow row in this.DataGrid.Rows) {
-					int TrackIndex = (int)row.Cells[TS.HelpColName.Track.ToString()].Value - 1;
+					int TrackIndex = (int)row.Cells[IH.A(5965)].Value - 1;
 					Track track = BF.ano.Project.Tracks[TrackIndex];
-					int event_index = int.Parse(row.Cells[TS.HelpColName.Event_Index.ToString()].Value.ToString());
+					int event_index = int.Parse(row.Cells[IH.A(5976)].Value.ToString());
 					bool eventIsGenerated = track.Events[event_index].ActiveTake.Media.KeyString.Contains(TS.ReservedMedia);
 					if (!eventIsGenerated) {
 						foreach (Take take in track.Events[event_index].Takes) {
@@ -516,17 +516,17 @@ namespace TimelineTools
 				// (2) write the export commands and the tag entries
 
 				if (this.XmlWrapper != null) {		// get the Batch Configuration tier
-					MG exportBranch = this.XmlWrapper.GetTopBranch(TS.CmdProfile.Timeline_Export.ToString(), true);
+					MG exportBranch = this.XmlWrapper.IB(TS.CmdProfile.Timeline_Export.ToString(), true);
 
 					if (exportBranch != null) {
 						// Earlier export entries are removed so the profile holds only the entries
 						// of this run.
-						exportBranch.RemoveAll();	// delete any serialized Export Timeline commands
+						exportBranch.U();	// delete any serialized Export Timeline commands
 
 						foreach (DataGridViewRow row in this.DataGrid.Rows) {
-							int TrackIndex = (int)row.Cells[TS.HelpColName.Track.ToString()].Value - 1;
+							int TrackIndex = (int)row.Cells[IH.A(5965)].Value - 1;
 							Track track = BF.ano.Project.Tracks[TrackIndex];
-							int event_index = int.Parse(row.Cells[TS.HelpColName.Event_Index.ToString()].Value.ToString());
+							int event_index = int.Parse(row.Cells[IH.A(5976)].Value.ToString());
 				
 							bool eventIsGenerated = track.Events[event_index].ActiveTake.Media.KeyString.Contains(TS.ReservedMedia);
 
@@ -544,14 +544,14 @@ namespace TimelineTools
 											StoredMediaTags tagFields = myMedia.CustomData.GetObject(BF.anm) as StoredMediaTags;
 
 											if (tagFields != null) {
-												MG tagParser = exportBranch.AddEntryBranch(TS.CmdProfile.Collapsed_Tag.ToString());
+												MG tagParser = exportBranch.QB(TS.CmdProfile.Collapsed_Tag.ToString());
 
 												if (tagParser != null) {
 													// The tag entry records where the exported copy will
 													// be, that is the output folder plus the source file
 													// name, not the current source path.
-													tagParser.WriteVal(TS.XmlAttribByte.Media_Location.ToString(), exportLocation + "\\" + Path.GetFileName(take.Media.FilePath));
-													tagParser.WriteVal(TS.XmlAttribByte.Media_Tags.ToString(), tagFields.CommaSepString);	// the Markers / tags for the Collapsed Marker
+													tagParser.UB(TS.XmlAttribByte.Media_Location.ToString(), exportLocation + "\\" + Path.GetFileName(take.Media.FilePath));
+													tagParser.UB(TS.XmlAttribByte.Media_Tags.ToString(), tagFields.CommaSepString);	// the Markers / tags for the Collapsed Marker
 												}
 											}
 										}
@@ -572,7 +572,7 @@ namespace TimelineTools
 						// The profile is saved beside the batch script, with the same base name
 						// and the timeline export extension.
 						string exportTextFile = Path.GetDirectoryName(BatchPath) + "\\" + Path.GetFileNameWithoutExtension(BatchPath) + TS.TimelineExportExtension;
-						this.XmlWrapper.Save(exportTextFile);
+						this.XmlWrapper.N(exportTextFile);
 					}
 				}
 				batchFile.Flush();
@@ -877,7 +877,7 @@ namespace TimelineTools
 			this.btnUpdateSaveExport.Text = "Select All";
 			this.mainToolTip.SetToolTip(this.btnUpdateSaveExport, "Select All Included Columns");
 			this.btnUpdateSaveExport.UseVisualStyleBackColor = true;
-			this.btnUpdateSaveExport.Click += new System.EventHandler(this.BtnDeselectExportColumnsClick);
+			this.btnUpdateSaveExport.Click += new System.EventHandler(this.BtnSelectAllExportColumnsClick);
 			// 
 			// btnDeselectAll
 			// 
@@ -889,7 +889,7 @@ namespace TimelineTools
 			this.btnDeselectAll.Text = "Deselect";
 			this.mainToolTip.SetToolTip(this.btnDeselectAll, "Deselect All Included Columns");
 			this.btnDeselectAll.UseVisualStyleBackColor = true;
-			this.btnDeselectAll.Click += new System.EventHandler(this.BtnSelectAllExportColumnsClick);
+			this.btnDeselectAll.Click += new System.EventHandler(this.BtnDeselectExportColumnsClick);
 			// 
 			// lblDelimeter
 			// 

@@ -55,7 +55,7 @@ namespace TimelineTools
       }
       catch (Exception ex)
       {
-        String log = BF.WriteExceptionToLog(ex, "TG.virtualKeyCodeToChar(KeyEventArgs e)", ex.Message, "");
+        String log = BF.A(ex, "TG.virtualKeyCodeToChar(KeyEventArgs e)", ex.Message, "");
         return '0';
       }
     }
@@ -151,7 +151,7 @@ namespace TimelineTools
       bool isout = false;
 
       try {
-        pin = BF.myns.PlugIns.GetChildByName(oe.Name);
+        pin = BF.ano.PlugIns.GetChildByName(oe.Name);
         if (pin == null) {
           return added;
         }
@@ -159,7 +159,7 @@ namespace TimelineTools
           di.FadeIn.Length = oe.Time;
           // The fade length is set before the preset lookup, so it stays changed even when no
           // preset of that name exists.
-          foreach (EffectPreset preset in oe.get_A().Presets) {
+          foreach (EffectPreset preset in oe.A.Presets) {
             if (preset.Name.Equals(oe.Preset)) {
               try {
                 effect = new Effect(pin);
@@ -178,7 +178,7 @@ namespace TimelineTools
         }
         if (oe.FadeOut) {
           di.FadeOut.Length = oe.Time;
-          foreach (EffectPreset preset in oe.get_A().Presets) {
+          foreach (EffectPreset preset in oe.A.Presets) {
             if (preset.Name.Equals(oe.Preset)) {
               try {
                 effect = new Effect(pin);
@@ -222,18 +222,18 @@ namespace TimelineTools
       try {
         // An effect already on the event is reused as it is, so the placement mode and its index
         // or name are ignored in that case.
-        effect = GetEffectByPluginNode(fx.get_A(), di);
+        effect = GetEffectByPluginNode(fx.A, di);
         // Если эффект отсутствует - добавляем на видеособытие.
         if (effect == null) {
           switch (EFD) {
             case VC.A: {
                 if (isgen) {
                   // NG
-                  effect = new Effect(fx.get_A());
+                  effect = new Effect(fx.A);
                   ((TrackEvent)di).ActiveTake.Media.Effects.Add(effect);
                 } else {
                   // Video
-                  effect = new Effect(fx.get_A());
+                  effect = new Effect(fx.A);
                   di.Effects.Add(effect);
                 }
                 break;
@@ -243,7 +243,7 @@ namespace TimelineTools
               // Count itself is accepted, so an index equal to Count appends at the end; a larger
               // one returns false with nothing added.
               if (di.Effects.Count >= lai) {
-                effect = new Effect(fx.get_A());
+                effect = new Effect(fx.A);
                 di.Effects.Insert(lai, effect);
               } else {
                 return added;
@@ -256,7 +256,7 @@ namespace TimelineTools
               lai = (int)aea;
               if (isgen) {
                 if (((TrackEvent)di).ActiveTake.Media.Effects.Count >= lai) {
-                  effect = new Effect(fx.get_A());
+                  effect = new Effect(fx.A);
                   ((TrackEvent)di).ActiveTake.Media.Effects.RemoveAt(lai);
                   ((TrackEvent)di).ActiveTake.Media.Effects.Insert(lai,effect);
                 } else {
@@ -264,7 +264,7 @@ namespace TimelineTools
                 }
               } else {
                 if (di.Effects.Count >= lai) {
-                  effect = new Effect(fx.get_A());
+                  effect = new Effect(fx.A);
                   di.Effects.RemoveAt(lai);
                   di.Effects.Insert(lai, effect);
                 } else {
@@ -289,7 +289,7 @@ namespace TimelineTools
                     if (ok) {
                       effect = (((TrackEvent)di).ActiveTake.Media.Effects.AddEffect(pin));
                     } else {
-                      effect = new Effect(fx.get_A());
+                      effect = new Effect(fx.A);
                       ((TrackEvent)di).ActiveTake.Media.Effects.Insert(index, effect);
                     }
                     sll = true;
@@ -300,7 +300,7 @@ namespace TimelineTools
                 }
                 // With no matching name the new effect goes to the event's own effects even for a
                 // generated event.
-                if (!sll) effect = di.Effects.AddEffect(fx.get_A());
+                if (!sll) effect = di.Effects.AddEffect(fx.A);
               } else {
                 foreach (Effect effect1 in di.Effects) {
                   if (effect1.PlugIn.Name.ToLower().Equals(puid)) {
@@ -311,14 +311,14 @@ namespace TimelineTools
                     if (ok) {
                       effect = (di.Effects.AddEffect(pin));
                     } else {
-                      effect = new Effect(fx.get_A());
+                      effect = new Effect(fx.A);
                       di.Effects.Insert(index, effect);
                     }
                     sll = true;
                     break;
                   }
                 }
-                if (!sll) effect = di.Effects.AddEffect(fx.get_A());
+                if (!sll) effect = di.Effects.AddEffect(fx.A);
               }
               break;
             }
@@ -331,18 +331,18 @@ namespace TimelineTools
             effect.Preset = fx.Preset;
             return true;
           } catch {
-            DialogResult result = MessageBox.Show("У «" + fx.get_A().Name + "» нет предустановки", "Ошибка");
+            DialogResult result = MessageBox.Show("У «" + fx.A.Name + "» нет предустановки", "Ошибка");
             if (isgen) {
               // When the preset cannot be set, every effect of that plug-in is removed again,
               // including one that was already on the event before this call.
               foreach (Effect effect1 in ((TrackEvent)di).ActiveTake.Media.Effects) {
-                if (effect1.PlugIn.Name.Equals(fx.get_A().Name, StringComparison.CurrentCultureIgnoreCase)) {
+                if (effect1.PlugIn.Name.Equals(fx.A.Name, StringComparison.CurrentCultureIgnoreCase)) {
                   ((TrackEvent)di).ActiveTake.Media.Effects.RemoveAt(effect1.Index);
                 }
               }
             } else {
               foreach (Effect effect1 in di.Effects) {
-                if (effect1.PlugIn.Name.Equals(fx.get_A().Name, StringComparison.CurrentCultureIgnoreCase)) {
+                if (effect1.PlugIn.Name.Equals(fx.A.Name, StringComparison.CurrentCultureIgnoreCase)) {
                   di.Effects.RemoveAt(effect1.Index);
                 }
               }
@@ -385,7 +385,7 @@ namespace TimelineTools
       }
       catch (Exception ex)
       {
-        String log = BF.WriteExceptionToLog(ex, "TimelineToolsGui.KeyPress(Keys key)", ex.Message, "");
+        String log = BF.A(ex, "TimelineToolsGui.KeyPress(Keys key)", ex.Message, "");
       }
       return false;
     }
@@ -466,7 +466,7 @@ namespace TimelineTools
       }
       catch (Exception ex)
       {
-        String log = BF.WriteExceptionToLog(ex, "CenteringWindow(Form childWindow, Form parentWindow)", ex.Message, "");
+        String log = BF.A(ex, "CenteringWindow(Form childWindow, Form parentWindow)", ex.Message, "");
       }
     }
 
@@ -504,7 +504,7 @@ namespace TimelineTools
       }
       catch (Exception ex)
       {
-        String log = BF.WriteExceptionToLog(ex, "GetChildWindow(IntPtr parent, IntPtr childAfter, string childClass, string childTitle)", ex.Message, "");
+        String log = BF.A(ex, "GetChildWindow(IntPtr parent, IntPtr childAfter, string childClass, string childTitle)", ex.Message, "");
         return IntPtr.Zero;
       }
     }// GetChildWindow()
@@ -513,13 +513,13 @@ namespace TimelineTools
     public static void GetEditHWND()
     {
        try {
-        IWin32Window a = BF.myns.MainWindow;
+        IWin32Window a = BF.ano.MainWindow;
         // Searches the main window's whole tree for the first window of class TimelineView and
         // gives it the focus; when none is found, a zero handle is passed to SetFocus.
         IntPtr nHwnd = GetChildWindow(a.Handle, "TimelineView", null);
         IntPtr intPtr = SetFocus(nHwnd);
       } catch(Exception ex) {
-          String log = BF.WriteExceptionToLog(ex, "TimelineViewHWND()", ex.Message, "");
+          String log = BF.A(ex, "TimelineViewHWND()", ex.Message, "");
       }
    }   
 

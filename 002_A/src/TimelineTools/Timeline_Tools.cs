@@ -575,7 +575,7 @@ public sealed class TimelineToolsDockView : DockableControl
                // Simulate canceled parameter.  Since we no longer have
                // access to the CloseEventArgs though, we no longer know why
                // our window closed.
-               timelineToolsControl.A(null, true);
+               timelineToolsControl.A((CancelEventArgs)null, true);
                timelineToolsControl = null;
             }
          }
@@ -638,7 +638,7 @@ public sealed class TimelineToolsDockView : DockableControl
             if (String.IsNullOrEmpty(user) || String.IsNullOrEmpty(key))
                throw new BeatDetectException("{0}", "A valid license was not provided.");
 
-            if (TG.A())
+            if (TG.bit())
                copyLocation = copyLocation + @"\x64";
             else
                copyLocation = copyLocation + @"\x86";

@@ -2,32 +2,29 @@ using System;
 using System.Runtime.InteropServices;
 using Sony.Vegas;
 using System.Windows.Forms;
-using RicherTextBox;
 using System.Xml.Serialization;
-using AxWMPLib;
 using System.IO;
-using Zalvinor;
-using Un4seen.Bass;
+using TimelineTools;
 
-namespace Zalvinor
+namespace A
 {
-	public sealed partial class Panel_CloneCollector:UserControl
+	public sealed partial class Q : UserControl
 	{
 		public void SC()
 		{
 			TreeView tv = mh;
 			if ( tv.SelectedNode == null )
 				return;
-			PlugInEntry re = tv.SelectedNode.Tag as PlugInEntry;
+			ZD re = tv.SelectedNode.Tag as ZD;
 			if ( re == null )
 				return;
-			PlugInNode pin = re.PlugIn();
-			AddPlugin au = new AddPlugin( new PlugInEntry( ref pin, re.OptionType ) );
-			au.sep_panel_AddUpdate = this;
-			au.ShowParameterWindow_Init = gp;
+			PlugInNode pin = re.A;
+			JG au = new JG( new ZD( ref pin, re.OptionType ) );
+			au.aqh = this;
+			au.aqj = gp;
 			DialogResult dr = au.ShowDialog(this);
 			// Reads back the parameter-window setting so that the next dialog opens the same way.
-			gp = au.ShowParameterWindow_Init;
+			gp = au.aqj;
 			try
 			{
 				// Closing a dialog that has already closed may throw, so this error is ignored.
@@ -36,12 +33,12 @@ namespace Zalvinor
 			catch {}
 			if ( dr == DialogResult.Cancel )
 				return;
-			ape.UpdatePlugIn( re, au.Option );
-			UpdateListView();
+			he[he.IndexOf(re)] = au.Option;
+			RC();
 		}
 		
 		
-		void CloneCollector(bool isToSelectedItemsOnly, Button sourceButtonToPositionProgressBar)
+		void A(bool isToSelectedItemsOnly, Button sourceButtonToPositionProgressBar)
 		{
 			try
 			{
@@ -54,8 +51,8 @@ namespace Zalvinor
 				PlugInNode pin = null;
 				
 				this.Refresh();
-				GC.Collect();
-				Track track = ((TrackItem)md.SelectedItem).track;
+				System.GC.Collect();
+				Track track = ((RE)md.SelectedItem).track;
 				int removexsteps = 0;
 				int n = track.Events.Count;
 				
@@ -74,12 +71,12 @@ namespace Zalvinor
 				{
 					try
 					{
-						PlugInSelection transitionCollection = null;
+						AE transitionCollection = null;
 						if ( lr.Checked )
 						{
 							if ( to.Checked )
 							{
-								transitionCollection = new PlugInSelection(ape, PlugInEntry.PlugInOptionType.otTransition);
+								transitionCollection = new AE(he, ZD.PlugInOptionType.otTransition);
 								// Random mode from the list needs at least two transitions, so
 								// that the spacing rule in the pick loop can ever be met.
 								if (transitionCollection.Count < 2)
@@ -89,7 +86,7 @@ namespace Zalvinor
 								}
 							}
 						}
-						using ( new StatusLine(kc, "") )
+						using ( new XF(kc, "") )
 						{
 							int SkipRandomStreaks = 0;
 							bool doMarkers = tp.Checked;
@@ -113,7 +110,7 @@ namespace Zalvinor
 									Effect veP = null;
 									if ( !lr.Checked )
 									{
-										foreach (PlugInEntry re in ape )
+										foreach (ZD re in he )
 										{
 											// In copy mode every entry must have a real preset.
 											// This is checked for each event, and the return stops
@@ -131,9 +128,9 @@ namespace Zalvinor
 										int fadeins = 0;
 										int fadeoffs = 0;
 										int trans = 0;
-										foreach (PlugInEntry re in ape )
+										foreach (ZD re in he )
 										{
-											if ( re.OptionType == PlugInEntry.PlugInOptionType.otTransition )
+											if ( re.OptionType == ZD.PlugInOptionType.otTransition )
 											{
 												trans++;
 												if ( re.FadeIn )
@@ -149,16 +146,16 @@ namespace Zalvinor
 											DialogResult dr = MessageBox.Show(this, "The timeline events has too many transition plug-ins! Only 2 transition is active, and only 1 FadeIn and 1 FadeOut !\r A transition effects and same transition type it's check twice!\r\r", "TimelineTools message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 											return;
 										}
-										foreach (PlugInEntry re in ape )
+										foreach (ZD re in he )
 										{
 											switch ( re.OptionType )
 											{
-												case PlugInEntry.PlugInOptionType.otNotSupported:
-												case PlugInEntry.PlugInOptionType.otFX:
+												case ZD.PlugInOptionType.otNotSupported:
+												case ZD.PlugInOptionType.otFX:
 													
-													bool unusedbadMistake = EffectCloner.CloneRealEffects( doMarkers, v, pin, re, false, ClonePosition.None, null);
+													bool unusedbadMistake = TG.PutEffect( doMarkers, v, pin, re, false, global::A.VC.A, null);
 													break;
-												case PlugInEntry.PlugInOptionType.otTransition:
+												case ZD.PlugInOptionType.otTransition:
 													if ( !lr.Checked )
 													{
 														if (re.FadeIn)
@@ -168,13 +165,13 @@ namespace Zalvinor
 															// name exists in the plug-in. Errors from applying
 															// it are ignored, so the event keeps whatever fade
 															// it had.
-															foreach ( EffectPreset ep in re.PlugIn().Presets )
+															foreach ( EffectPreset ep in re.A.Presets )
 															{
 																if ( ep.Name.Equals(re.Preset) )
 																{
 																	try
 																	{
-																		veP = new Effect(re.PlugIn());
+																		veP = new Effect(re.A);
 																		v.FadeIn.Transition = veP;
 																		veP.Preset = re.Preset;
 																	}
@@ -187,13 +184,13 @@ namespace Zalvinor
 														if (re.FadeOut)
 														{
 															v.FadeOut.Length = re.Time;
-															foreach ( EffectPreset ep in re.PlugIn().Presets )
+															foreach ( EffectPreset ep in re.A.Presets )
 															{
 																if ( ep.Name.Equals(re.Preset) )
 																{
 																	try
 																	{
-																		veP = new Effect(re.PlugIn());
+																		veP = new Effect(re.A);
 																		v.FadeOut.Transition = veP;
 																		veP.Preset = re.Preset;
 																	}
@@ -245,10 +242,10 @@ namespace Zalvinor
 													while ( Math.Abs(loadedrnd - rndNum3) < 2 );
 
 													loadedrnd = rndNum3;
-													PlugInEntry re = transitionCollection[rndNum3];
+													ZD re = transitionCollection[rndNum3];
 													if( lq.CheckState == CheckState.Checked || ( lq.CheckState == CheckState.Indeterminate && re.FadeIn ) )
 													{
-														veP = new Effect(re.PlugIn());
+														veP = new Effect(re.A);
 														
 														v.FadeIn.Transition = veP;
 														// Checked always uses the typed length.
@@ -266,7 +263,7 @@ namespace Zalvinor
 														// When the dx option is enabled, the fade-out gets
 														// its own random pick from the list. Otherwise it
 														// reuses the entry chosen for the fade-in.
-														if( dx.GetOption("").Enabled )
+														if( dx[IH.A(28097)].Default )
 														{
 															rndNum2=0;
 															do
@@ -281,7 +278,7 @@ namespace Zalvinor
 															re = transitionCollection[rndNum3];
 														}
 
-														veP = new Effect(re.PlugIn());
+														veP = new Effect(re.A);
 														v.FadeOut.Transition = veP;
 														v.FadeOut.Length = lp.CheckState == CheckState.Checked ? TtoUse : re.Time > Timecode.FromFrames(0) ? re.Time : TtoUse;
 														veP.Preset = re.Preset;
@@ -299,18 +296,18 @@ namespace Zalvinor
 														// host. Container nodes are redrawn, and so is the
 														// index used just before. After 6 redraws the last
 														// index is kept, even if it is a container.
-														rndNum3 = rnd.Next( 0, Host.Vegas.Transitions.Count );
+														rndNum3 = rnd.Next( 0, BF.ano.Transitions.Count );
 														rndNum2 = 0;
-														while( loadedrnd == rndNum3 || Host.Vegas.Transitions[rndNum3].IsContainer )
+														while( loadedrnd == rndNum3 || BF.ano.Transitions[rndNum3].IsContainer )
 														{
-															rndNum3 = Math.Abs(rnd.Next( 0, Host.Vegas.Transitions.Count ));
+															rndNum3 = Math.Abs(rnd.Next( 0, BF.ano.Transitions.Count ));
 															rndNum2++;
 															if ( rndNum2 > 5 )
 																break;
 														}
 
 														loadedrnd = rndNum3;
-														pin = Host.Vegas.Transitions[rndNum3];
+														pin = BF.ano.Transitions[rndNum3];
 														veP =new Effect( pin );
 
 														v.FadeIn.Transition = veP;
@@ -346,22 +343,22 @@ namespace Zalvinor
 													if( lp.Checked )
 													{
 														SkipRandomStreaks ++;
-														if( dx.GetOption("").Enabled )
+														if( dx[IH.A(28097)].Default )
 														{
-															rndNum3 = Math.Abs( rnd.Next( 0, Host.Vegas.Transitions.Count ));
+															rndNum3 = Math.Abs( rnd.Next( 0, BF.ano.Transitions.Count ));
 															rndNum2 = 0;
 															// The fade-out avoids both the last fade-out pick
 															// and the fade-in pick. It allows up to 11 redraws.
-															while( loadedrnd2 == rndNum3 || loadedrnd == rndNum3 || Host.Vegas.Transitions[rndNum3].IsContainer )
+															while( loadedrnd2 == rndNum3 || loadedrnd == rndNum3 || BF.ano.Transitions[rndNum3].IsContainer )
 															{
-																rndNum3 = Math.Abs( rnd.Next( 0, Host.Vegas.Transitions.Count ));
+																rndNum3 = Math.Abs( rnd.Next( 0, BF.ano.Transitions.Count ));
 																rndNum2++;
 																if ( rndNum2 > 10 )
 																	break;
 															}
 
 															loadedrnd2 = rndNum3;
-															pin = Host.Vegas.Transitions[rndNum3];
+															pin = BF.ano.Transitions[rndNum3];
 															veP =new Effect( pin );
 															v.FadeOut.Transition = veP;
 															v.FadeOut.Length = TtoUse;
@@ -394,7 +391,7 @@ namespace Zalvinor
 															// event's fade-in when lq is checked. A preset index
 															// taken from a different plug-in may be out of
 															// range, and the error then goes to the catch below.
-															pin = Host.Vegas.Transitions[rndNum3];
+															pin = BF.ano.Transitions[rndNum3];
 															veP =new Effect( pin );
 															v.FadeOut.Transition = veP;
 															veP.Preset = veP.Presets[rndNum1].Name;
@@ -410,7 +407,7 @@ namespace Zalvinor
 											if ( SkipRandomStreaks > 200 )
 											{
 												SkipRandomStreaks = 0;
-												GC.Collect();
+												System.GC.Collect();
 											}
 										}
 										catch	(Exception ex)
@@ -423,7 +420,7 @@ namespace Zalvinor
 								}
 							}
 							this.Refresh();
-							GC.Collect();
+							System.GC.Collect();
 						}
 					}
 					catch (Exception ex)
@@ -439,7 +436,7 @@ namespace Zalvinor
 			}
 			catch (Exception ex)
 			{
-				string s = Host.ReportException(ex, "TimelineTools - CloneCollector", ex.Message, "");
+				string s = BF.A(ex, "TimelineTools - CloneCollector", ex.Message, "");
 			}
 		}
 		
@@ -448,9 +445,9 @@ namespace Zalvinor
 		{
 			try
 			{
-				using ( new StatusLine(kc, "") )
+				using ( new XF(kc, "") )
 				{
-					Track track = ((TrackItem)md.SelectedItem).track;
+					Track track = ((RE)md.SelectedItem).track;
 					
 					foreach (TrackEvent trackEvent in track.Events)
 					{
@@ -459,17 +456,17 @@ namespace Zalvinor
 							VideoEvent v = (VideoEvent)trackEvent;
 							
 							
-							ape.ClearEntries();
+							he.Clear();
 							foreach ( Effect ef in v.Effects )
 							{
 								try
 								{
-									PlugInEntry rf = new PlugInEntry();
+									ZD rf = new ZD();
 									rf.Name = ef.PlugIn.Name;
-									rf.tip = ef.PlugIn.Name;
+									rf.Text = ef.PlugIn.Name;
 									rf.Preset =null;
 									rf.Time = new Timecode(0d);
-									ape.Add(rf);
+									he.Add(rf);
 									
 									int keyframePosition =0;
 									foreach ( Keyframe k in ef.Keyframes )
@@ -478,13 +475,13 @@ namespace Zalvinor
 										// above already stands for position zero.
 										if ( keyframePosition++ != 0)
 										{
-											rf = new PlugInEntry();
+											rf = new ZD();
 											rf.Name = ef.PlugIn.Name;
-											rf.tip = ef.PlugIn.Name;
+											rf.Text = ef.PlugIn.Name;
 											rf.Preset =null;
 											rf.Time = k.Position;
 
-											ape.Add(rf);
+											he.Add(rf);
 										}
 
 
@@ -499,15 +496,15 @@ namespace Zalvinor
 									Effect tr = trackEvent.FadeIn.Transition as Effect;
 									if ( tr != null )
 									{
-										PlugInNode pin = Host.Vegas.Transitions.GetChildByName(tr.PlugIn.Name);
-										PlugInEntry e1 = new PlugInEntry(ref pin, PlugInEntry.PlugInOptionType.otTransition);
+										PlugInNode pin = BF.ano.Transitions.GetChildByName(tr.PlugIn.Name);
+										ZD e1 = new ZD(ref pin, ZD.PlugInOptionType.otTransition);
 										e1.Name = ((Effect)trackEvent.FadeIn.Transition).PlugIn.Name;
 										// Collected transitions get "(none)" as preset. Running
 										// copy mode on them is refused until a preset is chosen.
 										e1.Preset = "(none)";
 										e1.Time = trackEvent.FadeIn.Length;
 										e1.FadeIn = true;
-										ape.Add(e1);
+										he.Add(e1);
 									}
 								} catch {}
 							}
@@ -518,17 +515,17 @@ namespace Zalvinor
 									Effect tr = trackEvent.FadeOut.Transition as Effect;
 									if ( tr != null )
 									{
-										PlugInNode pin = Host.Vegas.Transitions.GetChildByName( tr.PlugIn.Name);
-										PlugInEntry e1 = new PlugInEntry(ref pin,PlugInEntry.PlugInOptionType.otTransition);
+										PlugInNode pin = BF.ano.Transitions.GetChildByName( tr.PlugIn.Name);
+										ZD e1 = new ZD(ref pin,ZD.PlugInOptionType.otTransition);
 										e1.Name = ((Effect)trackEvent.FadeOut.Transition).PlugIn.Name;
 										e1.Preset = "(none)";
 										e1.Time = trackEvent.FadeOut.Length;
 										e1.FadeOut = true;
-										ape.Add(e1);
+										he.Add(e1);
 									}
 								} catch {}
 							}
-							UpdateListView();
+							RC();
 							// Only the first selected event is collected. The list is cleared for
 							// it and then filled.
 							break;
@@ -558,50 +555,49 @@ namespace Zalvinor
 			FileName = ofd.FileName;
 			try
 			{
-				bool isGood = DataFilesOperations.IsFileValid(this.FileName);
-				
-				Folders fs = DataFilesOperations.LoadNodeByName(XmlFileNameTracks,true);
-				if ( fs != null )
+				MG fs = new PG();
+				bool isGood = fs.O(this.FileName);
+				if ( isGood )
 				{
-					ape.ClearEntries();
-					FolderList nodes = fs.NodeS();
-					foreach ( Folders sNode in nodes )
+					he.Clear();
+					LG nodes = fs.A();
+					foreach ( MG sNode in nodes )
 					{
 						try
 						{
-							PlugInEntry				Creplw		=		null;
-							PlugInEntry.PlugInOptionType pluCreplw  	=  	sNode.NodeV<PlugInEntry.PlugInOptionType>("OptionType", PlugInEntry.PlugInOptionType.otNotSupported);
-							string 			Stback		=		sNode.NodeV<string>("Name");
+							ZD				Creplw		=		null;
+							ZD.PlugInOptionType pluCreplw  	=  	sNode.SB<ZD.PlugInOptionType>("OptionType", ZD.PlugInOptionType.otNotSupported);
+							string 			Stback		=		sNode.SB<string>("Name");
 							if ( !string.IsNullOrEmpty( Stback ) )
 							{
 								// Entries whose plug-in name is missing in this host are dropped
 								// quietly. So is any node that fails to read.
-								PlugInNode aplu = Host.Vegas.PlugIns.GetChildByName(Stback);
+								PlugInNode aplu = BF.ano.PlugIns.GetChildByName(Stback);
 								if ( aplu != null )
 								{
-									Creplw = new PlugInEntry(ref aplu, pluCreplw);
+									Creplw = new ZD(ref aplu, pluCreplw);
 									if ( Creplw != null )
 									{
 										Creplw.Name								= Stback;
-										Creplw.Preset							= sNode.NodeV<string>("Preset", "");
+										Creplw.Preset							= sNode.SB<string>("Preset", "");
 										// An empty stored preset becomes null, the same as entries
 										// collected from effects.
 										Creplw.Preset							= string.IsNullOrEmpty(Creplw.Preset) ? null : Creplw.Preset;
 										// Load reverses the save. 2000 ms is stored as 2000000 and
 										// read back as 2000000 / 1000, which is 2000.
-										Creplw.Time								= new Timecode(sNode.NodeV<double>("TimecodeDuration")/1000);
+										Creplw.Time								= new Timecode(sNode.SB<double>("TimecodeDuration")/1000);
 										// When a node has no fade flags, the entry loads as a
 										// fade-in and not a fade-out.
-										Creplw.FadeIn							= sNode.NodeV<bool>("IsFadein", true);
-										Creplw.FadeOut							= sNode.NodeV<bool>("IsFadeOut", false);
-										ape.Add(Creplw);
+										Creplw.FadeIn							= sNode.SB<bool>("IsFadein", true);
+										Creplw.FadeOut							= sNode.SB<bool>("IsFadeOut", false);
+										he.Add(Creplw);
 									}
 								}
 							}
 						}
 						catch {}
 					}
-					UpdateListView();
+					RC();
 				}
 			}
 			catch
@@ -625,29 +621,29 @@ namespace Zalvinor
 			try
 			{
 				FileName = sfd.FileName;
-				Folders fs = DataFilesOperations.LoadNodeByName(XmlFileNameTracks,true);
+				MG fs = new PG().NB(XmlFileNameTracks);
 				if ( fs != null )
 				{
-					fs.ClearNodes();
-					fs.SetNodeV( "Count", ape.Count );
-					foreach ( PlugInEntry r1 in ape )
+					fs.U();
+					fs.UB( "Count", he.Count );
+					foreach ( ZD r1 in he )
 					{
-						Folders r2 = fs.AddEntryNode( "track" );
+						MG r2 = fs.QB( "track" );
 						if ( r2 != null )
 						{
-							r2.SetNodeV( "Name", r1.Name );
-							r2.SetNodeV( "Preset", r1.Preset );
+							r2.UB( "Name", r1.Name );
+							r2.UB( "Preset", r1.Preset );
 							// The length is stored as milliseconds times 1000, which Load divides
 							// back down.
-							r2.SetNodeV( "TimecodeDuration", r1.Time.ToMilliseconds()*1000 );
-							r2.SetNodeV( "IsFadein", r1.FadeIn );
-							r2.SetNodeV( "IsFadeOut", r1.FadeOut );
-							r2.SetNodeV( "OptionType", r1.OptionType );
+							r2.UB( "TimecodeDuration", r1.Time.ToMilliseconds()*1000 );
+							r2.UB( "IsFadein", r1.FadeIn );
+							r2.UB( "IsFadeOut", r1.FadeOut );
+							r2.UB( "OptionType", r1.OptionType );
 						}
 					}
 					
-					DataFilesOperations.SaveValidFile(FileName);
-					FilterNom = sfd.InitialDirectory;
+					fs.N(FileName);
+					FilterNom = Path.GetDirectoryName(FileName);
 				}
 			}
 			catch
@@ -659,17 +655,17 @@ namespace Zalvinor
 		
 		void RunAction_Click(object sender, EventArgs e)
 		{
-			RunAction();
+			OG(null, null);
 		}
 		
 		void SeekToNextMarker(object sender, EventArgs e)
 		{
 			try
 			{
-				Track track = MyFunctionalNon();
+				Track track = awo();
 				if( track == null || track.Events.Count == 0 )
 					return;
-				TrackEvent evat = EventLocator.EventAt(Host.Vegas.Transport.CursorPosition, track);
+				TrackEvent evat = GE.GetEventAtCursor(BF.ano.Transport.CursorPosition, track);
 				// Only the selection change is inside the undo block.
 				using ( UndoBlock ub = new UndoBlock("seektonext marker"))
 				evat.Selected = true;
@@ -677,7 +673,7 @@ namespace Zalvinor
 			catch {}
 		}
 		
-		private bool HasEventAtSelection(Track t)
+		private bool A(Track t)
 		{
 			// Returns true if any selected marker, or the start or end of any selected region,
 			// falls on an event of the track. rd decides whether the selected items are markers or
@@ -689,9 +685,9 @@ namespace Zalvinor
 				
 				if ( rd.Checked )
 				{
-					foreach ( MarkerItem marker in col )
+					foreach ( VD marker in col )
 					{
-						TrackEvent vet = EventLocator.EventAt( marker.Position, t );
+						TrackEvent vet = GE.GetEventAtCursor( marker.Position, t );
 						if ( vet != null )
 						{
 							found = true;
@@ -701,15 +697,15 @@ namespace Zalvinor
 				}
 				else
 				{
-					foreach ( RegionItem region in col )
+					foreach ( XD region in col )
 					{
-						TrackEvent vet = EventLocator.EventAt( ((Marker)region.Region).Position, t );
+						TrackEvent vet = GE.GetEventAtCursor( ((Marker)region.Region).Position, t );
 						if ( vet != null )
 						{
 							found = true;
 							break;
 						}
-						vet = EventLocator.EventAt( region.Region.End, t );
+						vet = GE.GetEventAtCursor( region.Region.End, t );
 						if ( vet != null )
 						{
 							found = true;
@@ -719,7 +715,7 @@ namespace Zalvinor
 				}
 			}
 			catch(Exception ex)
-			{ string ssd = Host.ReportException(ex, "TimelineTools - Marker/Region move failure with exception", ex.Message, ""); }
+			{ string ssd = BF.A(ex, "TimelineTools - Marker/Region move failure with exception", ex.Message, ""); }
 			return found;
 		}
 	}

@@ -27,9 +27,9 @@ namespace ffMpeg
         {
             tempFilePath = "";
             string p = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            // TG.A picks the x64 or x86 subfolder. The temp path is set to that folder so init
+            // TG.bit picks the x64 or x86 subfolder. The temp path is set to that folder so init
             // finds one.
-            if (TG.A())
+            if (TG.bit())
             {
                 p += @"\x64\";
             }
@@ -45,7 +45,8 @@ namespace ffMpeg
 
         public Converter(String ffmpegExePath)
         {
-            tempFilePath = "";
+            // As above, the temp path is the tool's folder, so init finds one.
+            tempFilePath = Path.GetDirectoryName(ffmpegExePath);
             this.ff = ffmpegExePath;
             init();
         }
@@ -171,11 +172,13 @@ namespace ffMpeg
             Match m = re.Match(input.RawInfo);
             if (m.Success)
             {
-                string x = m.Groups[1].Value;
+                // The whole "hh:mm:ss.xx" text, after "Duration: ".
+                string x = m.Value.Substring(10);
                 string[] y = x.Split(new char[] { ':', '.' });
                 if (y.Length == 4)
                 {
-                    input.Duration = new TimeSpan(0, System.Convert.ToInt16(y[0]), System.Convert.ToInt16(y[1]), System.Convert.ToInt16(y[2]), System.Convert.ToInt16(y[3]));
+                    // ffmpeg gives hundredths of a second: ".52" is 520 ms.
+                    input.Duration = new TimeSpan(0, System.Convert.ToInt16(y[0]), System.Convert.ToInt16(y[1]), System.Convert.ToInt16(y[2]), System.Convert.ToInt16(y[3]) * 10);
                 }
             }
 
@@ -210,8 +213,8 @@ namespace ffMpeg
             }
 
             // Takes the first WxH pair in the report; "1920x1080" gives width 1920 and height
-            // 1080.
-            re = new Regex("([0-9]+)x([0-9]+)");
+            // 1080. A leading 0 is hex ("[0x1]", "0x31637661"), not a size.
+            re = new Regex("([1-9][0-9]*)x([0-9]+)");
             m = re.Match(input.RawInfo);
             if (m.Success)
             {
@@ -223,7 +226,7 @@ namespace ffMpeg
             }
 
             re = new Regex("([0-9\\.]+) fps");
-            m = re.Match(input.VideoFormat);
+            m = re.Match(input.RawInfo);
             if (m.Success)
             {
                 double framerate = 0;

@@ -1,0 +1,10 @@
+namespace A
+{
+    /// <summary>
+    /// Holds the panel, so helpers and dialogs can reach it.
+    /// </summary>
+    public static class BH
+    {
+        public static Q avu;
+    }
+}

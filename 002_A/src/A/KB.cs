@@ -1,0 +1,20 @@
+namespace A
+{
+    /// <summary>
+    /// One entry of an imported media list: the file, the name its event gets, and whether the
+    /// file exists.
+    /// </summary>
+    public sealed class KB
+    {
+        public bool Found;
+        public string FilePath;
+        public string Name;
+
+        public KB(string filePath, string name, bool found)
+        {
+            FilePath = filePath;
+            Name = name;
+            Found = found;
+        }
+    }
+}

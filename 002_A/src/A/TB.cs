@@ -1,0 +1,14 @@
+using Sony.Vegas;
+
+namespace A
+{
+    /// <summary>
+    /// The Tag of a tool menu item: the tool and the event it was offered for.
+    /// </summary>
+    public sealed class TB
+    {
+        public TrackEvent Event;
+        public NB Tool;
+        public bool IsContextMenu;
+    }
+}

@@ -1,6 +1,0 @@
-namespace A
-{
-    public sealed class UIThemes
-    {
-    }
-}
