@@ -136,9 +136,9 @@ namespace A
                     this.cbPresets.Enabled = true;
 
                     // Only the preset matching this marker value selects the first entry; any
-                    // other name is matched by its text, and an unknown name leaves nothing
-                    // selected.
-                    if (this.Option.Preset.Equals(IH.A(27554)))
+                    // other name is matched by its text, and an unknown name or none (null) leaves
+                    // nothing selected.
+                    if (IH.A(27554).Equals(this.Option.Preset))
                     {
                         this.cbPresets.SelectedIndex = 0;
                     }

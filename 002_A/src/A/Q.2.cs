@@ -342,8 +342,8 @@ namespace A
 
         private void OnOptionItemChecked(string n, ItemCheckEventArgs e)
         {
-            // Option changes are applied only while ef is in state ProjectOpen; in any other state they are
-            // ignored.
+            // Option changes are applied only while ef is in state ProjectOpen; in any other state
+            // they are ignored.
             if (ef.ProjectState != global::A.JB.EventState.ProjectOpen)
             {
                 return;
@@ -706,7 +706,10 @@ namespace A
                         catch
                         {
                         }
-                        System.IO.File.Move(ew, path);
+                        if (System.IO.File.Exists(ew))
+                        {
+                            System.IO.File.Move(ew, path);
+                        }
                     }
                     else
                     {

@@ -13,8 +13,8 @@ namespace A
 	{
 
 		/// <summary>
-		/// With Default set for the option, the per-project file next to the project is preferred, and
-		/// useDefault falls back to a shared file in the same folder when the per-project file does
+		/// With Default set for the option, the per-project file next to the project is preferred,
+		/// and useDefault falls back to a shared file in the same folder when the per-project file does
 		/// not exist. Otherwise the shared file in ef.LocalPath is always used.
 		/// </summary>
 		private string A(string folder, bool useDefault = false)
@@ -143,8 +143,8 @@ namespace A
 				using (new MF())
 				{
 					// dj stays set while the list is rebuilt so that selection-change handlers
-					// ignore the intermediate changes; it is cleared before enforceSelectedTriggered runs with ff set
-					// instead.
+					// ignore the intermediate changes; it is cleared before enforceSelectedTriggered runs
+					// with ff set instead.
 					dj = true;
 					cursor = BF.ano.Transport.CursorPosition;
 					if (((RE)qx.SelectedItem).track != null)
@@ -531,7 +531,7 @@ namespace A
 						e.Handled = true;
 						break;
 					case Keys.End:
-						this.B(1, true);
+						this.B(dw.Count - 1, true);
 						e.Handled = true;
 						break;
 					}

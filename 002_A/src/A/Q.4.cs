@@ -269,21 +269,21 @@ namespace A {
 							Timecode timecode4 = null;
 							if (!checked3) {
 								if (this.ph.Checked) {
-									timecode2 = Timecode.FromSeconds(this.fn / 2.0);
+									timecode2 = Timecode.FromMilliseconds(this.fn / 2.0);
 								} else {
 									// Integer division halves the fade, so 5 frames gives 2 on
 									// each side of a marker.
 									timecode2 = Timecode.FromFrames((long)(this.fo / 2));
 								}
 							} else if (this.ph.Checked) {
-								// The half amounts are negative here, so subtracting them below
-								// starts clips before a marker and adding them ends clips past the
-								// next one. Together these create the overlap.
-								timecode3 = Timecode.FromSeconds(-this.fi / 2.0);
-								timecode4 = Timecode.FromSeconds(-this.fn / 2.0);
+								// Subtracting the half amounts below starts clips before a marker
+								// and adding them ends clips past the next one. Together these
+								// create the overlap. Seconds mode holds milliseconds (TB).
+								timecode3 = Timecode.FromMilliseconds(this.fi / 2.0);
+								timecode4 = Timecode.FromMilliseconds(this.fn / 2.0);
 							} else {
-								timecode3 = Timecode.FromFrames((long)(-this.fj / 2));
-								timecode4 = Timecode.FromFrames((long)(-this.fo / 2));
+								timecode3 = Timecode.FromFrames((long)(this.fj / 2));
+								timecode4 = Timecode.FromFrames((long)(this.fo / 2));
 							}
 							int num = 0;
 							// There is one slot between each pair of adjacent markers. For

@@ -198,8 +198,8 @@ namespace A
 
 
 		/// <summary>
-		/// Finds the first event on the current track, hands it to GE.GoToEvent unless fg is set, and moves
-		/// the grid's current cell to the row for that track, event and active take.
+		/// Finds the first event on the current track, hands it to GE.GoToEvent unless fg is set, and
+		/// moves the grid's current cell to the row for that track, event and active take.
 		/// </summary>
 		public void UB()
 		{
@@ -524,7 +524,8 @@ namespace A
 		}
 
 		/// <summary>
-		/// Asks only when there are saved positions; the selected index from qg is handed to dw.DeleteSelectedLine.
+		/// Asks only when there are saved positions; the selected index from qg is handed to
+		/// dw.DeleteSelectedLine.
 		/// </summary>
 		private void ZB(object e, System.EventArgs m)
 		{

@@ -548,7 +548,7 @@ namespace A
 					if (forceBackup)
 					{
 						File.Copy(filePath, text);
-						if (this.dx[global::A.IH.A(7461)].Default)
+						if (this.dx[global::A.IH.A(7461)].Default && File.Exists(text2))
 						{
 							File.Copy(text2, text3);
 						}

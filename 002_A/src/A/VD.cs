@@ -102,7 +102,7 @@ namespace A
                 case TD.D:
                     return hms + dec + ((int)(ms - span.TotalMilliseconds)).ToString("000");
                 case TD.E:
-                    return (ms / 1000.0).ToString("N3");
+                    return (ms / 1000.0).ToString("F3");
                 default:
                     return position.ToPositionString();
             }
