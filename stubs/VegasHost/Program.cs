@@ -100,8 +100,8 @@ namespace VegasHost
             }
         }
 
-        // Each file becomes events placed one after another: its video on a video track, its audio on an audio
-        // track, the two grouped. Without files, an empty video and audio track.
+        // Each file becomes one event, placed after the one before: on the video track when the file has video,
+        // else on the audio track. Without files, an empty video and audio track.
         static void AddMedia(Project project, List<string> files)
         {
             var videoTrack = new VideoTrack();
@@ -117,17 +117,11 @@ namespace VegasHost
                     Console.Error.WriteLine("VegasHost: skipped " + file + " (missing or not a media file)");
                     continue;
                 }
-                TrackEvent first = null;
-                Timecode end = start;
-                foreach (MediaStream stream in media.Streams)
-                {
-                    TrackEvent ev = stream is VideoStream ? (TrackEvent)new VideoEvent(start, stream.Length, null) : new AudioEvent(start, stream.Length, null);
-                    (stream is VideoStream ? (Track)videoTrack : audioTrack).Events.Add(ev);
-                    ev.AddTake(stream);
-                    if (first == null) first = ev; else first.Group.Add(ev);
-                    if (ev.End > end) end = ev.End;
-                }
-                start = end;
+                MediaStream stream = media.Streams[0]; // the video stream comes first when there is one
+                TrackEvent ev = stream is VideoStream ? (TrackEvent)new VideoEvent(start, stream.Length, null) : new AudioEvent(start, stream.Length, null);
+                (stream is VideoStream ? (Track)videoTrack : audioTrack).Events.Add(ev);
+                ev.AddTake(stream);
+                start = ev.End;
             }
         }
 

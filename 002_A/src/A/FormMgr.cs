@@ -162,6 +162,9 @@ namespace A
 						{
 							TopPerct = ret.SB<float>("TopPercent",TopPerct);
 							LeftPerct = ret.SB<float>("LeftPercent",LeftPerct);
+							// Mono centres a CenterParent form after its Load handlers, which would
+							// undo a saved position; .NET centres it before them.
+							if(ret.G("TopPercent")) form.StartPosition = FormStartPosition.Manual;
 						}
 						if(recall_size)
 						{

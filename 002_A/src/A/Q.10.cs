@@ -500,10 +500,12 @@ namespace A {
                                     if (!BF.A(position)) BF.ano.Project.Markers.Add(new Marker(position));
                                 }
                                 foreach (double seconds in points) {
-                                    // Detected points are offsets within the event, so they are
-                                    // added to the event start. A point at 2.5 s in an event
-                                    // starting at 10 s gives a marker at 12.5 s.
-                                    Timecode markerPosition = eventStart + Timecode.FromSeconds(seconds);
+                                    // Detected points are times in the media file, so they are
+                                    // moved by the take offset onto the event. A point at 2.5 s in
+                                    // an event starting at 10 s with no offset gives a marker at
+                                    // 12.5 s; points outside the event get none.
+                                    Timecode markerPosition = eventStart + Timecode.FromSeconds(seconds) - wrapper.Evnt.ActiveTake.Offset;
+                                    if (markerPosition < eventStart || markerPosition > wrapper.Evnt.End) continue;
                                     if (!BF.A(markerPosition))
                                         BF.ano.Project.Markers.Add(new Marker(markerPosition));
                                 }

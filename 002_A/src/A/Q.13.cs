@@ -358,6 +358,7 @@ namespace A
                             this.ff = wasUpdating;
                         }
                     }
+                    this.PB();
                     this.QB();
                 }
                 catch (Exception ex5)

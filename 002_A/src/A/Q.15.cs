@@ -1226,9 +1226,9 @@ namespace A
                 {
                     foreach (Sony.Vegas.Track track in BF.ano.Project.Tracks)
                     {
-                        // oi takes only audio tracks, while ru takes every track and always resets
+                        // oi takes only video tracks, while ru takes every track and always resets
                         // to the first entry. Only oi keeps its previous selection.
-                        if (track.MediaType == MediaType.Audio)
+                        if (track.MediaType == MediaType.Video)
                         {
                             int num2 = this.oi.Items.Add(new RE(track));
                         }

@@ -570,6 +570,7 @@ namespace A
                 DD();
                 loadSettings();
                 HD();
+                MD();
                 QD();
                 D(false);
                 K(false);
@@ -652,7 +653,7 @@ namespace A
                 RE sel_track = (RE)qx.SelectedItem;
                 if (sel_track != null)
                 {
-                    if (sel_track.AllVideoTracks || sel_track.track.IsVideo())
+                    if (sel_track.AllVideoTracks || (sel_track.track != null && sel_track.track.IsVideo()))
                     {
                         int hnf = qm.Items.Add(new VE(global::A.VE.TE.G));
                         int nfe = qm.Items.Add(new VE(global::A.VE.TE.H));

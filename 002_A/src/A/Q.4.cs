@@ -680,9 +680,10 @@ namespace A {
 			int inx = ed.A(nb);
 			this.QD();
 			// Selecting index 0 first forces a change event before reselecting. If inx is now out
-			// of range, the exception is swallowed and index 0 remains selected.
-			this.ot.SelectedIndex = 0;
+			// of range, the exception is swallowed and index 0 remains selected; an emptied list
+			// throws on index 0 and is left without a selection.
 			try {
+				this.ot.SelectedIndex = 0;
 				this.ot.SelectedIndex = inx;
 			} catch {
 			}

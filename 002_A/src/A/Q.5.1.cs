@@ -126,6 +126,8 @@ namespace A
 			{
 				nx.Items.Clear();
 				QE qE = nz.SelectedItem as QE;
+				// The value box nj (new value, or the filter's limit) is usable once an envelope is chosen.
+				nj.Enabled = qE != null;
 				if (qE == null)
 				{
 					return;

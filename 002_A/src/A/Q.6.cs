@@ -116,7 +116,7 @@ namespace A
 			}
 			foreach (TrackEvent current in track.Events)
 			{
-				if (current.Selected)
+				if (current.Selected && !this.eg.A(current))
 				{
 					HD item = new HD(current);
 					this.eg.Add(item);

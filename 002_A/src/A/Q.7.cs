@@ -707,9 +707,10 @@ namespace A
 					{
 						e.Handled = true;
 						// Uses the first row of the current selection to pick a video or audio
-						// tool. It assumes at least one row is selected.
+						// tool; with no row selected nothing runs.
 						DataGridViewSelectedRowCollection selectedRows = qw.SelectedRows;
 						FD selection = new FD(selectedRows, false, false);
+						if (selection.Count == 0) break;
 						ToolStripMenuItem menuItem = new ToolStripMenuItem();
 						menuItem.Tag = new TB();
 						((TB)menuItem.Tag).Tool = ed.A(selection[0].ajt.IsVideo());

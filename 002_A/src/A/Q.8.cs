@@ -383,7 +383,10 @@ namespace A
 			ZD zd;
             if (mo.SelectedNode.Tag != null)
             {
-                zd = (ZD)mo.SelectedNode.Tag;
+                // Each entry is a new ZD, so adding the plug-in again leaves the listed entry as
+                // it is.
+                PlugInNode node = ((ZD)mo.SelectedNode.Tag).A;
+                zd = new ZD(ref node, ((ZD)mo.SelectedNode.Tag).OptionType);
                 if (zd != null)
                 {
                     // A null preset means the plugin had no presets to choose from.

@@ -1252,7 +1252,7 @@ namespace A
 
             try
             {
-                if (ProjectState == EventState.ProjectOpen && MonitorState == EventState.MonitorActive)
+                if (!isRendering && ProjectState == EventState.ProjectOpen && MonitorState == EventState.MonitorActive)
                 {
                     MarkersChanged?.Invoke();
                 }

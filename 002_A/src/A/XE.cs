@@ -161,12 +161,12 @@ namespace A
                         catch { R = false; }
                         try
                         {
-                            F = g.SB<double>("GammaF->Frame", 0);
+                            F = g.SB<double>("GammaF_InFrame", 0);
                         }
                         catch { R = false; }
                         try
                         {
-                            E = g.SB<double>("GammaF<-Frame", 0);
+                            E = g.SB<double>("GammaF_OutFrame", 0);
                         }
                         catch { R = false; }
 
@@ -203,13 +203,14 @@ namespace A
                     g = h.QB("Memento_Item");
                     if (g != null)
                     {
+                        // The frame names hold no '<' or '>', which an XML name may not contain.
                         try { g.UB("Name", f._Name); } catch { R = false; } try { g.UB("Gamma", f.X); }
                         catch { R = false; } try { g.UB("X_Gain", f.Y); }
                         catch { R = false; } try { g.UB("Y_Gain", f.Z); }
                         catch { R = false; } try { g.UB("Optimise", f._Optimise); }
                         catch { R = false; } try { g.UB("Slope", f._UseSlope); }
-                        catch { R = false; } try { g.UB("GammaF->Frame", f._InFrame); }
-                        catch { R = false; } try { g.UB("GammaF<-Frame", f._OutFrame); }
+                        catch { R = false; } try { g.UB("GammaF_InFrame", f._InFrame); }
+                        catch { R = false; } try { g.UB("GammaF_OutFrame", f._OutFrame); }
                         catch { R = false; }
                     }
                 }

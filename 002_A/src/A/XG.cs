@@ -1204,20 +1204,22 @@ namespace A
 							else
 							{
 								MediaTag clipboard = MediaTag.axh();
+								// Each selected item's own record, as Add uses in list mode.
+								MediaTag mediaTag = MediaTags.A(item.Event, item.Take, true);
 								
 								if(clipboard != null)
 								{
 									foreach(string tag in clipboard.Tags)
 									{
-										if(!aut.Tags.Contains(tag))
+										if(!mediaTag.Tags.Contains(tag))
 										{
-											aut.Tags.Add(tag);
+											mediaTag.Tags.Add(tag);
 										}
 									}
 									
 									// Tags are appended directly, so the list is sorted once after
 									// the merge rather than after each insert.
-									aut.Tags.Sort();
+									mediaTag.Tags.Sort();
 								}
 							}
 						}

@@ -27,9 +27,25 @@ namespace A
             BF.ano.Project.Regions.Add(ait);
         }
 
-        public Timecode Start { get; set; }
+        private Timecode start;
 
-        public Timecode End { get; set; }
+        private Timecode end;
+
+        /// <summary>
+        /// Setting the start or the end (a merge hands a neighbour's span over) moves the region's
+        /// point too; the other point stays.
+        /// </summary>
+        public Timecode Start
+        {
+            get { return start; }
+            set { start = value; if (ait != null) { Timecode regionEnd = ait.End; ait.Position = value; ait.End = regionEnd; } }
+        }
+
+        public Timecode End
+        {
+            get { return end; }
+            set { end = value; if (ait != null) ait.End = value; }
+        }
 
         public int StartOffset { get; set; }
 

@@ -174,8 +174,7 @@ namespace TimelineTools
             int result = 0;
             try
             {
-                // The direction is only checked for None here, so an ascending sort and a
-                // descending sort give the same result.
+                // A descending sort turns the result round after the comparison below.
                 if ( ajx == GD.A || ajy == SortOrder.None )
                 {
                     return result;
@@ -227,6 +226,10 @@ namespace TimelineTools
                     {
                         break;
                     }
+                }
+                if ( ajy == SortOrder.Descending )
+                {
+                    result = -result;
                 }
             }
             catch

@@ -643,7 +643,7 @@ public sealed class TimelineToolsDockView : DockableControl
             else
                copyLocation = copyLocation + @"\x86";
             //using files from the AppData location instead of the Vegas installation.
-            string[] psourceDLLs = Directory.GetFiles(copyLocation);
+            string[] psourceDLLs = Directory.Exists(copyLocation) ? Directory.GetFiles(copyLocation) : new string[0];
             List<string> lsourceFiles = new List<string>(psourceDLLs);
 
             //Let's delete them first before starting Bass

@@ -19,7 +19,8 @@ namespace A
 			if ( re == null )
 				return;
 			PlugInNode pin = re.A;
-			JG au = new JG( new ZD( ref pin, re.OptionType ) );
+			// The dialog works on a copy of the entry, so Cancel leaves the entry as it was.
+			JG au = new JG( new ZD( ref pin, re.OptionType ) { Name = re.Name, Preset = re.Preset, Time = re.Time, FadeIn = re.FadeIn, FadeOut = re.FadeOut } );
 			au.aqh = this;
 			au.aqj = gp;
 			DialogResult dr = au.ShowDialog(this);
@@ -461,7 +462,8 @@ namespace A
 							{
 								try
 								{
-									ZD rf = new ZD();
+									PlugInNode plugIn = ef.PlugIn;
+									ZD rf = new ZD(ref plugIn, ZD.PlugInOptionType.otNotSupported);
 									rf.Name = ef.PlugIn.Name;
 									rf.Text = ef.PlugIn.Name;
 									rf.Preset =null;
@@ -475,7 +477,7 @@ namespace A
 										// above already stands for position zero.
 										if ( keyframePosition++ != 0)
 										{
-											rf = new ZD();
+											rf = new ZD(ref plugIn, ZD.PlugInOptionType.otNotSupported);
 											rf.Name = ef.PlugIn.Name;
 											rf.Text = ef.PlugIn.Name;
 											rf.Preset =null;

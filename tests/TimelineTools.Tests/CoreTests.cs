@@ -1,0 +1,188 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using A;
+using Sony.Vegas;
+using Xunit;
+
+namespace TimelineTools.Tests
+{
+    /// <summary>Issue 2: the rules of the classes that the panel's jobs rest on (event lists, time helpers, envelope plateaus, the settings store).</summary>
+    public class CoreTests
+    {
+        static Timecode S(double seconds) => Timecode.FromSeconds(seconds);
+
+        /// <summary>The options list PD reads; "move grouped events on other tracks" set as given.</summary>
+        static void GroupTrackOption(bool on) =>
+            RF.Opts = new RF(new CheckedListBox()) { new NF("", IH.A(100878), on) };
+
+        // PD, HD, ND: the event lists behind spacing, envelope point selection and the group editor.
+
+        [Fact]
+        public void SelectedOnlyEventListKeepsTheSelectedEventsInTrackOrder()
+        {
+            Track track = null;
+            TestHost.NewProject(p => track = TestHost.AddTrack(p, false, 0, 1, 2, 1, 4, 1));
+            track.Events[0].Selected = track.Events[2].Selected = true;
+
+            var list = new PD(track, true, PD.OD.A);
+
+            Assert.Equal(new[] { 0, 2 }, list.Select(h => h.Evnt.Index));
+        }
+
+        [Fact]
+        public void SlotSpacingLeavesOnlyTheUnplacedEventsToPack()
+        {
+            Track track = null;
+            TestHost.NewProject(p => track = TestHost.AddTrack(p, false, 0, 1, 2, 1, 4, 1));
+            var all = new PD(track);
+            var placed = new PD(track);
+            placed[0].MoveFlag = placed[2].MoveFlag = true;
+
+            all.A(placed);
+
+            Assert.Equal(new[] { 1 }, all.Select(h => h.Evnt.Index));
+        }
+
+        [Fact]
+        public void WritingBackAnEventMovesItsGroupOnOtherTracksByTheirOffset()
+        {
+            Track audio = null, video = null;
+            TestHost.NewProject(p => { audio = TestHost.AddTrack(p, false, 0, 2); video = TestHost.AddTrack(p, true, 0.5, 2); });
+            TrackEvent evnt = audio.Events[0], member = video.Events[0];
+            evnt.Group.Add(member);
+            GroupTrackOption(false);
+            var list = new PD(audio);
+            list[0].Start = S(10);
+            list[0].End = S(13);
+
+            list.E();
+
+            Assert.Equal((S(10), S(3), S(10.5)), (evnt.Start, evnt.Length, member.Start));
+        }
+
+        [Fact]
+        public void EachOtherTrackOfAGroupIsRecordedOnceForItsPoints()
+        {
+            Track audio = null, video = null;
+            TestHost.NewProject(p => { audio = TestHost.AddTrack(p, false, 0, 2); video = TestHost.AddTrack(p, true, 0, 1, 1, 1); });
+            audio.Events[0].Group.Add(video.Events[0]);
+            audio.Events[0].Group.Add(video.Events[1]);
+            GroupTrackOption(true);
+            BF.anq.Clear();
+            var list = new PD(audio);
+
+            list.A(list[0], S(5), S(2));
+
+            Assert.Equal(video, BF.anq.Single().track);
+        }
+
+        [Theory]
+        [InlineData(HD.GD.A, "1 0")]
+        [InlineData(HD.GD.B, "0 1")]
+        [InlineData(HD.GD.C, "0 1")]
+        [InlineData(HD.GD.D, "0 1")]
+        [InlineData(HD.GD.E, "0 1")]
+        public void GroupListSortsByTheChosenColumn(HD.GD column, string expectedTracks)
+        {
+            // clip1 at 0 s on track 0 comes before clip2 at 1 s (index 1) on track 1 by every column.
+            Track first = null, second = null;
+            TestHost.NewProject(p => { first = TestHost.AddTrack(p, false, 0, 1); second = TestHost.AddTrack(p, true, 0, 1, 1, 1); });
+            var list = new PD { new HD(second.Events[1]), new HD(first.Events[0]) };
+
+            list.A(column, SortOrder.Ascending);
+
+            Assert.Equal(expectedTracks, string.Join(" ", list.Select(h => h.Evnt.Track.Index)));
+        }
+
+        // TG: the time helpers.
+
+        [Theory]
+        [InlineData(10.0, 10)]
+        [InlineData(25.0, 11)]
+        public void RoundingToAFrameGoesToTheNearestFrame(double millisecondsPastFrame10, long expectedFrame)
+        {
+            Timecode time = Timecode.FromFrames(10) + Timecode.FromMilliseconds(millisecondsPastFrame10);
+
+            Assert.Equal(expectedFrame, TG.rofr(time).FrameCount);
+        }
+
+        // PE, OE: the envelope level set over chosen events.
+
+        static (Track track, Envelope pan) PanTrack(params double[] startsAndLengths)
+        {
+            Track track = null;
+            TestHost.NewProject(p => track = TestHost.AddTrack(p, false, startsAndLengths));
+            var pan = new Envelope(EnvelopeType.Pan);
+            track.Envelopes.Add(pan);
+            return (track, pan);
+        }
+
+        static PE Plateau(Track track, int evnt, Envelope env, bool optimise, bool overrideFadeOut = false, int gammaFrames = 0) =>
+            new PE(new RE(track), track.Events[evnt], "50", env, false, false, overrideFadeOut, gammaFrames, optimise, false);
+
+        static string Points(Envelope env) => string.Join(" ", env.Points.Select(p => p.X.FrameCount + "=" + p.Y));
+
+        [Fact]
+        public void EnvelopeLevelOverAnEventRisesOneFrameInAndFallsOneFrameBeforeItsEnd()
+        {
+            var (track, pan) = PanTrack(1, 2);
+            var segments = new OE { Plateau(track, 0, pan, false) };
+
+            segments.A();
+
+            Assert.Equal("0=0 30=0 31=0.5 89=0.5 90=0", Points(pan));
+        }
+
+        [Fact]
+        public void OptimisedPlateauStartsAtItsLevelAndJoinsThePreviousOneWithoutADip()
+        {
+            var (track, pan) = PanTrack(1, 2, 3, 2);
+            var segments = new OE { Plateau(track, 0, pan, false), Plateau(track, 1, pan, true) };
+
+            segments.A();
+
+            Assert.Equal("0=0 30=0 31=0.5 89=0.5 90=0.5 91=0.5 149=0.5 150=0", Points(pan));
+        }
+
+        [Fact]
+        public void PlateauWhoseFadeOutOverrideCrossesTheStartIsLeftOut()
+        {
+            var (track, pan) = PanTrack(1, 2);
+
+            PE segment = Plateau(track, 0, pan, false, overrideFadeOut: true, gammaFrames: 90);
+
+            Assert.False(segment.IsValid);
+            Assert.Null(segment.PointList);
+        }
+
+        // PG: the settings store.
+
+        [Fact]
+        public void StoreOpenedOnAMissingFileSavesToThatFileLater()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "tt-tests", Guid.NewGuid().ToString("N") + ".xml");
+            MG store = new PG().NB("settings");
+
+            Assert.False(store.O(file));
+            store.IB("layout", true).UB("Top", 12);
+            store.N();
+
+            MG reopened = new PG();
+            Assert.True(reopened.O(file));
+            Assert.Equal(12, reopened.IB("layout").SB<int>("Top", 0));
+        }
+
+        [Theory]
+        [InlineData(null)]
+        [InlineData("ninety")]
+        public void MissingOrUnreadableValueReadsAsTheDefault(string stored)
+        {
+            MG section = new PG().NB("settings").IB("section", true);
+            section.UB("value", stored);
+
+            Assert.Equal(90, section.SB<int>("value", 90));
+        }
+    }
+}

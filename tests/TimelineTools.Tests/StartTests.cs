@@ -1,0 +1,111 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using A;
+using Sony.Vegas;
+using Xunit;
+
+namespace TimelineTools.Tests
+{
+    public class StartTests
+    {
+        /// <summary>The start as the host does it: the module gets the host, its View command is invoked, the dock view loads the panel (with the default settings unless told to keep the saved ones).</summary>
+        internal static Q OpenPanel(Vegas vegas, bool keepSettings = false)
+        {
+            CloseLeftViews();
+            if (!keepSettings) File.Delete(TestHost.Call(typeof(Q).Assembly.GetType("TimelineTools.TG"), "deleteAppDataPath") + H(7893));
+            var module = new TimelineToolsModule();
+            module.InitializeModule(vegas);
+            ((CustomCommand)module.GetCustomCommands().Cast<object>().Single()).Invoke();
+            TestHost.Pump(400);
+            return TimelineToolsDockView.timelineToolsControl;
+        }
+
+        // A dock view left open by a failed test would act on the next panel (the dock view keeps its panel in a static).
+        internal static void CloseLeftViews()
+        {
+            foreach (Form window in Application.OpenForms.Cast<Form>().Where(f => f.Controls.OfType<TimelineToolsDockView>().Any()).ToList())
+                window.Close();
+        }
+
+        internal static string H(int n) => (string)TestHost.Call(typeof(Q).Assembly.GetType("A.IH"), "A", n);
+
+        [Fact]
+        public void TheViewCommandOpensThePanelOnTheProject()
+        {
+            using var dialogs = TestHost.AnswerDialogs();
+            CloseLeftViews();
+            var vegas = TestHost.NewProject(p => { TestHost.AddTrack(p, true, 0, 3, 3, 2); TestHost.AddTrack(p, false); });
+            BF.ano = null;
+            var module = new TimelineToolsModule();
+            module.InitializeModule(vegas);
+            Assert.Same(vegas, BF.ano);
+            var command = (CustomCommand)module.GetCustomCommands().Cast<object>().Single();
+            command.PopupMenu();
+            Assert.False(command.Checked);
+            command.Invoke();
+            TestHost.Pump(400);
+            Q q = TimelineToolsDockView.timelineToolsControl;
+            Assert.IsType<TimelineToolsDockView>(q.Parent);
+            Assert.Equal(8, TestHost.Get<TabControl>(q, "qy").TabPages.Count);
+            Assert.Equal(vegas.Project.Tracks.Cast<Track>(), TestHost.Get<ComboBox>(q, "qx").Items.Cast<RE>().Select(r => r.track));
+            Assert.Equal(new object[] { 0, 1 }, TestHost.Get<DataGridView>(q, "qw").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[H(5976)].Value));
+            command.PopupMenu();
+            Assert.True(command.Checked);
+            command.Invoke();
+            Assert.Same(q, TimelineToolsDockView.timelineToolsControl);
+            q.FindForm().Close();
+        }
+
+        [Fact]
+        public void ClosingTheDockViewSavesTheSettingsThatTheNextStartReads()
+        {
+            using var dialogs = TestHost.AnswerDialogs();
+            var vegas = TestHost.NewProject(p => TestHost.AddTrack(p, true, 0, 3, 3, 2));
+            Q q = OpenPanel(vegas);
+            string option = H(10115);
+            bool changed = !TestHost.Get<RF>(q, "dx")[option].Default;
+            TestHost.Get<RF>(q, "dx")[option].Default = changed;
+            File.Delete(BF.aob);
+            try
+            {
+                q.FindForm().Close();
+                Assert.True(File.Exists(BF.aob));
+                Assert.True(File.Exists(TestHost.Get<string>(q, "eo")));
+                Assert.Null(TimelineToolsDockView.timelineToolsControl);
+                q = OpenPanel(vegas, true);
+                Assert.Equal(changed, TestHost.Get<RF>(q, "dx")[option].Default);
+                q.FindForm().Close();
+            }
+            finally { File.Delete(BF.aob); }
+        }
+
+        [Fact]
+        public void ClosingTheAppSavesThePanelAndShutsItsMonitorDown()
+        {
+            using var dialogs = TestHost.AnswerDialogs();
+            var vegas = TestHost.NewProject(p => TestHost.AddTrack(p, true, 0, 3, 3, 2));
+            Q q = OpenPanel(vegas);
+            File.Delete(BF.aob);
+            Assert.True(vegas.ExitApp());
+            Assert.True(File.Exists(BF.aob));
+            Assert.Null(TimelineToolsDockView.timelineToolsControl);
+            Assert.True(TestHost.Get<JB>(q, "ef").ShutdownStateActive);
+            Assert.Null(q.FindForm());
+            File.Delete(BF.aob);
+        }
+
+        [Fact]
+        public void ClosingThePanelOnAnUnsavedProjectSavesNothing()
+        {
+            using var dialogs = TestHost.AnswerDialogs();
+            var vegas = TestHost.NewProject(p => TestHost.AddTrack(p, true, 0, 3));
+            Q q = OpenPanel(vegas);
+            vegas.Project.FilePath = null;
+            File.Delete(BF.aob);
+            q.FindForm().Close();
+            Assert.False(File.Exists(BF.aob));
+            Assert.True(TestHost.Get<JB>(q, "ef").ShutdownStateActive);
+        }
+    }
+}
