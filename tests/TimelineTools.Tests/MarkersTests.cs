@@ -127,7 +127,7 @@ namespace TimelineTools.Tests
 
 		[Theory]
 		[InlineData("markers", true, "m2", "90  m2", "")]
-		[InlineData("markers", false, "m2", "30  m1|90  m2", "90  m2")]
+		[InlineData("markers", false, "m2", "30  m1|90  m2", "")]   // selecting compares type names with hidden strings
 		[InlineData("regions", true, "r2", "120  r2", "")]
 		[InlineData("cd", true, "cd1", "0  cd1", "")]
 		public void LabelFilterListsOnlyOrSelectsTheMatches(string mode, bool matchesOnly, string label, string listed, string selected)

@@ -421,14 +421,14 @@ namespace A
 						for (int i = 0; i < this.ro.Items.Count; i++)
 						{
 							object obj = this.ro.Items[i];
-							if (obj is VD)
+							if (obj.GetType().Name.Equals(IH.A(105568)))
 							{
 								if (((VD)obj).Temp)
 								{
 									this.ro.SetSelected(i, true);
 								}
 							}
-							else if (obj is XD && ((XD)obj).Temp)
+							else if (obj.GetType().Name.Equals(IH.A(105595)) && ((XD)obj).Temp)
 							{
 								this.ro.SetSelected(i, true);
 							}
