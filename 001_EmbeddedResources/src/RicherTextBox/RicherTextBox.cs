@@ -117,20 +117,6 @@ namespace RicherTextBox
         }
 
         /// <summary>
-        /// Shows or hides the toolbar items of the given groups.
-        /// </summary>
-        public void SetToolStripGroupsVisible(RicherTextBoxToolStripGroups groups, bool visible)
-        {
-            foreach (ToolStripItem item in tsMain.Items)
-            {
-                if ((groups & (RicherTextBoxToolStripGroups)item.Tag) != 0)
-                {
-                    item.Available = visible;
-                }
-            }
-        }
-
-        /// <summary>
         /// Shows or hides every toolbar, group, button and separator.
         /// </summary>
         public bool AllControlsEnabled
