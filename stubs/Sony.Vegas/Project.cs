@@ -18,6 +18,8 @@ namespace Sony.Vegas
             CDTracks = new CDTracks(this);
             CDIndices = new CDIndices(this);
             MediaPool = new MediaPool(this);
+            // Every project has its master audio bus, as in the host.
+            BusTracks.Add(new BusTrack(MediaType.Audio, "Master"));
         }
 
         public string FilePath { get; set; }

@@ -72,8 +72,7 @@ namespace TimelineTools.Tests
             ((VideoEvent)v.Events[1]).Effects.AddEffect(fx.GetChildByName("Gaussian Blur"));
             v.Events[1].FadeIn.Transition = new Effect(fx.GetChildByName("Crossfade"));
             a.Effects.AddEffect(fx.GetChildByName("Reverb"));
-            var bus = new BusTrack(MediaType.Audio, "Master");
-            vegas.Project.BusTracks.Add(bus);
+            BusTrack bus = vegas.Project.BusTracks[0];
             bus.Effects.AddEffect(fx.GetChildByName("Compressor"));
             return vegas;
         }

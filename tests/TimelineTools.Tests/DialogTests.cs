@@ -116,7 +116,7 @@ namespace TimelineTools.Tests
             }
         }
 
-        [Fact(Skip = "Hangs in the whole suite's run (a modal dialog inside KG's modal loop is not answered); passes alone")]
+        [Fact]
         public void CustomPixelAspectRatioIsAskedForInTheInputDialog()
         {
             using (var panel = new Panel(p => TestHost.AddTrack(p, true, 0, 2)))
@@ -431,8 +431,7 @@ namespace TimelineTools.Tests
             using (var panel = new Panel(p =>
             {
                 TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1);
-                var bus = new BusTrack(MediaType.Audio, "Bus A");
-                p.BusTracks.Add(bus);
+                BusTrack bus = p.BusTracks[0];
                 var volume = new Envelope(EnvelopeType.Volume);
                 bus.Envelopes.Add(volume);
                 volume.Points.Add(new EnvelopePoint(Timecode.FromSeconds(1), 0.5));

@@ -18,8 +18,7 @@ namespace TimelineTools.Tests
 			pan.Points.Add(new EnvelopePoint(Timecode.FromSeconds(1), 0.5));
 			pan.Points.Add(new EnvelopePoint(Timecode.FromSeconds(3), -0.5));
 			pan.Points.Add(new EnvelopePoint(Timecode.FromSeconds(5.5), 0.25));
-			var bus = new BusTrack(MediaType.Audio, "Master");
-			p.BusTracks.Add(bus);
+			BusTrack bus = p.BusTracks[0];
 			bus.Envelopes.Add(new Envelope(EnvelopeType.Pan));
 			bus.Envelopes[0].Points.Add(new EnvelopePoint(Timecode.FromSeconds(5.5), 0.3));
 		}

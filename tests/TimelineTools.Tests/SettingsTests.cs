@@ -130,6 +130,8 @@ namespace TimelineTools.Tests
 
                 var again = OpenPanel(host);
                 Assert.Equal(moved, EditNote(again));
+                // Left Ctrl and W held while the form opens skip the restore.
+                using (TestHost.HoldKeys("Control_L", "w")) Assert.NotEqual(moved, EditNote(again));
                 ClosePanel(again);
             }
         }

@@ -55,6 +55,7 @@ namespace RicherTextBox
             foreach (FontFamily family in FontFamily.Families)
             {
                 tscmbFont.Items.Add(family.Name);
+                family.Dispose();
             }
             tscmbFont.SelectedIndexChanged += delegate { ChangeFont(tscmbFont.SelectedItem as string, 0f); };
             tscmbFontSize = Add(new ToolStripComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 45 }, RicherTextBoxToolStripGroups.FontNameAndSize);
@@ -99,6 +100,11 @@ namespace RicherTextBox
                 tstxtReplace,
                 new ToolStripButton("Replace", null, delegate { Replace(); }),
             });
+
+            // Under Mono a tool-strip host that was never disposed disposes its control from the finalizer
+            // thread, off the UI thread; these hosts are disposed with their toolbars instead.
+            foreach (ToolStripItem host in new ToolStripItem[] { tscmbFont, tscmbFontSize, tstxtSearch, tstxtReplace })
+                GC.SuppressFinalize(host);
 
             rtbDocument.Dock = DockStyle.Fill;
             rtbDocument.HideSelection = false;

@@ -1,0 +1,46 @@
+/* Stand-in for the one user32.dll call that reads the keyboard, GetAsyncKeyState, which Mono has no
+ * entry for. Written from its callers (TG.KeyPress): it answers 0x8000 while the key is held, else 0,
+ * from the X server's keymap. Only the keys the callers ask for are known: Shift, Ctrl and their left
+ * and right forms, and the letters; any other key, or no X display, reads as not held.
+ * 002_A/App.config maps user32.dll's GetAsyncKeyState here under Mono. */
+#include <pthread.h>
+#include <X11/Xlib.h>
+#include <X11/keysym.h>
+
+static Display *display;
+static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
+
+/* 1 when the key of this symbol is down in the 256-bit keymap. */
+static int down(const char keys[32], KeySym symbol)
+{
+	KeyCode code = XKeysymToKeycode(display, symbol);
+	return code != 0 && (keys[code / 8] & (1 << (code % 8))) != 0;
+}
+
+unsigned short GetAsyncKeyState(int vKey)
+{
+	char keys[32];
+	int held = 0;
+	pthread_mutex_lock(&lock);
+	if (display == NULL)
+		display = XOpenDisplay(NULL);
+	if (display != NULL) {
+		XQueryKeymap(display, keys);
+		if (vKey >= 'A' && vKey <= 'Z')
+			held = down(keys, XK_a + (vKey - 'A'));
+		else if (vKey == 0x10) /* Shift, either side */
+			held = down(keys, XK_Shift_L) || down(keys, XK_Shift_R);
+		else if (vKey == 0x11) /* Ctrl, either side */
+			held = down(keys, XK_Control_L) || down(keys, XK_Control_R);
+		else if (vKey == 0xA0)
+			held = down(keys, XK_Shift_L);
+		else if (vKey == 0xA1)
+			held = down(keys, XK_Shift_R);
+		else if (vKey == 0xA2)
+			held = down(keys, XK_Control_L);
+		else if (vKey == 0xA3)
+			held = down(keys, XK_Control_R);
+	}
+	pthread_mutex_unlock(&lock);
+	return held ? 0x8000 : 0;
+}
