@@ -226,6 +226,9 @@ namespace TimelineTools.Tests
                 p.Option(10115, true);
                 p.SelectRows(1, 2);
                 Assert.Equal(new[] { false, false, false }, p.Selected(1));
+                // While Shift is held the user may still be extending the selection: the timeline waits.
+                using (TestHost.HoldKeys("Shift_L")) TestHost.Pump(800);
+                Assert.Equal(new[] { false, false, false }, p.Selected(1));
                 TestHost.Pump(800);
                 Assert.Equal(new[] { false, true, true }, p.Selected(1));
                 p.Cursor = 1.5;
@@ -272,17 +275,20 @@ namespace TimelineTools.Tests
             }
         }
 
-        [Fact]
-        public void ClickOnAnInactiveTakeInPreviewModeMakesItActiveForFourSeconds()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void ClickOnAnInactiveTakeInPreviewModeOrWithCtrlMakesItActiveForFourSeconds(bool ctrl)
         {
             using (var p = new DockedPanel(pr => { Track t = DockedPanel.AddTrack(pr, true, 0, 2, 3, 1); t.Events[0].AddTake(t.Events[1].ActiveTake.MediaStream, false, "alt"); }))
             {
                 p.Option(6512, true);
-                p.Option(6537, true);
+                p.Option(6537, !ctrl);
                 TrackEvent ev = p.Track(0).Events[0];
                 string first = ev.ActiveTake.Name;
                 var cell = p.Grid.GetCellDisplayRectangle(p.Grid.Columns[A.IH.A(5987)].Index, 1, false);
-                TestHost.Call(p.Q, "EventsGrid_MouseDown", p.Grid, new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0));
+                using (TestHost.HoldKeys(ctrl ? new[] { "Control_L" } : new string[0]))
+                    TestHost.Call(p.Q, "EventsGrid_MouseDown", p.Grid, new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0));
                 Assert.Equal("alt", ev.ActiveTake.Name);
                 TestHost.Pump(4500);
                 Assert.Equal(first, ev.ActiveTake.Name);

@@ -192,6 +192,32 @@ namespace TimelineTools.Tests
         }
 
         [Fact]
+        public void SilencesToRegions_WithShiftHeld_RunsTheArgumentLineAsEditedAndShowsTheLog()
+        {
+            using (var panel = new Panel((p, folder) => SilentClips(p, folder, 0)))
+            {
+                panel.SelectRows(0);
+                A.Z z = panel.OpenSilenceForm();
+                string media = panel.Vegas.Project.Tracks[0].Events[0].ActiveTake.MediaPath, shown = null;
+                using (TestHost.HoldKeys("Shift_L"))
+                using (new OnOpen<A.InputDialog>(input =>
+                {
+                    var line = Field<TextBox>(input, "answerTextBox");
+                    shown = line.Text;
+                    line.Text = "-i \"" + media + "\" -af silencedetect=n=-50dB:d=0.5 -f null -";
+                    Click(input, "okButton");
+                }))
+                    Click(z, "analyzeButton");
+
+                Assert.StartsWith("-i \"" + media + "\"", shown);
+                // The silence from 1 s to 2 s ends the first region; Shift still held opened the log window.
+                Assert.Equal("#1 0-2000", Regions(panel.Vegas)[0]);
+                Assert.True(A.BF.ann.Visible);
+                A.BF.ann.Close();
+            }
+        }
+
+        [Fact]
         public void SilenceRegions_NudgeMergeAndDelete_EditTheProjectsRegions()
         {
             using (var panel = new Panel((p, folder) => SilentClips(p, folder, 0, 4)))

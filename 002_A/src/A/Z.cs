@@ -399,6 +399,11 @@ namespace A {
 		private void Log( string msg ) {
 			if( this.debugOutput ) {
 				try {
+					// The worker thread logs too: its lines reach the window on the window's own thread.
+					if( this.debugWindow.InvokeRequired ) {
+						this.debugWindow.BeginInvoke( ( MethodInvoker ) ( () => this.Log( msg ) ) );
+						return;
+					}
 					this.debugWindow.RichText.Text += msg;
 				}
 				catch {
