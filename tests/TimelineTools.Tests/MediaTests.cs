@@ -218,6 +218,19 @@ namespace TimelineTools.Tests
         }
 
         [Fact]
+        public void SilencesToRegions_WithLeftCtrlAndXHeld_StopsReadingAfterTheFirstLine()
+        {
+            using (var panel = new Panel((p, folder) => SilentClips(p, folder, 0)))
+            {
+                panel.SelectRows(0);
+                A.Z z = panel.OpenSilenceForm();
+                using (TestHost.HoldKeys("Control_L", "x")) Click(z, "analyzeButton");
+                Assert.Single(Field<StringBuilder>(z, "stringBuilder").ToString().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
+                Assert.Equal(new[] { "#1 0-4000" }, Regions(panel.Vegas));
+            }
+        }
+
+        [Fact]
         public void SilenceRegions_NudgeMergeAndDelete_EditTheProjectsRegions()
         {
             using (var panel = new Panel((p, folder) => SilentClips(p, folder, 0, 4)))
