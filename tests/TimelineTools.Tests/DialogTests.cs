@@ -180,6 +180,24 @@ namespace TimelineTools.Tests
             }
         }
 
+        // The Reverse button is hidden in the designer; its handler runs as a click would run it.
+        [Fact]
+        public void ClipListEditorReversesTheSelectedRun()
+        {
+            using (var panel = new Panel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1)))
+            {
+                PD list = EditClipList(panel, (sg, grid) =>
+                {
+                    grid.ClearSelection();
+                    grid.Rows[1].Selected = true;
+                    grid.Rows[2].Selected = true;
+                    TestHost.Call(sg, "ReverseButton_Click", null, EventArgs.Empty);
+                    Click(sg, "okButton");
+                });
+                Assert.Equal(new[] { 0, 2, 1 }, list.Select(h => h.Evnt.Index));
+            }
+        }
+
         [Fact]
         public void ClipListEditorClearsTheList()
         {
