@@ -18,14 +18,7 @@ namespace TimelineTools.Tests
             string folder = Path.Combine(Path.GetTempPath(), "tt-tests", Guid.NewGuid().ToString("N"), "appdata");
             Directory.CreateDirectory(folder);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", folder);
-            return new Restore(() => Environment.SetEnvironmentVariable("XDG_DATA_HOME", old));
-        }
-
-        sealed class Restore : IDisposable
-        {
-            readonly Action undo;
-            public Restore(Action undo) { this.undo = undo; }
-            public void Dispose() { undo(); }
+            return new TestHost.Restore(() => Environment.SetEnvironmentVariable("XDG_DATA_HOME", old));
         }
 
         /// <summary>The panel as the host starts it: built, docked, loaded (OnLoaded).</summary>
