@@ -1,8 +1,10 @@
-/* Stand-in for the one user32.dll call that reads the keyboard, GetAsyncKeyState, which Mono has no
- * entry for. Written from its callers (TG.KeyPress): it answers 0x8000 while the key is held, else 0,
- * from the X server's keymap. Only the keys the callers ask for are known: Shift, Ctrl and their left
- * and right forms, and the letters; any other key, or no X display, reads as not held.
- * 002_A/App.config maps user32.dll's GetAsyncKeyState here under Mono. */
+/* Stand-in for the user32.dll calls that Mono has no entry for, written from their callers;
+ * 002_A/App.config maps them here under Mono.
+ * GetAsyncKeyState (TG.KeyPress) answers 0x8000 while the key is held, else 0, from the X server's
+ * keymap. Only the keys the callers ask for are known: Shift, Ctrl and their left and right forms, and
+ * the letters; any other key, or no X display, reads as not held.
+ * GetFocus and SetFocus (BF, around the auto-backup) know no Win32 windows: no window has the focus,
+ * and SetFocus moves nothing and hands back what it is given. */
 #include <pthread.h>
 #include <X11/Xlib.h>
 #include <X11/keysym.h>
@@ -43,4 +45,14 @@ unsigned short GetAsyncKeyState(int vKey)
 	}
 	pthread_mutex_unlock(&lock);
 	return held ? 0x8000 : 0;
+}
+
+void *GetFocus(void)
+{
+	return NULL;
+}
+
+void *SetFocus(void *window)
+{
+	return window;
 }

@@ -26,12 +26,7 @@ namespace TimelineTools.Tests
         A.Q Panel()
         {
             form = new Form();
-            var q = new A.Q();
-            form.Controls.Add(q);
-            form.Show();
-            q.A(EventArgs.Empty);
-            TestHost.Pump(300);
-            return q;
+            return TestHost.ShowPanel(form);
         }
 
         // A string of the extension's string table (placeholders in this build).

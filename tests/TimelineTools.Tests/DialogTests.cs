@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Sony.Vegas;
 using Xunit;
@@ -22,11 +21,7 @@ namespace TimelineTools.Tests
             public Panel(Action<Project> build)
             {
                 Vegas = TestHost.NewProject(build);
-                Q = new A.Q { Dock = DockStyle.Fill };
-                form.Controls.Add(Q);
-                form.Show();
-                Q.A(EventArgs.Empty);
-                TestHost.Pump(300);
+                Q = TestHost.ShowPanel(form);
             }
 
             public DataGridView Grid => TestHost.Get<DataGridView>(Q, "qw");
@@ -42,43 +37,6 @@ namespace TimelineTools.Tests
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().Except(before).Reverse().ToList()) f.Close();
                 form.Dispose();
-            }
-        }
-
-        /// <summary>While it lives, runs act on the first form of type T that shows from now on (inside its modal loop); act must close it, else it is closed after 3 s and the test fails.</summary>
-        sealed class OnOpen<T> : IDisposable where T : Form
-        {
-            readonly Timer timer = new Timer { Interval = 50 };
-            Exception error;
-            T form;
-            DateTime acted;
-
-            public OnOpen(Action<T> act)
-            {
-                var known = Application.OpenForms.OfType<T>().ToList();
-                timer.Tick += (s, e) =>
-                {
-                    if (form != null)
-                    {
-                        if (form.Visible && DateTime.Now > acted.AddSeconds(3)) { timer.Stop(); error = error ?? new Exception(typeof(T).Name + " was left open"); form.Close(); }
-                        return;
-                    }
-                    form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !known.Contains(f));
-                    if (form == null) return;
-                    timer.Stop();
-                    try { act(form); }
-                    catch (Exception ex) { error = ex; form.Close(); }
-                    acted = DateTime.Now;
-                    timer.Start();
-                };
-                timer.Start();
-            }
-
-            public void Dispose()
-            {
-                timer.Dispose();
-                if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
-                Assert.True(form != null, typeof(T).Name + " did not open");
             }
         }
 

@@ -23,11 +23,7 @@ namespace TimelineTools.Tests
         {
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", settingsHome ?? Path.Combine(Path.GetTempPath(), "tt-t6", Guid.NewGuid().ToString("N")));
             Vegas = TestHost.NewProject(build);
-            Q = new A.Q { Dock = DockStyle.Fill };
-            form.Controls.Add(Q);
-            form.Show();
-            Q.A(EventArgs.Empty);
-            TestHost.Pump(300);
+            Q = TestHost.ShowPanel(form);
         }
 
         // A track of events (start, length in seconds) whose media files t<track>e<event> exist in the project folder.

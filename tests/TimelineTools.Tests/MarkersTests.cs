@@ -17,10 +17,7 @@ namespace TimelineTools.Tests
 		public PagePanel(string page, Action<Project> build)
 		{
 			Vegas = TestHost.NewProject(build);
-			Q = new A.Q { Dock = DockStyle.Fill };
-			form.Controls.Add(Q);
-			form.Show();
-			Q.A(EventArgs.Empty);
+			Q = TestHost.ShowPanel(form, 0);
 			Get<TabControl>("qy").SelectedTab = Get<TabPage>(page);
 			TestHost.Pump(100);
 		}

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -35,11 +34,7 @@ namespace TimelineTools.Tests
                 Vegas = TestHost.NewProject(p => { folder = Path.GetDirectoryName(p.FilePath); build?.Invoke(p, folder); });
                 Folder = folder;
                 Environment.CurrentDirectory = Folder;
-                Q = new A.Q { Dock = DockStyle.Fill };
-                form.Controls.Add(Q);
-                form.Show();
-                Q.A(EventArgs.Empty);
-                TestHost.Pump(300);
+                Q = TestHost.ShowPanel(form);
             }
 
             public DataGridView Grid => TestHost.Get<DataGridView>(Q, "qw");
@@ -67,35 +62,6 @@ namespace TimelineTools.Tests
                 form.Close();
                 form.Dispose();
                 Environment.CurrentDirectory = workingFolder;
-            }
-        }
-
-        /// <summary>While it lives, runs act on the first visible form of type T (inside its modal loop).</summary>
-        sealed class OnOpen<T> : IDisposable where T : Form
-        {
-            readonly Timer timer = new Timer { Interval = 50 };
-            Exception error;
-            bool ran;
-
-            public OnOpen(Action<T> act)
-            {
-                timer.Tick += (s, e) =>
-                {
-                    T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                    if (form == null) return;
-                    timer.Stop();
-                    ran = true;
-                    try { act(form); }
-                    catch (Exception ex) { error = ex; form.Close(); }
-                };
-                timer.Start();
-            }
-
-            public void Dispose()
-            {
-                timer.Dispose();
-                if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
-                Assert.True(ran, typeof(T).Name + " did not open");
             }
         }
 

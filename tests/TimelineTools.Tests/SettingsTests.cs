@@ -24,12 +24,8 @@ namespace TimelineTools.Tests
         /// <summary>The panel as the host starts it: built, docked, loaded (OnLoaded).</summary>
         static A.Q OpenPanel(Form host)
         {
-            var q = new A.Q();
             host.Controls.Clear();
-            host.Controls.Add(q);
-            q.A(EventArgs.Empty);
-            TestHost.Pump(600);   // the monitor's first events fill the grid
-            return q;
+            return TestHost.ShowPanel(host, 600);   // the monitor's first events fill the grid
         }
 
         /// <summary>The view closing as the host closes it (OnAppWindowClosed), which saves both settings files.</summary>

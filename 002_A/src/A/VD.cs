@@ -62,18 +62,11 @@ namespace A
 
         public string ExportName { get { return A(Position, _format); } }
 
-        public string DisplayText
-        {
-            get
-            {
-                string label = string.IsNullOrEmpty(_marker.Label) ? "" : _marker.Label;
-                return (_labelFirst ? label + "  " + ExportName : ExportName + "  " + label).Trim();
-            }
-        }
+        public string DisplayText { get { return ListLine(_marker.Label, ExportName, _labelFirst); } }
 
         #endregion Properties
 
-        #region Methods (4)
+        #region Methods (5)
 
         public override string ToString()
         {
@@ -106,6 +99,15 @@ namespace A
                 default:
                     return position.ToPositionString();
             }
+        }
+
+        /// <summary>
+        /// A list line: the label before or after the time text.
+        /// </summary>
+        public static string ListLine(string label, string time, bool labelFirst)
+        {
+            label = label ?? "";
+            return (labelFirst ? label + "  " + time : time + "  " + label).Trim();
         }
 
         /// <summary>

@@ -78,14 +78,7 @@ namespace A
             }
         }
 
-        public string DisplayText
-        {
-            get
-            {
-                string label = string.IsNullOrEmpty(_region.Label) ? "" : _region.Label;
-                return (_labelFirst ? label + "  " + ExportName : ExportName + "  " + label).Trim();
-            }
-        }
+        public string DisplayText { get { return VD.ListLine(_region.Label, ExportName, _labelFirst); } }
 
         #endregion Properties
 
