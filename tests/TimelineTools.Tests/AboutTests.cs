@@ -93,8 +93,8 @@ namespace TimelineTools.Tests
             using (Dialogs(f =>
             {
                 if (!(f is FeedbackForm)) { f.Close(); return; }
-                C<TextBox>(f, "emailTextBox").Text = "user@example.org";
-                C<Button>(f, "sendButton").PerformClick();
+                TestHost.Get<TextBox>(f, "emailTextBox").Text = "user@example.org";
+                TestHost.Get<Button>(f, "sendButton").PerformClick();
             }))
                 TestHost.Call(F<LinkLabel>(q, "ku"), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(null));
             string mail = Mail(outbox);
@@ -156,9 +156,9 @@ namespace TimelineTools.Tests
             string report = Path.ChangeExtension(vegas.Project.FilePath, "rtf"), record = Programs(H(137667));
             using (Dialogs(f =>
             {
-                C<RadioButton>(f, kind).Checked = true;
-                C<TextBox>(f, "pathTextBox").Text = report;
-                C<Button>(f, "okButton").PerformClick();
+                TestHost.Get<RadioButton>(f, kind).Checked = true;
+                TestHost.Get<TextBox>(f, "pathTextBox").Text = report;
+                TestHost.Get<Button>(f, "okButton").PerformClick();
             }))
                 N<ToolStripMenuItem>(q, "toolStripMenuItem28").PerformClick();
             Assert.Contains("Gaussian Blur", new RichTextBox { Rtf = File.ReadAllText(report) }.Text);

@@ -30,7 +30,6 @@ namespace TimelineTools.Tests
         }
 
         // A string of the extension's string table (placeholders in this build).
-        static string S(int n) => (string)TestHost.Call(typeof(A.BF).Assembly.GetType("A.IH"), "A", n);
 
         // Runs the handler a control is wired to, chosen by its exact argument type.
         static void On(A.Q q, string handler, object sender, EventArgs e)
@@ -54,7 +53,7 @@ namespace TimelineTools.Tests
 
         // The event numbers of the grid's rows, in row order.
         static string Rows(A.Q q) =>
-            string.Join(",", TestHost.Get<DataGridView>(q, "qw").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[S(5976)].Value));
+            string.Join(",", TestHost.Get<DataGridView>(q, "qw").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[A.IH.A(5976)].Value));
 
         static Vegas EffectsProject()
         {
@@ -98,7 +97,7 @@ namespace TimelineTools.Tests
             EffectsProject();
             string text = ReadRtf(Report(Panel(), true));
             string[] names = { "Brightness and Contrast", "Color Balance", "Compressor", "Crossfade", "Gaussian Blur", "Reverb" };
-            string separator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator + S(10258);
+            string separator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator + A.IH.A(10258);
             for (int i = 0; i < names.Length; i++)
             {
                 Assert.Contains((i + 1) + separator + names[i], text);
@@ -122,9 +121,9 @@ namespace TimelineTools.Tests
             TestHost.Get<TextBox>(q, "sk").Text = "abc";
             On(q, "HB", q, EventArgs.Empty);
             On(q, "IB", q, EventArgs.Empty);
-            string log = File.ReadAllText(A.BF.aoa + S(22475));
+            string log = File.ReadAllText(A.BF.aoa + A.IH.A(22475));
             Assert.Contains("Double.Parse", log);
-            Assert.True(log.IndexOf(S(11482)) >= 0 && log.IndexOf(S(11482)) < log.IndexOf(S(11559)));
+            Assert.True(log.IndexOf(A.IH.A(11482)) >= 0 && log.IndexOf(A.IH.A(11482)) < log.IndexOf(A.IH.A(11559)));
         }
 
         [Theory]
@@ -143,9 +142,9 @@ namespace TimelineTools.Tests
             Assert.Equal(messages, sent.Length);
             if (messages == 0) return;
             string eml = File.ReadAllText(Path.Combine(sent[0], "message.eml"));
-            Assert.Contains("To: " + S(22692), eml);
-            Assert.Contains("Subject: " + S(22578), eml);
-            Assert.Contains("entry", File.ReadAllText(Path.Combine(sent[0], S(22475))));
+            Assert.Contains("To: " + A.IH.A(22692), eml);
+            Assert.Contains("Subject: " + A.IH.A(22578), eml);
+            Assert.Contains("entry", File.ReadAllText(Path.Combine(sent[0], A.IH.A(22475))));
         }
 
         static TrackEvent Add(Project p, Track t, double start, string file, string take, int width, int height)
@@ -281,7 +280,7 @@ namespace TimelineTools.Tests
             vegas.Transport.CursorPosition = Timecode.FromSeconds(cursor);
             On(q, "C", q, EventArgs.Empty);
             var selected = TestHost.Get<DataGridView>(q, "qw").SelectedRows.Cast<DataGridViewRow>();
-            Assert.Equal(expectedRow, string.Join(",", selected.Select(r => r.Cells[S(5976)].Value)));
+            Assert.Equal(expectedRow, string.Join(",", selected.Select(r => r.Cells[A.IH.A(5976)].Value)));
         }
     }
 }

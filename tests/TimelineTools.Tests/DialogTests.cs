@@ -10,40 +10,6 @@ namespace TimelineTools.Tests
     /// <summary>The panel's dialogs, each opened the way the panel opens it, driven through its controls.</summary>
     public class DialogTests
     {
-        /// <summary>The panel on a form, loaded as the dock view loads it, on a fresh project.</summary>
-        sealed class Panel : IDisposable
-        {
-            public readonly Vegas Vegas;
-            public readonly A.Q Q;
-            readonly Form form = new Form();
-            readonly System.Collections.Generic.List<Form> before = Application.OpenForms.Cast<Form>().ToList();
-
-            public Panel(Action<Project> build)
-            {
-                Vegas = TestHost.NewProject(build);
-                Q = TestHost.ShowPanel(form);
-            }
-
-            public DataGridView Grid => TestHost.Get<DataGridView>(Q, "qw");
-
-            public void SelectRows(params int[] rows)
-            {
-                Grid.ClearSelection();
-                foreach (int row in rows) Grid.Rows[row].Selected = true;
-            }
-
-            /// <summary>Closes the panel and whatever the test left open.</summary>
-            public void Dispose()
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Except(before).Reverse().ToList()) f.Close();
-                form.Dispose();
-            }
-        }
-
-        static T Field<T>(object target, string name) => TestHost.Get<T>(target, name);
-
-        static void Click(object form, string button) => Field<Button>(form, button).PerformClick();
-
         /// <summary>Sets a property row of a property grid as an edit in the grid does.</summary>
         static void SetGridValue(PropertyGrid grid, string label, object value)
         {
@@ -56,13 +22,13 @@ namespace TimelineTools.Tests
         [Fact]
         public void EventPropertiesEditEveryChosenEventInOneUndo()
         {
-            using (var panel = new Panel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1)))
+            using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1)))
             {
                 panel.SelectRows(0, 1);
                 int open = UndoBlock.OpenCount;
                 using (new OnOpen<A.KG>(kg =>
                 {
-                    var grid = Field<PropertyGrid>(kg, "propertyGrid");
+                    var grid = TestHost.Get<PropertyGrid>(kg, "propertyGrid");
                     Assert.All(grid.SelectedObjects, o => Assert.IsType<A.FF>(o));
                     SetGridValue(grid, "Fade In Length", "00:00:00;15");
                     Assert.Equal(open + 1, UndoBlock.OpenCount);
@@ -77,7 +43,7 @@ namespace TimelineTools.Tests
         [Fact]
         public void CustomPixelAspectRatioIsAskedForInTheInputDialog()
         {
-            using (var panel = new Panel(p => TestHost.AddTrack(p, true, 0, 2)))
+            using (var panel = new DockedPanel(p => TestHost.AddTrack(p, true, 0, 2)))
             {
                 TrackEvent ev = panel.Vegas.Project.Tracks[0].Events[0];
                 ev.Selected = true;
@@ -85,10 +51,10 @@ namespace TimelineTools.Tests
                 {
                     using (new OnOpen<A.InputDialog>(input =>
                     {
-                        Field<TextBox>(input, "answerTextBox").Text = "1.25";
-                        Click(input, "okButton");
+                        TestHost.Get<TextBox>(input, "answerTextBox").Text = "1.25";
+                        TestHost.Click(input, "okButton");
                     }))
-                        SetGridValue(Field<PropertyGrid>(kg, "propertyGrid"), "Pixel Aspect Ratio", A.JF.GF.parUnknown);
+                        SetGridValue(TestHost.Get<PropertyGrid>(kg, "propertyGrid"), "Pixel Aspect Ratio", A.JF.GF.parUnknown);
                     kg.Close();
                 }))
                     TestHost.Call(panel.Q, "ShowSelectedTrackEventsButton_Click", null, EventArgs.Empty);
@@ -99,40 +65,40 @@ namespace TimelineTools.Tests
         [Fact]
         public void ClipListEditorRemovesTheSelectedClipAndHandsTheListBack()
         {
-            using (var panel = new Panel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1)))
+            using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1)))
             {
                 PD list = EditClipList(panel, (sg, grid) =>
                 {
                     grid.ClearSelection();
                     grid.Rows[1].Selected = true;
-                    Click(sg, "removeSelectedButton");
-                    Click(sg, "okButton");
+                    TestHost.Click(sg, "removeSelectedButton");
+                    TestHost.Click(sg, "okButton");
                 });
                 Assert.Equal(new[] { 0, 2 }, list.Select(h => h.Evnt.Index));
             }
         }
 
         /// <summary>The panel's clip list holding every event of track 1 (added as the timeline selection), with SG driven by act.</summary>
-        static PD EditClipList(Panel panel, Action<A.SG, DataGridView> act)
+        static PD EditClipList(DockedPanel panel, Action<A.SG, DataGridView> act)
         {
             foreach (TrackEvent ev in panel.Vegas.Project.Tracks[0].Events) ev.Selected = true;
             TestHost.Call(panel.Q, "HE", null, EventArgs.Empty);
-            using (new OnOpen<A.SG>(sg => act(sg, Field<DataGridView>(sg, "eventGrid"))))
+            using (new OnOpen<A.SG>(sg => act(sg, TestHost.Get<DataGridView>(sg, "eventGrid"))))
                 TestHost.Call(panel.Q, "WE", null, EventArgs.Empty);
-            return Field<PD>(panel.Q, "eg");
+            return TestHost.Get<PD>(panel.Q, "eg");
         }
 
         [Fact]
         public void ClipListEditorSortedByStartDescendingHandsTheListBackInThatOrder()
         {
-            using (var panel = new Panel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1)))
+            using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1)))
             {
                 PD list = EditClipList(panel, (sg, grid) =>
                 {
                     var header = new DataGridViewCellMouseEventArgs(3, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
                     TestHost.Call(grid, "OnColumnHeaderMouseClick", header);
                     TestHost.Call(grid, "OnColumnHeaderMouseClick", header);
-                    Click(sg, "okButton");
+                    TestHost.Click(sg, "okButton");
                 });
                 Assert.Equal(new[] { 2, 1, 0 }, list.Select(h => h.Evnt.Index));
             }
@@ -142,7 +108,7 @@ namespace TimelineTools.Tests
         [Fact]
         public void ClipListEditorReversesTheSelectedRun()
         {
-            using (var panel = new Panel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1)))
+            using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1)))
             {
                 PD list = EditClipList(panel, (sg, grid) =>
                 {
@@ -150,7 +116,7 @@ namespace TimelineTools.Tests
                     grid.Rows[1].Selected = true;
                     grid.Rows[2].Selected = true;
                     TestHost.Call(sg, "ReverseButton_Click", null, EventArgs.Empty);
-                    Click(sg, "okButton");
+                    TestHost.Click(sg, "okButton");
                 });
                 Assert.Equal(new[] { 0, 2, 1 }, list.Select(h => h.Evnt.Index));
             }
@@ -159,25 +125,25 @@ namespace TimelineTools.Tests
         [Fact]
         public void ClipListEditorClearsTheList()
         {
-            using (var panel = new Panel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1)))
-                Assert.Empty(EditClipList(panel, (sg, grid) => { Click(sg, "clearAllButton"); Click(sg, "okButton"); }));
+            using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1)))
+                Assert.Empty(EditClipList(panel, (sg, grid) => { TestHost.Click(sg, "clearAllButton"); TestHost.Click(sg, "okButton"); }));
         }
 
         [Fact]
         public void ClipListEditorFollowsTheSelectionWhileOpenAndCancelKeepsListAndCursor()
         {
-            using (var panel = new Panel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1)))
+            using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1)))
             {
                 TransportControl transport = panel.Vegas.Transport;
                 transport.CursorPosition = Timecode.FromSeconds(20);
                 A.GE.CenterInEvent = false;
                 PD list = EditClipList(panel, (sg, grid) =>
                 {
-                    Field<CheckBox>(sg, "followSelectionCheckBox").Checked = true;
+                    TestHost.Get<CheckBox>(sg, "followSelectionCheckBox").Checked = true;
                     grid.ClearSelection();
                     grid.Rows[1].Selected = true;
                     Assert.Equal(Timecode.FromSeconds(5), transport.CursorPosition);
-                    Click(sg, "cancelButton");
+                    TestHost.Click(sg, "cancelButton");
                 });
                 Assert.Equal(3, list.Count);
                 Assert.Equal(Timecode.FromSeconds(20), transport.CursorPosition);
@@ -187,7 +153,7 @@ namespace TimelineTools.Tests
         [Fact]
         public void EnvelopeLevelPutsAPlateauOverEachSelectedEvent()
         {
-            using (var panel = new Panel(p =>
+            using (var panel = new DockedPanel(p =>
             {
                 Track t = TestHost.AddTrack(p, false, 1, 2, 5, 1);
                 t.Envelopes.Add(new Envelope(EnvelopeType.Volume));
@@ -197,13 +163,13 @@ namespace TimelineTools.Tests
                 foreach (TrackEvent ev in track.Events) ev.Selected = true;
                 using (new OnOpen<A.V>(v =>
                 {
-                    Field<TextBox>(v, "tbEventName").Text = "-6";
-                    Click(v, "btnOk");
+                    TestHost.Get<TextBox>(v, "tbEventName").Text = "-6";
+                    TestHost.Click(v, "btnOk");
                 }))
                     TestHost.Call(panel.Q, "DF", null, EventArgs.Empty);
                 Assert.Equal("0=1 30=1 31=0.5 89=0.5 90=1 150=1 151=0.5 179=0.5 180=1",
                     string.Join(" ", track.Envelopes[0].Points.Cast<EnvelopePoint>().Select(p => p.X.FrameCount + "=" + Math.Round(p.Y, 2))));
-                Assert.Equal("-6", Field<string>(panel.Q, "gg"));
+                Assert.Equal("-6", TestHost.Get<string>(panel.Q, "gg"));
             }
         }
 
@@ -216,50 +182,50 @@ namespace TimelineTools.Tests
         [Fact]
         public void MediaTagsAreAddedRenamedAndRemovedOnTheTakesMedia()
         {
-            using (var panel = new Panel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1)))
+            using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1)))
             {
                 TrackEvent ev = panel.Vegas.Project.Tracks[0].Events[0];
                 A.WB.ail = true;
                 panel.SelectRows(0);
                 TestHost.Call(panel.Q, "MF", null, EventArgs.Empty);
-                var xg = Field<A.XG>(panel.Q, "ek");
-                var text = Field<TextBox>(xg, "tagTextBox");
-                var list = Field<ListBox>(xg, "tagListBox");
+                var xg = TestHost.Get<A.XG>(panel.Q, "ek");
+                var text = TestHost.Get<TextBox>(xg, "tagTextBox");
+                var list = TestHost.Get<ListBox>(xg, "tagListBox");
                 text.Text = "red, blue";
-                Click(xg, "addButton");
+                TestHost.Click(xg, "addButton");
                 Assert.Equal(new[] { "blue", "red" }, StoredTags(ev));
                 list.SelectedItem = "blue";
                 text.Text = "green";
-                Click(xg, "updateButton");
+                TestHost.Click(xg, "updateButton");
                 Assert.Equal(new[] { "green", "red" }, StoredTags(ev));
                 list.SelectedItem = "red";
-                Click(xg, "removeButton");
+                TestHost.Click(xg, "removeButton");
                 Assert.Equal(new[] { "green" }, StoredTags(ev));
                 using (TestHost.AnswerDialogs(DialogResult.OK))
-                    Click(xg, "removeAllButton");
+                    TestHost.Click(xg, "removeAllButton");
                 Assert.Null(StoredTags(ev));
-                Click(xg, "closeButton");
-                Assert.Null(Field<A.XG>(panel.Q, "ek"));
+                TestHost.Click(xg, "closeButton");
+                Assert.Null(TestHost.Get<A.XG>(panel.Q, "ek"));
             }
         }
 
         [Fact]
         public void MediaTagsCopiedFromOneTakeArePastedOntoTheSelectedRowsInTheTagList()
         {
-            using (var panel = new Panel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1)))
+            using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1)))
             {
                 var events = panel.Vegas.Project.Tracks[0].Events;
                 A.WB.ail = false;
                 panel.SelectRows(0);
                 TestHost.Call(panel.Q, "MF", null, EventArgs.Empty);
-                var xg = Field<A.XG>(panel.Q, "ek");
-                Field<TextBox>(xg, "tagTextBox").Text = "red";
-                Click(xg, "addButton");
-                Field<ToolStripMenuItem>(xg, "copyAllMenuItem").PerformClick();
+                var xg = TestHost.Get<A.XG>(panel.Q, "ek");
+                TestHost.Get<TextBox>(xg, "tagTextBox").Text = "red";
+                TestHost.Click(xg, "addButton");
+                TestHost.Get<ToolStripMenuItem>(xg, "copyAllMenuItem").PerformClick();
                 panel.SelectRows(1, 2);
-                Field<ToolStripMenuItem>(xg, "pasteMenuItem").PerformClick();
+                TestHost.Get<ToolStripMenuItem>(xg, "pasteMenuItem").PerformClick();
                 xg.Close();
-                var tags = Field<A.WB>(panel.Q, "ej");
+                var tags = TestHost.Get<A.WB>(panel.Q, "ej");
                 Assert.All(events, ev => Assert.Equal(new[] { "red" }, tags.A(ev, ev.ActiveTake, false).Tags));
             }
         }
@@ -267,21 +233,21 @@ namespace TimelineTools.Tests
         [Fact]
         public void PlugInEntryOptionsTakePresetFramesAndFade()
         {
-            using (var panel = new Panel(p => TestHost.AddTrack(p, true, 0, 2)))
+            using (var panel = new DockedPanel(p => TestHost.AddTrack(p, true, 0, 2)))
             {
                 PlugInNode wipe = panel.Vegas.Transitions.GetChildByName("Wipe");
-                var chosen = Field<A.AE>(panel.Q, "he");
+                var chosen = TestHost.Get<A.AE>(panel.Q, "he");
                 chosen.Add(new A.ZD(ref wipe, A.ZD.PlugInOptionType.otTransition));
                 TestHost.Call(panel.Q, "RC");
-                var tree = Field<TreeView>(panel.Q, "mh");
+                var tree = TestHost.Get<TreeView>(panel.Q, "mh");
                 tree.SelectedNode = tree.Nodes[0].Nodes[0];
                 SetField(panel.Q, "gp", false);
                 using (new OnOpen<A.JG>(jg =>
                 {
-                    Field<ComboBox>(jg, "cbPresets").SelectedIndex = 1;
-                    Field<RadioButton>(jg, "radFadeOut").Checked = true;
-                    Field<TextBox>(jg, "txtTime").Text = "45";
-                    Click(jg, "btnOK");
+                    TestHost.Get<ComboBox>(jg, "cbPresets").SelectedIndex = 1;
+                    TestHost.Get<RadioButton>(jg, "radFadeOut").Checked = true;
+                    TestHost.Get<TextBox>(jg, "txtTime").Text = "45";
+                    TestHost.Click(jg, "btnOK");
                 }))
                     TestHost.Call(panel.Q, "OnKE", null, EventArgs.Empty);
                 Assert.Equal("Top to Bottom", chosen[0].Preset);
@@ -292,10 +258,10 @@ namespace TimelineTools.Tests
         }
 
         /// <summary>Selects the named plug-in in the panel's plug-in tree.</summary>
-        static void SelectPlugIn(Panel panel, string name)
+        static void SelectPlugIn(DockedPanel panel, string name)
         {
             System.Collections.Generic.IEnumerable<TreeNode> All(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
-            var tree = Field<TreeView>(panel.Q, "mo");
+            var tree = TestHost.Get<TreeView>(panel.Q, "mo");
             tree.SelectedNode = All(tree.Nodes).Single(n => n.Text == name);
         }
 
@@ -304,18 +270,18 @@ namespace TimelineTools.Tests
         [InlineData("Slide")]                     // a transition (in the folder "Straighten")
         public void ApplyFXPutsThePlugInOnEveryEventOfTheTrackAndRemovesIt(string plugIn)
         {
-            using (var panel = new Panel(p => TestHost.AddTrack(p, true, 0, 2, 5, 1)))
+            using (var panel = new DockedPanel(p => TestHost.AddTrack(p, true, 0, 2, 5, 1)))
             {
                 var events = panel.Vegas.Project.Tracks[0].Events.Cast<VideoEvent>();
                 string Carried(VideoEvent ev) => string.Join(",", ev.Effects.Cast<Effect>().Select(fx => fx.PlugIn.Name).Concat(new[] { ev.FadeIn.Transition?.PlugIn.Name }).Where(n => n != null));
                 SelectPlugIn(panel, plugIn);
                 TestHost.Call(panel.Q, "EditNodeMenuItem_Click", null, EventArgs.Empty);
                 using (TestHost.AnswerDialogs(DialogResult.Yes))
-                    Click(Application.OpenForms.OfType<ApplyFXWindow>().Single(), "btnOk");
+                    TestHost.Click(Application.OpenForms.OfType<ApplyFXWindow>().Single(), "btnOk");
                 Assert.All(events, ev => Assert.Equal(plugIn, Carried(ev)));
                 TestHost.Call(panel.Q, "OF", null, EventArgs.Empty);
                 using (TestHost.AnswerDialogs(DialogResult.Yes))
-                    Click(Application.OpenForms.OfType<ApplyFXWindow>().Single(), "btnOk");
+                    TestHost.Click(Application.OpenForms.OfType<ApplyFXWindow>().Single(), "btnOk");
                 Assert.All(events, ev => Assert.Equal("", Carried(ev)));
             }
         }
@@ -323,18 +289,18 @@ namespace TimelineTools.Tests
         [Fact]
         public void ExportWritesTheCheckedColumnsOfTheGrid()
         {
-            using (var panel = new Panel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1)))
+            using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1)))
             {
                 string file = Path.Combine(Path.GetDirectoryName(panel.Vegas.Project.FilePath), "export.txt");
                 SetField(panel.Q, "eu", file);
                 using (new OnOpen<S>(s =>
                 {
-                    var columns = Field<CheckedListBox>(s, "clbExportData");
-                    Click(s, "btnDeselectAll");
+                    var columns = TestHost.Get<CheckedListBox>(s, "clbExportData");
+                    TestHost.Click(s, "btnDeselectAll");
                     columns.SetItemChecked(0, true);
                     columns.SetItemChecked(1, true);
                     using (TestHost.AnswerDialogs())
-                        Click(s, "exportBtnSave");
+                        TestHost.Click(s, "exportBtnSave");
                 }))
                     TestHost.Call(panel.Q, "ME", null, EventArgs.Empty);
                 Assert.Equal(new[] { A.IH.A(5965) + "," + A.IH.A(5976), "1,0", "1,1" }, File.ReadAllLines(file));
@@ -344,7 +310,7 @@ namespace TimelineTools.Tests
         [Fact]
         public void BatchScriptExportsEachTakeAndTheProfileKeepsItsTags()
         {
-            using (var panel = new Panel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1)))
+            using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1)))
             {
                 var events = panel.Vegas.Project.Tracks[0].Events;
                 events[0].ActiveTake.Media.CustomData.SetObject(A.BF.anm, new StoredMediaTags(new System.Collections.Generic.List<string> { "blue", "red" }));
@@ -353,9 +319,9 @@ namespace TimelineTools.Tests
                 SetField(panel.Q, "ex", Path.Combine(folder, "out"));
                 using (new OnOpen<S>(s =>
                 {
-                    Field<TabControl>(s, "tabsMain").SelectedIndex = 1;
+                    TestHost.Get<TabControl>(s, "tabsMain").SelectedIndex = 1;
                     using (TestHost.AnswerDialogs())
-                        try { Click(s, "btnExecBatch"); }
+                        try { TestHost.Click(s, "btnExecBatch"); }
                         catch (System.ComponentModel.Win32Exception) { s.Close(); } // the script opens in notepad, a Windows program
                 }))
                     TestHost.Call(panel.Q, "ME", null, EventArgs.Empty);
@@ -367,17 +333,17 @@ namespace TimelineTools.Tests
         [Fact]
         public void ExternalToolEditorAddsTheToolToTheList()
         {
-            using (var panel = new Panel(p => TestHost.AddTrack(p, false, 0, 2)))
+            using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2)))
             {
                 using (new OnOpen<A.VG>(vg =>
                 {
-                    Field<TextBox>(vg, "titleTextBox").Text = "Editor";
-                    Field<TextBox>(vg, "pathTextBox").Text = "/usr/bin/editor";
-                    Field<CheckBox>(vg, "videoToolCheckBox").Checked = true;
-                    Click(vg, "okButton");
+                    TestHost.Get<TextBox>(vg, "titleTextBox").Text = "Editor";
+                    TestHost.Get<TextBox>(vg, "pathTextBox").Text = "/usr/bin/editor";
+                    TestHost.Get<CheckBox>(vg, "videoToolCheckBox").Checked = true;
+                    TestHost.Click(vg, "okButton");
                 }))
                     TestHost.Call(panel.Q, "RB", null, EventArgs.Empty);
-                A.NB tool = Field<A.UB>(panel.Q, "ed").Last();
+                A.NB tool = TestHost.Get<A.UB>(panel.Q, "ed").Last();
                 Assert.Equal("Editor /usr/bin/editor True", tool.Title + " " + tool.Path + " " + tool.VideoTool);
             }
         }
@@ -385,26 +351,26 @@ namespace TimelineTools.Tests
         [Fact]
         public void ReportOptionsWriteTheEffectsReportToTheChosenFile()
         {
-            using (var panel = new Panel(p => TestHost.AddTrack(p, false, 0, 2)))
+            using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2)))
             {
                 string file = Path.Combine(Path.GetDirectoryName(panel.Vegas.Project.FilePath), "report.rtf");
                 using (new OnOpen<A.G>(g =>
                 {
-                    Field<RadioButton>(g, "effectsReportRadioButton").Checked = true;
-                    Field<TextBox>(g, "pathTextBox").Text = file;
-                    Click(g, "okButton");
+                    TestHost.Get<RadioButton>(g, "effectsReportRadioButton").Checked = true;
+                    TestHost.Get<TextBox>(g, "pathTextBox").Text = file;
+                    TestHost.Click(g, "okButton");
                 }))
                     TestHost.Call(panel.Q, "RI", null, EventArgs.Empty);
                 Assert.StartsWith("{\\rtf", File.ReadAllText(file));
-                Assert.False(Field<bool>(panel.Q, "gq"));
-                Assert.Equal(file, Field<string>(panel.Q, "gr"));
+                Assert.False(TestHost.Get<bool>(panel.Q, "gq"));
+                Assert.Equal(file, TestHost.Get<string>(panel.Q, "gr"));
             }
         }
 
         [Fact]
         public void BusEnvelopePointsSelectTheEventsOfTheTrackChosenForThem()
         {
-            using (var panel = new Panel(p =>
+            using (var panel = new DockedPanel(p =>
             {
                 TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1);
                 BusTrack bus = p.BusTracks[0];
@@ -415,11 +381,11 @@ namespace TimelineTools.Tests
             }))
             {
                 TestHost.Call(panel.Q, "ND");
-                var buses = Field<ComboBox>(panel.Q, "ob");
+                var buses = TestHost.Get<ComboBox>(panel.Q, "ob");
                 buses.SelectedItem = buses.Items.OfType<A.SE>().Single();
-                var points = Field<ListBox>(panel.Q, "nx");
+                var points = TestHost.Get<ListBox>(panel.Q, "nx");
                 for (int i = 1; i < points.Items.Count; i++) points.SetSelected(i, true);
-                using (new OnOpen<A.E>(e => Click(e, "okButton")))
+                using (new OnOpen<A.E>(e => TestHost.Click(e, "okButton")))
                     TestHost.Call(panel.Q, "FF", null, EventArgs.Empty);
                 Assert.Equal(new[] { true, false, true }, panel.Vegas.Project.Tracks[0].Events.Cast<TrackEvent>().Select(ev => ev.Selected));
             }
@@ -428,13 +394,13 @@ namespace TimelineTools.Tests
         [Fact]
         public void EventNoteIsStoredWithTheEvent()
         {
-            using (var panel = new Panel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1)))
+            using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1)))
             {
                 panel.SelectRows(1);
                 using (new OnOpen<A.H>(h =>
                 {
-                    Field<TextBox>(h, "noteTextBox").Text = " call back ";
-                    Click(h, "okButton");
+                    TestHost.Get<TextBox>(h, "noteTextBox").Text = " call back ";
+                    TestHost.Click(h, "okButton");
                 }))
                     TestHost.Call(panel.Q, "EditNoteMenuItem_Click", null, EventArgs.Empty);
                 Assert.Equal("call back", panel.Vegas.Project.Tracks[0].Events[1].CustomData.GetObject(A.BF.anl));
@@ -444,22 +410,22 @@ namespace TimelineTools.Tests
         [Fact]
         public void EveryNthSelectionLeavesOneMarkerOutOfEachCycle()
         {
-            using (var panel = new Panel(p =>
+            using (var panel = new DockedPanel(p =>
             {
                 TestHost.AddTrack(p, false, 0, 2);
                 for (int i = 0; i < 7; i++) p.Markers.Add(new Marker(Timecode.FromSeconds(i), "m" + i));
             }))
             {
-                Field<RadioButton>(panel.Q, "rd").Checked = true;
+                TestHost.Get<RadioButton>(panel.Q, "rd").Checked = true;
                 TestHost.Call(panel.Q, "PD");
                 using (new OnOpen<A.ZG>(zg =>
                 {
-                    Field<NumericUpDown>(zg, "stepUpDown").Value = 1;
-                    Field<NumericUpDown>(zg, "firstUpDown").Value = 0;
-                    Click(zg, "okButton");
+                    TestHost.Get<NumericUpDown>(zg, "stepUpDown").Value = 1;
+                    TestHost.Get<NumericUpDown>(zg, "firstUpDown").Value = 0;
+                    TestHost.Click(zg, "okButton");
                 }))
                     TestHost.Call(panel.Q, "II", null, EventArgs.Empty);
-                Assert.Equal(new[] { 1, 2, 4, 5 }, Field<ListBox>(panel.Q, "ro").SelectedIndices.Cast<int>());
+                Assert.Equal(new[] { 1, 2, 4, 5 }, TestHost.Get<ListBox>(panel.Q, "ro").SelectedIndices.Cast<int>());
             }
         }
     }

@@ -84,7 +84,7 @@ namespace TimelineTools.Tests
 			using (var p = new PagePanel("mp", Build))
 			{
 				p.Project.Tracks[0].Events[1].Selected = true;
-				using (PagePanel.Answer(f =>
+				using (TestHost.AnswerDialogs(act: f =>
 				{
 					if (!(f is A.V)) return;
 					TestHost.Get<TextBox>(f, "tbEventName").Text = "100";
@@ -117,7 +117,7 @@ namespace TimelineTools.Tests
 				ComboBox ob = p.Get<ComboBox>("ob");
 				if (bus) ob.SelectedIndex = ob.Items.Count - 1;
 				SelectPoints(p, point);
-				using (PagePanel.Answer(f => { if (f is A.E) TestHost.Get<Button>(f, "okButton").PerformClick(); }))
+				using (TestHost.AnswerDialogs(act: f => { if (f is A.E) TestHost.Get<Button>(f, "okButton").PerformClick(); }))
 					p.Click("tk");
 				Assert.Equal(selected, string.Join(",", p.Project.Tracks[0].Events.Select(e => e.Selected)));
 			}

@@ -92,15 +92,6 @@ namespace TimelineTools.Tests
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
         }
 
-        // While it lives, each visible form of type T that opens is handed to act (which closes it).
-        public static IDisposable Answer<T>(Action<T> act) where T : Form
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) => { foreach (T f in Application.OpenForms.OfType<T>().Where(f => f.Visible).ToList()) act(f); };
-            timer.Start();
-            return timer;
-        }
-        public static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
     }
 
     public class EventListTests
@@ -364,14 +355,13 @@ namespace TimelineTools.Tests
                 p.Menu("hh", "toolStripMenuItem35");
                 Assert.Empty(Application.OpenForms.OfType<A.XG>());
                 int shown = 0;
-                using (DockedPanel.Answer<A.KG>(f => { shown += DockedPanel.Field<PD>(f, "arb").Count; f.Close(); }))
-                {
+                using (new OnOpen<A.KG>(f => { shown += TestHost.Get<PD>(f, "arb").Count; f.Close(); }))
                     p.Menu("hh", "toolStripMenuItem42");
+                using (new OnOpen<A.KG>(f => { shown += TestHost.Get<PD>(f, "arb").Count; f.Close(); }))
                     TestHost.Call(p.Q, "B", new KeyEventArgs(Keys.Control | Keys.Alt | Keys.P));
-                }
                 Assert.Equal(4, shown);
                 A.IG grid = null;
-                using (DockedPanel.Answer<S>(f => { grid = f.DataGrid; f.Close(); }))
+                using (new OnOpen<S>(f => { grid = f.DataGrid; f.Close(); }))
                     p.Menu("hh", "toolStripMenuItem22");
                 Assert.Same(p.Grid, grid);
             }
@@ -383,7 +373,7 @@ namespace TimelineTools.Tests
             using (var p = Open())
             {
                 p.SelectRows(1);
-                using (DockedPanel.Answer<A.H>(f => { DockedPanel.Field<TextBox>(f, "noteTextBox").Text = " check "; DockedPanel.Field<Button>(f, "okButton").PerformClick(); }))
+                using (new OnOpen<A.H>(f => { TestHost.Get<TextBox>(f, "noteTextBox").Text = " check "; TestHost.Click(f, "okButton"); }))
                     p.Menu("hh", "toolStripMenuItem30");
                 Assert.Equal("check", p.Track(0).Events[1].CustomData.GetObject(A.BF.anl));
                 Assert.Equal("check", p.Grid.Rows[1].Cells[A.IH.A(14285)].Value);
@@ -407,7 +397,7 @@ namespace TimelineTools.Tests
                 p.Key("A", Keys.Oemtilde);
                 Assert.Equal(2, p.Get<PD>("eg").Count);
                 int edited = 0;
-                using (DockedPanel.Answer<A.SG>(f => { edited = f.arw.Count; f.Close(); }))
+                using (new OnOpen<A.SG>(f => { edited = f.arw.Count; f.Close(); }))
                     p.Menu("hh", "toolStripMenuItem23");
                 Assert.Equal(2, edited);
                 p.Track(1).Events[1].Selected = true;
@@ -441,11 +431,11 @@ namespace TimelineTools.Tests
             using (var p = Open())
             {
                 string path = Path.Combine(Path.GetDirectoryName(p.Vegas.Project.FilePath), "report.rtf");
-                using (DockedPanel.Answer<A.G>(f =>
+                using (new OnOpen<A.G>(f =>
                 {
-                    DockedPanel.Field<RadioButton>(f, "effectsReportRadioButton").Checked = true;
-                    DockedPanel.Field<TextBox>(f, "pathTextBox").Text = path;
-                    DockedPanel.Field<Button>(f, "okButton").PerformClick();
+                    TestHost.Get<RadioButton>(f, "effectsReportRadioButton").Checked = true;
+                    TestHost.Get<TextBox>(f, "pathTextBox").Text = path;
+                    TestHost.Click(f, "okButton");
                 }))
                     p.Menu("hh", "toolStripMenuItem28");
                 Assert.Contains("t1e2", new RichTextBox { Rtf = File.ReadAllText(path) }.Text);

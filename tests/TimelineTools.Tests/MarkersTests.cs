@@ -27,32 +27,6 @@ namespace TimelineTools.Tests
 		public void Click(string field) => TestHost.Call(Get<object>(field), "PerformClick");
 		public void Key(string field, Keys keys) => TestHost.Call(Get<Control>(field), "OnKeyDown", new KeyEventArgs(keys));
 		public void Dispose() => form.Dispose();
-
-		/// <summary>While it lives, each form that opens is handed to act; forms act leaves open get answer.</summary>
-		public static IDisposable Answer(Action<Form> act = null, DialogResult answer = DialogResult.OK)
-		{
-			var timer = new System.Windows.Forms.Timer { Interval = 100 };
-			var known = Application.OpenForms.Cast<Form>().ToList();
-			timer.Tick += (s, e) =>
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !known.Contains(f)).ToList())
-				{
-					act?.Invoke(f);
-					if (f.Visible) { f.DialogResult = answer; f.Close(); }
-				}
-			};
-			timer.Start();
-			return timer;
-		}
-
-		/// <summary>Types path into Mono's file dialog and opens it.</summary>
-		public static void OpenFile(Form dialog, string path)
-		{
-			ComboBox name = dialog.Controls.OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
-			if (name == null) return;
-			name.Text = path;
-			dialog.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
-		}
 	}
 
 	public class MarkersTests
@@ -201,7 +175,7 @@ namespace TimelineTools.Tests
 				Assert.Equal(4, p.Get<ListBox>("ro").SelectedItems.Count);
 				p.Click("rj");
 				Assert.Equal("", Selected(p));
-				using (PagePanel.Answer(f =>
+				using (TestHost.AnswerDialogs(act: f =>
 				{
 					if (!(f is A.ZG)) return;
 					TestHost.Get<NumericUpDown>(f, "stepUpDown").Value = 1;
@@ -278,7 +252,7 @@ namespace TimelineTools.Tests
 			string file = Path.Combine(Path.GetDirectoryName(p.Project.FilePath), "list.txt");
 			File.WriteAllLines(file, lines);
 			p.Get<TextBox>("ty").Text = offset;
-			using (PagePanel.Answer(f => PagePanel.OpenFile(f, file)))
+			using (TestHost.AnswerDialogs(act: f => Pages.FileDialog(f, file)))
 				p.Click("sd");
 		}
 
@@ -331,7 +305,7 @@ namespace TimelineTools.Tests
 		{
 			using (var p = new PagePanel("oc", Build))
 			{
-				using (PagePanel.Answer())
+				using (TestHost.AnswerDialogs())
 					p.Click("rp");
 				Assert.Equal(0, p.Project.Markers.Count);
 				Assert.Equal(2, p.Project.Regions.Count);
@@ -347,7 +321,7 @@ namespace TimelineTools.Tests
 				video.Events[0].Group.Add(audio.Events[0]);
 				p.Get<ListBox>("ro").SelectedIndex = 0;
 				p.Get<ListBox>("ru").SelectedIndex = 1;
-				using (PagePanel.Answer(null, DialogResult.Yes))
+				using (TestHost.AnswerDialogs(DialogResult.Yes))
 					p.Click("rl");
 				Assert.Equal("0-1000,1000-3000,4000-6000", Events(video));
 				Assert.Equal("0-1000,1000-2000,5000-6000", Events(audio));
@@ -362,7 +336,7 @@ namespace TimelineTools.Tests
 				p.Click("rc");
 				p.Get<ListBox>("ro").SelectedIndex = 0;
 				p.Get<ListBox>("ru").SelectedIndex = 1;
-				using (PagePanel.Answer())
+				using (TestHost.AnswerDialogs())
 					p.Click("rl");
 				Assert.Equal("0-1000,1000-2000,2000-3000,4000-6000", Events(p.Project.Tracks[1]));
 			}
@@ -417,7 +391,7 @@ namespace TimelineTools.Tests
 				ev.FadeIn.Transition = new Effect(p.Vegas.PlugIns.GetChildByName("Crossfade"));
 				p.Click("of");
 				p.Get<ListView>("wd").Items[option].Checked = true;
-				using (PagePanel.Answer())
+				using (TestHost.AnswerDialogs())
 					if (byKey) p.Key("qy", Keys.Control | Keys.Alt | Keys.C);
 					else p.Click("og");
 				Assert.Equal(expected, Motion(ev));

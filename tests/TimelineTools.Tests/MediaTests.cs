@@ -97,9 +97,7 @@ namespace TimelineTools.Tests
             }
         }
 
-        static T Field<T>(object target, string name) => TestHost.Get<T>(target, name);
 
-        static void Click(object form, string button) => Field<Button>(form, button).PerformClick();
 
         static string[] Regions(Vegas vegas) =>
             vegas.Project.Regions.Cast<Region>().Select(r => r.Label + " " + r.Position.ToMilliseconds() + "-" + r.End.ToMilliseconds()).ToArray();
@@ -121,16 +119,16 @@ namespace TimelineTools.Tests
                 A.I browser = Application.OpenForms.OfType<A.I>().Single();
 
                 // The search pattern IH.A(4498) and the extension lists are placeholders: no file matches.
-                Assert.Equal(media, Field<TextBox>(browser, "txt_fpath").Text);
-                Assert.Equal(0, Field<DataGridView>(browser, "dgv_file_browser").Rows.Count);
-                Click(browser, "btn_import");
+                Assert.Equal(media, TestHost.Get<TextBox>(browser, "txt_fpath").Text);
+                Assert.Equal(0, TestHost.Get<DataGridView>(browser, "dgv_file_browser").Rows.Count);
+                TestHost.Click(browser, "btn_import");
                 Assert.Single(panel.Vegas.Project.Tracks[0].Events);
 
                 // Enter in the path box takes the folder of what is typed; OK hands it to the panel.
-                var pathBox = Field<TextBox>(browser, "txt_fpath");
+                var pathBox = TestHost.Get<TextBox>(browser, "txt_fpath");
                 pathBox.Text = Path.Combine(other, "clip.avi");
                 TestHost.Call(browser, "folder_location_KeyDown", pathBox, new KeyEventArgs(Keys.Return));
-                Click(browser, "btn_ok");
+                TestHost.Click(browser, "btn_ok");
                 Assert.Equal(other, panel.Q.fb);
                 Assert.True(browser.IsDisposed);
             }
@@ -145,13 +143,13 @@ namespace TimelineTools.Tests
             {
                 panel.SelectRows(0, 1);
                 A.Z z = panel.OpenSilenceForm();
-                using (TestHost.AnswerDialogs()) Click(z, "analyzeButton");
+                using (TestHost.AnswerDialogs()) TestHost.Click(z, "analyzeButton");
 
                 // ffmpeg reads the file but takes "-af silencedetect=…" + IH.A(118597) after the output NUL as
                 // trailing options it ignores, so the report has no silence_end: one region over each event.
                 Assert.Equal(new[] { "#1 0-4000", "#1 4000-8000" }, Regions(panel.Vegas));
                 Assert.True(File.Exists(Path.Combine(panel.Folder, "NUL")));
-                using (TestHost.AnswerDialogs()) Click(z, ok ? "okButton" : "cancelButton");
+                using (TestHost.AnswerDialogs()) TestHost.Click(z, ok ? "okButton" : "cancelButton");
                 Assert.True(z.IsDisposed);
                 Assert.Equal(ok ? 2 : 0, panel.Vegas.Project.Regions.Count);
             }
@@ -168,12 +166,12 @@ namespace TimelineTools.Tests
                 using (TestHost.HoldKeys("Shift_L"))
                 using (new OnOpen<A.InputDialog>(input =>
                 {
-                    var line = Field<TextBox>(input, "answerTextBox");
+                    var line = TestHost.Get<TextBox>(input, "answerTextBox");
                     shown = line.Text;
                     line.Text = "-i \"" + media + "\" -af silencedetect=n=-50dB:d=0.5 -f null -";
-                    Click(input, "okButton");
+                    TestHost.Click(input, "okButton");
                 }))
-                    Click(z, "analyzeButton");
+                    TestHost.Click(z, "analyzeButton");
 
                 Assert.StartsWith("-i \"" + media + "\"", shown);
                 // The silence from 1 s to 2 s ends the first region; Shift still held opened the log window.
@@ -190,8 +188,8 @@ namespace TimelineTools.Tests
             {
                 panel.SelectRows(0);
                 A.Z z = panel.OpenSilenceForm();
-                using (TestHost.HoldKeys("Control_L", "x")) Click(z, "analyzeButton");
-                Assert.Single(Field<StringBuilder>(z, "stringBuilder").ToString().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
+                using (TestHost.HoldKeys("Control_L", "x")) TestHost.Click(z, "analyzeButton");
+                Assert.Single(TestHost.Get<StringBuilder>(z, "stringBuilder").ToString().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
                 Assert.Equal(new[] { "#1 0-4000" }, Regions(panel.Vegas));
             }
         }
@@ -203,21 +201,21 @@ namespace TimelineTools.Tests
             {
                 panel.SelectRows(0, 1);
                 A.Z z = panel.OpenSilenceForm();
-                using (TestHost.AnswerDialogs()) Click(z, "analyzeButton");
-                var list = Field<ListBox>(z, "markerList");
+                using (TestHost.AnswerDialogs()) TestHost.Click(z, "analyzeButton");
+                var list = TestHost.Get<ListBox>(z, "markerList");
                 list.ClearSelected();
                 list.SelectedIndex = 0;
 
-                Field<NumericUpDown>(z, "startOffset").Value = 3;
+                TestHost.Get<NumericUpDown>(z, "startOffset").Value = 3;
                 Region first = panel.Vegas.Project.Regions[0];
                 Assert.Equal(Timecode.FromFrames(3), first.Position);
                 Assert.Equal(Timecode.FromSeconds(4), first.End);
 
                 // Merge with the next: the next region takes this one's start, this one goes.
-                Click(z, "mergeNextButton");
+                TestHost.Click(z, "mergeNextButton");
                 Assert.Equal(new[] { "#1 " + Timecode.FromFrames(3).ToMilliseconds() + "-8000" }, Regions(panel.Vegas));
 
-                Click(z, "deleteButton");
+                TestHost.Click(z, "deleteButton");
                 Assert.Empty(panel.Vegas.Project.Regions);
             }
         }
@@ -263,9 +261,9 @@ namespace TimelineTools.Tests
                     A.BF.A(null, "", "feedback test", "");
                     using (new OnOpen<FeedbackForm>(form =>
                     {
-                        Field<TextBox>(form, "emailTextBox").Text = "user@example.com";
-                        Field<TextBox>(form, "messageTextBox").Text = "The tools work.";
-                        using (TestHost.AnswerDialogs()) Click(form, "sendButton");
+                        TestHost.Get<TextBox>(form, "emailTextBox").Text = "user@example.com";
+                        TestHost.Get<TextBox>(form, "messageTextBox").Text = "The tools work.";
+                        using (TestHost.AnswerDialogs()) TestHost.Click(form, "sendButton");
                     }))
                         TestHost.Call(panel.Q, "FeedbackLink_LinkClicked", null, null);
 
@@ -291,12 +289,12 @@ namespace TimelineTools.Tests
                 {
                     using (new OnOpen<FeedbackForm>(form =>
                     {
-                        var box = Field<TextBox>(form, "emailTextBox");
+                        var box = TestHost.Get<TextBox>(form, "emailTextBox");
                         box.Text = "not an address";
-                        Click(form, "sendButton");
-                        Assert.Equal(A.IH.A(114033), Field<ErrorProvider>(form, "errorProvider").GetError(box));
+                        TestHost.Click(form, "sendButton");
+                        Assert.Equal(A.IH.A(114033), TestHost.Get<ErrorProvider>(form, "errorProvider").GetError(box));
                         Assert.True(form.Visible);
-                        Click(form, "closeButton");
+                        TestHost.Click(form, "closeButton");
                     }))
                         TestHost.Call(panel.Q, "FeedbackLink_LinkClicked", null, null);
                     Assert.False(Directory.Exists(outbox));

@@ -59,7 +59,7 @@ namespace TimelineTools.Tests
         // Double-click on the selected entry opens JG; a preset chosen, OK.
         static void Edit(A.Q q, string preset)
         {
-            using (Dialogs(f => { C<ComboBox>(f, "cbPresets").SelectedItem = preset; C<Button>(f, "btnOK").PerformClick(); }))
+            using (Dialogs(f => { TestHost.Get<ComboBox>(f, "cbPresets").SelectedItem = preset; TestHost.Get<Button>(f, "btnOK").PerformClick(); }))
                 TestHost.Call(F<TreeView>(q, "mh"), "OnDoubleClick", EventArgs.Empty);
         }
 
@@ -157,7 +157,7 @@ namespace TimelineTools.Tests
             {
                 Click(q, item);
                 var window = Application.OpenForms.OfType<ApplyFXWindow>().Single();
-                using (TestHost.AnswerDialogs(DialogResult.Yes)) C<Button>(window, "btnOk").PerformClick();
+                using (TestHost.AnswerDialogs(DialogResult.Yes)) TestHost.Get<Button>(window, "btnOk").PerformClick();
                 Assert.Equal(item.EndsWith("4") ? "Shadow/Default" : "", Applied(vegas.Project.Tracks[0].Events[0]));
             }
             Click(q, "toolStripMenuItem70");
@@ -243,8 +243,7 @@ namespace TimelineTools.Tests
         public static void Close(A.Q q) { using (TestHost.AnswerDialogs()) q.FindForm().Close(); }
         public static T F<T>(A.Q q, string field) => TestHost.Get<T>(q, field);
         public static T N<T>(A.Q q, string designerName) => (T)typeof(A.Q).GetProperty(designerName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(q);
-        public static T C<T>(Form dialog, string field) => TestHost.Get<T>(dialog, field);
-        public static string H(int n) => (string)TestHost.Call(typeof(A.Q).Assembly.GetType("A.IH"), "A", n);
+        public static string H(int n) => A.IH.A(n);
         public static void Key(A.Q q, Keys keys) => TestHost.Call(F<TabControl>(q, "qy"), "OnKeyDown", new KeyEventArgs(keys));
 
         // Ticks or unticks option IH.A(id) in the options list (ov), as a click does.
@@ -274,12 +273,14 @@ namespace TimelineTools.Tests
             public void Dispose() => timer.Dispose();
         }
 
-        // Fills a file dialog's name box and presses Open/Save.
+        // Fills a file dialog's name box and presses Open/Save; other forms are left as they are.
         public static void FileDialog(Form dialog, string path)
         {
             Func<Control, IEnumerable<Control>> all = null;
             all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
-            all(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = path;
+            ComboBox name = all(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox));
+            if (name == null) return;
+            name.Text = path;
             all(dialog).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
         }
 

@@ -6,12 +6,12 @@ using System.Windows.Forms;
 using A;
 using Sony.Vegas;
 using Xunit;
+using static TimelineTools.Tests.Pages;
 
 namespace TimelineTools.Tests
 {
     public class ProjectFollowTests
     {
-        static string H(int n) => StartTests.H(n);
 
         static string NewPath() => Path.Combine(Path.GetTempPath(), "tt-tests", Guid.NewGuid().ToString("N"), "next.veg");
 

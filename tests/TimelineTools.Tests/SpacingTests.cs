@@ -147,10 +147,10 @@ namespace TimelineTools.Tests
         {
             return f =>
             {
-                DockedPanel.Field<TextBox>(f, "titleTextBox").Text = title;
-                DockedPanel.Field<TextBox>(f, "pathTextBox").Text = "/bin/true";
-                DockedPanel.Field<CheckBox>(f, "videoToolCheckBox").Checked = video;
-                DockedPanel.Field<Button>(f, "okButton").PerformClick();
+                TestHost.Get<TextBox>(f, "titleTextBox").Text = title;
+                TestHost.Get<TextBox>(f, "pathTextBox").Text = "/bin/true";
+                TestHost.Get<CheckBox>(f, "videoToolCheckBox").Checked = video;
+                TestHost.Click(f, "okButton");
             };
         }
 
@@ -162,14 +162,14 @@ namespace TimelineTools.Tests
             string settings = Path.Combine(Path.GetTempPath(), "tt-t6", Guid.NewGuid().ToString("N"));
             using (var p = Open(settings))
             {
-                using (DockedPanel.Answer(Tool("Vid", true))) p.Click("oq");
-                using (DockedPanel.Answer(Tool("Aud", false))) p.Click("oq");
+                using (new OnOpen<A.VG>(Tool("Vid", true))) p.Click("oq");
+                using (new OnOpen<A.VG>(Tool("Aud", false))) p.Click("oq");
                 ListBox list = p.Get<ListBox>("ot");
                 Assert.Equal(new[] { "Vid" }, Titles(list.Items));
                 p.Click("oo");
                 Assert.Equal(new[] { "Aud" }, Titles(list.Items));
                 p.Click("om");
-                using (DockedPanel.Answer(Tool("Vid2", true))) TestHost.Call(list, "OnDoubleClick", EventArgs.Empty);
+                using (new OnOpen<A.VG>(Tool("Vid2", true))) TestHost.Call(list, "OnDoubleClick", EventArgs.Empty);
                 Assert.Equal(new[] { "Vid2", "Aud" }, Titles(p.Get<A.UB>("ed")));
                 p.SelectRows(0);
                 TestHost.Call(p.Get<ContextMenuStrip>("hh"), "OnOpening", new System.ComponentModel.CancelEventArgs());

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using A;
 using Sony.Vegas;
 using Xunit;
+using static TimelineTools.Tests.Pages;
 
 namespace TimelineTools.Tests
 {
@@ -12,7 +13,6 @@ namespace TimelineTools.Tests
         /// <summary>The start as the host does it: the module gets the host, its View command is invoked, the dock view loads the panel (with the default settings unless told to keep the saved ones).</summary>
         internal static Q OpenPanel(Vegas vegas, bool keepSettings = false)
         {
-            CloseLeftViews();
             if (!keepSettings) File.Delete(TestHost.Call(typeof(Q).Assembly.GetType("TimelineTools.TG"), "deleteAppDataPath") + H(7893));
             var module = new TimelineToolsModule();
             module.InitializeModule(vegas);
@@ -21,20 +21,10 @@ namespace TimelineTools.Tests
             return TimelineToolsDockView.timelineToolsControl;
         }
 
-        // A dock view left open by a failed test would act on the next panel (the dock view keeps its panel in a static).
-        internal static void CloseLeftViews()
-        {
-            foreach (Form window in Application.OpenForms.Cast<Form>().Where(f => f.Controls.OfType<TimelineToolsDockView>().Any()).ToList())
-                window.Close();
-        }
-
-        internal static string H(int n) => (string)TestHost.Call(typeof(Q).Assembly.GetType("A.IH"), "A", n);
-
         [Fact]
         public void TheViewCommandOpensThePanelOnTheProject()
         {
             using var dialogs = TestHost.AnswerDialogs();
-            CloseLeftViews();
             var vegas = TestHost.NewProject(p => { TestHost.AddTrack(p, true, 0, 3, 3, 2); TestHost.AddTrack(p, false); });
             BF.ano = null;
             var module = new TimelineToolsModule();
