@@ -4,7 +4,9 @@
  * keymap. Only the keys the callers ask for are known: Shift, Ctrl and their left and right forms, and
  * the letters; any other key, or no X display, reads as not held.
  * GetFocus and SetFocus (BF, around the auto-backup) know no Win32 windows: no window has the focus,
- * and SetFocus moves nothing and hands back what it is given. */
+ * and SetFocus moves nothing and hands back what it is given.
+ * PeekMessage (Q.TC, after a suppressed shortcut) finds no message waiting, as when the queue is empty:
+ * Mono queues no Win32 character messages to take off. */
 #include <pthread.h>
 #include <X11/Xlib.h>
 #include <X11/keysym.h>
@@ -55,4 +57,9 @@ void *GetFocus(void)
 void *SetFocus(void *window)
 {
 	return window;
+}
+
+int PeekMessage(void *msg, void *window, unsigned int first, unsigned int last, unsigned int remove)
+{
+	return 0;
 }

@@ -84,19 +84,24 @@ namespace TimelineTools.Tests
             Close(q);
         }
 
-        // The mail link (linkLabel1) opens FeedbackForm, which mails the user's message to the link's address.
+        // The mail link (linkLabel1) opens FeedbackForm, which mails the user's message to the link's address;
+        // after Send and after Close the panel's window takes clicks again.
         [Fact]
         public void TheMailLinkSendsTheUsersMessageWithTheLog()
         {
             string outbox = Outbox();
             var q = Open(Project(), "kq");
-            using (Dialogs(f =>
+            foreach (string button in new[] { "sendButton", "closeButton" })
             {
-                if (!(f is FeedbackForm)) { f.Close(); return; }
-                TestHost.Get<TextBox>(f, "emailTextBox").Text = "user@example.org";
-                TestHost.Get<Button>(f, "sendButton").PerformClick();
-            }))
-                TestHost.Call(F<LinkLabel>(q, "ku"), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(null));
+                using (Dialogs(f =>
+                {
+                    if (!(f is FeedbackForm)) { f.Close(); return; }
+                    TestHost.Get<TextBox>(f, "emailTextBox").Text = "user@example.org";
+                    TestHost.Get<Button>(f, button).PerformClick();
+                }))
+                    TestHost.Call(F<LinkLabel>(q, "ku"), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(null));
+                Assert.True(q.FindForm().Enabled);
+            }
             string mail = Mail(outbox);
             Assert.Contains("To: " + H(22692), mail);
             Assert.Contains("user@example.org", mail);
@@ -187,8 +192,9 @@ namespace TimelineTools.Tests
             Close(q);
         }
 
-        // What ProcessKeyPreview hands on: Ctrl+Shift+P shows the track's selected events in the
-        // properties dialog (KG), Ctrl+Alt+P the selected rows.
+        // The key as the grid hands it to ProcessKeyPreview (WM_KEYDOWN, its modifiers in the key
+        // code): Ctrl+Shift+P shows the track's selected events in the properties dialog (KG),
+        // Ctrl+Alt+P the selected rows; then the suppressed key's character messages are taken off.
         [Theory]
         [InlineData(Keys.Shift, 1)]
         [InlineData(Keys.Alt, 2)]
@@ -200,7 +206,7 @@ namespace TimelineTools.Tests
             F<DataGridView>(q, "qw").Rows[1].Selected = true;
             using (var dialogs = Dialogs())
             {
-                TestHost.Call(q, "B", new KeyEventArgs(Keys.Control | modifier | Keys.P));
+                TestHost.Call(q, "ProcessKeyPreview", Message.Create(IntPtr.Zero, 256, (IntPtr)(long)(Keys.Control | modifier | Keys.P), IntPtr.Zero));
                 Assert.Equal(events, ((A.KG)dialogs.Opened.Single()).arb.Count);
             }
             Close(q);

@@ -163,6 +163,7 @@ namespace TimelineTools.Tests
         public void StoreOpenedOnAMissingFileSavesToThatFileLater()
         {
             string file = Path.Combine(Path.GetTempPath(), "tt-tests", Guid.NewGuid().ToString("N") + ".xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
             MG store = new PG().NB("settings");
 
             Assert.False(store.O(file));

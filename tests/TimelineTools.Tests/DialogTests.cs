@@ -317,14 +317,16 @@ namespace TimelineTools.Tests
                 string folder = Path.GetDirectoryName(panel.Vegas.Project.FilePath), script = Path.Combine(folder, "batch.txt");
                 SetField(panel.Q, "ev", script);
                 SetField(panel.Q, "ex", Path.Combine(folder, "out"));
+                string record = Pages.Programs("notepad.exe");
                 using (new OnOpen<S>(s =>
                 {
                     TestHost.Get<TabControl>(s, "tabsMain").SelectedIndex = 1;
                     using (TestHost.AnswerDialogs())
-                        try { TestHost.Click(s, "btnExecBatch"); }
-                        catch (System.ComponentModel.Win32Exception) { s.Close(); } // the script opens in notepad, a Windows program
+                        TestHost.Click(s, "btnExecBatch");
                 }))
                     TestHost.Call(panel.Q, "ME", null, EventArgs.Empty);
+                Assert.Equal("notepad.exe " + script, Pages.Started(record));
+                Assert.True(panel.Q.Visible);
                 Assert.Equal(events.Cast<TrackEvent>().Select(ev => "Export -infile -update \"" + ev.ActiveTake.Media.FilePath + "\" -outputFolder \"" + Path.Combine(folder, "out") + "\""), File.ReadAllLines(script));
                 Assert.Contains("blue,red", File.ReadAllText(Path.Combine(folder, "batch.xml")));
             }

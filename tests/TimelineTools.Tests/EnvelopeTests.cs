@@ -96,11 +96,18 @@ namespace TimelineTools.Tests
 		}
 
 		[Fact]
-		public void DeleteSelectedPointsKeepsPointZeroAtZero()
+		public void TheMenuShowsDeleteForSelectedPoints_WhichKeepsPointZeroAtZero()
 		{
 			using (var p = new PagePanel("mp", q => { Build(q); q.Tracks[0].Envelopes[0].Points[0].Y = 0.4; }))
 			{
-				SelectPoints(p, 0, 1);
+				var menu = p.Get<ContextMenuStrip>("jc");
+				foreach (bool selected in new[] { false, true })
+				{
+					if (selected) SelectPoints(p, 0, 1);
+					menu.Show(p.Get<ListBox>("nx"), 5, 5);
+					Assert.Equal(selected, p.Get<ToolStripItem>("th").Visible);
+					menu.Close();
+				}
 				p.Click("th");
 				Assert.Equal("0:0,3000:-0.5,5500:0.25", Points(Pan(p)));
 				Assert.Equal("0=0,3000=-50,5500=25", Listed(p));

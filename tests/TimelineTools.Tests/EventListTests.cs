@@ -252,7 +252,8 @@ namespace TimelineTools.Tests
                 }
                 Assert.Equal("1 4 8", Positions(p));
                 var moves = new[] { Keys.Home, Keys.Down, Keys.End, Keys.Up };
-                Assert.Equal(new[] { 1.0, 4, 8, 4 }, moves.Select(k => { p.Key("A", k | Keys.Alt | Keys.Shift); return p.Cursor; }));
+                // Through the grid, which leaves its current row where it is (else the cursor would follow that row's event).
+                Assert.Equal(new[] { 1.0, 4, 8, 4 }, moves.Select(k => { TestHost.Call(p.Grid, "OnKeyDown", new KeyEventArgs(k | Keys.Alt | Keys.Shift)); TestHost.Pump(400); return p.Cursor; }));
                 p.SelectRows(0);
                 p.SelectRows(1);
                 Assert.Equal(new[] { 0.0, 5 }, new[] { Keys.Space, Keys.Space }.Select(k => { p.Key("A", k); return p.Cursor; }));

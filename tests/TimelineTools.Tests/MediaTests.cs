@@ -181,6 +181,38 @@ namespace TimelineTools.Tests
             }
         }
 
+        // Each row is read on its own: the first clip's silences give the second event, a video with no
+        // audio, none of its regions.
+        [Fact]
+        public void SilencesToRegions_OverSeveralRows_GivesEachEventTheSilencesOfItsOwnMedia()
+        {
+            using (var panel = new Panel((p, folder) =>
+            {
+                SilentClips(p, folder, 0);
+                string mute = Path.Combine(folder, "mute.mp4");
+                RunFfmpeg("-loglevel error -f lavfi -i testsrc=d=4:s=160x120:r=25 " + mute);
+                var ev = new VideoEvent(Timecode.FromSeconds(4), Timecode.FromSeconds(4), null);
+                p.Tracks[0].Events.Add(ev);
+                ev.AddTake(p.MediaPool.AddMedia(mute, true, false, Timecode.FromSeconds(4)).Streams[0]);
+            }))
+            {
+                panel.SelectRows(0, 1);
+                A.Z z = panel.OpenSilenceForm();
+                using (TestHost.HoldKeys("Shift_L"))
+                using (TestHost.AnswerDialogs(act: f =>
+                {
+                    if (!(f is A.InputDialog)) return;
+                    var line = TestHost.Get<TextBox>(f, "answerTextBox");
+                    line.Text = line.Text.Substring(0, line.Text.IndexOf(" -max_interleave_delta")) + " -af silencedetect=n=-50dB:d=0.5 -f null -";
+                    TestHost.Click(f, "okButton");
+                }))
+                    TestHost.Click(z, "analyzeButton");
+                A.BF.ann.Close();
+
+                Assert.Equal(new[] { "#1 0-2000", "#2 2000-4000", "#1 4000-8000" }, Regions(panel.Vegas));
+            }
+        }
+
         [Fact]
         public void SilencesToRegions_WithLeftCtrlAndXHeld_StopsReadingAfterTheFirstLine()
         {

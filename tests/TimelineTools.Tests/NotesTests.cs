@@ -48,6 +48,22 @@ namespace TimelineTools.Tests
             Assert.Equal("closing", Saved(Path.ChangeExtension(vegas.Project.FilePath, H(7613))));
         }
 
+        // Loaded as the panel opens, before the editor's window exists, the notes keep their formatting.
+        [Fact]
+        public void BoldNotesComeBackBoldAfterARestart()
+        {
+            var vegas = Project();
+            var q = Page(vegas, "plain bold");
+            Document(q).Select(6, 4);
+            Button(q, "B").PerformClick();
+            Close(q);
+            q = Open(vegas, "ld");
+            Assert.Equal("plain bold", Document(q).Text.TrimEnd());
+            Document(q).Select(6, 4);
+            Assert.True(Document(q).SelectionFont.Bold);
+            Close(q);
+        }
+
         [Fact]
         public void NotesAreSavedAtTheTimedBackup()
         {

@@ -195,16 +195,20 @@ namespace TimelineTools.Tests
             fx.Keyframes.Add(new Keyframe(Timecode.FromFrames(10)));
             source.FadeIn.Transition = new Effect(vegas.PlugIns.GetChildByName("Slide"));
             source.FadeIn.Length = Timecode.FromFrames(20);
+            source.FadeOut.Transition = new Effect(vegas.PlugIns.GetChildByName("Slide"));
+            source.FadeOut.Length = Timecode.FromFrames(30);
             source.Selected = true;
             var q = Page(vegas);
             N<Button>(q, "button9").PerformClick();
-            Assert.Equal(new[] { "Sharpen/", "Sharpen/", "Slide/(none)" }, Names(q));
+            Assert.Equal(new[] { "Sharpen/", "Sharpen/", "Slide/(none)", "Slide/(none)" }, Names(q));
+            Assert.Equal(new[] { "False False", "False False", "True False", "False True" }, F<A.AE>(q, "he").Select(z => z.FadeIn + " " + z.FadeOut));
             var list = F<TreeView>(q, "mh");
-            for (int i = 0; i < 3; i++) { list.SelectedNode = list.Nodes[0].Nodes[i]; Edit(q, "Hard"); }
+            for (int i = 0; i < 4; i++) { list.SelectedNode = list.Nodes[0].Nodes[i]; Edit(q, "Hard"); }
             N<Button>(q, "button5").PerformClick();
             var copy = (VideoEvent)vegas.Project.Tracks[0].Events[1];
             Assert.Equal(new[] { "00:00:00;00 Hard", "00:00:00;10 Hard" }, copy.Effects.Single().Keyframes.Select(k => k.Position + " " + k.Preset));
             Assert.Equal("in Slide/Hard 00:00:00;20", Applied(copy));
+            Assert.Equal("Slide/Hard 00:00:01;00", copy.FadeOut.Transition.PlugIn.Name + "/" + copy.FadeOut.Transition.Preset + " " + copy.FadeOut.Length);
             Close(q);
         }
 

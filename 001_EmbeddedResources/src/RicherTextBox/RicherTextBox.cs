@@ -45,6 +45,7 @@ namespace RicherTextBox
         private ToolStripTextBox tstxtSearch = new ToolStripTextBox(), tstxtReplace = new ToolStripTextBox();
         private bool allControlsEnabled;
         private bool updatingToolbar;
+        private string rtfBeforeHandle;
 
         public RicherTextBox()
         {
@@ -109,6 +110,17 @@ namespace RicherTextBox
             rtbDocument.Dock = DockStyle.Fill;
             rtbDocument.HideSelection = false;
             rtbDocument.SelectionChanged += delegate { ShowSelectionFont(); };
+            // Under Mono, creating the document's window drops the formatting of what was set before;
+            // it is set again once the window is made.
+            rtbDocument.HandleCreated += delegate
+            {
+                if (rtfBeforeHandle != null)
+                {
+                    string rtf = rtfBeforeHandle;
+                    rtfBeforeHandle = null;
+                    rtbDocument.BeginInvoke((Action)delegate { rtbDocument.Rtf = rtf; });
+                }
+            };
             rtbDocument.MouseUp += rtbDocument_MouseUp;
             Controls.Add(rtbDocument);
             Controls.Add(tsFindReplace);
@@ -221,6 +233,7 @@ namespace RicherTextBox
                 {
                     rtbDocument.Text = value;
                 }
+                KeepUntilHandleCreated();
             }
         }
 
@@ -233,7 +246,16 @@ namespace RicherTextBox
         public bool LoadFile(string path)
         {
             rtbDocument.LoadFile(path, RichTextBoxStreamType.RichText);
+            KeepUntilHandleCreated();
             return true;
+        }
+
+        /// <summary>
+        /// Before the document's window exists, keeps the document as RTF to set again once it does.
+        /// </summary>
+        private void KeepUntilHandleCreated()
+        {
+            rtfBeforeHandle = rtbDocument.IsHandleCreated ? null : rtbDocument.Rtf;
         }
 
         public override void ResetText()

@@ -34,6 +34,15 @@ namespace A
         public bool ScrollMode { get; set; }
 
         /// <summary>
+        /// A key that a KeyDown handler marked handled goes no further, as on .NET (Mono's grid
+        /// would still move its current row).
+        /// </summary>
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            return e.Handled || base.ProcessDataGridViewKey(e);
+        }
+
+        /// <summary>
         /// Fits the widths of the visible columns to their header and displayed cells.
         /// </summary>
         public void A()

@@ -3114,6 +3114,7 @@ namespace A
             toolStripMenuItem62});
       contextMenu5.Name = IH.A(73935);
       contextMenu5.Size = new System.Drawing.Size(438, 70);
+      contextMenu5.Opening += new System.ComponentModel.CancelEventHandler(PointsMenu_Opening);
       toolStripMenuItem60.Name = IH.A(73970);
       toolStripMenuItem60.Size = new System.Drawing.Size(437, 22);
       toolStripMenuItem60.Text = IH.A(74049);

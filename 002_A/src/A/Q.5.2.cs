@@ -18,6 +18,8 @@ namespace A
 			feedbackForm.Settings = ec;
 			DialogResult dialogResult = feedbackForm.ShowDialog(this);
 			feedbackForm.Close();
+			// The form ends itself with Hide(), which under Mono leaves the window that showed it disabled.
+			FindForm().Enabled = true;
 		}
 
 		private void CheckForUpdatesButton_Click(object sender, EventArgs e)

@@ -694,6 +694,14 @@ namespace A
 			v.Close();
 		}
 
+		/// <summary>
+		/// The delete item th (EF) shows while the point list nx has selected points.
+		/// </summary>
+		private void PointsMenu_Opening(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			this.th.Visible = this.nx.SelectedItems.Count > 0;
+		}
+
 		private void EF(object sender, EventArgs e)
 		{
 			int index = this.nx.SelectedIndex;

@@ -231,9 +231,6 @@ namespace A {
 			Sony.Vegas.Timecode storedCursorPosition = BF.ano.Transport.CursorPosition;
 			try {
 				this.abz.A();
-				this.silences.Clear();
-				StringBuilder builded = this.stringBuilder.Remove( 0, this.stringBuilder.Length );
-				StringBuilder tempBuilded = this.tempStringBuilder.Remove( 0, this.tempStringBuilder.Length );
 				BF.ano.UpdateUI();
 
 				this.EnableOffsetControls( false );
@@ -254,6 +251,9 @@ namespace A {
 				// Rows are processed from last to first.
 				for( int i = this.selectedRows.Count - 1; i >= 0; i-- ) {
 					DataGridViewRow row = this.selectedRows[i];
+					this.silences.Clear();
+					StringBuilder builded = this.stringBuilder.Remove( 0, this.stringBuilder.Length );
+					StringBuilder tempBuilded = this.tempStringBuilder.Remove( 0, this.tempStringBuilder.Length );
 					this.process = new Process();
 					this.process.StartInfo.UseShellExecute = false;
 					this.process.StartInfo.RedirectStandardError = true;

@@ -51,7 +51,7 @@ namespace A
         /// </summary>
         public Timecode Time { get; set; } = Timecode.FromMilliseconds(0);
 
-        public bool FadeIn { get; set; } = true;
+        public bool FadeIn { get; set; }
 
         public bool FadeOut { get; set; }
     }

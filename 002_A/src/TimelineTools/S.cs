@@ -368,9 +368,7 @@ namespace TimelineTools
 
 			if (this.chkOpenWhenDone.Checked) {
 				string thePath = Path.GetFullPath(exportTxtSaveFile.Text.Trim());
-				// The path gets only an opening quote; notepad receives the rest of the command
-				// line as the file name.
-				string outputParams = "\"" + thePath;
+				string outputParams = "\"" + thePath + "\"";
 				Process proc = Process.Start("notepad.exe", outputParams);
 			}
 
@@ -610,8 +608,7 @@ namespace TimelineTools
 			this.ExportPath = exportTxtSaveFile.Text.Trim();
 			this.BatchLocation = txtBatchLocation.Text.Trim();
 
-			// Only an opening quote is added, as in the export text path.
-			string outputParams = "\"" + BatchPath;
+			string outputParams = "\"" + BatchPath + "\"";
 			Process proc = Process.Start("notepad.exe", outputParams);
 
 			DialogResult = DialogResult.OK;
