@@ -84,30 +84,6 @@ namespace TimelineTools.Tests
             Close(q);
         }
 
-        // The mail link (linkLabel1) opens FeedbackForm, which mails the user's message to the link's address;
-        // after Send and after Close the panel's window takes clicks again.
-        [Fact]
-        public void TheMailLinkSendsTheUsersMessageWithTheLog()
-        {
-            string outbox = Outbox();
-            var q = Open(Project(), "kq");
-            foreach (string button in new[] { "sendButton", "closeButton" })
-            {
-                using (Dialogs(f =>
-                {
-                    if (!(f is FeedbackForm)) { f.Close(); return; }
-                    TestHost.Get<TextBox>(f, "emailTextBox").Text = "user@example.org";
-                    TestHost.Get<Button>(f, button).PerformClick();
-                }))
-                    TestHost.Call(F<LinkLabel>(q, "ku"), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(null));
-                Assert.True(q.FindForm().Enabled);
-            }
-            string mail = Mail(outbox);
-            Assert.Contains("To: " + H(22692), mail);
-            Assert.Contains("user@example.org", mail);
-            Close(q);
-        }
-
         // Each starts the program the code names (hidden, so stand-ins on PATH record what they get).
         [Theory]
         [InlineData("button56", 33968, "log")]

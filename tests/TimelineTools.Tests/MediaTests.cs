@@ -281,6 +281,7 @@ namespace TimelineTools.Tests
             z.Dispose();
         }
 
+        // After Send, as after Close below, the panel's window takes clicks again.
         [Fact]
         public void Feedback_FromThePanelLink_KeepsAMailWithTheMessageAndTheLog()
         {
@@ -298,6 +299,7 @@ namespace TimelineTools.Tests
                         using (TestHost.AnswerDialogs()) TestHost.Click(form, "sendButton");
                     }))
                         TestHost.Call(panel.Q, "FeedbackLink_LinkClicked", null, null);
+                    Assert.True(panel.Q.FindForm().Enabled);
 
                     string eml = File.ReadAllText(Directory.GetFiles(outbox, "message.eml", SearchOption.AllDirectories).Single());
                     Assert.Contains("To: " + A.IH.A(22692) + "\r\n", eml);
@@ -329,6 +331,7 @@ namespace TimelineTools.Tests
                         TestHost.Click(form, "closeButton");
                     }))
                         TestHost.Call(panel.Q, "FeedbackLink_LinkClicked", null, null);
+                    Assert.True(panel.Q.FindForm().Enabled);
                     Assert.False(Directory.Exists(outbox));
                 }
                 finally { Environment.SetEnvironmentVariable("MAIL_OUTBOX", null); }
