@@ -97,8 +97,6 @@ namespace TimelineTools.Tests
             }
         }
 
-
-
         static string[] Regions(Vegas vegas) =>
             vegas.Project.Regions.Cast<Region>().Select(r => r.Label + " " + r.Position.ToMilliseconds() + "-" + r.End.ToMilliseconds()).ToArray();
 
@@ -155,36 +153,11 @@ namespace TimelineTools.Tests
             }
         }
 
+        // Shift held: each row's argument line opens in the editor and runs as edited, and the log window
+        // opens. Each row is read on its own: the first clip's silences give the second event, a video with
+        // no audio, none of its regions.
         [Fact]
-        public void SilencesToRegions_WithShiftHeld_RunsTheArgumentLineAsEditedAndShowsTheLog()
-        {
-            using (var panel = new Panel((p, folder) => SilentClips(p, folder, 0)))
-            {
-                panel.SelectRows(0);
-                A.Z z = panel.OpenSilenceForm();
-                string media = panel.Vegas.Project.Tracks[0].Events[0].ActiveTake.MediaPath, shown = null;
-                using (TestHost.HoldKeys("Shift_L"))
-                using (new OnOpen<A.InputDialog>(input =>
-                {
-                    var line = TestHost.Get<TextBox>(input, "answerTextBox");
-                    shown = line.Text;
-                    line.Text = "-i \"" + media + "\" -af silencedetect=n=-50dB:d=0.5 -f null -";
-                    TestHost.Click(input, "okButton");
-                }))
-                    TestHost.Click(z, "analyzeButton");
-
-                Assert.StartsWith("-i \"" + media + "\"", shown);
-                // The silence from 1 s to 2 s ends the first region; Shift still held opened the log window.
-                Assert.Equal("#1 0-2000", Regions(panel.Vegas)[0]);
-                Assert.True(A.BF.ann.Visible);
-                A.BF.ann.Close();
-            }
-        }
-
-        // Each row is read on its own: the first clip's silences give the second event, a video with no
-        // audio, none of its regions.
-        [Fact]
-        public void SilencesToRegions_OverSeveralRows_GivesEachEventTheSilencesOfItsOwnMedia()
+        public void SilencesToRegions_WithShiftHeld_RunsEachRowsLineAsEdited_OnItsOwnMedia_AndShowsTheLog()
         {
             using (var panel = new Panel((p, folder) =>
             {
@@ -198,18 +171,23 @@ namespace TimelineTools.Tests
             {
                 panel.SelectRows(0, 1);
                 A.Z z = panel.OpenSilenceForm();
+                var shown = new System.Collections.Generic.List<string>();
                 using (TestHost.HoldKeys("Shift_L"))
                 using (TestHost.AnswerDialogs(act: f =>
                 {
                     if (!(f is A.InputDialog)) return;
                     var line = TestHost.Get<TextBox>(f, "answerTextBox");
-                    line.Text = line.Text.Substring(0, line.Text.IndexOf(" -max_interleave_delta")) + " -af silencedetect=n=-50dB:d=0.5 -f null -";
+                    shown.Add(line.Text.Substring(0, line.Text.IndexOf(" -max_interleave_delta")));
+                    line.Text = shown.Last() + " -af silencedetect=n=-50dB:d=0.5 -f null -";
                     TestHost.Click(f, "okButton");
                 }))
                     TestHost.Click(z, "analyzeButton");
-                A.BF.ann.Close();
 
+                Assert.Equal(panel.Vegas.Project.Tracks[0].Events.Select(e => "-i \"" + e.ActiveTake.MediaPath + "\"").OrderBy(l => l), shown.OrderBy(l => l));
+                // The silences from 1 s to 2 s and from 3 s to 4 s end the first clip's regions.
                 Assert.Equal(new[] { "#1 0-2000", "#2 2000-4000", "#1 4000-8000" }, Regions(panel.Vegas));
+                Assert.True(A.BF.ann.Visible);
+                A.BF.ann.Close();
             }
         }
 
