@@ -497,10 +497,10 @@ namespace A
         public int Count { get { return track.Events.Count; } }
 
         /// <summary>
-        /// The events enumerator is cast to IEnumerator&lt;KF&gt;. The cast succeeds only if the
-        /// enumerator returned by Events implements that interface.
+        /// The typed enumerator yields only those events that are KF instances; other events are
+        /// skipped.
         /// </summary>
-        IEnumerator<KF> IEnumerable<KF>.GetEnumerator() { return (IEnumerator<KF>)track.Events.GetEnumerator(); }
+        IEnumerator<KF> IEnumerable<KF>.GetEnumerator() { foreach (TrackEvent ev in track.Events) { KF kf = ev as KF; if (kf != null) { yield return kf; } } }
         IEnumerator IEnumerable.GetEnumerator() { return track.Events.GetEnumerator(); }
     }
 
