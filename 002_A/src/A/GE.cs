@@ -822,6 +822,8 @@ namespace A
                 this.currentPosition = BF.A<int>(this.currentPosition, 0, base.Count - 1);
             }
 
+            if (this.currentPosition < 0) return;
+
             // The last two arguments are passed in the opposite order to the parameter names of
             // ChangeEventPosition.
             this.ChangeEventPosition(this.currentPosition, track, goto_OriginalEventStart, goto_CenterOfAllOriginalAndRefEvents);
