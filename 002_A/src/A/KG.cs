@@ -94,12 +94,14 @@ namespace A
 			this.formHelper = new WF(this, new UF(this, ref this.arc, this.arc.M));
 			this.formHelper.Onclose(true, true);
 
-			// The title is built before the null check below, and it reads the first item, so an
-			// empty or null arb fails here first.
-			this.Text = ((this.arb.Count == 1) ? (IH.A(144179) + this.ara + IH.A(144146)) : (IH.A(144117) + this.ara + IH.A(144146)));
-			// The first item's media type decides the whole title, so a mixed selection takes the
-			// type of its first item.
-			this.Text = (this.arb[0].Evnt.IsVideo() ? this.Text.Replace(IH.A(5976), IH.A(144213)) : this.Text.Replace(IH.A(5976), IH.A(144190)));
+			// The title reads the first item, so it is built only when arb holds at least one item.
+			if (this.arb != null && this.arb.Count > 0)
+			{
+				this.Text = ((this.arb.Count == 1) ? (IH.A(144179) + this.ara + IH.A(144146)) : (IH.A(144117) + this.ara + IH.A(144146)));
+				// The first item's media type decides the whole title, so a mixed selection takes the
+				// type of its first item.
+				this.Text = (this.arb[0].Evnt.IsVideo() ? this.Text.Replace(IH.A(5976), IH.A(144213)) : this.Text.Replace(IH.A(5976), IH.A(144190)));
+			}
 
             try
             {
