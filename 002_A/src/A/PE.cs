@@ -169,6 +169,9 @@ namespace A
 
             double _ST = this.get(e, _EventStart, _UseSlope);
             double _ET = this.get(e, _EventEnd, _UseSlope);
+            // The value is converted before any point is removed, so text that cannot be
+            // converted leaves the envelope as it was.
+            double value = ConvertPointValue(Track, PointValue, e);
             // remove event points
             foreach (EnvelopePoint p in e.Points)
             {
@@ -196,14 +199,14 @@ namespace A
                 // With Optimise on, the start point jumps straight to the target value. Otherwise
                 // it keeps the current value, so the ramp to the target takes one frame.
                 if (Optimise)
-                    EventPoints.Add(new NE(_EventStart, ConvertPointValue(Track, PointValue, e)));
+                    EventPoints.Add(new NE(_EventStart, value));
                 else EventPoints.Add(new NE(_EventStart, this.get(e, _EventStart, _UseSlope)));
             }
 
             // The target value is held from one frame after the start to one frame before the end.
             // The last point then returns to the envelope's value at the end.
-            EventPoints.Add(new NE(_EventStart + Timecode.FromFrames(1), ConvertPointValue(Track, PointValue, e)));
-            EventPoints.Add(new NE(_EventEnd - Timecode.FromFrames(1), ConvertPointValue(Track, PointValue, e)));
+            EventPoints.Add(new NE(_EventStart + Timecode.FromFrames(1), value));
+            EventPoints.Add(new NE(_EventEnd - Timecode.FromFrames(1), value));
             // This is read after the old points were removed, so it reflects the points left
             // outside the span.
             EventPoints.Add(new NE(_EventEnd, this.get(e, _EventEnd, _UseSlope)));
@@ -240,8 +243,8 @@ namespace A
         }
 
         /// <summary>
-        /// Any failure inside, including the exceptions thrown here, is swallowed by the outer
-        /// catch. The result is then whatever NP held, which is 0 if parsing failed.
+        /// A value that cannot be converted throws a FormatException. Any other failure inside is
+        /// swallowed by the outer catch, and the result is then whatever NP held.
         /// </summary>
         public static double ConvertPointValue(RE tr, string PointValue, Envelope envelope) // convert gui string point value to vegas float value.
         {
@@ -302,7 +305,7 @@ namespace A
                     }
                     else
 
-                    throw new Exception("Cannot Convert String '" + s +"' to Float for " + Enum.GetName(envelope.Type.GetType(), envelope.Type) + "." + we);
+                    throw new FormatException("Cannot Convert String '" + s +"' to Float for " + Enum.GetName(envelope.Type.GetType(), envelope.Type) + "." + we);
                 }
 
                 switch (envelope.Type) // setup artificial gamma as the envelope actually only supports gain.
@@ -353,6 +356,10 @@ namespace A
                     // return of the parsed value.
                     default: throw new Exception("Envelope Type for Gamma Fader: '" + Enum.GetName(envelope.Type.GetType(), envelope.Type) + "' unhandled." + we);
                 }
+            }
+            catch (FormatException)
+            {
+                throw;
             }
             catch
             {
