@@ -416,8 +416,9 @@ namespace A {
             this.UC();
             fx = vg.Checked;
             fu = uk.Checked;
-            fv = double.Parse(ug.Text.Trim());
-            fw = double.Parse(uf.Text.Trim());
+            double value;
+            if (double.TryParse(ug.Text.Trim(), out value)) fv = value;
+            if (double.TryParse(uf.Text.Trim(), out value)) fw = value;
             fx = vg.Checked;
         }
         private void WH(object sender, EventArgs e) {
@@ -559,8 +560,18 @@ namespace A {
             ft = ut.Value;
             fu = uk.Checked;
             fx = vg.Checked;
-            fv = double.Parse(ug.Text.Trim());
-            fw = double.Parse(uf.Text.Trim());
+            double start;
+            double length;
+            if (!double.TryParse(ug.Text.Trim(), out start)) {
+                ta.SetError(ug, "");
+                return;
+            }
+            if (!double.TryParse(uf.Text.Trim(), out length)) {
+                ta.SetError(uf, "");
+                return;
+            }
+            fv = start;
+            fw = length;
             WE preset = new WE(uy.Text.Trim(), fr, fs, ft, fu, fv, fw, fx);
             // The list is rebuilt and the new preset selected only when en.A accepts it.
             if (en.Add(preset, false)) {
