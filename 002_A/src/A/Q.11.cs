@@ -226,12 +226,13 @@ namespace A {
             DataColumn groupColumn;
             Object[] newrow;
                 table = new DataTable(global::A.IH.A(4505));
-                includeColumn = table.Columns.Add(global::A.IH.A(14197), typeof(System.Windows.Forms.DataGridViewCheckBoxColumn));
+                includeColumn = table.Columns.Add(global::A.IH.A(14197), typeof(bool));
                 groupColumn = table.Columns.Add(global::A.IH.A(5976), typeof(string));
                 newrow = new Object[table.Columns.Count];
                 foreach (KeyValuePair<string,string> method in groups) {
                     newrow[0] = true;
                     newrow[1] = method.Value;
+                    table.Rows.Add(newrow);
                 }
             return table;
         }
