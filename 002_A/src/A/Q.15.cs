@@ -25,9 +25,9 @@ namespace A
             string text = BF.aob;
             // The save is refused if the target path is empty or its folder does not exist. The
             // message shows both test results joined together.
-            if (!Directory.Exists(Path.GetDirectoryName(text)) || string.IsNullOrEmpty(text))
+            if (string.IsNullOrEmpty(text) || !Directory.Exists(Path.GetDirectoryName(text)))
             {
-                string text2 = string.Concat(new object[] { Directory.Exists(Path.GetDirectoryName(text)), IH.A(15494), string.IsNullOrEmpty(text) });
+                string text2 = string.Concat(new object[] { !string.IsNullOrEmpty(text) && Directory.Exists(Path.GetDirectoryName(text)), IH.A(15494), string.IsNullOrEmpty(text) });
                 BF.A(null, IH.A(104346), text2, "");
                 return;
             }
