@@ -497,6 +497,11 @@ namespace A
 			foreach (object obj in tn.Nodes)
 			{
 				TreeNode treeNode = (TreeNode)obj;
+				if (treeNode.Text.Equals(s, StringComparison.CurrentCultureIgnoreCase))
+				{
+					result = treeNode;
+					break;
+				}
 				if (treeNode.Nodes.Count > 0)
 				{
 					result = this.D(treeNode, s);
