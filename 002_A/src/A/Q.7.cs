@@ -92,15 +92,12 @@ namespace A
 				case VE.TE.Q:
 				{
 					ha.Clear();
-					int count = 0;
-					// Counts items in the suggestion source and keeps only those past the first
-					// ej.ain.Count entries. JC fills the list with the saved history first and the
-					// tag values after it, so this skip only lines up if the tag count has not
-					// changed between the two calls.
+					// JC fills the suggestion source with the saved history and the tag values,
+					// so the tag values from the same source JC uses are skipped here.
+					Dictionary<string, string> tags = WB.ail ? BF.anr : ej.ain;
 					foreach (string item in ql.AutoCompleteCustomSource)
 					{
-						count++;
-						if (count > ej.ain.Count)
+						if (!tags.ContainsValue(item))
 						{
 							ha.Add(item);
 						}
