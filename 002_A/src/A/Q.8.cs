@@ -394,34 +394,62 @@ namespace A
                     switch (zd.OptionType)
                     {
                         case ZD.PlugInOptionType.otFX:
-                            zd.Time = new Timecode(su.Text.Trim());
+                            try
+                            {
+                                zd.Time = new Timecode(su.Text.Trim());
+                            }
+                            catch
+                            {
+                                ta.SetError(su, "");
+                                return;
+                            }
                             break;
                         case ZD.PlugInOptionType.otTransition:
-                            zd.Time = new Timecode(lu.Text.Trim());
+                            try
+                            {
+                                zd.Time = new Timecode(lu.Text.Trim());
+                            }
+                            catch
+                            {
+                                ta.SetError(lu, "");
+                                return;
+                            }
                             zd.FadeIn = lw.Checked;
                             zd.FadeOut = lv.Checked;
                             AE transitions = new AE(he, ZD.PlugInOptionType.otTransition);
-                            foreach (ZD zf in he)
+                            // The prompt comes up only when the list already holds exactly
+                            // two transitions. "No" adds the choice only if B finds no
+                            // fade conflict. "Yes" replaces the transition on the same edge,
+                            // or the first transition when none shares the edge.
+                            if (transitions.Count == 2)
                             {
-                                if (zf.OptionType == ZD.PlugInOptionType.otTransition)
+                                switch (MessageBox.Show(this, "You selected 2 transition, but TimelineTools will just process one.\r\n Pressing \"Yes\" to update current transition. Pressing \"No\" to add this transition. (Please see ReadMe.pdf for more detaiil.)\r\nPressing \"Cancel\" to give up.", "Timeline Tools - Update Transition", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
                                 {
-                                    // The prompt comes up only when the list already holds exactly
-                                    // two transitions. "No" adds the choice only if B finds no
-                                    // fade conflict.
-                                    if (transitions.Count == 2)
-                                    {
-                                        switch (MessageBox.Show(this, "You selected 2 transition, but TimelineTools will just process one.\r\n Pressing \"Yes\" to update current transition. Pressing \"No\" to add this transition. (Please see ReadMe.pdf for more detaiil.)\r\nPressing \"Cancel\" to give up.", "Timeline Tools - Update Transition", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
+                                    case DialogResult.Cancel:
+                                        return;
+                                    case DialogResult.Yes:
+                                        ZD current = null;
+                                        foreach (ZD zf in he)
                                         {
-                                            case DialogResult.Cancel:
-                                                return;
-                                            case DialogResult.No:
-                                                if (!this.B(zf,zd))
-                                                {
-                                                    return;
-                                                }
-                                                break;
+                                            if (zf.OptionType == ZD.PlugInOptionType.otTransition && (current == null || zf.FadeIn && zd.FadeIn || zf.FadeOut && zd.FadeOut))
+                                            {
+                                                current = zf;
+                                            }
                                         }
-                                    }
+                                        if (current != null)
+                                        {
+                                            he.Remove(current);
+                                        }
+                                        break;
+                                    case DialogResult.No:
+                                        foreach (ZD zf in he)
+                                        {
+                                            if (zf.OptionType == ZD.PlugInOptionType.otTransition && !this.B(zf,zd))
+                                            {
+                                                return;
+                                            }
+                                        }
+                                        break;
                                 }
                             }
                             if (zd.FadeOut)
