@@ -1089,6 +1089,7 @@ namespace A
 
         private void A(string groupName, ItemCheckEventArgs e)
         {
+            bool nested = false;
             try
             {
                 // Check changes are acted on only while ef.ProjectState is ProjectOpen. In any other
@@ -1102,14 +1103,15 @@ namespace A
                 {
                     if (hf)
                     {
+                        nested = true;
                         return;
                     }
                     else
                     {
                         // hf is static, so this guard is shared by every Q instance. While one
                         // check change is being applied, any nested ItemCheck raised by dz.B() or
-                        // HC returns early instead of recursing. The finally block always clears
-                        // it, even when a branch throws.
+                        // HC returns early instead of recursing. The outer call's finally block
+                        // clears it, even when a branch throws.
                         hf = true;
                     }
                 }
@@ -1134,7 +1136,7 @@ namespace A
                 }
             }
             catch { }
-            finally { hf = false; HC(null, null); }
+            finally { if (!nested) { hf = false; HC(null, null); } }
 
         }
 
