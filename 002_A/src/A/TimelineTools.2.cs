@@ -109,9 +109,9 @@ namespace A
                 throw error;
             }
             PG wrapper=new PG(document);
-            // The root is looked up by the name given to the constructor. The cursor is not moved
+            // The root is the document element. The cursor is not moved
             // to the new child; use the returned wrapper or SelectNode to work inside it.
-            XmlNode root = document.SelectSingleNode(rootName);
+            XmlNode root = document.DocumentElement;
             XmlNode child = document.CreateNode(XmlNodeType.Element,name,"");
             childName = name;
             root.AppendChild(child);
