@@ -171,7 +171,7 @@ public sealed class IE : List<LE>
 								shift = cursor - pointTime;
 								// The last selected point would pass the event length; cancel the
 								// whole shift instead of clamping it.
-								if (this[Count - 1].point.X.ToMilliseconds() + shift > trackEvent.Length.ToMilliseconds())
+								if (this[0].point.X.ToMilliseconds() + shift > trackEvent.Length.ToMilliseconds())
 									shift = 0;
 								return shift;
 							}
