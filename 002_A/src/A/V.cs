@@ -200,10 +200,19 @@ namespace A {
 			lastTrack = cbTracksMaster.Text;
             lastEnvelope = cbEnvelopes.Text;
 
-            // Throws on empty or non-numeric text before the undo block opens, so nothing is
+            // Empty or non-numeric text is reported before the undo block opens, so nothing is
             // changed on the timeline. NumberStyles.Number accepts thousands separators, so
             // "1,200" reads as 1200.
-            eventDuration = Int32.Parse(tbEventDuration.Text, System.Globalization.NumberStyles.Number);
+            int duration;
+            if (!Int32.TryParse(tbEventDuration.Text, System.Globalization.NumberStyles.Number,
+                    System.Globalization.CultureInfo.CurrentCulture, out duration)) {
+                MessageBox.Show(this, "Please enter a whole number for the duration.", Text,
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                tbEventDuration.Focus();
+                tbEventDuration.SelectAll();
+                return;
+            }
+            eventDuration = duration;
             DialogResult = DialogResult.OK;
 
             // The XF scope encloses the undo block, so all markers or events created inside are
