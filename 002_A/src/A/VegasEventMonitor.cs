@@ -135,8 +135,7 @@ namespace A
                     break;
                 // Stop is honoured only from Running. With a project open it queues
                 // ProjectClosing, ProjectClosed and then Stopped, so closing notifications reach
-                // subscribers before Stopped. With no project open, the state stays Stopping and
-                // Stopped is never queued.
+                // subscribers before Stopped. With no project open, only Stopped is queued.
                 case EventState.Stopping:
                     if (hostState != EventState.Running)
                     {
@@ -156,21 +155,20 @@ namespace A
                     {
                         commandQueue.Enqueue(EventState.ProjectClosing);
                         commandQueue.Enqueue(EventState.ProjectClosed);
-                        // Stopping is raised synchronously here, after the close commands are
-                        // queued but before they run, so subscribers see it ahead of
-                        // ProjectClosing.
-                        Stopping?.Invoke();
-                        commandQueue.Enqueue(EventState.Stopped);
                     }
+                    // Stopping is raised synchronously here, after any close commands are
+                    // queued but before they run, so subscribers see it ahead of
+                    // ProjectClosing.
+                    Stopping?.Invoke();
+                    commandQueue.Enqueue(EventState.Stopped);
                     break;
                 case EventState.Stopped:
                     hostState = EventState.Stopped;
                     currentState = EventState.Stopped;
-                    // ProjectState is set to the host state Stopped, not ProjectClosed. As a
-                    // result, ProjectOpening (which requires ProjectClosed) and ProjectOpen (which
-                    // requires ProjectOpening or ProjectClosed) ignore all input after a stop
-                    // until something resets ProjectState.
-                    ProjectState = EventState.Stopped;
+                    // ProjectState is set to ProjectClosed, so ProjectOpening (which requires
+                    // ProjectClosed) and ProjectOpen (which requires ProjectOpening or
+                    // ProjectClosed) can run the open sequence again after a later Start.
+                    ProjectState = EventState.ProjectClosed;
                     MonitorState = EventState.MonitorIdle;
                     Stopped?.Invoke();
                     break;
