@@ -563,7 +563,7 @@ namespace TimelineTools
          this.SelTrack = (RE)this.cbTrack.SelectedItem;
          if (this.ignore)
          {
-            if (!this.ApplyTransitionChange(this.SelTrack.track, this.mfi, this.chkFXIgnoreSel.Checked))
+            if (!this.ApplyTransitionChange(this.SelTrack.track, this.mfi, !this.chkFXIgnoreSel.Checked))
                return;
          }
          else if (!this.ApplyTransitionChange(this.SelTrack.track, this.mfi))
@@ -585,7 +585,7 @@ namespace TimelineTools
          this.SelTrack = (RE)this.cbTrack.SelectedItem;
          if (this.ignore)
          {
-            bool re_b = this.ApplyTransitionChange(this.SelTrack.track, this.mfi, this.chkFXIgnoreSel.Checked);
+            bool re_b = this.ApplyTransitionChange(this.SelTrack.track, this.mfi, !this.chkFXIgnoreSel.Checked);
          }
          else
          {
@@ -732,11 +732,27 @@ namespace TimelineTools
             switch (fxmfi.OptionType)
             {
             case ZD.PlugInOptionType.otFX:
-                fxmfi.Time = new Timecode(this.txtFXTime.Text.Trim());
+                try
+                {
+                    fxmfi.Time = new Timecode(this.txtFXTime.Text.Trim());
+                }
+                catch
+                {
+                    this.errorProvider1.SetError(this.txtFXTime, "Timecode error. Please input 00:00:00:00");
+                    return ret_status;
+                }
                 break;
 
             case ZD.PlugInOptionType.otTransition:
-                fxmfi.Time = new Timecode(this.txtTranTime.Text.Trim());
+                try
+                {
+                    fxmfi.Time = new Timecode(this.txtTranTime.Text.Trim());
+                }
+                catch
+                {
+                    this.errorProvider1.SetError(this.txtTranTime, "Timecode error. Please input 00:00:00:00");
+                    return ret_status;
+                }
                 // The checkbox named FadeOut feeds FadeIn and vice versa; this matches the UI,
                 // where chkTranFadeOut is captioned "Fade-In" and chkTranFadeIn "Fade-Out".
                 // Swapping these assignments would invert what the user ticked.
@@ -750,9 +766,9 @@ namespace TimelineTools
             {
                foreach (Sony.Vegas.TrackEvent i in mtrack.Events)
                {
-                  // With the "Allow non-Select" box clear, every event on the track is processed;
-                  // only when it is checked does the selection filter events.
-                  if (i.Selected || !this.chkFXIgnoreSel.Checked)
+                  // With the "Allow non-Select" box checked, every event on the track is processed;
+                  // only when it is clear does the selection filter events.
+                  if (i.Selected || this.chkFXIgnoreSel.Checked)
                   {
                      // The cast assumes every event is a VideoEvent; LoadTracks only lists video
                      // tracks, which is what keeps this cast valid.
