@@ -146,6 +146,13 @@ namespace TimelineTools
             {
                 return;
             }
+            List<TakeInfo> current = new List<TakeInfo> ( );
+            foreach ( Take t in this.Event.Takes )
+            {
+                current.Add ( new TakeInfo ( t ) );
+            }
+            this.takes = current;
+            count = this.takes.Count;
             try
             {
                 int j = 0;
@@ -154,9 +161,8 @@ namespace TimelineTools
                 using ( UndoBlock undo = new UndoBlock ( "Dynamic Takes" ) )
                 {
                     this.Event.Takes.Clear ();
-                    // The rebuild uses the snapshot taken at construction. If the event's takes
-                    // changed after that, indexes past the snapshot would throw, and the catch
-                    // below would leave the take list cleared.
+                    // The rebuild uses the snapshot refreshed just before the clear, so it
+                    // matches the event's current takes.
                     for ( j = 0; j < count; j++ )
                     {
                         // The take at the target index is added as active. All the others are
