@@ -242,6 +242,7 @@ namespace TimelineTools
                 if ( current.Evnt.Equals ( (object)trackEvent ) )
                 {
                     this.A ( item, trackEvent.Index );
+                    break;
                 }
             }
         }
