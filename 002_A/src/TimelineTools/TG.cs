@@ -49,7 +49,7 @@ namespace TimelineTools
       try
       {
         // On failure '0' is returned, so that character also means the key could not be mapped.
-        int keychar = MapVirtualKey((uint)e.KeyData, 2);
+        int keychar = MapVirtualKey((uint)e.KeyCode, 2);
         char s = System.Convert.ToChar(keychar);
         return s;
       }
@@ -416,7 +416,7 @@ namespace TimelineTools
       Size parentSize = par.Size;
       Size childSize = ch.Size;
       // Перевести координаты окон в экранную систему координат
-      parentPoint = par.PointToScreen(parentPoint);
+      parentPoint = (par.Parent != null) ? par.Parent.PointToScreen(parentPoint) : parentPoint;
       childPoint = ch.PointToScreen(childPoint);
       // Calculate the displacement window
       var deltaWindow = new Point((parentSize.Width - childSize.Width) / 2,
