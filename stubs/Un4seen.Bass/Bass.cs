@@ -90,7 +90,7 @@ namespace Un4seen.Bass.AddOn.Fx
 {
     using Un4seen.Bass;
 
-    [Flags] public enum BASSFXBpm { BASS_FX_BPM_BKGRND = 1 }
+    [Flags] public enum BASSFXBpm { BASS_FX_BPM_DEFAULT = 0, BASS_FX_BPM_BKGRND = 1 }
 
     // Called once per beat; beatPosition is in seconds from the start of the stream.
     public delegate void BPMBEATPROC(int handle, double beatPosition, IntPtr user);

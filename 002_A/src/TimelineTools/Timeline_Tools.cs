@@ -762,7 +762,7 @@ public sealed class TimelineToolsDockView : DockableControl
             bool set = BassFx.BASS_FX_BPM_BeatSetParameters(bassstream, minBPM, maxBPM, passes);
             //b.Extract Beats using callback
             bool getresult = BassFx.BASS_FX_BPM_BeatDecodeGet(bassstream, start, end,
-                BASSFXBpm.BASS_FX_BPM_BKGRND,
+                BASSFXBpm.BASS_FX_BPM_DEFAULT,
                 beatprocCB, IntPtr.Zero);
 
             //Free all memory
