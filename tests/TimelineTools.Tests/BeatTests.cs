@@ -127,6 +127,12 @@ namespace TimelineTools.Tests
             string name = "preset " + Guid.NewGuid().ToString("N");
             F<ComboBox>(q, "uy").Text = name;
             F<TrackBar>(q, "uu").Value = 500;
+            var start = F<TextBox>(q, "ug");
+            string given = start.Text;
+            start.Text = "";                                     // an emptied start box saves nothing
+            N<Button>(q, "button53").PerformClick();
+            Assert.DoesNotContain(F<ComboBox>(q, "uy").Items.Cast<A.WE>(), p => p._Name == name);
+            start.Text = given;
             N<Button>(q, "button53").PerformClick();
             N<Button>(q, "button54").PerformClick();
             Assert.Equal(90, F<TrackBar>(q, "uu").Value);

@@ -161,14 +161,30 @@ namespace TimelineTools.Tests
             {
                 Track track = panel.Vegas.Project.Tracks[0];
                 foreach (TrackEvent ev in track.Events) ev.Selected = true;
+                string Points() => string.Join(" ", track.Envelopes[0].Points.Cast<EnvelopePoint>().Select(p => p.X.FrameCount + "=" + Math.Round(p.Y, 2)));
+                // A level that is not a number changes nothing.
                 using (new OnOpen<A.V>(v =>
                 {
-                    TestHost.Get<TextBox>(v, "tbEventName").Text = "-6";
+                    TestHost.Get<TextBox>(v, "tbEventName").Text = "loud";
                     TestHost.Click(v, "btnOk");
                 }))
                     TestHost.Call(panel.Q, "DF", null, EventArgs.Empty);
-                Assert.Equal("0=1 30=1 31=0.5 89=0.5 90=1 150=1 151=0.5 179=0.5 180=1",
-                    string.Join(" ", track.Envelopes[0].Points.Cast<EnvelopePoint>().Select(p => p.X.FrameCount + "=" + Math.Round(p.Y, 2))));
+                Assert.Equal("0=1", Points());
+                using (new OnOpen<A.V>(v =>
+                {
+                    TestHost.Get<TextBox>(v, "tbEventName").Text = "-6";
+                    // A duration that is not a whole number gets a message and keeps the dialog open.
+                    var duration = TestHost.Get<TextBox>(v, "tbEventDuration");
+                    string given = duration.Text;
+                    duration.Text = "one";
+                    using (TestHost.AnswerDialogs()) TestHost.Click(v, "btnOk");
+                    Assert.True(v.Visible);
+                    Assert.Equal("0=1", Points());
+                    duration.Text = given;
+                    TestHost.Click(v, "btnOk");
+                }))
+                    TestHost.Call(panel.Q, "DF", null, EventArgs.Empty);
+                Assert.Equal("0=1 30=1 31=0.5 89=0.5 90=1 150=1 151=0.5 179=0.5 180=1", Points());
                 Assert.Equal("-6", TestHost.Get<string>(panel.Q, "gg"));
             }
         }
@@ -275,13 +291,18 @@ namespace TimelineTools.Tests
                 var events = panel.Vegas.Project.Tracks[0].Events.Cast<VideoEvent>();
                 string Carried(VideoEvent ev) => string.Join(",", ev.Effects.Cast<Effect>().Select(fx => fx.PlugIn.Name).Concat(new[] { ev.FadeIn.Transition?.PlugIn.Name }).Where(n => n != null));
                 SelectPlugIn(panel, plugIn);
+                void ApplyToAllEvents()
+                {
+                    var window = Application.OpenForms.OfType<ApplyFXWindow>().Single();
+                    TestHost.Get<CheckBox>(window, "chkFXIgnoreSel").Checked = true;   // "Allow non-Select event(s)"
+                    using (TestHost.AnswerDialogs(DialogResult.Yes))
+                        TestHost.Click(window, "btnOk");
+                }
                 TestHost.Call(panel.Q, "EditNodeMenuItem_Click", null, EventArgs.Empty);
-                using (TestHost.AnswerDialogs(DialogResult.Yes))
-                    TestHost.Click(Application.OpenForms.OfType<ApplyFXWindow>().Single(), "btnOk");
+                ApplyToAllEvents();
                 Assert.All(events, ev => Assert.Equal(plugIn, Carried(ev)));
                 TestHost.Call(panel.Q, "OF", null, EventArgs.Empty);
-                using (TestHost.AnswerDialogs(DialogResult.Yes))
-                    TestHost.Click(Application.OpenForms.OfType<ApplyFXWindow>().Single(), "btnOk");
+                ApplyToAllEvents();
                 Assert.All(events, ev => Assert.Equal("", Carried(ev)));
             }
         }

@@ -49,11 +49,11 @@ namespace TimelineTools.Tests
         static void Click(A.Q q, string item) => N<ToolStripItem>(q, item).PerformClick();
 
         // The plug-in and a preset chosen, then Add (button3).
-        static void Add(A.Q q, string plugIn, string preset)
+        static void Add(A.Q q, string plugIn, string preset, DialogResult answer = DialogResult.OK)
         {
             F<TreeView>(q, "mo").SelectedNode = Find(F<TreeView>(q, "mo"), plugIn);
             F<ComboBox>(q, "mi").SelectedItem = preset;
-            using (TestHost.AnswerDialogs()) N<Button>(q, "button3").PerformClick();
+            using (TestHost.AnswerDialogs(answer)) N<Button>(q, "button3").PerformClick();
         }
 
         // Double-click on the selected entry opens JG; a preset chosen, OK.
@@ -146,12 +146,14 @@ namespace TimelineTools.Tests
             Close(q);
         }
 
-        // The tree menu: apply one FX across the track (ApplyFXWindow), remove it, copy its name.
+        // The tree menu: apply one FX (ApplyFXWindow) with "Allow non-Select event(s)" clear, so only
+        // the selected event takes it; remove it, copy its name.
         [Fact]
-        public void OneFXIsAppliedAcrossTheTrack_RemovedAgain_AndItsNameCopied()
+        public void OneFXIsAppliedToTheSelectedEvent_RemovedAgain_AndItsNameCopied()
         {
             var vegas = Project();
             var q = Page(vegas);
+            vegas.Project.Tracks[0].Events[0].Selected = true;
             F<TreeView>(q, "mo").SelectedNode = Find(F<TreeView>(q, "mo"), "Shadow");
             foreach (string item in new[] { "toolStripMenuItem74", "toolStripMenuItem73" })
             {
@@ -159,6 +161,7 @@ namespace TimelineTools.Tests
                 var window = Application.OpenForms.OfType<ApplyFXWindow>().Single();
                 using (TestHost.AnswerDialogs(DialogResult.Yes)) TestHost.Get<Button>(window, "btnOk").PerformClick();
                 Assert.Equal(item.EndsWith("4") ? "Shadow/Default" : "", Applied(vegas.Project.Tracks[0].Events[0]));
+                Assert.Equal("", Applied(vegas.Project.Tracks[0].Events[1]));
             }
             Click(q, "toolStripMenuItem70");
             Assert.Equal("Shadow", Clipboard.GetText());
@@ -209,6 +212,12 @@ namespace TimelineTools.Tests
             Assert.Equal(new[] { "00:00:00;00 Hard", "00:00:00;10 Hard" }, copy.Effects.Single().Keyframes.Select(k => k.Position + " " + k.Preset));
             Assert.Equal("in Slide/Hard 00:00:00;20", Applied(copy));
             Assert.Equal("Slide/Hard 00:00:01;00", copy.FadeOut.Transition.PlugIn.Name + "/" + copy.FadeOut.Transition.Preset + " " + copy.FadeOut.Length);
+            // A third transition, answered Yes, takes the place of the one on its edge.
+            F<RadioButton>(q, "lw").Checked = true;
+            F<TextBox>(q, "lu").Text = "00:00:00;15";
+            Add(q, "Slide", "Soft", DialogResult.Yes);
+            Assert.Equal(new[] { "Sharpen/Hard", "Sharpen/Hard", "Slide/Hard", "Slide/Soft" }, Names(q));
+            Assert.Equal(new[] { "False True", "True False" }, F<A.AE>(q, "he").Skip(2).Select(z => z.FadeIn + " " + z.FadeOut));
             Close(q);
         }
 
