@@ -295,9 +295,10 @@ namespace A
         }
         private void FramesToSecondsButton_Click(object sender, EventArgs e)
         {
-            // The text is trimmed and parsed as an int. AllowDecimalPoint accepts "25.0" but a
-            // non-zero fraction such as "25.5" throws, as does empty input.
-            int frames = int.Parse(this.sk.Text.Trim(), NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint);
+            // The text is trimmed and parsed as an int. AllowDecimalPoint accepts "25.0"; text
+            // with a non-zero fraction such as "25.5", or no text, is left as it is.
+            int frames;
+            if (!int.TryParse(this.sk.Text.Trim(), NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.CurrentCulture, out frames)) return;
             // Frames become seconds through milliseconds, e.g. 50 frames at 25 fps give 2000 ms,
             // shown as 2.0.
             this.sk.Text = string.Format(IH.A(12534), Timecode.FromFrames((long)frames).ToMilliseconds() / 1000.0);
@@ -305,7 +306,8 @@ namespace A
         }
         private void SecondsToFramesButton_Click(object sender, EventArgs e)
         {
-            double seconds = double.Parse(this.sk.Text.Trim(), NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint);
+            double seconds;
+            if (!double.TryParse(this.sk.Text.Trim(), NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.CurrentCulture, out seconds)) return;
             // Seconds are scaled to milliseconds first, e.g. 2.5 s gives 2500 ms, which is 75
             // frames at 30 fps.
             this.sk.Text = string.Format(IH.A(12547), Timecode.FromMilliseconds(seconds * 1000.0).FrameCount);
