@@ -8,7 +8,7 @@ using Xunit;
 
 namespace TimelineTools.Tests
 {
-    /// <summary>Issue 2: the rules of the classes that the panel's jobs rest on (event lists, time helpers, envelope plateaus, the settings store).</summary>
+    /// <summary>The rules of the classes that the panel's jobs rest on (event lists, time helpers, envelope plateaus, the settings store).</summary>
     public class CoreTests
     {
         static Timecode S(double seconds) => Timecode.FromSeconds(seconds);
