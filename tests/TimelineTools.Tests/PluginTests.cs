@@ -13,7 +13,7 @@ namespace TimelineTools.Tests
     /// <summary>The batch plug-ins page (lf): plug-in tree mo, chosen list he (tree mh), applying it.</summary>
     public class PluginTests
     {
-        // The tree makes only plug-ins in nested folders selectable (Q.8.cs A), typed by the folder's
+        // The tree makes only plug-ins in nested folders selectable (Q.PlugInBatch.cs A), typed by the folder's
         // name; a few more such folders are added to the stand-in's tree.
         static Vegas Project()
         {
