@@ -1,5 +1,5 @@
 /* Stand-in for the user32.dll calls that Mono has no entry for, written from their callers;
- * 002_A/App.config maps them here under Mono.
+ * TimelineTools/App.config maps them here under Mono.
  * GetAsyncKeyState (TG.KeyPress) answers 0x8000 while the key is held, else 0, from the X server's
  * keymap. Only the keys the callers ask for are known: Shift, Ctrl and their left and right forms, and
  * the letters; any other key, or no X display, reads as not held.
