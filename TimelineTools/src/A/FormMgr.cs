@@ -140,7 +140,7 @@ namespace A
 				}
 			}catch(Exception err)
 			{
-				string dr = BF.A( err, "", err.Message, "");
+				BF.A( err, "", err.Message, "");
 			}
 		}
 
@@ -176,7 +176,7 @@ namespace A
 				}
 			}catch(Exception err)
 			{
-				string dr = BF.A( err, "", err.Message, "");
+				BF.A( err, "", err.Message, "");
 			}
 		}
 
@@ -201,7 +201,7 @@ namespace A
 				}
 			}catch(Exception err)
 			{
-				string dr = BF.A( err, "", err.Message, "");
+				BF.A( err, "", err.Message, "");
 			}
 
 

@@ -701,7 +701,7 @@ namespace A
                              "A pre-existing point:\n        " + time.ToString() +
                              "\nExists in the Markers List!";
 
-                        DialogResult diagResults = MessageBox.Show(diagString, "Notice!",
+                        MessageBox.Show(diagString, "Notice!",
                                 MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                         return done;

@@ -718,7 +718,7 @@ namespace A
 			List<string> files2import = new List<string>();
 			if (dgv_file_browser.Rows.Count <= 0) {return;}
 			// whether were selecting a video track or not
-			bool have_vt = BF.A(curtrack, ref action);
+			BF.A(curtrack, ref action);
 			foreach (DataGridViewRow r in dgv_file_browser.Rows) {
 				check = (bool)r.Cells[0].Value;
 				if (check) {

@@ -145,7 +145,7 @@ namespace A
             catch (Exception ex)
             {
                 // The message is built but never shown, so a load failure is silent.
-                string msg = BF.A(ex, IH.A(144236), ex.Message, IH.A(0));
+                BF.A(ex, IH.A(144236), ex.Message, IH.A(0));
             }
         }
 

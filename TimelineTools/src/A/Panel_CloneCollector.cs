@@ -82,7 +82,7 @@ namespace A
 								// that the spacing rule in the pick loop can ever be met.
 								if (transitionCollection.Count < 2)
 								{
-									DialogResult dr = MessageBox.Show(this, "(Single Transition!)\r\r To clone events with transition enabled, at least 2 transition effects\rshould be present in the list. Else holnode aren't enough \rto clone with the different positions.\r\r", "TimelineTools message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+									MessageBox.Show(this, "(Single Transition!)\r\r To clone events with transition enabled, at least 2 transition effects\rshould be present in the list. Else holnode aren't enough \rto clone with the different positions.\r\r", "TimelineTools message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 									return;
 								}
 							}
@@ -119,7 +119,7 @@ namespace A
 											// they are.
 											if ( string.IsNullOrEmpty(re.Preset) || re.Preset.Equals("(none)"))
 											{
-												DialogResult dr = MessageBox.Show(this, "The timeline events has 1 or more transition plug-ins with no Preset!\r The \"Add\" item highlighted, has no Preset set. No Preset mean no effect.\r\r", "Missing preset", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+												MessageBox.Show(this, "The timeline events has 1 or more transition plug-ins with no Preset!\r The \"Add\" item highlighted, has no Preset set. No Preset mean no effect.\r\r", "Missing preset", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 												return;
 											}
 										}
@@ -144,7 +144,7 @@ namespace A
 										// most one fade-in and one fade-out.
 										if ( trans > 2 || fadeoffs > 1 || fadeins > 1 )
 										{
-											DialogResult dr = MessageBox.Show(this, "The timeline events has too many transition plug-ins! Only 2 transition is active, and only 1 FadeIn and 1 FadeOut !\r A transition effects and same transition type it's check twice!\r\r", "TimelineTools message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+											MessageBox.Show(this, "The timeline events has too many transition plug-ins! Only 2 transition is active, and only 1 FadeIn and 1 FadeOut !\r A transition effects and same transition type it's check twice!\r\r", "TimelineTools message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 											return;
 										}
 										foreach (ZD re in he )
@@ -437,7 +437,7 @@ namespace A
 			}
 			catch (Exception ex)
 			{
-				string s = BF.A(ex, "TimelineTools - CloneCollector", ex.Message, "");
+				BF.A(ex, "TimelineTools - CloneCollector", ex.Message, "");
 			}
 		}
 		
@@ -604,7 +604,7 @@ namespace A
 			}
 			catch
 			{
-				DialogResult dr1 = MessageBox.Show("Loading cancelled! File don't contain track\r or transition informations","TimelineTools - load error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show("Loading cancelled! File don't contain track\r or transition informations","TimelineTools - load error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 		
@@ -650,7 +650,7 @@ namespace A
 			}
 			catch
 			{
-				DialogResult dr1 = MessageBox.Show("Saving cancelled! File not valid.","TimelineTools - saving error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show("Saving cancelled! File not valid.","TimelineTools - saving error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			
 		}

@@ -153,7 +153,7 @@ namespace A {
             // An empty track list and a non-audio track each show a warning. A null selection
             // returns false without one.
             if (ru.Items.Count == 0) {
-                DialogResult result = MessageBox.Show(this, "", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this, "", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
             item = (ru.SelectedItem as RE);
@@ -162,7 +162,7 @@ namespace A {
             }
             track = item.track;
             if (!track.IsAudio()) {
-                DialogResult result = MessageBox.Show(this, "", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this, "", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
             return true;
@@ -311,7 +311,7 @@ namespace A {
             catch (Exception ex) {
                 string message = (ex.InnerException == null) ? "" : (ex.InnerException.Message + " : ");
                 message += ex.Message;
-                DialogResult answer = MessageBox.Show(this, message, "");
+                MessageBox.Show(this, message, "");
                 return;
             }
             if (lines.Count > 0) {
@@ -514,7 +514,7 @@ namespace A {
                             BF.ano.UpdateUI();
                         }
                         catch (Exception ex) {
-                            DialogResult result = MessageBox.Show(this, ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                            MessageBox.Show(this, ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             // An error on one event ends the whole run. Markers already added
                             // remain inside the undo block.
                             return;
@@ -523,7 +523,7 @@ namespace A {
                 }
             }
             catch (Exception ex) {
-                DialogResult result = MessageBox.Show(this, ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
         private void YH(object sender, EventArgs e) {

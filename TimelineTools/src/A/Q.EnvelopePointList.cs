@@ -89,7 +89,7 @@ namespace A
 			}
 			catch (Exception ex)
 			{
-				string text = BF.A(ex, "Timeline Tools - Q.XB", ex.Message, "");
+				BF.A(ex, "Timeline Tools - Q.XB", ex.Message, "");
 			}
 		}
 
@@ -188,7 +188,7 @@ namespace A
 			}
 			catch (Exception ex)
 			{
-				string text = BF.A(ex, "Timeline Tools - Q.G", ex.Message, "");
+				BF.A(ex, "Timeline Tools - Q.G", ex.Message, "");
 			}
 			finally
 			{
@@ -259,7 +259,7 @@ namespace A
 			}
 			catch (Exception ex)
 			{
-				string text = BF.A(ex, "Timeline Tools - Q.I", ex.Message, "");
+				BF.A(ex, "Timeline Tools - Q.I", ex.Message, "");
 			}
 			finally
 			{

@@ -56,7 +56,7 @@ namespace A
 			}
 			catch (Exception ex)
 			{
-				string text = global::A.BF.A(ex, global::A.IH.A(18342), ex.Message, "");
+				global::A.BF.A(ex, global::A.IH.A(18342), ex.Message, "");
 			}
 		}
 
@@ -201,7 +201,7 @@ namespace A
 			}
 			catch (Exception ex)
 			{
-				string text = global::A.BF.A(ex, global::A.IH.A(18506), ex.Message, "");
+				global::A.BF.A(ex, global::A.IH.A(18506), ex.Message, "");
 			}
 		}
 
@@ -247,7 +247,7 @@ namespace A
 			}
 			catch (Exception ex)
 			{
-				string text = global::A.BF.A(ex, global::A.IH.A(18598), ex.Message, "");
+				global::A.BF.A(ex, global::A.IH.A(18598), ex.Message, "");
 			}
 		}
 
@@ -588,7 +588,7 @@ namespace A
 				}
 				catch (Exception ex)
 				{
-					string text4 = global::A.BF.A(ex, global::A.IH.A(18973), ex.Message, "");
+					global::A.BF.A(ex, global::A.IH.A(18973), ex.Message, "");
 				}
 			}
 		}
@@ -654,7 +654,7 @@ namespace A
 			// message instead.
 			if (!flag)
 			{
-				DialogResult dialogResult = MessageBox.Show(this, global::A.IH.A(19060), global::A.IH.A(19185), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				MessageBox.Show(this, global::A.IH.A(19060), global::A.IH.A(19185), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;
 			}
 			V v = new V();
@@ -756,7 +756,7 @@ namespace A
 				}
 				catch (Exception ex)
 				{
-					string text = global::A.BF.A(ex, global::A.IH.A(19277), ex.Message, "");
+					global::A.BF.A(ex, global::A.IH.A(19277), ex.Message, "");
 				}
 				// The UI refresh, list rebuild and reselection run even after a logged failure.
 				// The old selected index is restored only if it still exists in the rebuilt list.

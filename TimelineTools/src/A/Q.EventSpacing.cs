@@ -118,7 +118,7 @@ namespace A {
 				// 1 there.
 				TrackEvent trackEvent = BF.A(selectedTake, relatedTrack, startTime, true, false, false, this.dx[IH.A(6423)].Default);
 			} catch (Exception ex) {
-				string message = BF.A(ex, IH.A(11482), ex.Message, "");
+				BF.A(ex, IH.A(11482), ex.Message, "");
 			}
 		}
 
@@ -136,7 +136,7 @@ namespace A {
 				}
 				TrackEvent trackEvent = BF.A(selectedTake, relatedTrack, startTime, true, false, false, this.dx[IH.A(6423)].Default);
 			} catch (Exception ex) {
-				string message = BF.A(ex, IH.A(11559), ex.Message, "");
+				BF.A(ex, IH.A(11559), ex.Message, "");
 			}
 		}
 
@@ -525,7 +525,7 @@ namespace A {
 				}
 			} catch (Exception ex) {
 				BF.ano.UpdateUI();
-				string message = BF.A(ex, IH.A(12477), ex.Message, "");
+				BF.A(ex, IH.A(12477), ex.Message, "");
 			}
 		}
 
@@ -637,7 +637,7 @@ namespace A {
 						}
 					}
 				} catch (Exception ex) {
-					string message = BF.A(ex, IH.A(12633), ex.Message, "");
+					BF.A(ex, IH.A(12633), ex.Message, "");
 				} finally {
 					this.dm = false;
 				}

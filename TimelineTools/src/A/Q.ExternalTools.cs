@@ -137,7 +137,7 @@ namespace A
 			{
 				// Errors are passed to the shared reporter and the menu stays as it was built so
 				// far.
-				string text = BF.A(ex, IH.A(13166), ex.Message, "");
+				BF.A(ex, IH.A(13166), ex.Message, "");
 			}
 		}
 
@@ -489,7 +489,7 @@ namespace A
 			}
 			catch (Exception ex)
 			{
-				string text = BF.A(ex, IH.A(13712), ex.Message, "");
+				BF.A(ex, IH.A(13712), ex.Message, "");
 			}
 		}
 

@@ -30,7 +30,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string logged = BF.A(ex, IH.A(85233), ex.Message, "");
+                BF.A(ex, IH.A(85233), ex.Message, "");
             }
         }
 
@@ -237,7 +237,7 @@ namespace A
                             }
                             catch (Exception ex)
                             {
-                                string logged = BF.A(ex, IH.A(85694), ex.Message, "");
+                                BF.A(ex, IH.A(85694), ex.Message, "");
                                 this.qw.ScrollBars = ScrollBars.Both;
                                 this.qw.ResumeLayout();
                             }
@@ -308,7 +308,7 @@ namespace A
                                 }
                                 catch (Exception ex2)
                                 {
-                                    string logged2 = BF.A(ex2, IH.A(85805), ex2.Message, "");
+                                    BF.A(ex2, IH.A(85805), ex2.Message, "");
                                 }
                             }
                             else
@@ -341,7 +341,7 @@ namespace A
                                 }
                                 catch (Exception ex3)
                                 {
-                                    string logged3 = BF.A(ex3, IH.A(85932), ex3.Message, "");
+                                    BF.A(ex3, IH.A(85932), ex3.Message, "");
                                 }
                             }
                             if (updateStatusStrip)
@@ -351,7 +351,7 @@ namespace A
                         }
                         catch (Exception ex4)
                         {
-                            string logged4 = BF.A(ex4, IH.A(86043), ex4.Message, "");
+                            BF.A(ex4, IH.A(86043), ex4.Message, "");
                         }
                         finally
                         {
@@ -363,7 +363,7 @@ namespace A
                 }
                 catch (Exception ex5)
                 {
-                    string logged5 = BF.A(ex5, IH.A(86096), ex5.Message, "");
+                    BF.A(ex5, IH.A(86096), ex5.Message, "");
                 }
             }
         }
@@ -528,11 +528,11 @@ namespace A
                 // the reason is logged and the controls keep their current values.
                 if (string.IsNullOrEmpty(BF.aob))
                 {
-                    string logged = BF.A(null, IH.A(86123), IH.A(86160), "");
+                    BF.A(null, IH.A(86123), IH.A(86160), "");
                 }
                 else if (!this.ec.O(BF.aob))
                 {
-                    string logged2 = BF.A(null, IH.A(86123), IH.A(86215) + BF.aob, "");
+                    BF.A(null, IH.A(86123), IH.A(86215) + BF.aob, "");
                 }
                 else
                 {
@@ -716,7 +716,7 @@ namespace A
             catch (Exception ex)
             {
                 string message = IH.A(86586) + this.ef.LocalPath + IH.A(7893);
-                string logged3 = BF.A(ex, message, ex.Message, "");
+                BF.A(ex, message, ex.Message, "");
             }
         }
 
@@ -734,7 +734,7 @@ namespace A
                 if (this.eb == null || (string.IsNullOrEmpty(fileName) || !Directory.Exists(Path.GetDirectoryName(fileName))))
                 {
                     fileName = (string.IsNullOrEmpty(fileName) ? "" : fileName);
-                    string logged = BF.A(null, IH.A(86627), (this.eb == null).ToString() + IH.A(15494) + string.IsNullOrEmpty(fileName) + IH.A(15494) + Directory.Exists(Path.GetDirectoryName(fileName)), "");
+                    BF.A(null, IH.A(86627), (this.eb == null).ToString() + IH.A(15494) + string.IsNullOrEmpty(fileName) + IH.A(15494) + Directory.Exists(Path.GetDirectoryName(fileName)), "");
                     return result;
                 }
                 if (existsOnly)
@@ -925,7 +925,7 @@ namespace A
             catch (Exception ex)
             {
                 string message = IH.A(86586) + fileName;
-                string logged2 = BF.A(ex, message, ex.Message, "");
+                BF.A(ex, message, ex.Message, "");
             }
             return result;
         }

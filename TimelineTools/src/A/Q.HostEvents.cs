@@ -93,7 +93,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(5996), ex.ToString(), "");
+                global::A.BF.A(ex, global::A.IH.A(5996), ex.ToString(), "");
             }
         }
 
@@ -116,7 +116,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(6041), ex.ToString(), "");
+                global::A.BF.A(ex, global::A.IH.A(6041), ex.ToString(), "");
             }
         }
 
@@ -148,7 +148,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(6094), ex.Message, "");
+                global::A.BF.A(ex, global::A.IH.A(6094), ex.Message, "");
 
             }
             finally
@@ -195,7 +195,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(6159), ex.ToString(), "");
+                global::A.BF.A(ex, global::A.IH.A(6159), ex.ToString(), "");
             }
             finally
             {
@@ -245,7 +245,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(6208), ex.Message, "");
+                global::A.BF.A(ex, global::A.IH.A(6208), ex.Message, "");
             }
 
             return ret;
@@ -335,7 +335,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(6376), ex.ToString(), "");
+                global::A.BF.A(ex, global::A.IH.A(6376), ex.ToString(), "");
             }
             Enabled = false;
         }
@@ -390,7 +390,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(6572), ex.ToString(), "");
+                global::A.BF.A(ex, global::A.IH.A(6572), ex.ToString(), "");
             }
             finally
             {
@@ -408,7 +408,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(6617), ex.ToString(), "");
+                global::A.BF.A(ex, global::A.IH.A(6617), ex.ToString(), "");
             }
             finally
             {
@@ -435,7 +435,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(6666), ex.ToString(), "");
+                global::A.BF.A(ex, global::A.IH.A(6666), ex.ToString(), "");
             }
             finally
             {
@@ -467,7 +467,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(6717), ex.ToString(), "");
+                global::A.BF.A(ex, global::A.IH.A(6717), ex.ToString(), "");
             }
             finally
             {
@@ -509,7 +509,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(6768), ex.ToString(), "");
+                global::A.BF.A(ex, global::A.IH.A(6768), ex.ToString(), "");
             }
             finally
             {
@@ -546,7 +546,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(6819), ex.ToString(), "");
+                global::A.BF.A(ex, global::A.IH.A(6819), ex.ToString(), "");
             }
             finally
             {
@@ -591,7 +591,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(6942), ex.Message, "");
+                global::A.BF.A(ex, global::A.IH.A(6942), ex.Message, "");
             }
         }
 
@@ -606,7 +606,7 @@ namespace A
                     {
                         string s = global::A.IH.A(7040);
 
-                        string msg = global::A.BF.A((Exception)null, "", s, "");
+                        global::A.BF.A((Exception)null, "", s, "");
 
                         global::A.BF.anu = false;
                         MB();
@@ -622,7 +622,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(7065), global::A.IH.A(7102), "");
+                global::A.BF.A(ex, global::A.IH.A(7065), global::A.IH.A(7102), "");
             }
         }
 
@@ -684,7 +684,7 @@ namespace A
             {
                 if (string.IsNullOrEmpty(ew))
                 {
-                    string msg = global::A.BF.A((Exception)null, global::A.IH.A(7183), global::A.IH.A(7224), "");
+                    global::A.BF.A((Exception)null, global::A.IH.A(7183), global::A.IH.A(7224), "");
                     return;
                 }
 
@@ -737,7 +737,7 @@ namespace A
             {
                 if (string.IsNullOrEmpty(ew))
                 {
-                    string msg = global::A.BF.A((Exception)null, global::A.IH.A(7360), global::A.IH.A(7224), "");
+                    global::A.BF.A((Exception)null, global::A.IH.A(7360), global::A.IH.A(7224), "");
                     return;
                 }
 
@@ -762,7 +762,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(7286), ex.Message, "");
+                global::A.BF.A(ex, global::A.IH.A(7286), ex.Message, "");
             }
         }
 
@@ -791,7 +791,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(7401), ex.ToString(), "");
+                global::A.BF.A(ex, global::A.IH.A(7401), ex.ToString(), "");
             }
         }
 
@@ -856,7 +856,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(7554), ex.ToString(), "");
+                global::A.BF.A(ex, global::A.IH.A(7554), ex.ToString(), "");
             }
         }
 
@@ -992,7 +992,7 @@ namespace A
                                 }
                                 catch (Exception err)
                                 {
-                                    string msg = global::A.BF.A(err, global::A.IH.A(7692), err.ToString(), "");
+                                    global::A.BF.A(err, global::A.IH.A(7692), err.ToString(), "");
                                 }
                             }
                         }
@@ -1008,7 +1008,7 @@ namespace A
             catch (Exception err)
             {
                 eh.Text = string.Concat(global::A.IH.A(7810), err.Message, global::A.IH.A(7825));
-                string msg = global::A.BF.A(err, global::A.IH.A(7850), err.ToString(), "");
+                global::A.BF.A(err, global::A.IH.A(7850), err.ToString(), "");
             }
             finally
             {
@@ -1055,7 +1055,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(7975), ex.ToString(), "");
+                global::A.BF.A(ex, global::A.IH.A(7975), ex.ToString(), "");
             }
             finally
             {
@@ -1084,7 +1084,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(8020), ex.ToString(), "");
+                global::A.BF.A(ex, global::A.IH.A(8020), ex.ToString(), "");
             }
             finally
             {
@@ -1107,12 +1107,12 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(8104), ex.ToString(), "");
+                global::A.BF.A(ex, global::A.IH.A(8104), ex.ToString(), "");
             }
             finally
             {
                 string s = global::A.IH.A(8147);
-                string msg = global::A.BF.A((Exception)null, "", s, "");
+                global::A.BF.A((Exception)null, "", s, "");
                 ef.ShutdownStateActive = true;
             }
         }
@@ -1261,7 +1261,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string msg = global::A.BF.A(ex, global::A.IH.A(8963), ex.Message, "");
+                global::A.BF.A(ex, global::A.IH.A(8963), ex.Message, "");
             }
         }
     }

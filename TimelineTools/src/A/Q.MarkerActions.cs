@@ -78,7 +78,7 @@ namespace A {
         private void D(int direction) {
             System.Windows.Forms.ListBox.SelectedObjectCollection selection = ro.SelectedItems;
             if (selection.Count == 0) {
-                DialogResult noSelection = MessageBox.Show(global::A.IH.A(33379));
+                MessageBox.Show(global::A.IH.A(33379));
                 return;
             }
             Timecode cursor = global::A.BF.ano.Transport.CursorPosition;
@@ -187,7 +187,7 @@ namespace A {
                 int trackIdx = (Int32)mRow.Cells[global::A.IH.A(5965)].Value - 1;
                 // Audio tracks are rejected with a message, so no preview is opened for them.
                 if (BF.ano.Project.Tracks[trackIdx].IsAudio()) {
-                    DialogResult mDiag = MessageBox.Show(global::A.IH.A(33774));
+                    MessageBox.Show(global::A.IH.A(33774));
                     return;
                 }
 
@@ -209,7 +209,7 @@ namespace A {
                 // A null or non-`RE` selection throws here and is swallowed by the `catch`.
                 Track cTrack = ((RE)qx.SelectedItem).track;
                 Dictionary<string,string> newGroupData = new Dictionary<string,string>();
-                bool result = BF.A(cTrack, ref newGroupData);
+                BF.A(cTrack, ref newGroupData);
                 I editWindow = new I();
                 editWindow.ui_themes = this.ec;
                 editWindow.curpath = this.fb;
@@ -267,7 +267,7 @@ namespace A {
                 nc.SelectedIndex = 0;
                 this.A(global::A.Q.a.B);
             } catch (Exception ex) {
-                String message = BF.A(ex, global::A.IH.A(16522), ex.Message, "");
+                BF.A(ex, global::A.IH.A(16522), ex.Message, "");
             }
         }
 
@@ -276,7 +276,7 @@ namespace A {
                 nc.SelectedIndex = 0;
                 this.A(global::A.Q.a.C);
             } catch (Exception ex) {
-                String message = BF.A(ex, global::A.IH.A(16522), ex.Message, "");
+                BF.A(ex, global::A.IH.A(16522), ex.Message, "");
             }
         }
 

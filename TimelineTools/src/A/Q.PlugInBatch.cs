@@ -181,7 +181,7 @@ namespace A
 				mh.Enabled = false;
 			}catch(Exception o)
 			{
-				string message = BF.A(o,"Timeline Tools - Q.PC",o.ToString(),"");
+				BF.A(o,"Timeline Tools - Q.PC",o.ToString(),"");
 			}
         }
 
@@ -271,7 +271,7 @@ namespace A
             }
             catch (Exception exception)
             {
-                string message = BF.A(exception, "Timeline Tools - Q.A", exception.Message, "");
+                BF.A(exception, "Timeline Tools - Q.A", exception.Message, "");
             }
         }
 
@@ -330,7 +330,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string message = BF.A(ex, "Timeline Tools - Q.QC", ex.Message, "");
+                BF.A(ex, "Timeline Tools - Q.QC", ex.Message, "");
             }
         }
 		
@@ -454,14 +454,14 @@ namespace A
                             }
                             if (zd.FadeOut)
                             {
-                                DialogResult dialogResult = MessageBox.Show("Trasition PlugIn not support Fade-Out, your selection will ignore this option. Please see ReadMe.pdf for more detail.", "Timeline Tools - Not Support", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                MessageBox.Show("Trasition PlugIn not support Fade-Out, your selection will ignore this option. Please see ReadMe.pdf for more detail.", "Timeline Tools - Not Support", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             }
                             break;
                     }
                     // When he.A reports the choice as already present, the list is left unchanged.
                     if (he.A(zd))
                     {
-                        DialogResult dialogResult1 = MessageBox.Show("PlugIn has no options, it has already exist in the list.\r\nNothing changed.\r\n\r\nPlease see ReadMe.pdf for more detail.", "Timeline Tools - Duplicate Command", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show("PlugIn has no options, it has already exist in the list.\r\nNothing changed.\r\n\r\nPlease see ReadMe.pdf for more detail.", "Timeline Tools - Duplicate Command", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
                     }
                     he.Add(zd);

@@ -64,7 +64,7 @@ namespace A
 			}
 			catch (Exception ex)
 			{
-				string message = BF.A(ex, IH.A(16522), ex.Message, "");
+				BF.A(ex, IH.A(16522), ex.Message, "");
 			}
 		}
 

@@ -73,7 +73,7 @@ namespace A
 			}
 			catch (Exception ex)
 			{
-				string result = BF.A(ex, IH.A(21927), ex.Message, "");
+				BF.A(ex, IH.A(21927), ex.Message, "");
 			}
 		}
 
@@ -496,7 +496,7 @@ namespace A
 					}
 					report.A(IH.A(22578) + aws(), IH.A(22633), "", IH.A(22692), "", attachments);
 					string message = IH.A(22743);
-					string result = BF.A(null, "", message, "");
+					BF.A(null, "", message, "");
 					MessageBox.Show(this, IH.A(22782), IH.A(22843));
 					attachments = BF.aoa + IH.A(22475);
 				}
@@ -649,7 +649,7 @@ namespace A
 			}
 			catch (Exception ex)
 			{
-				string result = BF.A(ex, IH.A(23212), ex.Message, "");
+				BF.A(ex, IH.A(23212), ex.Message, "");
 			}
 			return items;
 		}

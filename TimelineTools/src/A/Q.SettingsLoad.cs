@@ -24,7 +24,7 @@ namespace A
 				// Path.GetDirectoryName would throw on null, so an empty string takes its place
 				// before the log line is built.
 				fileName = (string.IsNullOrEmpty(fileName) ? "" : fileName);
-				string logEntry = BF.A(null, IH.A(86762), (this.eb == null).ToString() + IH.A(15494) + string.IsNullOrEmpty(fileName).ToString() + IH.A(15494) + (!string.IsNullOrEmpty(fileName) && Directory.Exists(Path.GetDirectoryName(fileName))).ToString(), "");
+				BF.A(null, IH.A(86762), (this.eb == null).ToString() + IH.A(15494) + string.IsNullOrEmpty(fileName).ToString() + IH.A(15494) + (!string.IsNullOrEmpty(fileName) && Directory.Exists(Path.GetDirectoryName(fileName))).ToString(), "");
 			}
 			else
 			{
@@ -156,8 +156,8 @@ namespace A
 				catch (Exception ex)
 				{
 					string text3 = IH.A(86855) + fileName;
-					string logEntry = BF.A(ex, text3, ex.Message, "");
-					DialogResult dialogResult = MessageBox.Show(ex.Message, BF.A(ex, IH.A(7286), text3, ""), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					BF.A(ex, text3, ex.Message, "");
+					MessageBox.Show(ex.Message, BF.A(ex, IH.A(7286), text3, ""), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				}
 			}
 		}
@@ -175,7 +175,7 @@ namespace A
 				if (this.ea == null || string.IsNullOrEmpty(fileName) || !Directory.Exists(Path.GetDirectoryName(fileName)))
 				{
 					fileName = (string.IsNullOrEmpty(fileName) ? "" : fileName);
-					string logEntry = BF.A(null, IH.A(86928), (this.ea == null).ToString() + IH.A(15494) + string.IsNullOrEmpty(fileName).ToString() + IH.A(15494) + (!string.IsNullOrEmpty(fileName) && Directory.Exists(Path.GetDirectoryName(fileName))).ToString(), "");
+					BF.A(null, IH.A(86928), (this.ea == null).ToString() + IH.A(15494) + string.IsNullOrEmpty(fileName).ToString() + IH.A(15494) + (!string.IsNullOrEmpty(fileName) && Directory.Exists(Path.GetDirectoryName(fileName))).ToString(), "");
 				}
 				else
 				{
@@ -208,7 +208,7 @@ namespace A
 							}
 							catch
 							{
-								string logEntry = BF.A(null, IH.A(86996), "", "");
+								BF.A(null, IH.A(86996), "", "");
 							}
 							if (this.qx.Items.Count > 0)
 							{
@@ -222,13 +222,13 @@ namespace A
 								}
 								catch
 								{
-									string logEntry = BF.A(null, IH.A(87094), "", "");
+									BF.A(null, IH.A(87094), "", "");
 								}
 							}
 						}
 						catch
 						{
-							string logEntry = BF.A(null, IH.A(87165), "", "");
+							BF.A(null, IH.A(87165), "", "");
 						}
 						try
 						{
@@ -238,7 +238,7 @@ namespace A
 						}
 						catch
 						{
-							string logEntry = BF.A(null, IH.A(87236), "", "");
+							BF.A(null, IH.A(87236), "", "");
 						}
 						try
 						{
@@ -246,7 +246,7 @@ namespace A
 						}
 						catch
 						{
-							string logEntry = BF.A(null, IH.A(87389), "", "");
+							BF.A(null, IH.A(87389), "", "");
 						}
 						try
 						{
@@ -255,7 +255,7 @@ namespace A
 						}
 						catch
 						{
-							string logEntry = BF.A(null, IH.A(87501), "", "");
+							BF.A(null, IH.A(87501), "", "");
 						}
 						try
 						{
@@ -263,7 +263,7 @@ namespace A
 						}
 						catch
 						{
-							string logEntry = BF.A(null, IH.A(87592), "", "");
+							BF.A(null, IH.A(87592), "", "");
 						}
 						try
 						{
@@ -271,7 +271,7 @@ namespace A
 						}
 						catch
 						{
-							string logEntry = BF.A(null, IH.A(87730), "", "");
+							BF.A(null, IH.A(87730), "", "");
 						}
 						try
 						{
@@ -280,7 +280,7 @@ namespace A
 						}
 						catch
 						{
-							string logEntry = BF.A(null, IH.A(87846), "", "");
+							BF.A(null, IH.A(87846), "", "");
 						}
 					}
 					mg = this.ea.IB(IH.A(87929), true);
@@ -301,7 +301,7 @@ namespace A
 								}
 								catch
 								{
-									string logEntry = BF.A(null, IH.A(87952), "", "");
+									BF.A(null, IH.A(87952), "", "");
 								}
 								// If mg.A() threw, lg is still null here and the outer catch ends
 								// the whole load, so the later sections are skipped.
@@ -319,7 +319,7 @@ namespace A
 										}
 										catch
 										{
-											string logEntry = BF.A(null, IH.A(88081), "", "");
+											BF.A(null, IH.A(88081), "", "");
 										}
 									}
 								}
@@ -896,7 +896,7 @@ namespace A
 			}
 			catch (Exception ex)
 			{
-				string logEntry = BF.A(ex, IH.A(89392) + fileName, ex.Message, "");
+				BF.A(ex, IH.A(89392) + fileName, ex.Message, "");
 			}
 		}
 
@@ -929,7 +929,7 @@ namespace A
 			}
 			catch (Exception e)
 			{
-				string text = BF.A(e, IH.A(93065), e.ToString(), "");
+				BF.A(e, IH.A(93065), e.ToString(), "");
 			}
 		}
 
@@ -958,7 +958,7 @@ namespace A
 			}
 			catch (Exception e)
 			{
-				string text = BF.A(e, IH.A(96136), e.ToString(), "");
+				BF.A(e, IH.A(96136), e.ToString(), "");
 			}
 		}
 
@@ -1007,7 +1007,7 @@ namespace A
 			}
 			catch (Exception e)
 			{
-				string logEntry = BF.A(e, IH.A(104275), e.ToString(), "");
+				BF.A(e, IH.A(104275), e.ToString(), "");
 			}
 		}
 	}

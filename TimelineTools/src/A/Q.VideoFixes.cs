@@ -208,7 +208,7 @@ namespace A
 					}
 					catch (Exception ex)
 					{
-						string str = BF.A(ex, IH.A(105269), ex.Message, "");
+						BF.A(ex, IH.A(105269), ex.Message, "");
 						this.eh.Text = IH.A(7810) + ex.Message;
 					}
 				}
@@ -310,7 +310,7 @@ namespace A
 			catch (Exception ex)
 			{
 				e = videoMotionKeyframe;
-				string str = BF.A(ex, IH.A(105352), ex.Message, "");
+				BF.A(ex, IH.A(105352), ex.Message, "");
 				global::System.Windows.Forms.DialogResult dialogResult = MessageBox.Show(IH.A(105407) + ex, IH.A(105432), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -347,7 +347,7 @@ namespace A
 			catch (Exception ex)
 			{
 				e = videoMotionKeyframe;
-				string str = BF.A(ex, IH.A(105495), ex.Message, "");
+				BF.A(ex, IH.A(105495), ex.Message, "");
 				global::System.Windows.Forms.DialogResult dialogResult = MessageBox.Show(IH.A(105407) + ex, IH.A(105432), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -450,7 +450,7 @@ namespace A
 			catch (Exception ex)
 			{
 				this.ro.ResumeLayout();
-				string str = BF.A(ex, IH.A(105622), ex.Message, "");
+				BF.A(ex, IH.A(105622), ex.Message, "");
 			}
 			finally
 			{
@@ -484,7 +484,7 @@ namespace A
 			}
 			catch (Exception ex)
 			{
-				string str = BF.A(ex, IH.A(9164), ex.ToString(), "");
+				BF.A(ex, IH.A(9164), ex.ToString(), "");
 			}
 		}
 		public TreeNode D(TreeNode tn, string s)
@@ -611,7 +611,7 @@ namespace A
 			}
 			catch (Exception ex)
 			{
-				string str = BF.A(ex, IH.A(105759), ex.Message, "");
+				BF.A(ex, IH.A(105759), ex.Message, "");
 			}
 		}
 		public void P(bool enable)
@@ -832,7 +832,7 @@ namespace A
 					}
 					catch (Exception ex)
 					{
-						string str = BF.A(ex, IH.A(106301), ex.Message, "");
+						BF.A(ex, IH.A(106301), ex.Message, "");
 					}
 				}
 				return result;

@@ -1043,7 +1043,7 @@ namespace A
                 // Any failure during construction is reported in a dialog naming the last step
                 // reached, held in currentMethodName, and the control is left partly initialized
                 // rather than failing to load.
-                DialogResult result = MessageBox.Show(ex.Message + " " + ex.InnerException, "Q Constructor/InitializeComponent" + " " + currentMethodName, MessageBoxButtons.OK);
+                MessageBox.Show(ex.Message + " " + ex.InnerException, "Q Constructor/InitializeComponent" + " " + currentMethodName, MessageBoxButtons.OK);
             }
         }
 

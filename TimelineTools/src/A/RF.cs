@@ -367,7 +367,7 @@ namespace A
 				Refresh();
 			}catch(Exception err)
 			{
-				string dr = BF.A( err, "", err.ToString(), "");
+				BF.A( err, "", err.ToString(), "");
 			}
 
 		}

@@ -83,7 +83,7 @@ namespace A {
             // Stopped before the message box opens so the notice shows once.
             t.Enabled = false;
 
-            DialogResult ds = MessageBox.Show(this,
+            MessageBox.Show(this,
                 Resources.V_
                 , Resources.V__, MessageBoxButtons.OK, MessageBoxIcon.Information
                 );
@@ -273,7 +273,7 @@ namespace A {
 				_lt.A();
 
 			} catch (Exception e) {
-				String s = BF.A(e, Resources._, e.Message, "");
+				BF.A(e, Resources._, e.Message, "");
 			}
 		}
 

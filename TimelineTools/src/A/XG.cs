@@ -426,7 +426,7 @@ namespace A
 					
 					if(originalText.Length != text.Length)
 					{
-						DialogResult result = MessageBox.Show(this, "Quotation marks in tags are not supported and have been removed.", "Remove Quotation Marks?", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						MessageBox.Show(this, "Quotation marks in tags are not supported and have been removed.", "Remove Quotation Marks?", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						return ;
 					}
 					
@@ -564,7 +564,7 @@ namespace A
 				}
 				catch(Exception ex)
 				{
-					string report = BF.A(ex, "Unhandled Exception", "Applying Media Tag...", "");
+					BF.A(ex, "Unhandled Exception", "Applying Media Tag...", "");
 				}
 			}
 		}
@@ -715,7 +715,7 @@ namespace A
 				}
 				catch(Exception ex)
 				{
-					string report = BF.A(ex, "Unhandled Exception", "Applying Media Tag...", "");
+					BF.A(ex, "Unhandled Exception", "Applying Media Tag...", "");
 				}
 			}
 		}
@@ -815,7 +815,7 @@ namespace A
 				}
 				catch(Exception ex)
 				{
-					string report = BF.A(ex, "Unhandled Exception", "Removing All Media Tags...", "");
+					BF.A(ex, "Unhandled Exception", "Removing All Media Tags...", "");
 				}
 			}
 		}
@@ -1050,7 +1050,7 @@ namespace A
 				}
 				catch(Exception ex)
 				{
-					string report = BF.A(ex, "Unhandled Exception", "Updating Selected Media Tag...", "");
+					BF.A(ex, "Unhandled Exception", "Updating Selected Media Tag...", "");
 				}
 			}
 			

@@ -37,7 +37,7 @@ namespace A
             }
             catch (Exception ex)
             {
-                string message = BF.A(ex, IH.A(10858), ex.Message, "");
+                BF.A(ex, IH.A(10858), ex.Message, "");
             }
         }
     }

@@ -640,7 +640,7 @@ namespace TimelineTools
              if (!this.chkTranFadeOut.Checked)
                  if (!this.chkTranFadeIn.Checked)
                  {
-                      DialogResult ret_p = MessageBox.Show(this, 
+                      MessageBox.Show(this, 
                           "Please select fade-in or fade-out at least one",
                           "Change Transition - prinelix's Timeline-Arranger", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                       return ret_status;
@@ -827,7 +827,7 @@ namespace TimelineTools
             // never reports failure.
             if (adMoveType == AdjMoveType.atRegion && !matched)
             {
-               DialogResult ret_e = MessageBox.Show(this, "Failed to perform any changes.\n\nSet transition preferences are ltd Timecode etc region " + 
+               MessageBox.Show(this, "Failed to perform any changes.\n\nSet transition preferences are ltd Timecode etc region " + 
                    this.txtTranRegion.Text.Trim() +
                    ".\n\nIn this time is not event overlapping region on selected track.",
                    "Change Transition - prinelix's Timeline-Arranger - Track Index: " + mtrack.DisplayIndex.ToString(), 
@@ -835,7 +835,7 @@ namespace TimelineTools
             }
             else if (adMoveType != AdjMoveType.atTimeline && !matched)
             {
-               DialogResult ret_e = MessageBox.Show(this, "Failed to perform any changes.\n\nSet transition preferences are ltd Timecode etc region\n.\n\nIn this time is not event overlapping region on selected track.",
+               MessageBox.Show(this, "Failed to perform any changes.\n\nSet transition preferences are ltd Timecode etc region\n.\n\nIn this time is not event overlapping region on selected track.",
                    "Change Transition - prinelix's Timeline-Arranger - Track Index: " + mtrack.DisplayIndex.ToString(), 
                    MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }

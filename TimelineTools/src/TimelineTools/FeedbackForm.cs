@@ -190,12 +190,12 @@ namespace TimelineTools
 				{
 					// Any failure while sending is shown to the user and the form stays open so
 					// the message can be retried.
-					DialogResult dialogResult = MessageBox.Show(this, IH.A(114166) + ex.Message + IH.A(8327) + ex.InnerException, IH.A(114227));
+					MessageBox.Show(this, IH.A(114166) + ex.Message + IH.A(8327) + ex.InnerException, IH.A(114227));
 					return;
 				}
 				if (sent)
 				{
-					DialogResult confirmResult = MessageBox.Show(this, IH.A(114258), IH.A(114325));
+					MessageBox.Show(this, IH.A(114258), IH.A(114325));
 					this.Hide();
 				}
 			}

@@ -240,7 +240,7 @@ namespace TimelineTools
 				
 				// perform error checking
 				if (this.delimiter.Length.Equals(0)) {
-					DialogResult outcome = MessageBox.Show("Export canceled.  Please provide a non-empty/non-blank string to use as a delimiter", "Export Data Report", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					MessageBox.Show("Export canceled.  Please provide a non-empty/non-blank string to use as a delimiter", "Export Data Report", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return;
 				}
 				
@@ -339,9 +339,9 @@ namespace TimelineTools
 					textSourceFile.Close();
 				}
 				this.txtProfile.Text = "Exporting Captioning Data:\r\n" + ex.Message;
-				string report = BF.A(ex, "TimelineTools encountered a problem exporting captioning data to:\r\n" + ExportPath, ex.Message, "");
+				BF.A(ex, "TimelineTools encountered a problem exporting captioning data to:\r\n" + ExportPath, ex.Message, "");
 
-				DialogResult outcome = MessageBox.Show("TimelineTools encountered a problem exporting captioning data to:\r\n" + ExportPath, "TimelineTools Exporting Captioning Data", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show("TimelineTools encountered a problem exporting captioning data to:\r\n" + ExportPath, "TimelineTools Exporting Captioning Data", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
 
@@ -359,7 +359,7 @@ namespace TimelineTools
 			this.DelimChar = txtDelimeter.Text;
 			this.OpenWhenDone = chkOpenWhenDone.Checked;
 
-			DialogResult answer = MessageBox.Show("Save Successful");
+			MessageBox.Show("Save Successful");
 
 			// Pass back the path to the calling app
 			BatchPath = txtBatchSaveFile.Text.Trim();
@@ -495,7 +495,7 @@ namespace TimelineTools
 										continue;	// NEXT
 									} else {
 										batchFile.Close();
-										DialogResult answer = MessageBox.Show("A media file name conflict detected when processing this Timeline script:\r\n" + BatchPath + "\r\n\r\nScript creation was aborted and zero files were written to the Timeline folder.", "Editing Tier: Create Timeline Tags for Media", MessageBoxButtons.OK, MessageBoxIcon.Error);
+										MessageBox.Show("A media file name conflict detected when processing this Timeline script:\r\n" + BatchPath + "\r\n\r\nScript creation was aborted and zero files were written to the Timeline folder.", "Editing Tier: Create Timeline Tags for Media", MessageBoxButtons.OK, MessageBoxIcon.Error);
 										
 										DialogResult = DialogResult.Cancel;
 										this.Hide();
@@ -579,7 +579,7 @@ namespace TimelineTools
 				if (batchFile != null) {
 					batchFile.Close();
 				}
-				DialogResult answer = MessageBox.Show("Error attempting to write script rules to the configuration file:\r\n" + BatchPath, 
+				MessageBox.Show("Error attempting to write script rules to the configuration file:\r\n" + BatchPath, 
 					"TimelineTools Exporting Captioning Data", 
 					MessageBoxButtons.OK,
 					MessageBoxIcon.Error);
@@ -591,13 +591,13 @@ namespace TimelineTools
 			// With no command written, the dialog closes without refreshing the paths or opening
 			// the script.
 			if (createdTimelineScripts > 0) {
-				DialogResult answer = MessageBox.Show("Timeline file export commands were saved to the " + 
+				MessageBox.Show("Timeline file export commands were saved to the " + 
 					(foundEventWithBadMediaPath ? "new" : "old") + "\r\n" +
 					"configuration file for your current profile.\r\n\r\n" +
 					"Don't forget to use the Settings Tier: Profiles dialog to save your configuration profile to XML."
 				);
 			} else {
-				DialogResult answer = MessageBox.Show("The collection of Timeline media had zero timeline media files.\r\n\r\n" +
+				MessageBox.Show("The collection of Timeline media had zero timeline media files.\r\n\r\n" +
 					"Please add some regular media (i.e., not color bars or NULL Generated media) to the Timeline and try again."
 				);
 				this.Hide();
@@ -710,7 +710,7 @@ namespace TimelineTools
 						}
 					}	// end media enumerator
 				} catch (Exception ex2) {
-					DialogResult answer = MessageBox.Show(this, ex2.Message + "\r\n" + (ex2.InnerException != null ? ex2.InnerException.Message : ""), "TimelineTools DEBUG: ");
+					MessageBox.Show(this, ex2.Message + "\r\n" + (ex2.InnerException != null ? ex2.InnerException.Message : ""), "TimelineTools DEBUG: ");
 				}
 			} finally {
 				if (undoSession != null) {

@@ -55,7 +55,7 @@ namespace TimelineTools
       }
       catch (Exception ex)
       {
-        String log = BF.A(ex, "TG.virtualKeyCodeToChar(KeyEventArgs e)", ex.Message, "");
+        BF.A(ex, "TG.virtualKeyCodeToChar(KeyEventArgs e)", ex.Message, "");
         return '0';
       }
     }
@@ -331,7 +331,7 @@ namespace TimelineTools
             effect.Preset = fx.Preset;
             return true;
           } catch {
-            DialogResult result = MessageBox.Show("У «" + fx.A.Name + "» нет предустановки", "Ошибка");
+            MessageBox.Show("У «" + fx.A.Name + "» нет предустановки", "Ошибка");
             if (isgen) {
               // When the preset cannot be set, every effect of that plug-in is removed again,
               // including one that was already on the event before this call.
@@ -385,7 +385,7 @@ namespace TimelineTools
       }
       catch (Exception ex)
       {
-        String log = BF.A(ex, "TimelineToolsGui.KeyPress(Keys key)", ex.Message, "");
+        BF.A(ex, "TimelineToolsGui.KeyPress(Keys key)", ex.Message, "");
       }
       return false;
     }
@@ -466,7 +466,7 @@ namespace TimelineTools
       }
       catch (Exception ex)
       {
-        String log = BF.A(ex, "CenteringWindow(Form childWindow, Form parentWindow)", ex.Message, "");
+        BF.A(ex, "CenteringWindow(Form childWindow, Form parentWindow)", ex.Message, "");
       }
     }
 
@@ -504,7 +504,7 @@ namespace TimelineTools
       }
       catch (Exception ex)
       {
-        String log = BF.A(ex, "GetChildWindow(IntPtr parent, IntPtr childAfter, string childClass, string childTitle)", ex.Message, "");
+        BF.A(ex, "GetChildWindow(IntPtr parent, IntPtr childAfter, string childClass, string childTitle)", ex.Message, "");
         return IntPtr.Zero;
       }
     }// GetChildWindow()
@@ -519,7 +519,7 @@ namespace TimelineTools
         IntPtr nHwnd = GetChildWindow(a.Handle, "TimelineView", null);
         IntPtr intPtr = SetFocus(nHwnd);
       } catch(Exception ex) {
-          String log = BF.A(ex, "TimelineViewHWND()", ex.Message, "");
+          BF.A(ex, "TimelineViewHWND()", ex.Message, "");
       }
    }   
 

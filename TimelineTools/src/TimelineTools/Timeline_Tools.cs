@@ -354,8 +354,8 @@ namespace TimelineTools
          }
          catch (Exception e)
          {	//added the e.InnerException
-            DialogResult res = MessageBox.Show(e.Message + "\n" + e.InnerException, "InitializeModule", MessageBoxButtons.OK);
-            string errorLog = BF.A(e, "InitializeModule", e.ToString(), "");
+            MessageBox.Show(e.Message + "\n" + e.InnerException, "InitializeModule", MessageBoxButtons.OK);
+            BF.A(e, "InitializeModule", e.ToString(), "");
          }
       }
 
@@ -378,8 +378,8 @@ namespace TimelineTools
          }
          catch (Exception e)
          {			//added the e.InnerException
-            DialogResult res = MessageBox.Show(e.Message + "\n" + e.InnerException, "GetCustomCommands", MessageBoxButtons.OK);
-            string errorLog = BF.A(e, "GetCustomCommands", e.ToString(), "");
+            MessageBox.Show(e.Message + "\n" + e.InnerException, "GetCustomCommands", MessageBoxButtons.OK);
+            BF.A(e, "GetCustomCommands", e.ToString(), "");
          }
          // Null is returned if building the command threw.
          return commands;
@@ -396,8 +396,8 @@ namespace TimelineTools
          }
          catch (Exception r)
          {
-            DialogResult res = MessageBox.Show(r.Message + "\n" + r.InnerException, "HandleMenuPopup", MessageBoxButtons.OK);
-            string errorLog = BF.A(r, "HandleMenuPopup", r.ToString(), "");
+            MessageBox.Show(r.Message + "\n" + r.InnerException, "HandleMenuPopup", MessageBoxButtons.OK);
+            BF.A(r, "HandleMenuPopup", r.ToString(), "");
          }
       }
 
@@ -418,8 +418,8 @@ namespace TimelineTools
          }
          catch (Exception r)
          {
-            DialogResult res = MessageBox.Show(r.Message + "\n" + r.InnerException, "DockView", MessageBoxButtons.OK);
-            string errorLog = BF.A(r, "DockView", r.ToString(), "");
+            MessageBox.Show(r.Message + "\n" + r.InnerException, "DockView", MessageBoxButtons.OK);
+            BF.A(r, "DockView", r.ToString(), "");
          }
       }
    }
@@ -446,8 +446,8 @@ public sealed class TimelineToolsDockView : DockableControl
          }
          catch (Exception e)
          {			//added the e.InnerException
-            DialogResult res = MessageBox.Show(e.Message + "\n" + e.InnerException, "DockView", MessageBoxButtons.OK);
-            string errorLog = BF.A(e, "DockView", e.ToString(), "");
+            MessageBox.Show(e.Message + "\n" + e.InnerException, "DockView", MessageBoxButtons.OK);
+            BF.A(e, "DockView", e.ToString(), "");
          }
       }
 
@@ -465,8 +465,8 @@ public sealed class TimelineToolsDockView : DockableControl
          catch (Exception e)
          {
             //Error computing version
-            DialogResult res = MessageBox.Show(e.Message + "\n" + e.InnerException, "GetVersion", MessageBoxButtons.OK);
-            string errorLog = BF.A(e, "GetVersion", e.ToString(), "");
+            MessageBox.Show(e.Message + "\n" + e.InnerException, "GetVersion", MessageBoxButtons.OK);
+            BF.A(e, "GetVersion", e.ToString(), "");
          }
          return dockviewversion;
       }
@@ -504,8 +504,8 @@ public sealed class TimelineToolsDockView : DockableControl
          }
          catch (Exception e)
          {			//added the e.InnerException
-            DialogResult res = MessageBox.Show(e.Message + "\n" + e.InnerException, "OnLoad", MessageBoxButtons.OK);
-            string errorLog = BF.A(e, "OnLoad", e.ToString(), "");
+            MessageBox.Show(e.Message + "\n" + e.InnerException, "OnLoad", MessageBoxButtons.OK);
+            BF.A(e, "OnLoad", e.ToString(), "");
          }
       }
 
@@ -520,8 +520,8 @@ public sealed class TimelineToolsDockView : DockableControl
          }
          catch (Exception e)
          {			//added the e.InnerException
-            DialogResult res = MessageBox.Show(e.Message + "\n" + e.InnerException, "OnLoaded", MessageBoxButtons.OK);
-            string errorLog = BF.A(e, "OnLoaded", e.ToString(), "");
+            MessageBox.Show(e.Message + "\n" + e.InnerException, "OnLoaded", MessageBoxButtons.OK);
+            BF.A(e, "OnLoaded", e.ToString(), "");
          }
       }
 
@@ -539,8 +539,8 @@ public sealed class TimelineToolsDockView : DockableControl
          }
          catch (Exception e)
          {			//added the e.InnerException
-            DialogResult res = MessageBox.Show(e.Message + "\n" + e.InnerException, "OnAppWindowClosing", MessageBoxButtons.OK);
-            string errorLog = BF.A(e, "OnAppWindowClosing", e.ToString(), "");
+            MessageBox.Show(e.Message + "\n" + e.InnerException, "OnAppWindowClosing", MessageBoxButtons.OK);
+            BF.A(e, "OnAppWindowClosing", e.ToString(), "");
          }
       }
 
@@ -560,8 +560,8 @@ public sealed class TimelineToolsDockView : DockableControl
          }
          catch (Exception e)
          {			//added the e.InnerException
-            DialogResult res = MessageBox.Show(e.Message + "\n" + e.InnerException, "OnClosing", MessageBoxButtons.OK);
-            string errorLog = BF.A(e, "OnClosing", e.ToString(), "");
+            MessageBox.Show(e.Message + "\n" + e.InnerException, "OnClosing", MessageBoxButtons.OK);
+            BF.A(e, "OnClosing", e.ToString(), "");
          }
       }
 
@@ -581,8 +581,8 @@ public sealed class TimelineToolsDockView : DockableControl
          }
          catch (Exception e)
          {			//added the e.InnerException
-            DialogResult res = MessageBox.Show(e.Message + "\n" + e.InnerException, "OnAppWindowClosed", MessageBoxButtons.OK);
-            string errorLog = BF.A(e, "OnAppWindowClosed", e.ToString(), "");
+            MessageBox.Show(e.Message + "\n" + e.InnerException, "OnAppWindowClosed", MessageBoxButtons.OK);
+            BF.A(e, "OnAppWindowClosed", e.ToString(), "");
          }
       }
    }
