@@ -360,7 +360,7 @@ namespace A {
             uy.AutoCompleteCustomSource.Clear();
             uy.Items.Clear();
             foreach (WE preset in en) {
-                int itemIndex = uy.Items.Add((object)preset);
+                int itemIndex = uy.Items.Add(preset);
                 int sourceIndex = uy.AutoCompleteCustomSource.Add(preset._Name);
             }
             if (uy.Items.Count > 0) {

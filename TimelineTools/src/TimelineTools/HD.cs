@@ -206,19 +206,19 @@ namespace TimelineTools
                     case GD.E:
                     {
                     // Timecode is compared through the object overload of CompareTo.
-                    result = this.Evnt.Start.CompareTo ( (object)other.Evnt.Start );
+                    result = this.Evnt.Start.CompareTo ( other.Evnt.Start );
                     } 
                     break;
 
                     case GD.F:
                     {
-                    result = this.Evnt.Length.CompareTo ( (object)other.Evnt.Length );
+                    result = this.Evnt.Length.CompareTo ( other.Evnt.Length );
                     } 
                     break;
 
                     case GD.G:
                     {
-                    result = this.Evnt.End.CompareTo ( (object)other.Evnt.End );
+                    result = this.Evnt.End.CompareTo ( other.Evnt.End );
                     } 
                     break;
 

@@ -112,7 +112,7 @@ namespace TimelineTools
                         {
                             if ( this.current!=null)
                             {
-                                if ( this.current.Equals ( (object)value ) == false )
+                                if ( this.current.Equals ( value ) == false )
                                 {
                                     // When the new event has one take or less, the preview on the
                                     // old event is ended and nothing replaces it.

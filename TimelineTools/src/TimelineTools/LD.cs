@@ -133,7 +133,7 @@ namespace TimelineTools
             int count = this.Event.Takes.Count;
             for ( int i = 0; i < this.Event.Takes.Count; i++ )
             {
-                if ( take.Equals ( (object)this.Event.Takes[i] ) )
+                if ( take.Equals ( this.Event.Takes[i] ) )
                 {
                     if ( this.Event.Takes[i].IsActive == false )
                     {

@@ -31,7 +31,7 @@ namespace TimelineTools
                     {
                         if ( list.track!=(Track)null)
                         {
-                            if ( item.track.Equals ( (object)list.track ) )
+                            if ( item.track.Equals ( list.track ) )
                             {
                                 return true;
                             }

@@ -133,7 +133,7 @@ namespace TimelineTools
                 }
                 for ( int j = 0; j < this.Count; j++ )
                 {
-                    if ( other[i].Evnt.Equals ( (object)base[j].Evnt ) )
+                    if ( other[i].Evnt.Equals ( base[j].Evnt ) )
                     {
                         if ( other[i].MoveFlag )
                         {
@@ -151,7 +151,7 @@ namespace TimelineTools
             {
                 foreach ( HD item in this )
                 {
-                    if ( removed.Evnt.Equals ( (object)item.Evnt ) )
+                    if ( removed.Evnt.Equals ( item.Evnt ) )
                     {
                         base.Remove ( item );
                         break;
@@ -222,7 +222,7 @@ namespace TimelineTools
         {
             foreach ( HD item in this )
             {
-                if ( item.Evnt.Equals ( (object)trackEvent ) )
+                if ( item.Evnt.Equals ( trackEvent ) )
                 {
                     return true;
                 }
@@ -239,7 +239,7 @@ namespace TimelineTools
             for ( int i = 0; i < this.Count; i++ )
             {
                 HD current = base[i];
-                if ( current.Evnt.Equals ( (object)trackEvent ) )
+                if ( current.Evnt.Equals ( trackEvent ) )
                 {
                     this.A ( item, trackEvent.Index );
                     break;
@@ -286,7 +286,7 @@ namespace TimelineTools
             {
                 foreach ( TrackEvent member in item.Evnt.Group )
                 {
-                    if ( item.Evnt.Track.Equals ( (object)member.Track ) == false )
+                    if ( item.Evnt.Track.Equals ( member.Track ) == false )
                     {
                         if ( trackGroupTracks )
                         {
@@ -319,7 +319,7 @@ namespace TimelineTools
             for ( int i = 0; i < this.Count; i++ )
             {
                 HD current = this[i];
-                if ( current.Evnt.Equals ( (object)trackEvent ) )
+                if ( current.Evnt.Equals ( trackEvent ) )
                 {
                     int source = i;
                     if ( source < 0 || source >= this.Count )
@@ -361,7 +361,7 @@ namespace TimelineTools
             for ( int source = 0; source < this.Count; source++ )
             {
                 HD moved = this[source];
-                if ( moved.Evnt.Equals ( (object)trackEvent ) )
+                if ( moved.Evnt.Equals ( trackEvent ) )
                 {
                     try
                     {
@@ -379,7 +379,7 @@ namespace TimelineTools
                         {
                             foreach ( TrackEvent member in moved.Evnt.Group )
                             {
-                                if ( moved.Evnt.Track.Equals ( (object)member.Track ) == false )
+                                if ( moved.Evnt.Track.Equals ( member.Track ) == false )
                                 {
                                     // Group members on other tracks move only when their media
                                     // differs or they start together with the event. This keeps
@@ -418,7 +418,7 @@ namespace TimelineTools
                             {
                                 foreach ( TrackEvent member in base[i].Evnt.Group )
                                 {
-                                    if ( base[i].Evnt.Track.Equals ( (object)member.Track ) == false )
+                                    if ( base[i].Evnt.Track.Equals ( member.Track ) == false )
                                     {
                                         if ( trackGroupTracks )
                                         {
@@ -479,7 +479,7 @@ namespace TimelineTools
             for ( int source = 0; source < this.Count - 1; source++ )
             {
                 HD moved = this[source];
-                if ( moved.Evnt.Equals ( (object)trackEvent ) )
+                if ( moved.Evnt.Equals ( trackEvent ) )
                 {
                     try
                     {
@@ -495,7 +495,7 @@ namespace TimelineTools
                         {
                             foreach ( TrackEvent member in moved.Evnt.Group )
                             {
-                                if ( moved.Evnt.Track.Equals ( (object)member.Track ) == false )
+                                if ( moved.Evnt.Track.Equals ( member.Track ) == false )
                                 {
                                     if ( moved.Evnt.ActiveTake.MediaPath.Equals ( member.ActiveTake.MediaPath ) == false || moved.Evnt.Start == member.Start )
                                     {
@@ -528,7 +528,7 @@ namespace TimelineTools
                             {
                                 foreach ( TrackEvent member in base[i].Evnt.Group )
                                 {
-                                    if ( base[i].Evnt.Track.Equals ( (object)member.Track ) == false )
+                                    if ( base[i].Evnt.Track.Equals ( member.Track ) == false )
                                     {
                                         if ( trackGroupTracks )
                                         {
