@@ -387,11 +387,10 @@ namespace A {
             NumberFormatInfo format = new NumberFormatInfo();
             string separator = format.NumberDecimalSeparator;
             if (separator.Equals(TG.virtualKeyCodeToChar(e).ToString())) return result;
-            // Numeric keypad keys 0 to 9 have key values 96 to 105 and map to 0 to 9. For example,
-            // NumPad7 (103) gives 7.
-            if (e.KeyValue >= 96 && e.KeyValue <= 105) return e.KeyValue - 96;
-            // Top-row digit keys have key values 48 to 57 (the ASCII digits). D3 (51) gives 3.
-            if (e.KeyValue >= 48 && e.KeyValue <= 57) return e.KeyValue - 48;
+            // Numeric keypad keys 0 to 9 map to 0 to 9. For example, NumPad7 gives 7.
+            if (e.KeyValue >= (int)Keys.NumPad0 && e.KeyValue <= (int)Keys.NumPad9) return e.KeyValue - (int)Keys.NumPad0;
+            // Top-row digit keys map the same way. D3 gives 3.
+            if (e.KeyValue >= (int)Keys.D0 && e.KeyValue <= (int)Keys.D9) return e.KeyValue - (int)Keys.D0;
             return -1;
         }
         private void P(object sender, KeyEventArgs e) {

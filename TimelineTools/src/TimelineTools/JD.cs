@@ -55,7 +55,7 @@ namespace TimelineTools
             this.current = null;
             this.timer = new Timer ();
             this.timer.Enabled = false;
-            this.timer.Interval = 4000;
+            this.timer.Interval = PreviewInterval;
             this.timer.Tick += new EventHandler ( this.OnTimerTick );
         }
         
