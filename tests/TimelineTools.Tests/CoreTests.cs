@@ -164,15 +164,15 @@ namespace TimelineTools.Tests
         {
             string file = Path.Combine(Path.GetTempPath(), "tt-tests", Guid.NewGuid().ToString("N") + ".xml");
             Directory.CreateDirectory(Path.GetDirectoryName(file));
-            MG store = new PG().NB("settings");
+            IXmlItem store = new PG().NB("settings");
 
             Assert.False(store.O(file));
-            store.IB("layout", true).UB("Top", 12);
+            store.FindChild("layout", true).SetAttributeValue("Top", 12);
             store.N();
 
-            MG reopened = new PG();
+            IXmlItem reopened = new PG();
             Assert.True(reopened.O(file));
-            Assert.Equal(12, reopened.IB("layout").SB<int>("Top", 0));
+            Assert.Equal(12, reopened.FindChild("layout").GetValue<int>("Top", 0));
         }
 
         [Theory]
@@ -180,10 +180,10 @@ namespace TimelineTools.Tests
         [InlineData("ninety")]
         public void MissingOrUnreadableValueReadsAsTheDefault(string stored)
         {
-            MG section = new PG().NB("settings").IB("section", true);
-            section.UB("value", stored);
+            IXmlItem section = new PG().NB("settings").FindChild("section", true);
+            section.SetAttributeValue("value", stored);
 
-            Assert.Equal(90, section.SB<int>("value", 90));
+            Assert.Equal(90, section.GetValue<int>("value", 90));
         }
     }
 }

@@ -10,19 +10,19 @@ namespace TimelineTools.Tests
 {
     public class MonitorTests
     {
-        // The monitor as the panel builds it (Q.cs: new JB(BF.ano, dw)) and starts it on loading; each event it
+        // The monitor as the panel builds it (Q.cs: new VegasEventMonitor(BF.ano, dw)) and starts it on loading; each event it
         // raises is logged by name (with the path for the path events). Returns once the check it queues on
         // opening a project has passed.
-        static JB Start(List<string> log)
+        static VegasEventMonitor Start(List<string> log)
         {
-            var monitor = new JB(BF.ano, new GE(new ComboBox(), new TextBox()));
-            foreach (var ev in typeof(JB).GetEvents())
+            var monitor = new VegasEventMonitor(BF.ano, new GE(new ComboBox(), new TextBox()));
+            foreach (var ev in typeof(VegasEventMonitor).GetEvents())
             {
                 string name = ev.Name;
-                if (ev.EventHandlerType == typeof(JB.MonitorEventHandler))
-                    ev.AddEventHandler(monitor, new JB.MonitorEventHandler(() => log.Add(name)));
+                if (ev.EventHandlerType == typeof(VegasEventMonitor.MonitorEventHandler))
+                    ev.AddEventHandler(monitor, new VegasEventMonitor.MonitorEventHandler(() => log.Add(name)));
                 else
-                    ev.AddEventHandler(monitor, new JB.ProjectPathEventHandler(path => log.Add(name + " " + path)));
+                    ev.AddEventHandler(monitor, new VegasEventMonitor.ProjectPathEventHandler(path => log.Add(name + " " + path)));
             }
             monitor.Start();
             TestHost.Pump(300);
@@ -91,10 +91,10 @@ namespace TimelineTools.Tests
         {
             TestHost.NewProject(p => TestHost.AddTrack(p, false, 0, 2));
             var log = new List<string>();
-            JB monitor = Start(log);
+            VegasEventMonitor monitor = Start(log);
             Assert.Equal(new[] { "Started", "ProjectOpening", "ProjectOpened", "MonitoringStarting", "MonitoringStarted", "TrackEventStateChanged" }, log);
-            Assert.Equal(JB.EventState.ProjectOpen, monitor.ProjectState);
-            Assert.Equal(JB.EventState.MonitorActive, monitor.MonitorState);
+            Assert.Equal(VegasEventMonitor.EventState.ProjectOpen, monitor.ProjectState);
+            Assert.Equal(VegasEventMonitor.EventState.MonitorActive, monitor.MonitorState);
         }
 
         [Fact]
@@ -105,14 +105,14 @@ namespace TimelineTools.Tests
             vegas.NewProject();
             TestHost.AddTrack(vegas.Project, false, 0, 2);
             var log = new List<string>();
-            JB monitor = Start(log);
+            VegasEventMonitor monitor = Start(log);
             vegas.Project.Tracks[0].Events[0].Start = Timecode.FromSeconds(1);
             Assert.Empty(log);
-            Assert.Equal(JB.EventState.ProjectClosed, monitor.ProjectState);
+            Assert.Equal(VegasEventMonitor.EventState.ProjectClosed, monitor.ProjectState);
             vegas.Project.FilePath = path;
             vegas.SaveProject();
             Assert.Equal(new[] { "ProjectOpening", "ProjectOpened", "MonitoringStarting", "MonitoringStarted" }, log);
-            Assert.Equal(JB.EventState.ProjectOpen, monitor.ProjectState);
+            Assert.Equal(VegasEventMonitor.EventState.ProjectOpen, monitor.ProjectState);
         }
 
         [Fact]
@@ -121,7 +121,7 @@ namespace TimelineTools.Tests
             var vegas = TestHost.NewProject(p => TestHost.AddTrack(p, false, 0, 2));
             string folder = Path.GetDirectoryName(vegas.Project.FilePath);
             var log = new List<string>();
-            JB monitor = Start(log);
+            VegasEventMonitor monitor = Start(log);
             log.Clear();
             vegas.SaveProject();
             vegas.CloseProject();
@@ -129,8 +129,8 @@ namespace TimelineTools.Tests
             vegas.Render();
             TestHost.Pump(300);
             Assert.Equal(new[] { "ProjectSaved " + folder, "ProjectClosing " + folder, "ProjectClosed" }, log);
-            Assert.Equal(JB.EventState.ProjectClosed, monitor.ProjectState);
-            Assert.Equal(JB.EventState.MonitorIdle, monitor.MonitorState);
+            Assert.Equal(VegasEventMonitor.EventState.ProjectClosed, monitor.ProjectState);
+            Assert.Equal(VegasEventMonitor.EventState.MonitorIdle, monitor.MonitorState);
         }
 
         [Fact]
@@ -151,7 +151,7 @@ namespace TimelineTools.Tests
         {
             var vegas = TestHost.NewProject(p => TestHost.AddTrack(p, false, 0, 2));
             var log = new List<string>();
-            JB monitor = Start(log);
+            VegasEventMonitor monitor = Start(log);
             log.Clear();
             monitor.ShutdownStateActive = true;
             vegas.Project.Tracks[0].Events[0].Start = Timecode.FromSeconds(1);

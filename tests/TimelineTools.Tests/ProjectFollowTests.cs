@@ -55,10 +55,10 @@ namespace TimelineTools.Tests
             Q q = StartTests.OpenPanel(vegas);
             string next = NewPath();
             Directory.CreateDirectory(Path.GetDirectoryName(next));
-            MG file = new PG().NB(H(85621));
-            MG row = file.IB(H(86676), true).QB(H(86811));
-            row.UB(H(86327), Path.Combine(Path.GetTempPath(), "clip1.wav"));
-            row.UB(H(86736), "from file");
+            IXmlItem file = new PG().NB(H(85621));
+            IXmlItem row = file.FindChild(H(86676), true).QB(H(86811));
+            row.SetAttributeValue(H(86327), Path.Combine(Path.GetTempPath(), "clip1.wav"));
+            row.SetAttributeValue(H(86736), "from file");
             file.N(TagFile(next));
             vegas.OpenProject(next, p =>
             {

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace TimelineTools.Tests
 {
-    /// <summary>The settings store (PG/OG behind MG/LG) and the window layout kept through FormMgr.</summary>
+    /// <summary>The settings store (PG/OG behind IXmlItem/IXmlItemList) and the window layout kept through FormMgr.</summary>
     public class SettingsTests
     {
         /// <summary>While it lives, the app-data folder (and so BF.aob, the global settings file) is a fresh temp folder.</summary>

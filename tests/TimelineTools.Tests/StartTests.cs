@@ -80,7 +80,7 @@ namespace TimelineTools.Tests
             Assert.True(vegas.ExitApp());
             Assert.True(File.Exists(BF.aob));
             Assert.Null(TimelineToolsDockView.timelineToolsControl);
-            Assert.True(TestHost.Get<JB>(q, "ef").ShutdownStateActive);
+            Assert.True(TestHost.Get<VegasEventMonitor>(q, "ef").ShutdownStateActive);
             Assert.Null(q.FindForm());
             File.Delete(BF.aob);
         }
@@ -95,7 +95,7 @@ namespace TimelineTools.Tests
             File.Delete(BF.aob);
             q.FindForm().Close();
             Assert.False(File.Exists(BF.aob));
-            Assert.True(TestHost.Get<JB>(q, "ef").ShutdownStateActive);
+            Assert.True(TestHost.Get<VegasEventMonitor>(q, "ef").ShutdownStateActive);
         }
     }
 }

@@ -12,7 +12,7 @@ namespace A
     /// </summary>
     public sealed class E : Form
     {
-        public MG o;
+        public IXmlItem o;
 
         public BusTrack n;
 
@@ -20,7 +20,7 @@ namespace A
 
         public DialogResult q = DialogResult.Cancel;
 
-        private WF formHelper;
+        private FormMgr formHelper;
 
         private IContainer components;
         private ComboBox trackComboBox;
@@ -34,7 +34,7 @@ namespace A
 
         private void E_Load(object sender, EventArgs e)
         {
-            formHelper = new WF(this, new UF(this, ref o, o.M));
+            formHelper = new FormMgr(this, new UF(this, ref o, o.M));
             formHelper.Onclose(false, true);
             Text = n.Name;
             // Only tracks of the bus's own media type are offered.

@@ -104,14 +104,14 @@ namespace A
 
 
 	/// <summary>
-	/// Keeps layout in the MG preferences store.
+	/// Keeps layout in the IXmlItem preferences store.
 	/// </summary>
 	public sealed class UF : TF
 	{
 
-		private MG prefs;
+		private IXmlItem prefs;
 		private string section = "";
-		public UF(Form control,ref MG Preferences,string setting_name) : base (control)
+		public UF(Form control,ref IXmlItem Preferences,string setting_name) : base (control)
 		{
 			section = setting_name;
 			prefs = Preferences;
@@ -126,16 +126,16 @@ namespace A
 				// the form's current values.
 				if(prefs.FileExists(section))
 				{
-					MG ret = prefs.IB(name, true);
+					IXmlItem ret = prefs.FindChild(name, true);
 					if(ret != null)
 					{
-						TopPerct = ret.SB<float>("TopPercent",TopPerct);
-						LeftPerct = ret.SB<float>("LeftPercent",LeftPerct);
-						WidthPerct = ret.SB<float>("WidthPercent",WidthPerct);
-						HeightPerct = ret.SB<float>("HeightPercent",HeightPerct);
+						TopPerct = ret.GetValue<float>("TopPercent",TopPerct);
+						LeftPerct = ret.GetValue<float>("LeftPercent",LeftPerct);
+						WidthPerct = ret.GetValue<float>("WidthPercent",WidthPerct);
+						HeightPerct = ret.GetValue<float>("HeightPercent",HeightPerct);
 						// Enum.Parse throws on an unknown name. The catch then shows a message,
 						// and the bounds already applied stay in place.
-						WindowState= (FormWindowState)Enum.Parse(typeof(FormWindowState), ret.SB<string>("WindowState",form.WindowState.ToString()));
+						WindowState= (FormWindowState)Enum.Parse(typeof(FormWindowState), ret.GetValue<string>("WindowState",form.WindowState.ToString()));
 					}
 				}
 			}catch(Exception err)
@@ -154,23 +154,23 @@ namespace A
 				if(prefs==null)return;
 				if(prefs.FileExists(section))
 				{
-					MG ret = prefs.IB(name, true);
+					IXmlItem ret = prefs.FindChild(name, true);
 					if(ret != null)
 					{
 
 						if(recall_pos)
 						{
-							TopPerct = ret.SB<float>("TopPercent",TopPerct);
-							LeftPerct = ret.SB<float>("LeftPercent",LeftPerct);
+							TopPerct = ret.GetValue<float>("TopPercent",TopPerct);
+							LeftPerct = ret.GetValue<float>("LeftPercent",LeftPerct);
 							// Mono centres a CenterParent form after its Load handlers, which would
 							// undo a saved position; .NET centres it before them.
 							if(ret.G("TopPercent")) form.StartPosition = FormStartPosition.Manual;
 						}
 						if(recall_size)
 						{
-							WidthPerct = ret.SB<float>("WidthPercent",WidthPerct);
-							HeightPerct = ret.SB<float>("HeightPercent",HeightPerct);
-							WindowState= (FormWindowState)Enum.Parse(typeof(FormWindowState), ret.SB<string>("WindowState",form.WindowState.ToString()));
+							WidthPerct = ret.GetValue<float>("WidthPercent",WidthPerct);
+							HeightPerct = ret.GetValue<float>("HeightPercent",HeightPerct);
+							WindowState= (FormWindowState)Enum.Parse(typeof(FormWindowState), ret.GetValue<string>("WindowState",form.WindowState.ToString()));
 						}
 					}
 				}
@@ -186,17 +186,17 @@ namespace A
 			try
 			{
 				if(prefs==null)return;
-				MG ret = prefs.IB(name, true);
+				IXmlItem ret = prefs.FindChild(name, true);
 				if(ret != null)
 				{
 
-					ret.UB("TopPercent",TopPerct);
-					ret.UB("LeftPercent",LeftPerct);
-					ret.UB("WidthPercent",WidthPerct);
-					ret.UB("HeightPercent",HeightPerct);
-					ret.UB("WindowState",WindowState.ToString());
+					ret.SetAttributeValue("TopPercent",TopPerct);
+					ret.SetAttributeValue("LeftPercent",LeftPerct);
+					ret.SetAttributeValue("WidthPercent",WidthPerct);
+					ret.SetAttributeValue("HeightPercent",HeightPerct);
+					ret.SetAttributeValue("WindowState",WindowState.ToString());
 
-					// Saved only when IB returned a node.
+					// Saved only when FindChild returned a node.
 					prefs.N();
 				}
 			}catch(Exception err)
@@ -322,18 +322,18 @@ namespace A
 	/// Ties a form's load, close and exit to a settings store keyed by the form's Name. The
 	/// registry is the default.
 	/// </summary>
-	public sealed class WF
+	public sealed class FormMgr
 	{
 		private Form control;
 		private TF fs;
 
-		public WF (Form control)
+		public FormMgr (Form control)
 		{
 			fs = new VF(control);
 			this.control = control;
 		}
 
-		public WF(Form control,UF mode)
+		public FormMgr(Form control,UF mode)
 		{
 			fs = mode;
 			this.control = control;

@@ -11,13 +11,13 @@ namespace A
     /// </summary>
     public sealed class G : Form
     {
-        public MG ad;
+        public IXmlItem ad;
 
         public bool af;
 
         public string ag = "";
 
-        private WF formHelper;
+        private FormMgr formHelper;
 
         private IContainer components;
         private RadioButton plugInListRadioButton;
@@ -34,7 +34,7 @@ namespace A
 
         private void G_Load(object sender, EventArgs e)
         {
-            formHelper = new WF(this, new UF(this, ref ad, ad.M));
+            formHelper = new FormMgr(this, new UF(this, ref ad, ad.M));
             formHelper.Onclose(false, true);
             plugInListRadioButton.Checked = af;
             effectsReportRadioButton.Checked = !af;

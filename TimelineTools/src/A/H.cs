@@ -10,11 +10,11 @@ namespace A
     /// </summary>
     public sealed class H : Form
     {
-        public MG av;
+        public IXmlItem av;
 
         public string at = "";
 
-        private WF formHelper;
+        private FormMgr formHelper;
 
         private IContainer components;
         private TextBox noteTextBox;
@@ -28,7 +28,7 @@ namespace A
 
         private void H_Load(object sender, EventArgs e)
         {
-            formHelper = new WF(this, new UF(this, ref av, av.M));
+            formHelper = new FormMgr(this, new UF(this, ref av, av.M));
             formHelper.Onclose(true, true);
             noteTextBox.Text = at;
         }

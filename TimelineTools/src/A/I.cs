@@ -316,8 +316,8 @@ namespace A
 			PerformLayout();
 		}
 		
-		private WF mUIThemes;
-		public MG ui_themes;
+		private FormMgr mUIThemes;
+		public IXmlItem ui_themes;
 		public Dictionary<string, string> action;
 		public Track curtrack;
 		public string curpath = "";
@@ -400,7 +400,7 @@ namespace A
 		
 		void frm_file_browser_Load(object sender, EventArgs e)
 		{
-			mUIThemes = new WF(
+			mUIThemes = new FormMgr(
 				this,
 				new UF(
 								this,

@@ -22,9 +22,9 @@ namespace A
 
         public PD arb;
 
-        public MG arc;
+        public IXmlItem arc;
 
-        private WF formHelper;
+        private FormMgr formHelper;
 
         private UndoBlock undoBlock = new UndoBlock(IH.A(144533));
 
@@ -91,7 +91,7 @@ namespace A
 		{
 			// The helper is given the track by reference, so this.arc must be set before the form
 			// loads.
-			this.formHelper = new WF(this, new UF(this, ref this.arc, this.arc.M));
+			this.formHelper = new FormMgr(this, new UF(this, ref this.arc, this.arc.M));
 			this.formHelper.Onclose(true, true);
 
 			// The title reads the first item, so it is built only when arb holds at least one item.

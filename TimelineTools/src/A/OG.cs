@@ -6,14 +6,14 @@ namespace A
     /// <summary>
     /// The time line.
     /// </summary>
-    public sealed class OG : List<MG>, LG
+    public sealed class OG : List<IXmlItem>, IXmlItemList
     {
         /// <summary>
         /// Initializes the time line.
         /// </summary>
         public OG()
             :
-            base(new List<MG>())
+            base(new List<IXmlItem>())
         {
         }
 
@@ -21,7 +21,7 @@ namespace A
         /// Indexes the list directly, so an index outside 0 to Count-1 throws instead of returning
         /// null.
         /// </summary>
-        public new MG this[int index]
+        public new IXmlItem this[int index]
         {
             get
             {
@@ -29,12 +29,12 @@ namespace A
             }
         }
 
-        public MG this[Guid id]
+        public IXmlItem this[Guid id]
         {
             get
             {
                 // Returns the first track with a matching id; null when no track matches.
-                foreach (MG track in this)
+                foreach (IXmlItem track in this)
                 {
                     if (track.S == id)
                     {
@@ -46,11 +46,11 @@ namespace A
             }
         }
 
-        public MG this[string name]
+        public IXmlItem this[string name]
         {
             get
             {
-                foreach (MG track in this)
+                foreach (IXmlItem track in this)
                 {
                     // The name comparison is exact and case-sensitive; with duplicate names the
                     // first wins, and null when none match.

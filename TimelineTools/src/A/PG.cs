@@ -9,7 +9,7 @@ using System.ComponentModel;
 
 namespace A
 {
-    public sealed class PG : MG
+    public sealed class PG : IXmlItem
     {
         private XmlNode node = null;
         private XmlDocument document = null;
@@ -189,11 +189,11 @@ namespace A
                 return (Guid)TypeDescriptor.GetConverter(typeof(Guid)).ConvertFromString(r);
             }
         }
-        public MG OB(string s, Guid clsId)
+        public IXmlItem OB(string s, Guid clsId)
         {
             return OB(IH.A(144698), s, clsId);
         }
-        public MG NB(string s)
+        public IXmlItem NB(string s)
         {
             // Create Root node with guid - the root node acts as the object
             //name to be individually accessed
@@ -208,7 +208,7 @@ namespace A
             catch (Exception) { }
             return this;
         }
-        public MG PB(string s, string sTypename)
+        public IXmlItem PB(string s, string sTypename)
         {
             // Create Root node with guid - the root node acts as the object name to be individually accessed
             try
@@ -226,7 +226,7 @@ namespace A
             catch (Exception) { }
             return null;
         }
-        public MG OB(string s, string sTypeName, Guid clsId)
+        public IXmlItem OB(string s, string sTypeName, Guid clsId)
         {
             // Create Root node with guid - the root node acts as the object
             //name to be individually accessed
@@ -249,10 +249,10 @@ namespace A
             catch (Exception) { }
             return null;
         }
-        public LG A()
+        public IXmlItemList A()
         {
             // Only element children are wrapped; text, comment and other node types are left out.
-            LG al = new OG();
+            IXmlItemList al = new OG();
             XmlNodeList list = node.ChildNodes;
             foreach (XmlNode xn in list)
             {
@@ -265,15 +265,15 @@ namespace A
             }
             return al;
         }
-        public MG HB(string s)
+        public IXmlItem HB(string s)
         {
             return GB(IH.A(144743), s);
         }
-        public MG GB(string s)
+        public IXmlItem GB(string s)
         {
             return GB(IH.A(144784), s);
         }
-        public MG GB(string s, string sTypeName)
+        public IXmlItem GB(string s, string sTypeName)
         {
             // GetObject node directly - s is the root element
             PG po = new PG(document);
@@ -294,14 +294,14 @@ namespace A
             }
             return false;
         }
-        public MG IB(string s, bool bCreate)
+        public IXmlItem FindChild(string s, bool bCreate)
         {
-            MG m = IB(s);
+            IXmlItem m = FindChild(s);
             if (m == null)
                 if (bCreate) m = QB(s);
             return m;
         }
-        public MG IB(string s)
+        public IXmlItem FindChild(string s)
         {
             // Returns node directly - s is the node name
             string txt = J(s).ToLower();
@@ -314,37 +314,37 @@ namespace A
                     PG po = new PG(document);
                     po.R = xn;
                     po.arh = arh;
-                    MG s1 = po;
+                    IXmlItem s1 = po;
                     return s1;
                 }
             }
             return null;
         }
-        public MG JB(string s)
+        public IXmlItem JB(string s)
         {
             // Path tokens are seperated by the '/' symbol - x1/x2/..
-            MG po = this;
+            IXmlItem po = this;
             XmlNodeList xnList = node.ChildNodes;
             foreach (string xn in s.Split('/'))
             {
                 // An empty segment ends the walk, so "a//b" resolves only "a" and a leading slash
                 // returns this node itself.
                 if (xn.Length == 0) break;
-                po = po.IB(xn);
+                po = po.FindChild(xn);
                 if (po == null) break;
             }
             return po;
         }
-        public MG JB(string s, bool bCreate)
+        public IXmlItem JB(string s, bool bCreate)
         {
             // Path tokens are seperated by the '/' symbol - x1/x2/..
-            MG dest = this;
-            MG result = null;
+            IXmlItem dest = this;
+            IXmlItem result = null;
             XmlNodeList xnList = node.ChildNodes;
             foreach (string xn in s.Split('/'))
             {
                 if (xn.Length == 0) break;
-                result = dest.IB(xn);
+                result = dest.FindChild(xn);
                 if (result == null)
                 {
                     // Without create, a missing segment stops the walk and returns the deepest
@@ -364,7 +364,7 @@ namespace A
             return dest;
         }
 
-        public MG KB(string s)
+        public IXmlItem KB(string s)
         {
             // Returns node - s is the node type name
             PG po = null;
@@ -390,7 +390,7 @@ namespace A
             {
                 if (xn.NodeType == XmlNodeType.Element)
                 {
-                    // Comparison uses the current culture's case rules, unlike IB's ToLower, so
+                    // Comparison uses the current culture's case rules, unlike FindChild's ToLower, so
                     // the two lookups can disagree for some names.
                     if (s.Equals(xn.Name, StringComparison.CurrentCultureIgnoreCase))
                     {
@@ -423,7 +423,7 @@ namespace A
             }
             catch { }
         }
-        public void W(MG o)
+        public void W(IXmlItem o)
         {
             XmlNode blah = node.RemoveChild(o.R);
         }
@@ -489,13 +489,13 @@ namespace A
             xt.InnerText = s1;
             XmlNode blah = node.AppendChild(xt);
         }
-        public MG MB(string sName, string sData)
+        public IXmlItem MB(string sName, string sData)
         {
             XmlProcessingInstruction xpi = document.CreateProcessingInstruction(sName, sData);
             XmlNode blah = document.AppendChild(xpi);
             return this;
         }
-        public MG LB()
+        public IXmlItem LB()
         {
             XmlDeclaration xmldecl;
             xmldecl = document.CreateXmlDeclaration(IH.A(36759), null, null);
@@ -522,7 +522,7 @@ namespace A
             XmlText xt = document.CreateTextNode(s);
             XmlNode blah = node.AppendChild(xt);
         }
-        public MG QB(string s)
+        public IXmlItem QB(string s)
         {
             // Adds a member to the end of the member list
             PG po = new PG(document);
@@ -532,7 +532,7 @@ namespace A
             po.arh = arh;
             return po;
         }
-        public MG QB(string s, string sTypeName)
+        public IXmlItem QB(string s, string sTypeName)
         {
             // Adds a member to the end of the member list
             PG po = new PG(document);
@@ -545,7 +545,7 @@ namespace A
             po.arh = arh;
             return po;
         }
-        public MG QB(string s, Guid clsId)
+        public IXmlItem QB(string s, Guid clsId)
         {
             // Adds a member to the end of the member list
             PG po = new PG(document);
@@ -560,7 +560,7 @@ namespace A
             po.arh = arh;
             return po;
         }
-        public MG RB(MG o)
+        public IXmlItem RB(IXmlItem o)
         {
             XmlNode newNode = node.AppendChild(o.R);
             // The appended node's wrapper takes this object's file path so saves from it go to the
@@ -676,9 +676,9 @@ namespace A
             result = result.Replace(IH.A(145285), IH.A(145282));
             return result;
         }
-        public void UB(string sId, object o)
+        public void SetAttributeValue(string sId, object o)
         {
-            // Null values write no attribute, so SB later returns its default for that name.
+            // Null values write no attribute, so GetValue later returns its default for that name.
             if (o == null) return;
 
             // Create attribute string = id + value
@@ -727,14 +727,14 @@ namespace A
         {
             get
             {
-                return SB<string>(idAttr);
+                return GetValue<string>(idAttr);
             }
             set
             {
-                UB(idAttr, value);
+                SetAttributeValue(idAttr, value);
             }
         }
-        public A SB<A>(string sIdAttrib)
+        public A GetValue<A>(string sIdAttrib)
         {
             // Return an attribute of the specified type
             string strConvert = "";
@@ -749,7 +749,7 @@ namespace A
             }
             catch { return default(A); }
         }
-        public A SB<A>(string sIdAttrib, A defaultVal)
+        public A GetValue<A>(string sIdAttrib, A defaultVal)
         {
             // Return an attribute of the specified type
             string strConvert = "";
@@ -764,7 +764,7 @@ namespace A
             catch
             { return defaultVal; }
         }
-        public object SB(Type t, string sIdAttrib)
+        public object GetValue(Type t, string sIdAttrib)
         {
             string strConvert = "";
             try
@@ -778,7 +778,7 @@ namespace A
             }
             catch { return null; }
         }
-        public object SB(Type t, string sIdAttrib, object defaultVal)
+        public object GetValue(Type t, string sIdAttrib, object defaultVal)
         {
             string strConvert = "";
             try
@@ -821,16 +821,16 @@ namespace A
                         // than merged.
                         if (pi.PropertyType.IsArray)
                         {
-                            MG xn = QB(pi.Name);
+                            IXmlItem xn = QB(pi.Name);
                             foreach (object obj in (propValue as System.Array))
                             {
                                 xn.H(obj);
                             }
                             continue;
                         }
-                        // Scalars become attributes named after the property through UB; null
+                        // Scalars become attributes named after the property through SetAttributeValue; null
                         // values write nothing, so on read the property keeps its existing value.
-                        UB(propName, propValue);
+                        SetAttributeValue(propName, propValue);
                     }
                 }
             }
@@ -864,15 +864,15 @@ namespace A
                     {
                         //Handle Type Array
 
-                        MG li = IB(pi.Name);
+                        IXmlItem li = FindChild(pi.Name);
                         if (li == null) continue;
-                        LG xn = li.A();
+                        IXmlItemList xn = li.A();
                         if (xn.Count == 0) continue;
 
                         // The size attribute is read from this node, not from the array's child
-                        // element, so H alone never writes it; a null result from SB makes the
+                        // element, so H alone never writes it; a null result from GetValue makes the
                         // unboxing cast throw, and the catch then ends the whole read.
-                        int size = (int)SB(typeof(int), IH.A(28737));
+                        int size = (int)GetValue(typeof(int), IH.A(28737));
                         if (xn.Count == 0) continue;
                         if (xn.Count != size) continue;
 
@@ -902,9 +902,9 @@ namespace A
                         obj = Activator.CreateInstance(t);
                     }
                     // This overwrites the placeholder built just above, so the stored value is
-                    // whatever SB returns, null when conversion fails; SetValue then throws for
+                    // whatever GetValue returns, null when conversion fails; SetValue then throws for
                     // value types and the catch stops the loop.
-                    obj = SB(t, myPropertyInfoObj.Name);
+                    obj = GetValue(t, myPropertyInfoObj.Name);
                     pi.SetValue(o, obj, null);
 
                 }

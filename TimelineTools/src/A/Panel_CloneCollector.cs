@@ -557,19 +557,19 @@ namespace A
 			FileName = ofd.FileName;
 			try
 			{
-				MG fs = new PG();
+				IXmlItem fs = new PG();
 				bool isGood = fs.O(this.FileName);
 				if ( isGood )
 				{
 					he.Clear();
-					LG nodes = fs.A();
-					foreach ( MG sNode in nodes )
+					IXmlItemList nodes = fs.A();
+					foreach ( IXmlItem sNode in nodes )
 					{
 						try
 						{
 							ZD				Creplw		=		null;
-							ZD.PlugInOptionType pluCreplw  	=  	sNode.SB<ZD.PlugInOptionType>("OptionType", ZD.PlugInOptionType.otNotSupported);
-							string 			Stback		=		sNode.SB<string>("Name");
+							ZD.PlugInOptionType pluCreplw  	=  	sNode.GetValue<ZD.PlugInOptionType>("OptionType", ZD.PlugInOptionType.otNotSupported);
+							string 			Stback		=		sNode.GetValue<string>("Name");
 							if ( !string.IsNullOrEmpty( Stback ) )
 							{
 								// Entries whose plug-in name is missing in this host are dropped
@@ -581,17 +581,17 @@ namespace A
 									if ( Creplw != null )
 									{
 										Creplw.Name								= Stback;
-										Creplw.Preset							= sNode.SB<string>("Preset", "");
+										Creplw.Preset							= sNode.GetValue<string>("Preset", "");
 										// An empty stored preset becomes null, the same as entries
 										// collected from effects.
 										Creplw.Preset							= string.IsNullOrEmpty(Creplw.Preset) ? null : Creplw.Preset;
 										// Load reverses the save. 2000 ms is stored as 2000000 and
 										// read back as 2000000 / 1000, which is 2000.
-										Creplw.Time								= new Timecode(sNode.SB<double>("TimecodeDuration")/1000);
+										Creplw.Time								= new Timecode(sNode.GetValue<double>("TimecodeDuration")/1000);
 										// When a node has no fade flags, the entry loads as a
 										// fade-in and not a fade-out.
-										Creplw.FadeIn							= sNode.SB<bool>("IsFadein", true);
-										Creplw.FadeOut							= sNode.SB<bool>("IsFadeOut", false);
+										Creplw.FadeIn							= sNode.GetValue<bool>("IsFadein", true);
+										Creplw.FadeOut							= sNode.GetValue<bool>("IsFadeOut", false);
 										he.Add(Creplw);
 									}
 								}
@@ -623,24 +623,24 @@ namespace A
 			try
 			{
 				FileName = sfd.FileName;
-				MG fs = new PG().NB(XmlFileNameTracks);
+				IXmlItem fs = new PG().NB(XmlFileNameTracks);
 				if ( fs != null )
 				{
 					fs.U();
-					fs.UB( "Count", he.Count );
+					fs.SetAttributeValue( "Count", he.Count );
 					foreach ( ZD r1 in he )
 					{
-						MG r2 = fs.QB( "track" );
+						IXmlItem r2 = fs.QB( "track" );
 						if ( r2 != null )
 						{
-							r2.UB( "Name", r1.Name );
-							r2.UB( "Preset", r1.Preset );
+							r2.SetAttributeValue( "Name", r1.Name );
+							r2.SetAttributeValue( "Preset", r1.Preset );
 							// The length is stored as milliseconds times 1000, which Load divides
 							// back down.
-							r2.UB( "TimecodeDuration", r1.Time.ToMilliseconds()*1000 );
-							r2.UB( "IsFadein", r1.FadeIn );
-							r2.UB( "IsFadeOut", r1.FadeOut );
-							r2.UB( "OptionType", r1.OptionType );
+							r2.SetAttributeValue( "TimecodeDuration", r1.Time.ToMilliseconds()*1000 );
+							r2.SetAttributeValue( "IsFadein", r1.FadeIn );
+							r2.SetAttributeValue( "IsFadeOut", r1.FadeOut );
+							r2.SetAttributeValue( "OptionType", r1.OptionType );
 						}
 					}
 					

@@ -214,7 +214,7 @@ namespace A
 		{
 			// The list is rebuilt only when the view states ProjectState and MonitorState are
 			// ProjectOpen and MonitorActive; otherwise this call does nothing.
-			if (ef.ProjectState == JB.EventState.ProjectOpen && ef.MonitorState == JB.EventState.MonitorActive)
+			if (ef.ProjectState == VegasEventMonitor.EventState.ProjectOpen && ef.MonitorState == VegasEventMonitor.EventState.MonitorActive)
 			{
 				N(refresh, keepSelection, scroll);
 			}

@@ -140,9 +140,9 @@ namespace A
                         // The indices were gathered in grid order; reversing leaves the highest
                         // row first.
                         selectedIndices.Reverse();
-                        // Only refreshes while ef.ProjectState equals JB.EventState.ProjectOpen; any other state
+                        // Only refreshes while ef.ProjectState equals VegasEventMonitor.EventState.ProjectOpen; any other state
                         // leaves the grid bound to its previous table.
-                        if (this.ef.ProjectState != JB.EventState.ProjectOpen)
+                        if (this.ef.ProjectState != VegasEventMonitor.EventState.ProjectOpen)
                         {
                             return;
                         }
@@ -536,7 +536,7 @@ namespace A
                 }
                 else
                 {
-                    MG section = this.ec.IB(IH.A(86274));
+                    IXmlItem section = this.ec.FindChild(IH.A(86274));
                     if (section != null)
                     {
                         using (List<NF>.Enumerator enumerator = this.dx.GetEnumerator())
@@ -548,7 +548,7 @@ namespace A
                                 {
                                     // Each column setting keeps its current value as the default
                                     // when its key is missing.
-                                    setting.Default = section.SB<bool>(setting.ParameterValue, setting.Default);
+                                    setting.Default = section.GetValue<bool>(setting.ParameterValue, setting.Default);
                                 }
                                 catch
                                 {
@@ -556,7 +556,7 @@ namespace A
                             }
                         }
                     }
-                    section = this.ec.IB(IH.A(86289));
+                    section = this.ec.FindChild(IH.A(86289));
                     if (section != null)
                     {
                         // The tool list is cleared only when its section exists, so a file without
@@ -564,19 +564,19 @@ namespace A
                         this.ed.Clear();
                         try
                         {
-                            this.tc.Checked = section.SB<bool>(IH.A(63596), false);
+                            this.tc.Checked = section.GetValue<bool>(IH.A(63596), false);
                         }
                         catch
                         {
                         }
                         try
                         {
-                            this.td.Checked = section.SB<bool>(IH.A(63808), false);
+                            this.td.Checked = section.GetValue<bool>(IH.A(63808), false);
                         }
                         catch
                         {
                         }
-                        global::A.LG toolList = null;
+                        global::A.IXmlItemList toolList = null;
                         try
                         {
                             toolList = section.A();
@@ -586,7 +586,7 @@ namespace A
                         }
                         // If section.A() throws, toolList stays null and this foreach throws; the
                         // outer catch then logs and skips the remaining sections.
-                        foreach (global::A.MG entry in toolList)
+                        foreach (global::A.IXmlItem entry in toolList)
                         {
                             try
                             {
@@ -595,35 +595,35 @@ namespace A
                                 NB tool = new NB();
                                 try
                                 {
-                                    tool.Title = entry.SB<string>(IH.A(86316));
+                                    tool.Title = entry.GetValue<string>(IH.A(86316));
                                 }
                                 catch
                                 {
                                 }
                                 try
                                 {
-                                    tool.Path = entry.SB<string>(IH.A(86327));
+                                    tool.Path = entry.GetValue<string>(IH.A(86327));
                                 }
                                 catch
                                 {
                                 }
                                 try
                                 {
-                                    tool.VideoTool = entry.SB<bool>(IH.A(86336));
+                                    tool.VideoTool = entry.GetValue<bool>(IH.A(86336));
                                 }
                                 catch
                                 {
                                 }
                                 try
                                 {
-                                    tool.MultiFileInput = entry.SB<bool>(IH.A(86351), false);
+                                    tool.MultiFileInput = entry.GetValue<bool>(IH.A(86351), false);
                                 }
                                 catch
                                 {
                                 }
                                 try
                                 {
-                                    tool.KeystrokeEditor = entry.SB<bool>(IH.A(86372), false);
+                                    tool.KeystrokeEditor = entry.GetValue<bool>(IH.A(86372), false);
                                 }
                                 catch
                                 {
@@ -642,12 +642,12 @@ namespace A
                         }
                     }
                     bool value = XE.LoadMementos(this.ec, this.en);
-                    section = this.ec.IB(IH.A(86403), true);
+                    section = this.ec.FindChild(IH.A(86403), true);
                     if (section != null)
                     {
                         try
                         {
-                            this.mr.Checked = section.SB<bool>(IH.A(86418), false);
+                            this.mr.Checked = section.GetValue<bool>(IH.A(86418), false);
                         }
                         catch
                         {
@@ -658,14 +658,14 @@ namespace A
                         {
                             try
                             {
-                                this.mu.Checked = section.SB<bool>(IH.A(86435), false);
+                                this.mu.Checked = section.GetValue<bool>(IH.A(86435), false);
                             }
                             catch
                             {
                             }
                             try
                             {
-                                this.mt.Text = section.SB<string>(IH.A(86448), IH.A(86465));
+                                this.mt.Text = section.GetValue<string>(IH.A(86448), IH.A(86465));
                             }
                             catch
                             {
@@ -674,28 +674,28 @@ namespace A
                         try
                         {
                             // Falls back to 90 when the key is absent.
-                            this.fk = section.SB<int>(IH.A(86472), 90);
+                            this.fk = section.GetValue<int>(IH.A(86472), 90);
                         }
                         catch
                         {
                         }
                         try
                         {
-                            this.fl = section.SB<int>(IH.A(86505), 0);
+                            this.fl = section.GetValue<int>(IH.A(86505), 0);
                         }
                         catch
                         {
                         }
                         try
                         {
-                            this.fm = section.SB<int>(IH.A(86534), 0);
+                            this.fm = section.GetValue<int>(IH.A(86534), 0);
                         }
                         catch
                         {
                         }
                         try
                         {
-                            this.gq = section.SB<bool>(IH.A(86559), true);
+                            this.gq = section.GetValue<bool>(IH.A(86559), true);
                         }
                         catch
                         {
@@ -750,20 +750,20 @@ namespace A
                     if (File.Exists(fileName))
                     {
                         bool loaded = this.eb.O(fileName);
-                        MG section = this.eb.IB(IH.A(86676), true);
+                        IXmlItem section = this.eb.FindChild(IH.A(86676), true);
                         if (section != null)
                         {
-                            LG entries = section.A();
+                            IXmlItemList entries = section.A();
                             if (entries != null)
                             {
                                 using (new Sony.Vegas.UndoBlock(IH.A(86691)))
                                 {
                                     using (new MF())
                                     {
-                                        foreach (global::A.MG entry in entries)
+                                        foreach (global::A.IXmlItem entry in entries)
                                         {
-                                            string mediaPath = entry.SB<string>(IH.A(86327), "");
-                                            string tagText = entry.SB<string>(IH.A(86736), "");
+                                            string mediaPath = entry.GetValue<string>(IH.A(86327), "");
+                                            string tagText = entry.GetValue<string>(IH.A(86736), "");
                                             // Tags are comma separated; empty pieces are dropped,
                                             // so "a,,b" gives ["a","b"], then sorted.
                                             List<string> tags = new System.Collections.Generic.List<string>(tagText.Split(new char[]
@@ -844,14 +844,14 @@ namespace A
                             return result;
                         }
                     }
-                    MG tagSection = this.eb.IB(IH.A(86676), true);
+                    IXmlItem tagSection = this.eb.FindChild(IH.A(86676), true);
                     if (tagSection != null)
                     {
                         // ej is cleared only once the tag section is found, so a file without it
                         // leaves the existing list intact.
                         this.ej.Clear();
-                        LG tagEntries = tagSection.A();
-                        foreach (global::A.MG entry in tagEntries)
+                        IXmlItemList tagEntries = tagSection.A();
+                        foreach (global::A.IXmlItem entry in tagEntries)
                         {
                             string value = "";
                             TimelineTools.MediaTag mediaTag = new TimelineTools.MediaTag();
@@ -859,7 +859,7 @@ namespace A
                             // field at the MediaTag default.
                             try
                             {
-                                value = entry.SB<string>(IH.A(86327), "");
+                                value = entry.GetValue<string>(IH.A(86327), "");
                                 mediaTag.MediaPath = value;
                             }
                             catch
@@ -867,14 +867,14 @@ namespace A
                             }
                             try
                             {
-                                mediaTag.IsVideo = entry.SB<bool>(IH.A(86336), true);
+                                mediaTag.IsVideo = entry.GetValue<bool>(IH.A(86336), true);
                             }
                             catch
                             {
                             }
                             try
                             {
-                                value = entry.SB<string>(IH.A(86736), "");
+                                value = entry.GetValue<string>(IH.A(86736), "");
                                 mediaTag.Tags = new System.Collections.Generic.List<string>(value.Split(new string[]
                                 {
                                     IH.A(15494)
@@ -886,21 +886,21 @@ namespace A
                             }
                             try
                             {
-                                mediaTag.EventTrackIndex = entry.SB<int>(IH.A(5965));
+                                mediaTag.EventTrackIndex = entry.GetValue<int>(IH.A(5965));
                             }
                             catch
                             {
                             }
                             try
                             {
-                                mediaTag.EventIndex = entry.SB<int>(IH.A(5976));
+                                mediaTag.EventIndex = entry.GetValue<int>(IH.A(5976));
                             }
                             catch
                             {
                             }
                             try
                             {
-                                mediaTag.TakeIndex = entry.SB<int>(IH.A(5987), 0);
+                                mediaTag.TakeIndex = entry.GetValue<int>(IH.A(5987), 0);
                             }
                             catch
                             {

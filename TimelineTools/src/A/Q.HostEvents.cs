@@ -344,7 +344,7 @@ namespace A
         {
             // Option changes are applied only while ef is in state ProjectOpen; in any other state
             // they are ignored.
-            if (ef.ProjectState != global::A.JB.EventState.ProjectOpen)
+            if (ef.ProjectState != global::A.VegasEventMonitor.EventState.ProjectOpen)
             {
                 return;
             }

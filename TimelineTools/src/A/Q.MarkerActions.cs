@@ -23,7 +23,7 @@ namespace A {
 
         private void C(string key, ItemCheckEventArgs args) {
             try {
-                if (ef.ProjectState != global::A.JB.EventState.ProjectOpen) return;
+                if (ef.ProjectState != global::A.VegasEventMonitor.EventState.ProjectOpen) return;
                 // Re-entry guard: setting `Default` and calling `dy.Refresh()` below can raise
                 // ItemCheck again. The `finally` resets the flag even when a branch returns early or throws.
                 if (hf) return;

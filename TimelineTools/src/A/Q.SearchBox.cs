@@ -409,7 +409,7 @@ namespace A
 				{
 					// The effect options are shown only for FX and transition plug-in nodes, and
 					// only while ef.ProjectState is ProjectOpen. Every other case hides them.
-					if (mo.SelectedNode.Tag != null && ef.ProjectState == JB.EventState.ProjectOpen)
+					if (mo.SelectedNode.Tag != null && ef.ProjectState == VegasEventMonitor.EventState.ProjectOpen)
 					{
 						PlugInNode plugInNode = ((ZD)mo.SelectedNode.Tag).A;
 						switch (((ZD)mo.SelectedNode.Tag).OptionType)

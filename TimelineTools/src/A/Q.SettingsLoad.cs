@@ -37,7 +37,7 @@ namespace A
 						// merging with them.
 						if (WB.ail && storeMediaPoolTags)
 						{
-							MG ig = this.eb.IB(IH.A(86676), true);
+							IXmlItem ig = this.eb.FindChild(IH.A(86676), true);
 							if (ig != null)
 							{
 								ig.U();
@@ -52,23 +52,23 @@ namespace A
 										TimelineTools.StoredMediaTags storedMediaTags = media.CustomData.GetObject(BF.anm) as TimelineTools.StoredMediaTags;
 										if (storedMediaTags != null)
 										{
-											MG mg = ig.QB(IH.A(86811));
+											IXmlItem mg = ig.QB(IH.A(86811));
 											if (mg != null)
 											{
 												// num counts only rows actually created, so the
 												// stored count equals the number of rows written
 												// even when QB returns null.
 												num++;
-												mg.UB(IH.A(86327), media.FilePath);
-												mg.UB(IH.A(86736), storedMediaTags.CommaSepString);
+												mg.SetAttributeValue(IH.A(86327), media.FilePath);
+												mg.SetAttributeValue(IH.A(86736), storedMediaTags.CommaSepString);
 											}
 										}
 									}
 								}
-								ig.UB(IH.A(28737), num);
+								ig.SetAttributeValue(IH.A(28737), num);
 								// The project path is stored with the rows, which lets a reader
 								// tell which project the tag rows came from.
-								ig.UB(IH.A(86828), BF.ano.Project.FilePath);
+								ig.SetAttributeValue(IH.A(86828), BF.ano.Project.FilePath);
 								this.eb.N(fileName);
 							}
 						}
@@ -86,11 +86,11 @@ namespace A
 							{
 								return;
 							}
-							MG ig2 = this.eb.IB(IH.A(86676), true);
+							IXmlItem ig2 = this.eb.FindChild(IH.A(86676), true);
 							if (ig2 != null)
 							{
 								ig2.U();
-								MG mg2 = null;
+								IXmlItem mg2 = null;
 								foreach (TimelineTools.MediaTag mediaTag in this.ej)
 								{
 									// Tags with no entries get no row, yet line 87 stores
@@ -99,18 +99,18 @@ namespace A
 									if (mediaTag.Tags.Count > 0)
 									{
 										mg2 = ig2.QB(IH.A(86811));
-										mg2.UB(IH.A(86327), mediaTag.Take.MediaPath);
+										mg2.SetAttributeValue(IH.A(86327), mediaTag.Take.MediaPath);
 										// Track, event and take indices are saved with the media
 										// path, so a reader can find the event by position as well
 										// as by file.
-										mg2.UB(IH.A(86336), mediaTag.Event.IsVideo());
-										mg2.UB(IH.A(86736), string.Join(IH.A(15494), mediaTag.Tags.ToArray()));
-										mg2.UB(IH.A(5965), mediaTag.EventTrackIndex);
-										mg2.UB(IH.A(5976), mediaTag.EventIndex);
-										mg2.UB(IH.A(5987), mediaTag.TakeIndex);
+										mg2.SetAttributeValue(IH.A(86336), mediaTag.Event.IsVideo());
+										mg2.SetAttributeValue(IH.A(86736), string.Join(IH.A(15494), mediaTag.Tags.ToArray()));
+										mg2.SetAttributeValue(IH.A(5965), mediaTag.EventTrackIndex);
+										mg2.SetAttributeValue(IH.A(5976), mediaTag.EventIndex);
+										mg2.SetAttributeValue(IH.A(5987), mediaTag.TakeIndex);
 									}
 								}
-								ig2.UB(IH.A(28737), this.ej.Count);
+								ig2.SetAttributeValue(IH.A(28737), this.ej.Count);
 							}
 							string text = Path.GetDirectoryName(fileName);
 							// Backup path: the same folder and base name with a fixed suffix. For
@@ -169,7 +169,7 @@ namespace A
 		/// </summary>
 		private void C(string fileName)
 		{
-			MG mg = null;
+			IXmlItem mg = null;
 			try
 			{
 				if (this.ea == null || string.IsNullOrEmpty(fileName) || !Directory.Exists(Path.GetDirectoryName(fileName)))
@@ -195,7 +195,7 @@ namespace A
 						}
 						bool loadedBackup = this.ea.O(text2);
 					}
-					mg = this.ea.IB(IH.A(86967), true);
+					mg = this.ea.FindChild(IH.A(86967), true);
 					if (mg != null)
 					{
 						try
@@ -204,7 +204,7 @@ namespace A
 							{
 								// The default is the folder of the current ez plus a fixed suffix,
 								// so an unsaved value keeps ez in its present folder.
-								this.ez = mg.SB<string>(IH.A(14266), Path.GetDirectoryName(this.ez) + IH.A(7595));
+								this.ez = mg.GetValue<string>(IH.A(14266), Path.GetDirectoryName(this.ez) + IH.A(7595));
 							}
 							catch
 							{
@@ -217,7 +217,7 @@ namespace A
 									// A negative or missing stored index selects the first track,
 									// or -1 when the project has no tracks.
 									int num = (BF.ano.Project.Tracks.Count > 0) ? 0 : -1;
-									int num2 = mg.SB<int>(IH.A(87067), -1);
+									int num2 = mg.GetValue<int>(IH.A(87067), -1);
 									this.qx.SelectedIndex = ((num2 < 0)) ? num : num2;
 								}
 								catch
@@ -242,7 +242,7 @@ namespace A
 						}
 						try
 						{
-							this.qt.Text = mg.SB<string>(IH.A(87368), "");
+							this.qt.Text = mg.GetValue<string>(IH.A(87368), "");
 						}
 						catch
 						{
@@ -250,7 +250,7 @@ namespace A
 						}
 						try
 						{
-							this.sr.Checked = mg.SB<bool>(IH.A(87478), false);
+							this.sr.Checked = mg.GetValue<bool>(IH.A(87478), false);
 							BF.E = this.sr.Checked;
 						}
 						catch
@@ -267,7 +267,7 @@ namespace A
 						}
 						try
 						{
-							this.qb.Checked = mg.SB<bool>(IH.A(87699), false);
+							this.qb.Checked = mg.GetValue<bool>(IH.A(87699), false);
 						}
 						catch
 						{
@@ -275,7 +275,7 @@ namespace A
 						}
 						try
 						{
-							string text3 = mg.SB<string>(IH.A(87829), Timecode.FromFrames(0L).ToString());
+							string text3 = mg.GetValue<string>(IH.A(87829), Timecode.FromFrames(0L).ToString());
 							this.el = Timecode.FromString(text3);
 						}
 						catch
@@ -283,10 +283,10 @@ namespace A
 							BF.A(null, IH.A(87846), "", "");
 						}
 					}
-					mg = this.ea.IB(IH.A(87929), true);
+					mg = this.ea.FindChild(IH.A(87929), true);
 					if (mg != null)
 					{
-						int num3 = mg.SB<int>(IH.A(28737), 0);
+						int num3 = mg.GetValue<int>(IH.A(28737), 0);
 						if (num3 > 0)
 						{
 							// Existing markers are cleared only when the file holds at least one
@@ -294,7 +294,7 @@ namespace A
 							this.dw.Clear();
 							if (BF.ano.Project.Tracks.Count > 0)
 							{
-								LG lg = null;
+								IXmlItemList lg = null;
 								try
 								{
 									lg = mg.A();
@@ -311,10 +311,10 @@ namespace A
 									while (enumerator.MoveNext())
 									{
 										object obj = enumerator.Current;
-										MG mg2 = (MG)obj;
+										IXmlItem mg2 = (IXmlItem)obj;
 										try
 										{
-											YD marker = new YD(mg2.SB<double>(IH.A(88049), 0.0), mg2.SB<string>(IH.A(88070), ""));
+											YD marker = new YD(mg2.GetValue<double>(IH.A(88049), 0.0), mg2.GetValue<string>(IH.A(88070), ""));
 											YD addedMarker = this.dw.Add(marker);
 										}
 										catch
@@ -334,7 +334,7 @@ namespace A
 							}
 						}
 					}
-					mg = this.ea.IB(IH.A(88164), true);
+					mg = this.ea.FindChild(IH.A(88164), true);
 					if (mg != null)
 					{
 						try
@@ -344,7 +344,7 @@ namespace A
 								// The stored index is clamped to the list's range. For example, 7
 								// with 3 items gives 2. A missing value throws and leaves the
 								// current selection.
-								this.pz.SelectedIndex = BF.A<int>(mg.SB<int>(IH.A(87067)), 0, this.pz.Items.Count - 1);
+								this.pz.SelectedIndex = BF.A<int>(mg.GetValue<int>(IH.A(87067)), 0, this.pz.Items.Count - 1);
 							}
 						}
 						catch
@@ -357,7 +357,7 @@ namespace A
 							// read again from another section later, which can override this.
 							this.nu.Checked = true;
 							this.sj.Checked = false;
-							this.sj.Checked = mg.SB<bool>(IH.A(88185), false);
+							this.sj.Checked = mg.GetValue<bool>(IH.A(88185), false);
 							this.nu.Checked = !this.sj.Checked;
 						}
 						catch
@@ -367,77 +367,77 @@ namespace A
 						{
 							// The number is parsed with the current culture's decimal point; no
 							// thousands separators or exponent are allowed.
-							this.A(double.Parse(mg.SB<string>(IH.A(88206), IH.A(36759)), NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint));
+							this.A(double.Parse(mg.GetValue<string>(IH.A(88206), IH.A(36759)), NumberStyles.AllowLeadingWhite | NumberStyles.AllowTrailingWhite | NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint));
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.pq.Text = mg.SB<string>(IH.A(88229), IH.A(36759));
+							this.pq.Text = mg.GetValue<string>(IH.A(88229), IH.A(36759));
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.pn.Checked = mg.SB<bool>(IH.A(88248), false);
+							this.pn.Checked = mg.GetValue<bool>(IH.A(88248), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.pm.Checked = mg.SB<bool>(IH.A(88285), true);
+							this.pm.Checked = mg.GetValue<bool>(IH.A(88285), true);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.ps.Checked = mg.SB<bool>(IH.A(88316), false);
+							this.ps.Checked = mg.GetValue<bool>(IH.A(88316), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.tv.Checked = mg.SB<bool>(IH.A(88337), false);
+							this.tv.Checked = mg.GetValue<bool>(IH.A(88337), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.tz.Checked = mg.SB<bool>(IH.A(88370), false);
+							this.tz.Checked = mg.GetValue<bool>(IH.A(88370), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.pr.Checked = mg.SB<bool>(IH.A(88399), false);
+							this.pr.Checked = mg.GetValue<bool>(IH.A(88399), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.pj.Text = mg.SB<double>(IH.A(88442), 0.0).ToString();
+							this.pj.Text = mg.GetValue<double>(IH.A(88442), 0.0).ToString();
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.ph.Checked = mg.SB<bool>(IH.A(88461), true);
+							this.ph.Checked = mg.GetValue<bool>(IH.A(88461), true);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.pg.Checked = mg.SB<bool>(IH.A(88480), false);
+							this.pg.Checked = mg.GetValue<bool>(IH.A(88480), false);
 						}
 						catch
 						{
@@ -447,63 +447,63 @@ namespace A
 						int selectedIndex = this.pl.SelectedIndex;
 						try
 						{
-							this.pl.SelectedIndex = mg.SB<int>(IH.A(88501), selectedIndex);
+							this.pl.SelectedIndex = mg.GetValue<int>(IH.A(88501), selectedIndex);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.oy.Text = mg.SB<string>(IH.A(88520), IH.A(88535));
+							this.oy.Text = mg.GetValue<string>(IH.A(88520), IH.A(88535));
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.pd.Checked = mg.SB<bool>(IH.A(88542), false);
+							this.pd.Checked = mg.GetValue<bool>(IH.A(88542), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.pc.Checked = mg.SB<bool>(IH.A(88569), true);
+							this.pc.Checked = mg.GetValue<bool>(IH.A(88569), true);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.tn.Checked = mg.SB<bool>(IH.A(88594), false);
+							this.tn.Checked = mg.GetValue<bool>(IH.A(88594), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.pb.Checked = mg.SB<bool>(IH.A(88627), false);
+							this.pb.Checked = mg.GetValue<bool>(IH.A(88627), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.sl.Checked = mg.SB<bool>(IH.A(88648), false);
+							this.sl.Checked = mg.GetValue<bool>(IH.A(88648), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.sm.Checked = mg.SB<bool>(IH.A(88675), false);
+							this.sm.Checked = mg.GetValue<bool>(IH.A(88675), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.sn.Checked = mg.SB<bool>(IH.A(88710), false);
+							this.sn.Checked = mg.GetValue<bool>(IH.A(88710), false);
 						}
 						catch
 						{
@@ -513,31 +513,31 @@ namespace A
 						this.SB();
 						this.J(false);
 					}
-					mg = this.ea.IB(IH.A(33270), true);
+					mg = this.ea.FindChild(IH.A(33270), true);
 					if (mg != null)
 					{
 						try
 						{
-							this.rr.Checked = mg.SB<bool>(IH.A(104594), true);
+							this.rr.Checked = mg.GetValue<bool>(IH.A(104594), true);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.rh.Checked = mg.SB<bool>(IH.A(104607), true);
+							this.rh.Checked = mg.GetValue<bool>(IH.A(104607), true);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.ri.Checked = mg.SB<bool>(IH.A(55938), false);
+							this.ri.Checked = mg.GetValue<bool>(IH.A(55938), false);
 						}
 						catch
 						{
 						}
-						MG mg3 = mg.IB(IH.A(88739));
+						IXmlItem mg3 = mg.FindChild(IH.A(88739));
 						if (mg3 != null)
 						{
 							// Each option keeps its current state when the file has no entry under
@@ -546,7 +546,7 @@ namespace A
 							{
 								try
 								{
-									nf.Default = mg3.SB<bool>(nf.ParameterValue, nf.Default);
+									nf.Default = mg3.GetValue<bool>(nf.ParameterValue, nf.Default);
 								}
 								catch
 								{
@@ -554,114 +554,114 @@ namespace A
 							}
 						}
 					}
-					mg = this.ea.IB(IH.A(88766), true);
+					mg = this.ea.FindChild(IH.A(88766), true);
 					if (mg != null)
 					{
 						try
 						{
-							this.ge = mg.SB<string>(IH.A(88795), IH.A(16016));
+							this.ge = mg.GetValue<string>(IH.A(88795), IH.A(16016));
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.gf = mg.SB<string>(IH.A(88824), IH.A(88535));
+							this.gf = mg.GetValue<string>(IH.A(88824), IH.A(88535));
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.gg = mg.SB<string>(IH.A(88853), "");
+							this.gg = mg.GetValue<string>(IH.A(88853), "");
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.gi = mg.SB<bool>(IH.A(88880), false);
+							this.gi = mg.GetValue<bool>(IH.A(88880), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.gj = mg.SB<bool>(IH.A(88903), false);
+							this.gj = mg.GetValue<bool>(IH.A(88903), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.gh = mg.SB<int>(IH.A(88932), 0);
+							this.gh = mg.GetValue<int>(IH.A(88932), 0);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.gk = mg.SB<bool>(IH.A(88955), false);
+							this.gk = mg.GetValue<bool>(IH.A(88955), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.gl = mg.SB<bool>(IH.A(88986), false);
+							this.gl = mg.GetValue<bool>(IH.A(88986), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.gm = mg.SB<bool>(IH.A(89019), false);
+							this.gm = mg.GetValue<bool>(IH.A(89019), false);
 						}
 						catch
 						{
 						}
 					}
-					mg = this.ea.IB(IH.A(89036), true);
+					mg = this.ea.FindChild(IH.A(89036), true);
 					if (mg != null)
 					{
 						try
 						{
-							this.nh.Checked = mg.SB<bool>(IH.A(89055), false);
+							this.nh.Checked = mg.GetValue<bool>(IH.A(89055), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.nj.Text = mg.SB<string>(IH.A(89084), IH.A(89105));
+							this.nj.Text = mg.GetValue<string>(IH.A(89084), IH.A(89105));
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.nt.Text = mg.SB<string>(IH.A(89108), IH.A(89105));
+							this.nt.Text = mg.GetValue<string>(IH.A(89108), IH.A(89105));
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.nu.Checked = mg.SB<bool>(IH.A(89131), false);
+							this.nu.Checked = mg.GetValue<bool>(IH.A(89131), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.nv.Checked = mg.SB<bool>(IH.A(89158), true);
+							this.nv.Checked = mg.GetValue<bool>(IH.A(89158), true);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.ne.Checked = mg.SB<bool>(IH.A(89181), true);
+							this.ne.Checked = mg.GetValue<bool>(IH.A(89181), true);
 						}
 						catch
 						{
@@ -670,14 +670,14 @@ namespace A
 						{
 							// This overrides the entry for the same key that was restored from the
 							// section read earlier; the later value wins.
-							this.dy[IH.A(24514)].Default = mg.SB<bool>(IH.A(24514), true);
+							this.dy[IH.A(24514)].Default = mg.GetValue<bool>(IH.A(24514), true);
 						}
 						catch
 						{
 						}
 						try
 						{
-							int num4 = mg.SB<int>(IH.A(89202), 0);
+							int num4 = mg.GetValue<int>(IH.A(89202), 0);
 							if (this.ob.Items.Count > 0)
 							{
 								// Stored indices are not range-checked here. An out-of-range value
@@ -690,7 +690,7 @@ namespace A
 						}
 						try
 						{
-							int num5 = mg.SB<int>(IH.A(89219), 0);
+							int num5 = mg.GetValue<int>(IH.A(89219), 0);
 							if (this.nz.Items.Count > 0)
 							{
 								this.nz.SelectedIndex = num5;
@@ -701,7 +701,7 @@ namespace A
 						}
 						try
 						{
-							int num6 = mg.SB<int>(IH.A(89242), 0);
+							int num6 = mg.GetValue<int>(IH.A(89242), 0);
 							if (this.nc.Items.Count > 0)
 							{
 								this.nc.SelectedIndex = num6;
@@ -712,7 +712,7 @@ namespace A
 						}
 						try
 						{
-							this.ng.Checked = mg.SB<bool>(IH.A(89261), true);
+							this.ng.Checked = mg.GetValue<bool>(IH.A(89261), true);
 							// H runs only when ng ends up checked; unchecking does not undo its
 							// effect.
 							if (this.ng.Checked)
@@ -724,27 +724,27 @@ namespace A
 						{
 						}
 					}
-					mg = this.ea.IB(IH.A(86418), true);
+					mg = this.ea.FindChild(IH.A(86418), true);
 					// This section is skipped entirely while mr is checked, so the current values
 					// are kept.
 					if (mg != null && !this.mr.Checked)
 					{
 						try
 						{
-							this.mu.Checked = mg.SB<bool>(IH.A(86435), false);
+							this.mu.Checked = mg.GetValue<bool>(IH.A(86435), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.mt.Text = mg.SB<string>(IH.A(86448), IH.A(86465));
+							this.mt.Text = mg.GetValue<string>(IH.A(86448), IH.A(86465));
 						}
 						catch
 						{
 						}
 					}
-					mg = this.ea.IB(IH.A(14251), true);
+					mg = this.ea.FindChild(IH.A(14251), true);
 					if (mg != null)
 					{
 						// The preset list is always cleared when the section exists, even if no
@@ -754,66 +754,66 @@ namespace A
 						int num7 = 0;
 						try
 						{
-							num7 = mg.SB<int>(IH.A(28737), 0);
+							num7 = mg.GetValue<int>(IH.A(28737), 0);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.lo.Text = mg.SB<string>(IH.A(89288), IH.A(89307));
+							this.lo.Text = mg.GetValue<string>(IH.A(89288), IH.A(89307));
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.lm.Checked = mg.SB<bool>(IH.A(89312), true);
+							this.lm.Checked = mg.GetValue<bool>(IH.A(89312), true);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.ll.Checked = mg.SB<bool>(IH.A(89329), false);
+							this.ll.Checked = mg.GetValue<bool>(IH.A(89329), false);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.lk.Checked = mg.SB<bool>(IH.A(89348), true);
+							this.lk.Checked = mg.GetValue<bool>(IH.A(89348), true);
 						}
 						catch
 						{
 						}
 						try
 						{
-							this.gr = mg.SB<string>(IH.A(89371), "");
+							this.gr = mg.GetValue<string>(IH.A(89371), "");
 						}
 						catch
 						{
 						}
-						LG lg2 = mg.A();
+						IXmlItemList lg2 = mg.A();
 						IEnumerator enumerator2 = lg2.GetEnumerator();
 						try
 						{
 							while (enumerator2.MoveNext())
 							{
 								object obj2 = enumerator2.Current;
-								MG mg4 = (MG)obj2;
+								IXmlItem mg4 = (IXmlItem)obj2;
 								try
 								{
 									ZD zd = null;
 									ZD.PlugInOptionType plugInOptionType = ZD.PlugInOptionType.otNotSupported;
 									try
 									{
-										plugInOptionType = mg4.SB<ZD.PlugInOptionType>(IH.A(28463), ZD.PlugInOptionType.otNotSupported);
+										plugInOptionType = mg4.GetValue<ZD.PlugInOptionType>(IH.A(28463), ZD.PlugInOptionType.otNotSupported);
 									}
 									catch
 									{
 									}
-									string text4 = mg4.SB<string>(IH.A(28472));
+									string text4 = mg4.GetValue<string>(IH.A(28472));
 									Sony.Vegas.PlugInNode plugInNode = null;
 									// FX and unknown types are looked up the same way. Any other
 									// type leaves the node null and the row is dropped.
@@ -832,14 +832,14 @@ namespace A
 										zd = new ZD(ref plugInNode, plugInOptionType);
 										try
 										{
-											zd.Name = mg4.SB<string>(IH.A(28472));
+											zd.Name = mg4.GetValue<string>(IH.A(28472));
 										}
 										catch
 										{
 										}
 										try
 										{
-											zd.Preset = mg4.SB<string>(IH.A(28481), "");
+											zd.Preset = mg4.GetValue<string>(IH.A(28481), "");
 										}
 										catch
 										{
@@ -849,28 +849,28 @@ namespace A
 										zd.Preset = (string.IsNullOrEmpty(zd.Preset) ? null : zd.Preset);
 										try
 										{
-											zd.Time = Timecode.FromString(mg4.SB<string>(IH.A(28494)));
+											zd.Time = Timecode.FromString(mg4.GetValue<string>(IH.A(28494)));
 										}
 										catch
 										{
 										}
 										try
 										{
-											zd.FadeIn = mg4.SB<bool>(IH.A(28503), true);
+											zd.FadeIn = mg4.GetValue<bool>(IH.A(28503), true);
 										}
 										catch
 										{
 										}
 										try
 										{
-											zd.FadeOut = mg4.SB<bool>(IH.A(28516), false);
+											zd.FadeOut = mg4.GetValue<bool>(IH.A(28516), false);
 										}
 										catch
 										{
 										}
 										try
 										{
-											zd.OptionType = mg4.SB<ZD.PlugInOptionType>(IH.A(28463), ZD.PlugInOptionType.otNotSupported);
+											zd.OptionType = mg4.GetValue<ZD.PlugInOptionType>(IH.A(28463), ZD.PlugInOptionType.otNotSupported);
 										}
 										catch
 										{

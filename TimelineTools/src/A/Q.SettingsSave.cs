@@ -33,7 +33,7 @@ namespace A
             }
             try
             {
-                MG mg = ec.IB(IH.A(86274), true);
+                IXmlItem mg = ec.FindChild(IH.A(86274), true);
                 if (mg != null)
                 {
                     // The section is cleared first, so entries no longer in dx do not survive from
@@ -43,14 +43,14 @@ namespace A
                     {
                         try
                         {
-                            mg.UB(nf.ParameterValue, nf.Default);
+                            mg.SetAttributeValue(nf.ParameterValue, nf.Default);
                         }
                         catch
                         {
                         }
                     }
                 }
-                MG mg2 = ec.IB(IH.A(86289), true);
+                IXmlItem mg2 = ec.FindChild(IH.A(86289), true);
                 if (mg2 != null)
                 {
                     try
@@ -64,60 +64,60 @@ namespace A
                     }
                     try
                     {
-                        mg2.UB(IH.A(63596), tc.Checked);
+                        mg2.SetAttributeValue(IH.A(63596), tc.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        mg2.UB(IH.A(63808), td.Checked);
+                        mg2.SetAttributeValue(IH.A(63808), td.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        mg2.UB(IH.A(28737), ed.Count);
+                        mg2.SetAttributeValue(IH.A(28737), ed.Count);
                     }
                     catch
                     {
                     }
-                    MG mg3 = null;
+                    IXmlItem mg3 = null;
                     foreach (NB nb in ed)
                     {
                         mg3 = mg2.QB(IH.A(104383));
                         try
                         {
-                            mg3.UB(IH.A(86316), nb.Title);
+                            mg3.SetAttributeValue(IH.A(86316), nb.Title);
                         }
                         catch
                         {
                         }
                         try
                         {
-                            mg3.UB(IH.A(86327), nb.Path);
+                            mg3.SetAttributeValue(IH.A(86327), nb.Path);
                         }
                         catch
                         {
                         }
                         try
                         {
-                            mg3.UB(IH.A(86336), nb.VideoTool);
+                            mg3.SetAttributeValue(IH.A(86336), nb.VideoTool);
                         }
                         catch
                         {
                         }
                         try
                         {
-                            mg3.UB(IH.A(86351), nb.MultiFileInput);
+                            mg3.SetAttributeValue(IH.A(86351), nb.MultiFileInput);
                         }
                         catch
                         {
                         }
                         try
                         {
-                            mg3.UB(IH.A(86372), nb.KeystrokeEditor);
+                            mg3.SetAttributeValue(IH.A(86372), nb.KeystrokeEditor);
                         }
                         catch
                         {
@@ -125,12 +125,12 @@ namespace A
                     }
                 }
                 bool flag = XE.SaveMementos(ec, en);
-                mg2 = ec.IB(IH.A(86403), true);
+                mg2 = ec.FindChild(IH.A(86403), true);
                 if (mg2 != null)
                 {
                     try
                     {
-                        mg2.UB(IH.A(86418), mr.Checked);
+                        mg2.SetAttributeValue(IH.A(86418), mr.Checked);
                     }
                     catch
                     {
@@ -141,14 +141,14 @@ namespace A
                     {
                         try
                         {
-                            mg2.UB(IH.A(86435), mu.Checked);
+                            mg2.SetAttributeValue(IH.A(86435), mu.Checked);
                         }
                         catch
                         {
                         }
                         try
                         {
-                            mg2.UB(IH.A(86448), mt.Text.Trim());
+                            mg2.SetAttributeValue(IH.A(86448), mt.Text.Trim());
                         }
                         catch
                         {
@@ -156,28 +156,28 @@ namespace A
                     }
                     try
                     {
-                        mg2.UB(IH.A(86472), fk);
+                        mg2.SetAttributeValue(IH.A(86472), fk);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        mg2.UB(IH.A(86505), fl);
+                        mg2.SetAttributeValue(IH.A(86505), fl);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        mg2.UB(IH.A(86534), fm);
+                        mg2.SetAttributeValue(IH.A(86534), fm);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        mg2.UB(IH.A(86559), gq);
+                        mg2.SetAttributeValue(IH.A(86559), gq);
                     }
                     catch
                     {
@@ -211,81 +211,81 @@ namespace A
             {
                 // Every value is written in its own try/catch. One failing control or value must
                 // not stop the rest of the section from being saved.
-                MG m = ea.IB(IH.A(86967), true);
+                IXmlItem m = ea.FindChild(IH.A(86967), true);
                 if (m != null)
                 {
                     try
                     {
-                        m.UB(IH.A(14266), ez);
+                        m.SetAttributeValue(IH.A(14266), ez);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(87067), qx.SelectedIndex);
+                        m.SetAttributeValue(IH.A(87067), qx.SelectedIndex);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(87699), qb.Checked);
+                        m.SetAttributeValue(IH.A(87699), qb.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(87368), qt.Text.Trim());
+                        m.SetAttributeValue(IH.A(87368), qt.Text.Trim());
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(104489), qq.Checked);
+                        m.SetAttributeValue(IH.A(104489), qq.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(104506), qs.Checked);
+                        m.SetAttributeValue(IH.A(104506), qs.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(104529), qr.Checked);
+                        m.SetAttributeValue(IH.A(104529), qr.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(104558), qp.Checked);
+                        m.SetAttributeValue(IH.A(104558), qp.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(87829), dw.CursorPosition.ToString());
+                        m.SetAttributeValue(IH.A(87829), dw.CursorPosition.ToString());
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(87478), sr.Checked);
+                        m.SetAttributeValue(IH.A(87478), sr.Checked);
                     }
                     catch
                     {
                     }
                 }
-                m = ea.IB(IH.A(87929), true);
+                m = ea.FindChild(IH.A(87929), true);
                 if (m != null)
                 {
                     try
@@ -302,12 +302,12 @@ namespace A
                         // The count is stored ahead of the items, and one child node is added per
                         // marker. If a child cannot be created, the writes for that marker fall
                         // into the catches.
-                        m.UB(IH.A(28737), dw.Count);
+                        m.SetAttributeValue(IH.A(28737), dw.Count);
                     }
                     catch
                     {
                     }
-                    MG mg2 = null;
+                    IXmlItem mg2 = null;
                     foreach (YD yd in dw)
                     {
                         try
@@ -321,7 +321,7 @@ namespace A
                         {
                             // Marker times are kept as milliseconds, not as the timeline's own
                             // time type.
-                            mg2.UB(IH.A(88049), yd.ToMilliseconds());
+                            mg2.SetAttributeValue(IH.A(88049), yd.ToMilliseconds());
                         }
                         catch
                         {
@@ -331,203 +331,203 @@ namespace A
                         string str = string.IsNullOrEmpty(yd.Text) ? "" : yd.Text.Trim();
                         try
                         {
-                            mg2.UB(IH.A(88070), str);
+                            mg2.SetAttributeValue(IH.A(88070), str);
                         }
                         catch
                         {
                         }
                     }
                 }
-                m = ea.IB(IH.A(88164), true);
+                m = ea.FindChild(IH.A(88164), true);
                 if (m != null)
                 {
                     try
                     {
-                        m.UB(IH.A(88185), sj.Checked);
+                        m.SetAttributeValue(IH.A(88185), sj.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(87067), pz.SelectedIndex);
+                        m.SetAttributeValue(IH.A(87067), pz.SelectedIndex);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88229), pq.Text.Trim());
+                        m.SetAttributeValue(IH.A(88229), pq.Text.Trim());
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88520), oy.Text.Trim());
+                        m.SetAttributeValue(IH.A(88520), oy.Text.Trim());
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88206), sk.Text.Trim());
+                        m.SetAttributeValue(IH.A(88206), sk.Text.Trim());
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88248), pn.Checked);
+                        m.SetAttributeValue(IH.A(88248), pn.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88285), pm.Checked);
+                        m.SetAttributeValue(IH.A(88285), pm.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88316), ps.Checked);
+                        m.SetAttributeValue(IH.A(88316), ps.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88399), pr.Checked);
+                        m.SetAttributeValue(IH.A(88399), pr.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88337), tv.Checked);
+                        m.SetAttributeValue(IH.A(88337), tv.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88370), tz.Checked);
+                        m.SetAttributeValue(IH.A(88370), tz.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88442), pj.Text.Trim());
+                        m.SetAttributeValue(IH.A(88442), pj.Text.Trim());
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88461), ph.Checked);
+                        m.SetAttributeValue(IH.A(88461), ph.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88480), pg.Checked);
+                        m.SetAttributeValue(IH.A(88480), pg.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88501), pl.SelectedIndex);
+                        m.SetAttributeValue(IH.A(88501), pl.SelectedIndex);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88542), pd.Checked);
+                        m.SetAttributeValue(IH.A(88542), pd.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88569), pc.Checked);
+                        m.SetAttributeValue(IH.A(88569), pc.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88594), tn.Checked);
+                        m.SetAttributeValue(IH.A(88594), tn.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88627), pb.Checked);
+                        m.SetAttributeValue(IH.A(88627), pb.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88648), sl.Checked);
+                        m.SetAttributeValue(IH.A(88648), sl.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88675), sm.Checked);
+                        m.SetAttributeValue(IH.A(88675), sm.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88710), sn.Checked);
+                        m.SetAttributeValue(IH.A(88710), sn.Checked);
                     }
                     catch
                     {
                     }
                 }
-                m = ea.IB(IH.A(33270), true);
+                m = ea.FindChild(IH.A(33270), true);
                 if (m != null)
                 {
                     try
                     {
-                        m.UB(IH.A(104594), rr.Checked);
+                        m.SetAttributeValue(IH.A(104594), rr.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(104607), rh.Checked);
+                        m.SetAttributeValue(IH.A(104607), rh.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(55938), ri.Checked);
+                        m.SetAttributeValue(IH.A(55938), ri.Checked);
                     }
                     catch
                     {
                     }
-                    MG mg3 = m.IB(IH.A(88739), true);
+                    IXmlItem mg3 = m.FindChild(IH.A(88739), true);
                     if (mg3 != null)
                     {
                         foreach (NF nf2 in dy)
                         {
                             try
                             {
-                                mg3.UB(nf2.ParameterValue, nf2.Default);
+                                mg3.SetAttributeValue(nf2.ParameterValue, nf2.Default);
                             }
                             catch
                             {
@@ -535,121 +535,121 @@ namespace A
                         }
                     }
                 }
-                m = ea.IB(IH.A(88766), true);
+                m = ea.FindChild(IH.A(88766), true);
                 if (m != null)
                 {
                     try
                     {
-                        m.UB(IH.A(88795), ge);
+                        m.SetAttributeValue(IH.A(88795), ge);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88824), gf);
+                        m.SetAttributeValue(IH.A(88824), gf);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88853), gg);
+                        m.SetAttributeValue(IH.A(88853), gg);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88880), gi);
+                        m.SetAttributeValue(IH.A(88880), gi);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88903), gj);
+                        m.SetAttributeValue(IH.A(88903), gj);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88932), gh);
+                        m.SetAttributeValue(IH.A(88932), gh);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88955), gk);
+                        m.SetAttributeValue(IH.A(88955), gk);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(88986), gl);
+                        m.SetAttributeValue(IH.A(88986), gl);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(89019), gm);
+                        m.SetAttributeValue(IH.A(89019), gm);
                     }
                     catch
                     {
                     }
                 }
-                m = ea.IB(IH.A(89036), true);
+                m = ea.FindChild(IH.A(89036), true);
                 if (m != null)
                 {
                     try
                     {
-                        m.UB(IH.A(89055), nh.Checked);
+                        m.SetAttributeValue(IH.A(89055), nh.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(89084), nj.Text.Trim());
+                        m.SetAttributeValue(IH.A(89084), nj.Text.Trim());
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(89108), nt.Text.Trim());
+                        m.SetAttributeValue(IH.A(89108), nt.Text.Trim());
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(89131), nu.Checked);
+                        m.SetAttributeValue(IH.A(89131), nu.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(89158), nv.Checked);
+                        m.SetAttributeValue(IH.A(89158), nv.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(89261), ng.Checked);
+                        m.SetAttributeValue(IH.A(89261), ng.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(89181), ne.Checked);
+                        m.SetAttributeValue(IH.A(89181), ne.Checked);
                     }
                     catch
                     {
@@ -658,28 +658,28 @@ namespace A
                     // swallowed and this key is not written.
                     try
                     {
-                        m.UB(IH.A(24514), dy[IH.A(24514)].Default);
+                        m.SetAttributeValue(IH.A(24514), dy[IH.A(24514)].Default);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(89202), ob.SelectedIndex);
+                        m.SetAttributeValue(IH.A(89202), ob.SelectedIndex);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(89219), nz.SelectedIndex);
+                        m.SetAttributeValue(IH.A(89219), nz.SelectedIndex);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(89242), nc.SelectedIndex);
+                        m.SetAttributeValue(IH.A(89242), nc.SelectedIndex);
                     }
                     catch
                     {
@@ -687,25 +687,25 @@ namespace A
                 }
                 // This section repeats two values that GD writes only when mr is checked. Here
                 // they are written whatever the state of mr.
-                m = ea.IB(IH.A(86418), true);
+                m = ea.FindChild(IH.A(86418), true);
                 if (m != null)
                 {
                     try
                     {
-                        m.UB(IH.A(86435), mu.Checked);
+                        m.SetAttributeValue(IH.A(86435), mu.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(86448), mt.Text.Trim());
+                        m.SetAttributeValue(IH.A(86448), mt.Text.Trim());
                     }
                     catch
                     {
                     }
                 }
-                m = ea.IB(IH.A(14251), true);
+                m = ea.FindChild(IH.A(14251), true);
                 if (m != null)
                 {
                     // Cleared before writing for the same reason as the marker list: the item
@@ -713,47 +713,47 @@ namespace A
                     m.U();
                     try
                     {
-                        m.UB(IH.A(89288), lo.Text);
+                        m.SetAttributeValue(IH.A(89288), lo.Text);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(89312), lm.Checked);
+                        m.SetAttributeValue(IH.A(89312), lm.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(89329), ll.Checked);
+                        m.SetAttributeValue(IH.A(89329), ll.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(89348), lk.Checked);
+                        m.SetAttributeValue(IH.A(89348), lk.Checked);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(89371), gr);
+                        m.SetAttributeValue(IH.A(89371), gr);
                     }
                     catch
                     {
                     }
                     try
                     {
-                        m.UB(IH.A(28737), he.Count);
+                        m.SetAttributeValue(IH.A(28737), he.Count);
                     }
                     catch
                     {
                     }
-                    MG mg2;
+                    IXmlItem mg2;
                     foreach (ZD zd in he)
                     {
                         mg2 = m.QB(IH.A(28748));
@@ -761,7 +761,7 @@ namespace A
                         {
                             try
                             {
-                                mg2.UB(IH.A(28472), zd.Name);
+                                mg2.SetAttributeValue(IH.A(28472), zd.Name);
                             }
                             catch
                             {
@@ -771,35 +771,35 @@ namespace A
                             string str7 = string.IsNullOrEmpty(zd.Preset) ? "" : zd.Preset;
                             try
                             {
-                                mg2.UB(IH.A(28481), str7);
+                                mg2.SetAttributeValue(IH.A(28481), str7);
                             }
                             catch
                             {
                             }
                             try
                             {
-                                mg2.UB(IH.A(28494), zd.Time);
+                                mg2.SetAttributeValue(IH.A(28494), zd.Time);
                             }
                             catch
                             {
                             }
                             try
                             {
-                                mg2.UB(IH.A(28503), zd.FadeIn);
+                                mg2.SetAttributeValue(IH.A(28503), zd.FadeIn);
                             }
                             catch
                             {
                             }
                             try
                             {
-                                mg2.UB(IH.A(28516), zd.FadeOut);
+                                mg2.SetAttributeValue(IH.A(28516), zd.FadeOut);
                             }
                             catch
                             {
                             }
                             try
                             {
-                                mg2.UB(IH.A(28463), zd.OptionType);
+                                mg2.SetAttributeValue(IH.A(28463), zd.OptionType);
                             }
                             catch
                             {
@@ -975,7 +975,7 @@ namespace A
         private void JD()
         {
             // Runs only in the ProjectOpen state; any other state returns without changes.
-            if (ef.ProjectState == JB.EventState.ProjectOpen)
+            if (ef.ProjectState == VegasEventMonitor.EventState.ProjectOpen)
             {
                 this.RC();
                 this.PD();

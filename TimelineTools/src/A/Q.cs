@@ -193,11 +193,11 @@ namespace A
         /// </summary>
         public RF dz;
 
-        public MG ea = new PG().NB(global::A.IH.A(105846));
+        public IXmlItem ea = new PG().NB(global::A.IH.A(105846));
 
-        public MG eb = new PG().NB(global::A.IH.A(85621));
+        public IXmlItem eb = new PG().NB(global::A.IH.A(85621));
 
-        public MG ec = new PG().NB(global::A.IH.A(105879));
+        public IXmlItem ec = new PG().NB(global::A.IH.A(105879));
 
         public UB ed = new UB();
 
@@ -206,7 +206,7 @@ namespace A
         /// <summary>
         ///  SkipTimelineTools
         /// </summary>
-        public JB ef;
+        public VegasEventMonitor ef;
 
         public PD eg = new PD();
 
@@ -492,7 +492,7 @@ namespace A
         /// </summary>
         private string hc = "";
 
-        public MG hd = new PG().NB(global::A.IH.A(105920));
+        public IXmlItem hd = new PG().NB(global::A.IH.A(105920));
 
         private AE he = new AE();
 
@@ -970,7 +970,7 @@ namespace A
 
                 // skiptimelinetools
                 currentMethodName = "JB new";
-                ef = new JB(global::A.BF.ano, dw);
+                ef = new VegasEventMonitor(global::A.BF.ano, dw);
 
                 // gs, the application data path, is handed to RicherTextBox, to ef and to BF. The
                 // properties file path is derived from it: for example, gs = C:\Data gives BF.aob
@@ -992,29 +992,29 @@ namespace A
                 xa(false);
 
                 currentMethodName = "JB add_x's for skiptimelinetools form";
-                ef.ProjectClosed += new JB.MonitorEventHandler(PrepareShutdown);
-                ef.ProjectClosing += new JB.ProjectPathEventHandler(CloseTool);
-                ef.MonitoringStarting += new JB.MonitorEventHandler(NoAction1);
-                ef.MonitoringStarted += new JB.MonitorEventHandler(GoToCursor);
-                ef.ProjectOpening += new JB.MonitorEventHandler(InitializeSettings);
-                ef.ProjectOpened += new JB.MonitorEventHandler(InitializeProject);
-                ef.ProjectSaved += new JB.ProjectPathEventHandler(LoadMediaTagFile);
-                ef.Stopping += new JB.MonitorEventHandler(DisposeResources);
-                ef.Stopped += new JB.MonitorEventHandler(NoAction3);
-                ef.Started += new JB.MonitorEventHandler(UpdateUserInterface);
-                ef.TrackCountChanged += new JB.MonitorEventHandler(ReloadTracks);
-                ef.TrackStateChanged += new JB.MonitorEventHandler(SelectTrackFilter);
-                ef.TrackEventCountChanged += new JB.MonitorEventHandler(UpdatePreviewAndTags);
-                ef.TrackEventStateChanged += new JB.MonitorEventHandler(UpdatePreview);
-                ef.TrackEventTimeChanged += new JB.MonitorEventHandler(UpdateControls);
-                ef.MarkersChanged += new JB.MonitorEventHandler(UpdateGrid);
-                ef.PlaybackStarted += new JB.MonitorEventHandler(DisposeAndDisable);
-                ef.PlaybackStopped += new JB.MonitorEventHandler(EnableAndReload);
-                ef.MediaPoolChanged += new JB.MonitorEventHandler(RefreshSelectedTrack);
-                ef.SelectedTrackChanged += new JB.MonitorEventHandler(NoAction2);
-                ef.RulerFormatChanged += new JB.MonitorEventHandler(RefreshView);
-                ef.RenderStarted += new JB.MonitorEventHandler(DisableControls);
-                ef.RenderFinished += new JB.MonitorEventHandler(EnableAndRefresh);
+                ef.ProjectClosed += new VegasEventMonitor.MonitorEventHandler(PrepareShutdown);
+                ef.ProjectClosing += new VegasEventMonitor.ProjectPathEventHandler(CloseTool);
+                ef.MonitoringStarting += new VegasEventMonitor.MonitorEventHandler(NoAction1);
+                ef.MonitoringStarted += new VegasEventMonitor.MonitorEventHandler(GoToCursor);
+                ef.ProjectOpening += new VegasEventMonitor.MonitorEventHandler(InitializeSettings);
+                ef.ProjectOpened += new VegasEventMonitor.MonitorEventHandler(InitializeProject);
+                ef.ProjectSaved += new VegasEventMonitor.ProjectPathEventHandler(LoadMediaTagFile);
+                ef.Stopping += new VegasEventMonitor.MonitorEventHandler(DisposeResources);
+                ef.Stopped += new VegasEventMonitor.MonitorEventHandler(NoAction3);
+                ef.Started += new VegasEventMonitor.MonitorEventHandler(UpdateUserInterface);
+                ef.TrackCountChanged += new VegasEventMonitor.MonitorEventHandler(ReloadTracks);
+                ef.TrackStateChanged += new VegasEventMonitor.MonitorEventHandler(SelectTrackFilter);
+                ef.TrackEventCountChanged += new VegasEventMonitor.MonitorEventHandler(UpdatePreviewAndTags);
+                ef.TrackEventStateChanged += new VegasEventMonitor.MonitorEventHandler(UpdatePreview);
+                ef.TrackEventTimeChanged += new VegasEventMonitor.MonitorEventHandler(UpdateControls);
+                ef.MarkersChanged += new VegasEventMonitor.MonitorEventHandler(UpdateGrid);
+                ef.PlaybackStarted += new VegasEventMonitor.MonitorEventHandler(DisposeAndDisable);
+                ef.PlaybackStopped += new VegasEventMonitor.MonitorEventHandler(EnableAndReload);
+                ef.MediaPoolChanged += new VegasEventMonitor.MonitorEventHandler(RefreshSelectedTrack);
+                ef.SelectedTrackChanged += new VegasEventMonitor.MonitorEventHandler(NoAction2);
+                ef.RulerFormatChanged += new VegasEventMonitor.MonitorEventHandler(RefreshView);
+                ef.RenderStarted += new VegasEventMonitor.MonitorEventHandler(DisableControls);
+                ef.RenderFinished += new VegasEventMonitor.MonitorEventHandler(EnableAndRefresh);
 
                 currentMethodName = "PC.add_x's for main form";
                 // These handlers are added to the shared BF.ans object and are never removed here,
@@ -1095,7 +1095,7 @@ namespace A
                 // Check changes are acted on only while ef.ProjectState is ProjectOpen. In any other
                 // state the event is ignored, and because this return happens inside the try, the
                 // finally block still runs HC.
-                if (ef.ProjectState != global::A.JB.EventState.ProjectOpen)
+                if (ef.ProjectState != global::A.VegasEventMonitor.EventState.ProjectOpen)
                 {
                     return;
                 }

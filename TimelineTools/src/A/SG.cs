@@ -16,9 +16,9 @@ namespace A
     {
         #region Declarations
 
-        public MG art = null;
+        public IXmlItem art = null;
 
-        private WF formHelper = null;
+        private FormMgr formHelper = null;
 
         public System.Windows.Forms.Control aru = null;
 
@@ -93,7 +93,7 @@ namespace A
 
         private void SG_Load(object sender, System.EventArgs e)
         {
-            formHelper = new WF(this, new UF(this, ref art, art.M));
+            formHelper = new FormMgr(this, new UF(this, ref art, art.M));
             formHelper.Onclose(true, false);
             TG.centeringForm(aru, this);
             // The playhead position is saved here so that FormClosing can put it back after
@@ -120,12 +120,12 @@ namespace A
             BF.ano.UpdateUI();
             if (art != null)
             {
-                MG c = art.IB(this.Name, true);
+                IXmlItem c = art.FindChild(this.Name, true);
                 if (c != null)
                 {
                     // The follow setting defaults to true when no stored value exists. It is saved
                     // again in SG_FormClosing.
-                    followSelectionCheckBox.Checked = c.SB<bool>(IH.A(5965), true);
+                    followSelectionCheckBox.Checked = c.GetValue<bool>(IH.A(5965), true);
                 }
             }
             return;
@@ -140,10 +140,10 @@ namespace A
             BF.ano.Transport.ViewCursor(true);
             if (art != null)
             {
-                MG c = art.IB(this.Name, true);
+                IXmlItem c = art.FindChild(this.Name, true);
                 if (c != null)
                 {
-                    c.UB(IH.A(5965), followSelectionCheckBox.Checked);
+                    c.SetAttributeValue(IH.A(5965), followSelectionCheckBox.Checked);
                 }
             }
             return;

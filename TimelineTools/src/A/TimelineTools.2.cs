@@ -100,7 +100,7 @@ namespace A
         public void Save() {
             document.Save(filePath);
         }
-        public MG AddRootChild(string name)
+        public IXmlItem AddRootChild(string name)
         {
             if(-1 != name.IndexOf(' '))
             {
@@ -119,7 +119,7 @@ namespace A
             wrapper.arh = filePath;
             return wrapper;
         }
-        public MG SelectNode(string xpath)
+        public IXmlItem SelectNode(string xpath)
         {
             if(-1 != xpath.IndexOf(' '))
             {
@@ -164,7 +164,7 @@ namespace A
             XmlText textNode = document.CreateTextNode(text);
             currentNode.AppendChild(textNode);
         }
-        public MG AddChild(string name)
+        public IXmlItem AddChild(string name)
         {
             PG wrapper = new PG(document);
             if(-1 != name.IndexOf(' '))
@@ -184,7 +184,7 @@ namespace A
         /// The element is named by the Guid's string form. It is created but never attached to the
         /// document, and the cursor is left unchanged.
         /// </summary>
-        public MG CreateNode(Guid id) {
+        public IXmlItem CreateNode(Guid id) {
             string name = TypeDescriptor.GetConverter(id.GetType()).ConvertToString(id);
             PG wrapper=new PG(document);
             wrapper.R = document.CreateNode(XmlNodeType.Element,name,"");

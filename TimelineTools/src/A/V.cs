@@ -12,9 +12,9 @@ namespace A {
 
         public PD events;
         public Control ownerControl;
-        public MG settings;
+        public IXmlItem settings;
 
-        WF windowKeeper;
+        FormMgr windowKeeper;
 
         public int eventDuration;
         public String lastTrack = "";
@@ -65,7 +65,7 @@ namespace A {
 
             // Restores the saved window placement; the settings are passed by reference so the
             // saved state can be written back.
-            windowKeeper = new WF(this, new UF(this, ref settings, settings.M));
+            windowKeeper = new FormMgr(this, new UF(this, ref settings, settings.M));
 			windowKeeper.Onclose(false, false);
 
 			TG.centeringForm(ownerControl, this);

@@ -14,7 +14,7 @@ namespace A
     /// timeline notifications are raised only while ProjectState is ProjectOpen and MonitorState is
     /// MonitorActive.
     /// </summary>
-    public sealed class JB
+    public sealed class VegasEventMonitor
     {
         private int trackCount;
         private GE owner;
@@ -40,7 +40,7 @@ namespace A
         public EventState ProjectState = EventState.ProjectClosed;
         public EventState MonitorState = EventState.MonitorIdle;
 
-        public JB(Vegas vegasApp, GE owner)
+        public VegasEventMonitor(Vegas vegasApp, GE owner)
         {
             VegasApp = vegasApp;
             this.owner = owner;

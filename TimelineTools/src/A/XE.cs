@@ -104,20 +104,20 @@ namespace A
         /// Each value is read independently with its own default. A failed read sets the result to
         /// false, but the preset is still built and added.
         /// </summary>
-        public static bool LoadMementos(MG r, XE t)
+        public static bool LoadMementos(IXmlItem r, XE t)
         {
             bool R = true;
             WE f = null;
-            MG h = r.IB("Memento");
+            IXmlItem h = r.FindChild("Memento");
             if (h != null)
             {
-                LG ls = null;
+                IXmlItemList ls = null;
                 try { ls = h.A(); }
                 catch { }
 
                 if (ls != null)
                 {
-                    foreach (MG g in ls)
+                    foreach (IXmlItem g in ls)
                     {
                         string a = "";
                         float x = 0;
@@ -131,42 +131,42 @@ namespace A
 
                         try
                         {
-                            a = g.SB<string>("Name", "Memento");
+                            a = g.GetValue<string>("Name", "Memento");
                         }
                         catch { R = false; }
                         try
                         {
-                            x = g.SB<float>("Gamma", 10F);
+                            x = g.GetValue<float>("Gamma", 10F);
                         }
                         catch { R = false; }
                         try
                         {
-                            y = g.SB<float>("X_Gain", 90F);
+                            y = g.GetValue<float>("X_Gain", 90F);
                         }
                         catch { R = false; }
                         try
                         {
-                            z = g.SB<float>("Y_Gain", 20F);
+                            z = g.GetValue<float>("Y_Gain", 20F);
                         }
                         catch { R = false; }
                         try
                         {
-                            C = g.SB<bool>("Optimise", true);
+                            C = g.GetValue<bool>("Optimise", true);
                         }
                         catch { R = false; }
                         try
                         {
-                            OE = g.SB<bool>("Slope", true);
+                            OE = g.GetValue<bool>("Slope", true);
                         }
                         catch { R = false; }
                         try
                         {
-                            F = g.SB<double>("GammaF_InFrame", 0);
+                            F = g.GetValue<double>("GammaF_InFrame", 0);
                         }
                         catch { R = false; }
                         try
                         {
-                            E = g.SB<double>("GammaF_OutFrame", 0);
+                            E = g.GetValue<double>("GammaF_OutFrame", 0);
                         }
                         catch { R = false; }
 
@@ -185,17 +185,17 @@ namespace A
         /// Each value is written in its own try, so one failed write marks the result false without
         /// stopping the other writes.
         /// </summary>
-        public static bool SaveMementos(MG r, XE t)
+        public static bool SaveMementos(IXmlItem r, XE t)
         {
             bool R = true;
 
-            MG h = r.IB("Memento", true);
+            IXmlItem h = r.FindChild("Memento", true);
             if (h != null)
             {
 
                 h.U();
 
-                MG g = null;
+                IXmlItem g = null;
                 foreach (WE f in t)
                 {
                     // A new child item is requested per preset. Presets for which that returns
@@ -204,13 +204,13 @@ namespace A
                     if (g != null)
                     {
                         // The frame names hold no '<' or '>', which an XML name may not contain.
-                        try { g.UB("Name", f._Name); } catch { R = false; } try { g.UB("Gamma", f.X); }
-                        catch { R = false; } try { g.UB("X_Gain", f.Y); }
-                        catch { R = false; } try { g.UB("Y_Gain", f.Z); }
-                        catch { R = false; } try { g.UB("Optimise", f._Optimise); }
-                        catch { R = false; } try { g.UB("Slope", f._UseSlope); }
-                        catch { R = false; } try { g.UB("GammaF_InFrame", f._InFrame); }
-                        catch { R = false; } try { g.UB("GammaF_OutFrame", f._OutFrame); }
+                        try { g.SetAttributeValue("Name", f._Name); } catch { R = false; } try { g.SetAttributeValue("Gamma", f.X); }
+                        catch { R = false; } try { g.SetAttributeValue("X_Gain", f.Y); }
+                        catch { R = false; } try { g.SetAttributeValue("Y_Gain", f.Z); }
+                        catch { R = false; } try { g.SetAttributeValue("Optimise", f._Optimise); }
+                        catch { R = false; } try { g.SetAttributeValue("Slope", f._UseSlope); }
+                        catch { R = false; } try { g.SetAttributeValue("GammaF_InFrame", f._InFrame); }
+                        catch { R = false; } try { g.SetAttributeValue("GammaF_OutFrame", f._OutFrame); }
                         catch { R = false; }
                     }
                 }

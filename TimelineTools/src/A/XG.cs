@@ -44,7 +44,7 @@ namespace A
 		public delegate void WG();
 		public event WG DialogClosed;
 		
-		public MG aus;
+		public IXmlItem aus;
 		public MediaTag aut;
 		public bool auu;
 		
@@ -53,7 +53,7 @@ namespace A
 		/// otherwise 0.
 		/// </summary>
 		private int editState;
-		private WF windowHelper;
+		private FormMgr windowHelper;
 		private WB mediaTags;
 		private Take take;
 		private bool tagTextEmpty = true;
@@ -335,7 +335,7 @@ namespace A
 		{
 			TopMost = true;
 			
-			windowHelper = new WF(this, new UF(this, ref aus, aus.M));
+			windowHelper = new FormMgr(this, new UF(this, ref aus, aus.M));
 			windowHelper.Onclose(false, true);
 			// Each handler added here is removed in XG_FormClosing. Delegate equality compares
 			// target and method, so the new instances created there detach these ones.

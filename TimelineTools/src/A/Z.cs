@@ -11,14 +11,14 @@ using TimelineTools;
 
 namespace A {
 	public sealed class Z : Form {
-		public MG aby;
-		public JB aca;
+		public IXmlItem aby;
+		public VegasEventMonitor aca;
 		public AC abz = new AC();
 		private DataGridViewSelectedRowCollection selectedRows;
 		private int threshold = 90;
 		private int storedTrackIndex;
 		private int storedEventIndex;
-		private WF trackColoring;
+		private FormMgr trackColoring;
 		Process process;
 		Sony.Vegas.Track track;
 		Sony.Vegas.TrackEvent trackEvent;
@@ -94,9 +94,9 @@ namespace A {
 			TopMost = true;
 			// The track coloring and the ruler-format subscription are set up here rather than in
 			// the constructor because they use aby and aca, which are assigned after construction.
-			this.trackColoring = new WF( this, new UF( this, ref aby, aby.M ) );
+			this.trackColoring = new FormMgr( this, new UF( this, ref aby, aby.M ) );
 			this.trackColoring.Onclose( false, true );
-			this.aca.RulerFormatChanged += new JB.MonitorEventHandler( this.OnMarkersChanged );
+			this.aca.RulerFormatChanged += new VegasEventMonitor.MonitorEventHandler( this.OnMarkersChanged );
 			this.thresholdSlider.Value = this.threshold;
 			this.thresholdTextBox.Text = this.threshold.ToString();
 			// The last selected grid row only seeds the status text. Analyze reads every selected
@@ -128,7 +128,7 @@ namespace A {
 				return;
 			}
 			this.trackColoring.OnExit();
-			this.aca.RulerFormatChanged -= new JB.MonitorEventHandler( this.OnMarkersChanged );
+			this.aca.RulerFormatChanged -= new VegasEventMonitor.MonitorEventHandler( this.OnMarkersChanged );
 			this.undoBlock.Dispose();
 		}
 		private void CancelButton_Click( object sender, EventArgs e ) {

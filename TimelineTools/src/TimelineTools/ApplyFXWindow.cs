@@ -35,12 +35,12 @@ namespace TimelineTools
       private CheckBox chkTranSel;
       private CheckBox chkFXSel;
       public bool ignore;
-      public MG reclist;
+      public IXmlItem reclist;
       public int trackindex;
       public ZD mfi;
       private RF cfgFile;
       private PlugInNode plugInFind;
-      private WF win_pos;
+      private FormMgr win_pos;
       private Control ownerControl;
       private RE selTrack;
 
@@ -383,7 +383,7 @@ namespace TimelineTools
       {
          TopMost = true;
 
-         win_pos = new WF(this, new UF(this, ref reclist, reclist.M));
+         win_pos = new FormMgr(this, new UF(this, ref reclist, reclist.M));
          win_pos.Onclose(false, true);
          LoadTracks();
 

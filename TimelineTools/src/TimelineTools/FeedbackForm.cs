@@ -19,8 +19,8 @@ namespace TimelineTools
 		private Button closeButton;
 		private ErrorProvider errorProvider;
 		public Control HostControl;
-		private WF windowState;
-		public MG Settings;
+		private FormMgr windowState;
+		public IXmlItem Settings;
 		public bool FeedbackSent;
 		public FeedbackForm()
 		{
@@ -114,7 +114,7 @@ namespace TimelineTools
 		private void FeedbackForm_Load(object sender, EventArgs e)
 		{
 			TG.centeringForm(this.HostControl, this);
-			this.windowState = new WF(this, new UF(this, ref this.Settings, this.Settings.M));
+			this.windowState = new FormMgr(this, new UF(this, ref this.Settings, this.Settings.M));
 			this.windowState.Onclose(false, true);
 			this.sendButton.Enabled = false;
 		}

@@ -9,14 +9,14 @@ namespace A
    /// Contract for an item in an XML tree: identity, attributes, child access and
    /// persistence. PG implements it.
    /// </summary>
-   public interface MG
+   public interface IXmlItem
    {
       /// <summary>
       /// S and WB are read-only; WB gives the item's attribute count.
       /// </summary>
       Guid S { get; }
       int WB { get; }
-      LG A();
+      IXmlItemList A();
       void B();
       void C();
       bool D { get; }
@@ -48,7 +48,7 @@ namespace A
       /// <summary>
       /// Removes the given child item.
       /// </summary>
-      void W(MG container);
+      void W(IXmlItem container);
       void Z();
       void AB(string name);
       void BB(string name);
@@ -56,39 +56,39 @@ namespace A
       void DB(string name, string newName);
       ArrayList EB();
       void FB(string id);
-      MG GB(string name);
-      MG GB(string name, string value);
+      IXmlItem GB(string name);
+      IXmlItem GB(string name, string value);
       /// <summary>
       /// The overloads taking a bool create what is missing when it is true.
       /// </summary>
-      MG HB(string id);
-      MG IB(string id);
-      MG JB(string id);
-      MG JB(string id, bool create);
-      MG IB(string id, bool create);
+      IXmlItem HB(string id);
+      IXmlItem FindChild(string id);
+      IXmlItem JB(string id);
+      IXmlItem JB(string id, bool create);
+      IXmlItem FindChild(string id, bool create);
       /// <summary>
       /// Returns the first descendant with the name, searched depth first.
       /// </summary>
-      MG KB(string id);
-      MG LB();
-      MG MB(string id, string prefix);
-      MG NB(string id);
-      MG OB(string name, Guid id);
-      MG OB(string name, string value, Guid id);
-      MG PB(string id, string value);
-      MG QB(string id, Guid value);
-      MG RB(MG node);
-      MG QB(string id);
-      MG QB(string id, string value);
-      TYPE SB<TYPE>(string name, TYPE defaultValue);
-      TYPE SB<TYPE>(string name);
+      IXmlItem KB(string id);
+      IXmlItem LB();
+      IXmlItem MB(string id, string prefix);
+      IXmlItem NB(string id);
+      IXmlItem OB(string name, Guid id);
+      IXmlItem OB(string name, string value, Guid id);
+      IXmlItem PB(string id, string value);
+      IXmlItem QB(string id, Guid value);
+      IXmlItem RB(IXmlItem node);
+      IXmlItem QB(string id);
+      IXmlItem QB(string id, string value);
+      TYPE GetValue<TYPE>(string name, TYPE defaultValue);
+      TYPE GetValue<TYPE>(string name);
       /// <summary>
       /// Indexer reads and writes values by name.
       /// </summary>
       string this[string name] { get; set; }
-      Object SB(Type type, string name);
-      Object SB(Type type, string name, Object defaultValue);
-      void UB(string name, Object value);
+      Object GetValue(Type type, string name);
+      Object GetValue(Type type, string name, Object defaultValue);
+      void SetAttributeValue(string name, Object value);
       XmlDocument VB();
       ArrayList XB<TYPE>();
       List<TYPE> YB<TYPE>();

@@ -7,16 +7,16 @@ namespace A
    /// <summary>
    /// List of XML items reachable by position, Guid or name.
    /// </summary>
-   public interface LG
+   public interface IXmlItemList
    {
       int Count { get; }
-      MG this[int index] { get; }
-      MG this[Guid id] { get; }
-      MG this[string name] { get; }
+      IXmlItem this[int index] { get; }
+      IXmlItem this[Guid id] { get; }
+      IXmlItem this[string name] { get; }
       /// <summary>
       /// Non-generic enumerator, so foreach yields object.
       /// </summary>
       IEnumerator GetEnumerator();
-      void Add(MG item);
+      void Add(IXmlItem item);
    }
 }

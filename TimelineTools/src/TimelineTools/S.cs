@@ -24,7 +24,7 @@ namespace TimelineTools
 		/*
 		 *	CONFIGURE EXPORT DIALOG
 		 */
-		public MG XmlWrapper = null;
+		public IXmlItem XmlWrapper = null;
 		public XF txtProfile;
 		public System.Windows.Forms.Control ParentForm;
 
@@ -514,7 +514,7 @@ namespace TimelineTools
 				// (2) write the export commands and the tag entries
 
 				if (this.XmlWrapper != null) {		// get the Batch Configuration tier
-					MG exportBranch = this.XmlWrapper.IB(TS.CmdProfile.Timeline_Export.ToString(), true);
+					IXmlItem exportBranch = this.XmlWrapper.FindChild(TS.CmdProfile.Timeline_Export.ToString(), true);
 
 					if (exportBranch != null) {
 						// Earlier export entries are removed so the profile holds only the entries
@@ -542,14 +542,14 @@ namespace TimelineTools
 											StoredMediaTags tagFields = myMedia.CustomData.GetObject(BF.anm) as StoredMediaTags;
 
 											if (tagFields != null) {
-												MG tagParser = exportBranch.QB(TS.CmdProfile.Collapsed_Tag.ToString());
+												IXmlItem tagParser = exportBranch.QB(TS.CmdProfile.Collapsed_Tag.ToString());
 
 												if (tagParser != null) {
 													// The tag entry records where the exported copy will
 													// be, that is the output folder plus the source file
 													// name, not the current source path.
-													tagParser.UB(TS.XmlAttribByte.Media_Location.ToString(), exportLocation + "\\" + Path.GetFileName(take.Media.FilePath));
-													tagParser.UB(TS.XmlAttribByte.Media_Tags.ToString(), tagFields.CommaSepString);	// the Markers / tags for the Collapsed Marker
+													tagParser.SetAttributeValue(TS.XmlAttribByte.Media_Location.ToString(), exportLocation + "\\" + Path.GetFileName(take.Media.FilePath));
+													tagParser.SetAttributeValue(TS.XmlAttribByte.Media_Tags.ToString(), tagFields.CommaSepString);	// the Markers / tags for the Collapsed Marker
 												}
 											}
 										}
