@@ -497,18 +497,11 @@ namespace A
 			foreach (object obj in tn.Nodes)
 			{
 				TreeNode treeNode = (TreeNode)obj;
-				if (treeNode.Text.Equals(s, StringComparison.CurrentCultureIgnoreCase))
+				// D compares the child's own text first, so leaf children are found too.
+				result = this.D(treeNode, s);
+				if (result != null)
 				{
-					result = treeNode;
 					break;
-				}
-				if (treeNode.Nodes.Count > 0)
-				{
-					result = this.D(treeNode, s);
-					if (result != null)
-					{
-						break;
-					}
 				}
 			}
 			return result;

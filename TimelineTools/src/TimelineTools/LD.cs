@@ -146,13 +146,11 @@ namespace TimelineTools
             {
                 return;
             }
-            List<TakeInfo> current = new List<TakeInfo> ( );
+            this.takes.Clear ( );
             foreach ( Take t in this.Event.Takes )
             {
-                current.Add ( new TakeInfo ( t ) );
+                this.takes.Add ( new TakeInfo ( t ) );
             }
-            this.takes = current;
-            count = this.takes.Count;
             try
             {
                 int j = 0;
