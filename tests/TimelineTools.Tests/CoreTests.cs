@@ -164,13 +164,13 @@ namespace TimelineTools.Tests
         {
             string file = Path.Combine(Path.GetTempPath(), "tt-tests", Guid.NewGuid().ToString("N") + ".xml");
             Directory.CreateDirectory(Path.GetDirectoryName(file));
-            IXmlItem store = new PG().NB("settings");
+            IXmlItem store = new XmlItem().NB("settings");
 
             Assert.False(store.O(file));
             store.FindChild("layout", true).SetAttributeValue("Top", 12);
             store.N();
 
-            IXmlItem reopened = new PG();
+            IXmlItem reopened = new XmlItem();
             Assert.True(reopened.O(file));
             Assert.Equal(12, reopened.FindChild("layout").GetValue<int>("Top", 0));
         }
@@ -180,7 +180,7 @@ namespace TimelineTools.Tests
         [InlineData("ninety")]
         public void MissingOrUnreadableValueReadsAsTheDefault(string stored)
         {
-            IXmlItem section = new PG().NB("settings").FindChild("section", true);
+            IXmlItem section = new XmlItem().NB("settings").FindChild("section", true);
             section.SetAttributeValue("value", stored);
 
             Assert.Equal(90, section.GetValue<int>("value", 90));

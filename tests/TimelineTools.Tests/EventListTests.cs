@@ -361,7 +361,7 @@ namespace TimelineTools.Tests
                 using (new OnOpen<A.KG>(f => { shown += TestHost.Get<PD>(f, "arb").Count; f.Close(); }))
                     TestHost.Call(p.Q, "B", new KeyEventArgs(Keys.Control | Keys.Alt | Keys.P));
                 Assert.Equal(4, shown);
-                A.IG grid = null;
+                A.AutoFitGridView grid = null;
                 using (new OnOpen<S>(f => { grid = f.DataGrid; f.Close(); }))
                     p.Menu("hh", "toolStripMenuItem22");
                 Assert.Same(p.Grid, grid);

@@ -245,7 +245,7 @@ namespace TimelineTools.Tests
         public void SilenceReport_EachSilenceEndLineOfFfmpegGivesItsTime()
         {
             TestHost.NewProject();
-            A.BH.avu = new A.Q();
+            A.PanelHolder.avu = new A.Q();
             var z = new A.Z();
             string report = RunFfmpeg(ToneAndSilence + " -af silencedetect=d=0.5 -f null -");
 

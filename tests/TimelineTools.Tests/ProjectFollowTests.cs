@@ -55,7 +55,7 @@ namespace TimelineTools.Tests
             Q q = StartTests.OpenPanel(vegas);
             string next = NewPath();
             Directory.CreateDirectory(Path.GetDirectoryName(next));
-            IXmlItem file = new PG().NB(H(85621));
+            IXmlItem file = new XmlItem().NB(H(85621));
             IXmlItem row = file.FindChild(H(86676), true).QB(H(86811));
             row.SetAttributeValue(H(86327), Path.Combine(Path.GetTempPath(), "clip1.wav"));
             row.SetAttributeValue(H(86736), "from file");

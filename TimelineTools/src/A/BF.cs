@@ -28,7 +28,7 @@ namespace A
         public static LF anp = new LF();
         public static ND anq = new ND();
         public static Dictionary<string, string> anr = new Dictionary<string, string>();
-        public static UC ans = new UC();
+        public static PanelEventHub ans = new PanelEventHub();
         public static double ant = double.NaN;
         public static bool anu = false;
         public static bool anv = false;
@@ -61,7 +61,7 @@ namespace A
 
         public static void A(ref KeyEventArgs e)
         {
-            BH.avu.A(ref e);
+            PanelHolder.avu.A(ref e);
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace A
         /// </summary>
         public static void A(string path, bool open = false)
         {
-            using (new MF())
+            using (new WaitCursorScope())
             {
                 try
                 {
@@ -302,7 +302,7 @@ namespace A
         /// </summary>
         public static void B(string path, bool open = false)
         {
-            using (new MF())
+            using (new WaitCursorScope())
             {
                 try
                 {

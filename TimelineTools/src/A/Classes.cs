@@ -508,16 +508,16 @@ namespace A
     /// Use this in a using block. The cursor active at construction is saved and restored on
     /// Dispose.
     /// </summary>
-    public sealed class MF : IDisposable
+    public sealed class WaitCursorScope : IDisposable
     {
         Cursor defCursor = Cursor.Current;
 
-        public MF() { Cursor.Current = Cursors.WaitCursor; }
+        public WaitCursorScope() { Cursor.Current = Cursors.WaitCursor; }
         /// <summary>
         /// The control argument is not used. This overload only sets the wait cursor, like the
         /// parameterless one.
         /// </summary>
-        public MF(Control ctr) { Cursor.Current = Cursors.WaitCursor; }
+        public WaitCursorScope(Control ctr) { Cursor.Current = Cursors.WaitCursor; }
 
         public void Dispose() { Cursor.Current = defCursor; }
     }

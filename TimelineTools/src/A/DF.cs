@@ -5,8 +5,8 @@ namespace A{public sealed class DF:IDisposable{int indentLevel=Debug.IndentLevel
 /// Does nothing with its arguments; using it as a scope costs only the captured debug indent
 /// values.
 /// </summary>
-public DF(string message,CF category){}
-public static CF aoj=CF.B;
-public static void A(string message,CF category){}
+public DF(string message,TraceCategory category){}
+public static TraceCategory aoj=TraceCategory.B;
+public static void A(string message,TraceCategory category){}
 public void Dispose(){}
- public enum CF{A,B,C,D,E}}}
+ public enum TraceCategory{A,B,C,D,E}}}

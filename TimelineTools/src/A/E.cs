@@ -34,7 +34,7 @@ namespace A
 
         private void E_Load(object sender, EventArgs e)
         {
-            formHelper = new FormMgr(this, new UF(this, ref o, o.M));
+            formHelper = new FormMgr(this, new XmlFormLayoutStore(this, ref o, o.M));
             formHelper.Onclose(false, true);
             Text = n.Name;
             // Only tracks of the bus's own media type are offered.

@@ -12,11 +12,11 @@ namespace A
 	/// to other screen sizes. Example: Top 270 on a screen 1080 high reads as 25, and setting 25
 	/// back gives 270.
 	/// </summary>
-	public class SF
+	public class FormBoundsPercent
 	{
 		protected Form form=null;
 
-		public SF(Form control)
+		public FormBoundsPercent(Form control)
 		{
 			form = control;
 		}
@@ -93,9 +93,9 @@ namespace A
 	/// <summary>
 	/// Base class for stores that save and restore form layout under a name.
 	/// </summary>
-	public abstract class TF : SF
+	public abstract class FormLayoutStore : FormBoundsPercent
 	{
-		public TF(Form control) : base (control){}
+		public FormLayoutStore(Form control) : base (control){}
 
 		public abstract void ReadSettings(string name);
 		public abstract void ReadSettings(bool recall_size , bool recall_pos , string name);
@@ -106,12 +106,12 @@ namespace A
 	/// <summary>
 	/// Keeps layout in the IXmlItem preferences store.
 	/// </summary>
-	public sealed class UF : TF
+	public sealed class XmlFormLayoutStore : FormLayoutStore
 	{
 
 		private IXmlItem prefs;
 		private string section = "";
-		public UF(Form control,ref IXmlItem Preferences,string setting_name) : base (control)
+		public XmlFormLayoutStore(Form control,ref IXmlItem Preferences,string setting_name) : base (control)
 		{
 			section = setting_name;
 			prefs = Preferences;
@@ -213,11 +213,11 @@ namespace A
 	/// <summary>
 	/// Keeps layout in the current user's registry under KEY plus the form name.
 	/// </summary>
-	public sealed class VF : TF
+	public sealed class RegistryFormLayoutStore : FormLayoutStore
 	{
 		private Form control;
 
-		public VF(Form control) : base(control)
+		public RegistryFormLayoutStore(Form control) : base(control)
 		{
 			this.control=control;
 		}
@@ -325,15 +325,15 @@ namespace A
 	public sealed class FormMgr
 	{
 		private Form control;
-		private TF fs;
+		private FormLayoutStore fs;
 
 		public FormMgr (Form control)
 		{
-			fs = new VF(control);
+			fs = new RegistryFormLayoutStore(control);
 			this.control = control;
 		}
 
-		public FormMgr(Form control,UF mode)
+		public FormMgr(Form control,XmlFormLayoutStore mode)
 		{
 			fs = mode;
 			this.control = control;

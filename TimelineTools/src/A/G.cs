@@ -34,7 +34,7 @@ namespace A
 
         private void G_Load(object sender, EventArgs e)
         {
-            formHelper = new FormMgr(this, new UF(this, ref ad, ad.M));
+            formHelper = new FormMgr(this, new XmlFormLayoutStore(this, ref ad, ad.M));
             formHelper.Onclose(false, true);
             plugInListRadioButton.Checked = af;
             effectsReportRadioButton.Checked = !af;

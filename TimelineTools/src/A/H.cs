@@ -28,7 +28,7 @@ namespace A
 
         private void H_Load(object sender, EventArgs e)
         {
-            formHelper = new FormMgr(this, new UF(this, ref av, av.M));
+            formHelper = new FormMgr(this, new XmlFormLayoutStore(this, ref av, av.M));
             formHelper.Onclose(true, true);
             noteTextBox.Text = at;
         }

@@ -49,14 +49,14 @@ namespace A
 		private Button btn_ok;
 		private Label lbl_total_files;
 		private FolderBrowserDialog fbd_import_folders;
-		private IG dgv_file_browser;
+		private AutoFitGridView dgv_file_browser;
 		private SplitContainer spc_main;
 		private AxWindowsMediaPlayer Windows_Media_Player_1;
 		private ToolTip tt_main;
 		private System.Windows.Forms.Timer tmr_Select;
 		private System.Windows.Forms.Timer tmr_Pause;
 		private CheckBox chk_autoplay_toggle;
-		private BG cms_file_browser;
+		private DynamicContextMenu cms_file_browser;
 		private ToolStripMenuItem mnu_uncheck_all;
 		private ToolStripMenuItem mnu_check_all;
 		private ToolStripMenuItem mnu_check_selected;
@@ -80,8 +80,8 @@ namespace A
 			fbd_import_folders = new FolderBrowserDialog();
 			spc_main = new SplitContainer();
 			chk_autoplay_toggle = new CheckBox();
-			dgv_file_browser = new IG();
-			cms_file_browser = new BG(components);
+			dgv_file_browser = new AutoFitGridView();
+			cms_file_browser = new DynamicContextMenu(components);
 			mnu_reset = new ToolStripMenuItem();
 			mnu_separator = new ToolStripSeparator();
 			mnu_uncheck_all = new ToolStripMenuItem();
@@ -402,7 +402,7 @@ namespace A
 		{
 			mUIThemes = new FormMgr(
 				this,
-				new UF(
+				new XmlFormLayoutStore(
 								this,
 								ref ui_themes,
 								ui_themes.M));
@@ -436,7 +436,7 @@ namespace A
 			try {
 				fbd_import_folders.SelectedPath = curpath;
 				fbd_import_folders.Description = IH.A(4384);
-				if (DB.A(fbd_import_folders, this) == DialogResult.Cancel) {return;}
+				if (FolderDialogHelper.A(fbd_import_folders, this) == DialogResult.Cancel) {return;}
 				curpath = fbd_import_folders.SelectedPath;
 				txt_fpath.Text = curpath;
 				// trigger the grid to populate itself
@@ -470,7 +470,7 @@ namespace A
 			DataColumn hname = table.Columns.Add(IH.A(4505), typeof(string));
 			DataColumn hdate = table.Columns.Add(IH.A(4523), typeof(DateTime));
 			object[] obj = new object[table.Columns.Count];
-			using (MF capi = new MF()) {
+			using (WaitCursorScope capi = new WaitCursorScope()) {
 				for (int i = files.GetLowerBound(0); i <= files.GetUpperBound(0); i++) {
 					// Keys of action are full paths, compared as-is with Directory.GetFiles
 					// results. Files already listed there are left out of the grid.
@@ -526,7 +526,7 @@ namespace A
 		{
 			// The folder shown when OK is pressed is kept in the panel's fb, which it hands in as
 			// curpath the next time.
-			BH.avu.fb = curpath;
+			PanelHolder.avu.fb = curpath;
 			Close();
 		}
 		void col_Add(object sender, DataGridViewColumnEventArgs e)
@@ -602,7 +602,7 @@ namespace A
 			// is initially the folder shown at load.
 			fbd_import_folders.SelectedPath = last_text_browser_2;
 			fbd_import_folders.Description = IH.A(4762);
-			if (DB.A(fbd_import_folders, this) == DialogResult.Cancel) {return;}
+			if (FolderDialogHelper.A(fbd_import_folders, this) == DialogResult.Cancel) {return;}
 			last_text_browser_2 = fbd_import_folders.SelectedPath;
 			try {
 				bool check;
@@ -616,7 +616,7 @@ namespace A
 					}
 				}
 				if (files2view.Count > 0) {
-					using (MF capi = new MF()) {
+					using (WaitCursorScope capi = new WaitCursorScope()) {
 						CopyProgressForm viewer = new CopyProgressForm();
 						viewer.Files = files2view;
 						viewer.DestinationFolder = last_text_browser_2;
@@ -726,7 +726,7 @@ namespace A
 				}
 			}
 			if (files2import.Count > 0) {
-				using (MF capi = new MF()) {
+				using (WaitCursorScope capi = new WaitCursorScope()) {
 					// All events added in this pass form one undo step.
 					using (UndoBlock ub = new UndoBlock(IH.A(4894))) {
 						string ext;

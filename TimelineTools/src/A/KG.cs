@@ -91,7 +91,7 @@ namespace A
 		{
 			// The helper is given the track by reference, so this.arc must be set before the form
 			// loads.
-			this.formHelper = new FormMgr(this, new UF(this, ref this.arc, this.arc.M));
+			this.formHelper = new FormMgr(this, new XmlFormLayoutStore(this, ref this.arc, this.arc.M));
 			this.formHelper.Onclose(true, true);
 
 			// The title reads the first item, so it is built only when arb holds at least one item.

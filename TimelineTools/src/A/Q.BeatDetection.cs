@@ -318,7 +318,7 @@ namespace A {
                 using (UndoBlock undo = new UndoBlock("")) {
                     string filter = ra.Text.Trim();
                     try {
-                        using (MF wait = new MF()) {
+                        using (WaitCursorScope wait = new WaitCursorScope()) {
                             // The list mode decides how each line is read. In marker mode every
                             // line is a marker. Otherwise every line is read as a region.
                             if (rd.Checked) {
@@ -479,8 +479,8 @@ namespace A {
                 }
                 BeatDetect.analysisStart = rangeStart;
                 BeatDetect.analysisEnd = rangeLength;
-                using (MF wait = new MF())
-                using (XF progress = new XF(BF.ans, ""))
+                using (WaitCursorScope wait = new WaitCursorScope())
+                using (StatusTextScope progress = new StatusTextScope(BF.ans, ""))
                 using (UndoBlock undo = new UndoBlock("")) {
                     foreach (TrackEvent trackEvent in track.Events) {
                         HD wrapper = new HD(trackEvent);
@@ -688,7 +688,7 @@ namespace A {
             // A negative start index from the dialog leaves the selection untouched.
             if (first >= 0) {
                 int topIndex = ro.TopIndex;
-                using (MF wait = new MF()) {
+                using (WaitCursorScope wait = new WaitCursorScope()) {
                     try {
                         int count;
                         int index;

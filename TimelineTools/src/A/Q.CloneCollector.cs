@@ -87,7 +87,7 @@ namespace A
 								}
 							}
 						}
-						using ( new XF(kc, "") )
+						using ( new StatusTextScope(kc, "") )
 						{
 							int SkipRandomStreaks = 0;
 							bool doMarkers = tp.Checked;
@@ -446,7 +446,7 @@ namespace A
 		{
 			try
 			{
-				using ( new XF(kc, "") )
+				using ( new StatusTextScope(kc, "") )
 				{
 					Track track = ((RE)md.SelectedItem).track;
 					
@@ -557,7 +557,7 @@ namespace A
 			FileName = ofd.FileName;
 			try
 			{
-				IXmlItem fs = new PG();
+				IXmlItem fs = new XmlItem();
 				bool isGood = fs.O(this.FileName);
 				if ( isGood )
 				{
@@ -623,7 +623,7 @@ namespace A
 			try
 			{
 				FileName = sfd.FileName;
-				IXmlItem fs = new PG().NB(XmlFileNameTracks);
+				IXmlItem fs = new XmlItem().NB(XmlFileNameTracks);
 				if ( fs != null )
 				{
 					fs.U();

@@ -105,7 +105,7 @@ namespace A
     private Button button29 { get { return qe; } set { qe = value; } }
     private Button button30 { get { return qf; } set { qf = value; } }
     private ComboBox comboBox8 { get { return qg; } set { qg = value; } }
-    private BG contextMenu1 { get { return ht; } set { ht = value; } }
+    private DynamicContextMenu contextMenu1 { get { return ht; } set { ht = value; } }
     private ToolStripMenuItem toolStripMenuItem1 { get { return hi; } set { hi = value; } }
     private ToolStripMenuItem toolStripMenuItem2 { get { return hj; } set { hj = value; } }
     private ToolStripMenuItem toolStripMenuItem3 { get { return hk; } set { hk = value; } }
@@ -143,7 +143,7 @@ namespace A
     private TextBox textBox11 { get { return ra; } set { ra = value; } }
     private TabControl tabControl { get { return qy; } set { qy = value; } }
     private TabPage tabPage1 { get { return qa; } set { qa = value; } }
-    private DG displayControl1 { get { return qc; } set { qc = value; } }
+    private DisplayLabel displayControl1 { get { return qc; } set { qc = value; } }
     private Label label1 { get { return qh; } set { qh = value; } }
     private GroupBox groupBox2 { get { return qi; } set { qi = value; } }
     private Label label2 { get { return qj; } set { qj = value; } }
@@ -154,8 +154,8 @@ namespace A
     private CheckBox checkBox15 { get { return sr; } set { sr = value; } }
     private GroupBox groupBox4 { get { return qn; } set { qn = value; } }
     private Label label4 { get { return qu; } set { qu = value; } }
-    private IG dataGridView1 { get { return qw; } set { qw = value; } }
-    private BG contextMenu2 { get { return hh; } set { hh = value; } }
+    private AutoFitGridView dataGridView1 { get { return qw; } set { qw = value; } }
+    private DynamicContextMenu contextMenu2 { get { return hh; } set { hh = value; } }
     private ToolStripMenuItem toolStripMenuItem15 { get { return id; } set { id = value; } }
     private ToolStripSeparator toolStripSeparator6 { get { return iq; } set { iq = value; } }
     private ToolStripMenuItem toolStripMenuItem16 { get { return ie; } set { ie = value; } }
@@ -252,7 +252,7 @@ namespace A
     private Label label23 { get { return rs; } set { rs = value; } }
     private Label label24 { get { return rt; } set { rt = value; } }
     private ListBox listBox5 { get { return ro; } set { ro = value; } }
-    private BG contextMenu3 { get { return jf; } set { jf = value; } }
+    private DynamicContextMenu contextMenu3 { get { return jf; } set { jf = value; } }
     private ToolStripMenuItem toolStripMenuItem45 { get { return jv; } set { jv = value; } }
     private ToolStripSeparator toolStripSeparator16 { get { return sf; } set { sf = value; } }
     private ToolStripMenuItem toolStripMenuItem46 { get { return jx; } set { jx = value; } }
@@ -277,7 +277,7 @@ namespace A
     private Label label27 { get { return ms; } set { ms = value; } }
     private GroupBox groupBox14 { get { return mv; } set { mv = value; } }
     private TreeView treeView1 { get { return mx; } set { mx = value; } }
-    private BG contextMenu4 { get { return iv; } set { iv = value; } }
+    private DynamicContextMenu contextMenu4 { get { return iv; } set { iv = value; } }
     private ToolStripMenuItem toolStripMenuItem54 { get { return rx; } set { rx = value; } }
     private ToolStripMenuItem toolStripMenuItem55 { get { return rz; } set { rz = value; } }
     private ToolStripSeparator toolStripSeparator20 { get { return vj; } set { vj = value; } }
@@ -299,7 +299,7 @@ namespace A
     private Label label34 { get { return ns; } set { ns = value; } }
     private Label label35 { get { return nw; } set { nw = value; } }
     private ListBox listBox6 { get { return nx; } set { nx = value; } }
-    private BG contextMenu5 { get { return jc; } set { jc = value; } }
+    private DynamicContextMenu contextMenu5 { get { return jc; } set { jc = value; } }
     private ToolStripMenuItem toolStripMenuItem60 { get { return th; } set { th = value; } }
     private ToolStripMenuItem toolStripMenuItem61 { get { return tk; } set { tk = value; } }
     private ToolStripMenuItem toolStripMenuItem62 { get { return tl; } set { tl = value; } }
@@ -324,7 +324,7 @@ namespace A
     private Label label40 { get { return ln; } set { ln = value; } }
     private Label label41 { get { return mc; } set { mc = value; } }
     private TreeView treeView2 { get { return mh; } set { mh = value; } }
-    private BG contextMenu6 { get { return ih; } set { ih = value; } }
+    private DynamicContextMenu contextMenu6 { get { return ih; } set { ih = value; } }
     private ToolStripMenuItem toolStripMenuItem63 { get { return tm; } set { tm = value; } }
     private ToolStripMenuItem toolStripMenuItem64 { get { return vf; } set { vf = value; } }
     private ToolStripSeparator toolStripSeparator22 { get { return js; } set { js = value; } }
@@ -336,7 +336,7 @@ namespace A
     private Label label42 { get { return mj; } set { mj = value; } }
     private GroupBox groupBox21 { get { return mk; } set { mk = value; } }
     private TreeView treeView3 { get { return mo; } set { mo = value; } }
-    private BG contextMenu7 { get { return jt; } set { jt = value; } }
+    private DynamicContextMenu contextMenu7 { get { return jt; } set { jt = value; } }
     private ToolStripMenuItem toolStripMenuItem69 { get { return vi; } set { vi = value; } }
     private ToolStripSeparator toolStripSeparator24 { get { return vw; } set { vw = value; } }
     private ToolStripMenuItem toolStripMenuItem70 { get { return vk; } set { vk = value; } }
@@ -405,7 +405,7 @@ namespace A
     private Timer timer3 { get { return tj; } set { tj = value; } }
     private ToolTip balloonToolTip { get { return vz; } set { vz = value; } }
     private OpenFileDialog openFileDialog1 { get { return wf; } set { wf = value; } }
-    private BG contextMenu8 { get { return rv; } set { rv = value; } }
+    private DynamicContextMenu contextMenu8 { get { return rv; } set { rv = value; } }
     private ToolStripMenuItem toolStripMenuItem75 { get { return vx; } set { vx = value; } }
     private ToolStripMenuItem toolStripMenuItem76 { get { return vy; } set { vy = value; } }
     private ToolStripSeparator toolStripSeparator27 { get { return wk; } set { wk = value; } }
@@ -507,7 +507,7 @@ namespace A
       button29 = new Button();
       button30 = new Button();
       comboBox8 = new ComboBox();
-      contextMenu1 = new BG(components);
+      contextMenu1 = new DynamicContextMenu(components);
       toolStripMenuItem1 = new ToolStripMenuItem();
       toolStripMenuItem2 = new ToolStripMenuItem();
       toolStripMenuItem3 = new ToolStripMenuItem();
@@ -545,7 +545,7 @@ namespace A
       textBox11 = new TextBox();
       tabControl = new TabControl();
       tabPage1 = new TabPage();
-      displayControl1 = new DG();
+      displayControl1 = new DisplayLabel();
       label1 = new Label();
       groupBox2 = new GroupBox();
       label2 = new Label();
@@ -556,8 +556,8 @@ namespace A
       checkBox15 = new CheckBox();
       groupBox4 = new GroupBox();
       label4 = new Label();
-      dataGridView1 = new IG();
-      contextMenu2 = new BG(components);
+      dataGridView1 = new AutoFitGridView();
+      contextMenu2 = new DynamicContextMenu(components);
       toolStripMenuItem15 = new ToolStripMenuItem();
       toolStripSeparator6 = new ToolStripSeparator();
       toolStripMenuItem16 = new ToolStripMenuItem();
@@ -654,7 +654,7 @@ namespace A
       label23 = new Label();
       label24 = new Label();
       listBox5 = new ListBox();
-      contextMenu3 = new BG(components);
+      contextMenu3 = new DynamicContextMenu(components);
       toolStripMenuItem45 = new ToolStripMenuItem();
       toolStripSeparator16 = new ToolStripSeparator();
       toolStripMenuItem46 = new ToolStripMenuItem();
@@ -679,7 +679,7 @@ namespace A
       label27 = new Label();
       groupBox14 = new GroupBox();
       treeView1 = new TreeView();
-      contextMenu4 = new BG(components);
+      contextMenu4 = new DynamicContextMenu(components);
       toolStripMenuItem54 = new ToolStripMenuItem();
       toolStripMenuItem55 = new ToolStripMenuItem();
       toolStripSeparator20 = new ToolStripSeparator();
@@ -701,7 +701,7 @@ namespace A
       label34 = new Label();
       label35 = new Label();
       listBox6 = new ListBox();
-      contextMenu5 = new BG(components);
+      contextMenu5 = new DynamicContextMenu(components);
       toolStripMenuItem60 = new ToolStripMenuItem();
       toolStripMenuItem61 = new ToolStripMenuItem();
       toolStripMenuItem62 = new ToolStripMenuItem();
@@ -726,7 +726,7 @@ namespace A
       label40 = new Label();
       label41 = new Label();
       treeView2 = new TreeView();
-      contextMenu6 = new BG(components);
+      contextMenu6 = new DynamicContextMenu(components);
       toolStripMenuItem63 = new ToolStripMenuItem();
       toolStripMenuItem64 = new ToolStripMenuItem();
       toolStripSeparator22 = new ToolStripSeparator();
@@ -738,7 +738,7 @@ namespace A
       label42 = new Label();
       groupBox21 = new GroupBox();
       treeView3 = new TreeView();
-      contextMenu7 = new BG(components);
+      contextMenu7 = new DynamicContextMenu(components);
       toolStripMenuItem69 = new ToolStripMenuItem();
       toolStripSeparator24 = new ToolStripSeparator();
       toolStripMenuItem70 = new ToolStripMenuItem();
@@ -807,7 +807,7 @@ namespace A
       timer3 = new Timer(components);
       balloonToolTip = new ToolTip(components);
       openFileDialog1 = new OpenFileDialog();
-      contextMenu8 = new BG(components);
+      contextMenu8 = new DynamicContextMenu(components);
       toolStripMenuItem75 = new ToolStripMenuItem();
       toolStripMenuItem76 = new ToolStripMenuItem();
       toolStripSeparator27 = new ToolStripSeparator();

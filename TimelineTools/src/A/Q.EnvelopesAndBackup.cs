@@ -62,7 +62,7 @@ namespace A
 
 		private void OnGE(object sender, EventArgs e)
 		{
-			using (new MF())
+			using (new WaitCursorScope())
 			{
 				this.EC();
 				this.ej.B();
@@ -493,9 +493,9 @@ namespace A
 				{
 					return;
 				}
-				global::A.UC.PC pC = global::A.UC.PC.A;
+				global::A.PanelEventHub.TagEditState pC = global::A.PanelEventHub.TagEditState.A;
 				global::A.BF.ans.A(ref pC);
-				if (pC == global::A.UC.PC.B)
+				if (pC == global::A.PanelEventHub.TagEditState.B)
 				{
 					return;
 				}
@@ -514,7 +514,7 @@ namespace A
 				}
 				return;
 			}
-			using (new XF(this.kc, global::A.IH.A(18836)))
+			using (new StatusTextScope(this.kc, global::A.IH.A(18836)))
 			{
 				try
 				{
@@ -955,9 +955,9 @@ namespace A
 
 		private void LF(object sender, EventArgs e)
 		{
-			using (new XF(global::A.BF.ans, global::A.IH.A(19481)))
+			using (new StatusTextScope(global::A.BF.ans, global::A.IH.A(19481)))
 			{
-				using (new MF())
+				using (new WaitCursorScope())
 				{
 					this.dv = ((VE)this.qm.SelectedItem).Filter;
 					this.A(gx);

@@ -138,9 +138,9 @@ namespace A
 				return;
 			}
 			Timecode cursor;
-			using (new XF(BF.ans, IH.A(9235)))
+			using (new StatusTextScope(BF.ans, IH.A(9235)))
 			{
-				using (new MF())
+				using (new WaitCursorScope())
 				{
 					// dj stays set while the list is rebuilt so that selection-change handlers
 					// ignore the intermediate changes; it is cleared before enforceSelectedTriggered runs
@@ -182,9 +182,9 @@ namespace A
 
 		private void D(object sender, EventArgs e)
 		{
-			using (new XF(BF.ans, IH.A(9235)))
+			using (new StatusTextScope(BF.ans, IH.A(9235)))
 			{
-				using (new MF())
+				using (new WaitCursorScope())
 				{
 					OB();
 				}
@@ -222,9 +222,9 @@ namespace A
 
 		private void E(object sender, EventArgs e)
 		{
-			using (new XF(BF.ans, IH.A(9375)))
+			using (new StatusTextScope(BF.ans, IH.A(9375)))
 			{
-				using (new MF())
+				using (new WaitCursorScope())
 				{
 					du = global::A.XC.A;
 					this.E(true, false, true);
@@ -235,9 +235,9 @@ namespace A
 
 		private void F(object sender, EventArgs e)
 		{
-			using (new XF(BF.ans, IH.A(9448)))
+			using (new StatusTextScope(BF.ans, IH.A(9448)))
 			{
-				using (new MF())
+				using (new WaitCursorScope())
 				{
 					du = global::A.XC.B;
 					if (qt.Text.Trim().Length > 0)
@@ -253,9 +253,9 @@ namespace A
 
 		private void G(object sender, EventArgs e)
 		{
-			using (new XF(BF.ans, IH.A(9448)))
+			using (new StatusTextScope(BF.ans, IH.A(9448)))
 			{
-				using (new MF())
+				using (new WaitCursorScope())
 				{
 					du = global::A.XC.C;
 					if (qt.Text.Trim().Length > 0)
@@ -271,9 +271,9 @@ namespace A
 
 		private void H(object sender, EventArgs e)
 		{
-			using (new XF(BF.ans, IH.A(9448)))
+			using (new StatusTextScope(BF.ans, IH.A(9448)))
 			{
-				using (new MF())
+				using (new WaitCursorScope())
 				{
 					du = global::A.XC.D;
 					if (qt.Text.Trim().Length > 0)
@@ -678,9 +678,9 @@ namespace A
 				// leave the box nor produce a beep.
 				if (searchText.Length > 0 && du != default(XC))
 				{
-					using (new XF(BF.ans, IH.A(9448)))
+					using (new StatusTextScope(BF.ans, IH.A(9448)))
 					{
-						using (new MF())
+						using (new WaitCursorScope())
 						{
 							// Each distinct search term is added once to the autocomplete list.
 							if (!qt.AutoCompleteCustomSource.Contains(searchText))
@@ -722,7 +722,7 @@ namespace A
 
 		private void T(object sender, EventArgs e)
 		{
-			using (new MF())
+			using (new WaitCursorScope())
 			{
 				try
 				{
@@ -795,7 +795,7 @@ namespace A
 					BF.A(ex, IH.A(10527), ex.Message, "");
 					return;
 				}
-				using (new MF())
+				using (new WaitCursorScope())
 				{
 					try
 					{
@@ -910,7 +910,7 @@ namespace A
 			{
 				de = true;
 				YB exporter = new YB();
-				using (new MF())
+				using (new WaitCursorScope())
 				{
 					exporter.A(rd.Checked, ro.SelectedItems);
 				}

@@ -10,7 +10,7 @@ namespace A
 {
 	public sealed partial class Q : UserControl
 	{
-		public void A(TrackEvent e, System.Windows.Forms.ToolStripItemCollection m, bool @as, bool by, BG @do = null)
+		public void A(TrackEvent e, System.Windows.Forms.ToolStripItemCollection m, bool @as, bool by, DynamicContextMenu @do = null)
 		{
 			try
 			{
@@ -608,7 +608,7 @@ namespace A
 		/// Adds one item per saved position, with the position stored in the Tag for the click and
 		/// hover handlers.
 		/// </summary>
-		public void A(System.Windows.Forms.ToolStripItemCollection e, BG m)
+		public void A(System.Windows.Forms.ToolStripItemCollection e, DynamicContextMenu m)
 		{
 			int num = 0;
 			List<ToolStripItem> list = new List<ToolStripItem>();

@@ -97,7 +97,7 @@ namespace A
 
         public void N(bool noScrolling = true, bool flashSelected = false, bool updateStatusStrip = true)
         {
-            using (new MF())
+            using (new WaitCursorScope())
             {
                 try
                 {
@@ -108,7 +108,7 @@ namespace A
                     bool wasUpdating = this.ff;
                     bool hasTracks = global::A.BF.ano.Project.Tracks.Count > 0;
                     bool resetScroll = false;
-                    using (new MF())
+                    using (new WaitCursorScope())
                     {
                         // Selection, row indices and the first visible row are captured before the
                         // DataSource is replaced, because rebinding discards them.
@@ -758,7 +758,7 @@ namespace A
                             {
                                 using (new Sony.Vegas.UndoBlock(IH.A(86691)))
                                 {
-                                    using (new MF())
+                                    using (new WaitCursorScope())
                                     {
                                         foreach (global::A.IXmlItem entry in entries)
                                         {

@@ -235,7 +235,7 @@ namespace A
         }
         private void ShowSelectedRowsButton_Click(object sender, EventArgs e)
         {
-            IG grid = this.qw;
+            AutoFitGridView grid = this.qw;
             DataGridViewSelectedRowCollection selectedRows = grid.SelectedRows;
             if (selectedRows.Count == 0)
             {
@@ -380,7 +380,7 @@ namespace A
         }
         private void ReplaceMediaMenuItem_Click(object sender, EventArgs e)
         {
-            IG grid = this.qw;
+            AutoFitGridView grid = this.qw;
             DataGridViewSelectedRowCollection selectedRows = grid.SelectedRows;
             TrackEvent selectedEvent = null;
             OpenFileDialog dialog = new OpenFileDialog();
@@ -492,7 +492,7 @@ namespace A
         }
         private void OpenSettingsFolder_Click(object sender, EventArgs e)
         {
-            using (MF waitCursor = new MF())
+            using (WaitCursorScope waitCursor = new WaitCursorScope())
             {
                 // Selects the settings file in the folder if it exists; otherwise only the folder
                 // path is passed.
@@ -506,7 +506,7 @@ namespace A
         }
         private void OpenProgramFolder_Click(object sender, EventArgs e)
         {
-            using (MF waitCursor = new MF())
+            using (WaitCursorScope waitCursor = new WaitCursorScope())
             {
                 string arguments = IH.A(31210) + Assembly.GetExecutingAssembly().Location;
                 Process.Start(IH.A(31231), arguments);
@@ -519,7 +519,7 @@ namespace A
                 // An unsaved project has no file path, so nothing opens.
                 if (!string.IsNullOrEmpty(BF.ano.Project.FilePath))
                 {
-                    using (MF waitCursor = new MF())
+                    using (WaitCursorScope waitCursor = new WaitCursorScope())
                     {
                         string arguments = IH.A(31210) + BF.ano.Project.FilePath;
                         Process.Start(IH.A(31231), arguments);
@@ -716,7 +716,7 @@ namespace A
                 bool hasStream = false;
                 Timecode position = Timecode.FromFrames(0L);
                 AudioTrack audioTrack = null;
-                using (MF waitCursor = new MF())
+                using (WaitCursorScope waitCursor = new WaitCursorScope())
                 {
                     foreach (KB item in list)
                     {
@@ -809,7 +809,7 @@ namespace A
         }
         private void EditNoteMenuItem_Click(object sender, EventArgs e)
         {
-            IG grid = this.qw;
+            AutoFitGridView grid = this.qw;
             DataGridViewSelectedRowCollection selectedRows = grid.SelectedRows;
             FD rows = new FD(selectedRows, false, false);
             // Notes are edited only when exactly one row is selected.

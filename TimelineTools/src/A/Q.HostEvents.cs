@@ -133,7 +133,7 @@ namespace A
 
         private void GoToCursor()
         {
-            MF ss = new MF();
+            WaitCursorScope ss = new WaitCursorScope();
 
             try
             {
@@ -419,7 +419,7 @@ namespace A
         private void UpdatePreview()
         {
             TrackEvent evnt;
-            MF busy = new MF();
+            WaitCursorScope busy = new WaitCursorScope();
 
             try
             {
@@ -451,7 +451,7 @@ namespace A
         {
             TrackEvent evnt;
 
-            MF busy = new MF();
+            WaitCursorScope busy = new WaitCursorScope();
             try
             {
                 dh = true;
@@ -499,7 +499,7 @@ namespace A
 
         private void SelectTrackFilter()
         {
-            MF busy = new MF();
+            WaitCursorScope busy = new WaitCursorScope();
 
             try
             {
@@ -527,7 +527,7 @@ namespace A
 
             TrackEvent evnt;
 
-            MF busy = new MF();
+            WaitCursorScope busy = new WaitCursorScope();
             try
             {
                 global::A.GE.Lock = true;
@@ -599,9 +599,9 @@ namespace A
         {
             try
             {
-                using (new XF(kc, global::A.IH.A(7005)))
+                using (new StatusTextScope(kc, global::A.IH.A(7005)))
                 {
-                    MF z = new MF();
+                    WaitCursorScope z = new WaitCursorScope();
                     try
                     {
                         string s = global::A.IH.A(7040);
@@ -812,7 +812,7 @@ namespace A
 
                 string msg;
 
-                MF PTA = new MF();
+                WaitCursorScope PTA = new WaitCursorScope();
                 try
                 {
                     gt.Dispose();
@@ -865,7 +865,7 @@ namespace A
             bool imported;
             object data;
             TimelineTools.MediaTagsImported marker;
-            MF busy = new MF();
+            WaitCursorScope busy = new WaitCursorScope();
 
             try
             {
@@ -1033,7 +1033,7 @@ namespace A
         private void InitializeSettings()
         {
             int value;
-            MF busy = new MF();
+            WaitCursorScope busy = new WaitCursorScope();
 
             try
             {
@@ -1156,7 +1156,7 @@ namespace A
                 string page = "";
                 string pattern = global::A.IH.A(8225);
 
-                using (new XF(global::A.BF.ans, global::A.IH.A(8264)))
+                using (new StatusTextScope(global::A.BF.ans, global::A.IH.A(8264)))
                 {
                     try
                     {

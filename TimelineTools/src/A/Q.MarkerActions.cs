@@ -250,7 +250,7 @@ namespace A {
             this.gq = editGroups.af;
             this.gr = editGroups.ag;
             editGroups.Close();
-            using (new XF(this.kc, global::A.IH.A(33887))) {
+            using (new StatusTextScope(this.kc, global::A.IH.A(33887))) {
                 // `gq` chooses which `BF` call is applied to `gr`; both run inside the `XF` scope.
                 if (this.gq) {
                     BF.B(this.gr, true);

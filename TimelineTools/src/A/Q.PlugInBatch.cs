@@ -283,12 +283,12 @@ namespace A
         {
             try
             {
-                using (new MF())
+                using (new WaitCursorScope())
                 {
-                    XF xf;
+                    StatusTextScope xf;
                     try
                     {
-                        using (xf = new XF(kc, "Searching Scripts..."))
+                        using (xf = new StatusTextScope(kc, "Searching Scripts..."))
                         {
                             try
                             {
@@ -594,7 +594,7 @@ namespace A
 		/// </summary>
 		private void OG(object sender, EventArgs e)
 		{
-			using(new MF())
+			using(new WaitCursorScope())
 			{
                 Sony.Vegas.UndoBlock undo = new Sony.Vegas.UndoBlock("TimelineTools-Options");
 				try

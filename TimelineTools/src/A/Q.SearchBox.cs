@@ -141,9 +141,9 @@ namespace A
 					// The two using scopes run while the filter is reapplied and are disposed even
 					// if it throws. BF.anx is raised only for the duration of E, and the empty
 					// catch ensures it is always lowered again.
-					using (new XF(BF.ans, IH.A(22008)))
+					using (new StatusTextScope(BF.ans, IH.A(22008)))
 					{
-						using (new MF())
+						using (new WaitCursorScope())
 						{
 							// A blank or whitespace-only query is not added to history, and the
 							// same text is never added twice.
@@ -194,7 +194,7 @@ namespace A
 			// These two subscriptions are removed in KC when the dialog reports back, so each
 			// dialog is wired exactly once.
 			ek.DialogClosed += new XG.WG(KC);
-			BF.ans.KeyForwarded += new UC.TC(this.A);
+			BF.ans.KeyForwarded += new PanelEventHub.TC(this.A);
 			// Uses the last row in the selection. The track column is 1-based, hence the minus
 			// one; the event column is used as the index unchanged.
 			int trackIndex = (int)selectedRows[selectedRows.Count - 1].Cells[IH.A(5965)].Value - 1;
@@ -361,7 +361,7 @@ namespace A
 		private void KC()
 		{
 			ek.DialogClosed -= new XG.WG(KC);
-			BF.ans.KeyForwarded -= new UC.TC(this.A);
+			BF.ans.KeyForwarded -= new PanelEventHub.TC(this.A);
 			ek = null;
 			ej.D();
 		}

@@ -30,7 +30,7 @@ namespace A
 			{
 				try
 				{
-					using (MF mf = new MF())
+					using (WaitCursorScope mf = new WaitCursorScope())
 					{
 						// This branch and the else branch both start by clearing the same section
 						// (ig.U), so whichever path runs replaces the other's rows rather than

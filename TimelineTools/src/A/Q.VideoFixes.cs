@@ -17,7 +17,7 @@ namespace A
 	{
 		private void O(bool delkeyframe)
 		{
-			using (new XF(BF.ans, IH.A(105007)))
+			using (new StatusTextScope(BF.ans, IH.A(105007)))
 			{
 				using (UndoBlock undoBlock = new UndoBlock(IH.A(105084)))
 				{
@@ -808,7 +808,7 @@ namespace A
 			public string A(ToolStripStatusLabel s, string url)
 			{
 				string result = "";
-				using (new XF(s, IH.A(106212)))
+				using (new StatusTextScope(s, IH.A(106212)))
 				{
 					try
 					{

@@ -193,11 +193,11 @@ namespace A
         /// </summary>
         public RF dz;
 
-        public IXmlItem ea = new PG().NB(global::A.IH.A(105846));
+        public IXmlItem ea = new XmlItem().NB(global::A.IH.A(105846));
 
-        public IXmlItem eb = new PG().NB(global::A.IH.A(85621));
+        public IXmlItem eb = new XmlItem().NB(global::A.IH.A(85621));
 
-        public IXmlItem ec = new PG().NB(global::A.IH.A(105879));
+        public IXmlItem ec = new XmlItem().NB(global::A.IH.A(105879));
 
         public UB ed = new UB();
 
@@ -213,7 +213,7 @@ namespace A
         /// <summary>
         ///  UtilityStuff
         /// </summary>
-        public XF eh;
+        public StatusTextScope eh;
 
         /// <summary>
         ///  used for many functions
@@ -492,7 +492,7 @@ namespace A
         /// </summary>
         private string hc = "";
 
-        public IXmlItem hd = new PG().NB(global::A.IH.A(105920));
+        public IXmlItem hd = new XmlItem().NB(global::A.IH.A(105920));
 
         private AE he = new AE();
 
@@ -517,7 +517,7 @@ namespace A
         #region Designer Fields
 
         private System.ComponentModel.IContainer hg;
-        private BG hh;
+        private DynamicContextMenu hh;
         private System.Windows.Forms.ToolStripMenuItem hi;
         private System.Windows.Forms.ToolStripMenuItem hj;
         private System.Windows.Forms.ToolStripMenuItem hk;
@@ -529,7 +529,7 @@ namespace A
         private System.Windows.Forms.ToolTip hq;
         private System.Windows.Forms.ToolStripSeparator hr;
         private System.Windows.Forms.ToolStripMenuItem hs;
-        private BG ht;
+        private DynamicContextMenu ht;
         private System.Windows.Forms.ToolStripMenuItem hu;
         private System.Windows.Forms.ToolStripMenuItem hv;
         private System.Windows.Forms.ToolStripMenuItem hw;
@@ -542,7 +542,7 @@ namespace A
         private System.Windows.Forms.ToolStripMenuItem id;
         private System.Windows.Forms.ToolStripMenuItem ie;
         private System.Windows.Forms.ToolStripMenuItem ig;
-        private BG ih;
+        private DynamicContextMenu ih;
         private System.Windows.Forms.ToolStripMenuItem ii;
         private System.Windows.Forms.ToolStripMenuItem ij;
         private System.Windows.Forms.ToolStripMenuItem ik;
@@ -554,17 +554,17 @@ namespace A
         private System.Windows.Forms.ToolStripSeparator ir;
         private System.Windows.Forms.ToolStripSeparator it;
         private System.Windows.Forms.ToolStripMenuItem iu;
-        private BG iv;
+        private DynamicContextMenu iv;
         private System.Windows.Forms.ToolStripMenuItem iw;
         private System.Windows.Forms.ToolStripMenuItem ix;
         private System.Windows.Forms.ToolStripMenuItem iy;
         private System.Windows.Forms.ToolStripSeparator iz;
         private System.Windows.Forms.ToolStripMenuItem ja;
         private System.Windows.Forms.ToolStripMenuItem jb;
-        private BG jc;
+        private DynamicContextMenu jc;
         private System.Windows.Forms.ToolStripMenuItem jd;
         private System.Windows.Forms.ToolStripMenuItem je;
-        private BG jf;
+        private DynamicContextMenu jf;
         private System.Windows.Forms.ToolStripMenuItem jg;
         private System.Windows.Forms.ToolStripSeparator jh;
         private System.Windows.Forms.ToolStripMenuItem ji;
@@ -578,7 +578,7 @@ namespace A
         private System.Windows.Forms.ToolStripMenuItem jq;
         private System.Windows.Forms.ToolStripMenuItem jr;
         private System.Windows.Forms.ToolStripSeparator js;
-        private BG jt;
+        private DynamicContextMenu jt;
         private System.Windows.Forms.ToolStripMenuItem ju;
         private System.Windows.Forms.ToolStripMenuItem jv;
         private System.Windows.Forms.ToolStripSeparator jw;
@@ -741,7 +741,7 @@ namespace A
         private System.Windows.Forms.ListBox pz;
         private System.Windows.Forms.TabPage qa;
         private System.Windows.Forms.CheckBox qb;
-        private DG qc;
+        private DisplayLabel qc;
         private System.Windows.Forms.GroupBox qd;
         private System.Windows.Forms.Button qe;
         private System.Windows.Forms.Button qf;
@@ -761,7 +761,7 @@ namespace A
         private System.Windows.Forms.TextBox qt;
         private System.Windows.Forms.Label qu;
         private System.Windows.Forms.Button qv;
-        private IG qw;
+        private AutoFitGridView qw;
         private System.Windows.Forms.ComboBox qx;
         private System.Windows.Forms.TabControl qy;
         private System.Windows.Forms.Label qz;
@@ -786,7 +786,7 @@ namespace A
         private System.Windows.Forms.Label rs;
         private System.Windows.Forms.Label rt;
         private System.Windows.Forms.ListBox ru;
-        private BG rv;
+        private DynamicContextMenu rv;
         private System.Windows.Forms.ToolStripMenuItem rw;
         private System.Windows.Forms.ToolStripMenuItem rx;
         private System.Windows.Forms.TextBox ry;
@@ -939,10 +939,10 @@ namespace A
                 ConfigureNotesEditor();
 
                 // BF and Z reach the panel through BH.avu.
-                BH.avu = this;
+                PanelHolder.avu = this;
 
                 // XF is built on kc, the same status label that A(string, ref string) rewrites.
-                eh = new XF(kc);
+                eh = new StatusTextScope(kc);
                 add_A(new Q.b(() => N()));
 
                 //GE
@@ -1019,16 +1019,16 @@ namespace A
                 currentMethodName = "PC.add_x's for main form";
                 // These handlers are added to the shared BF.ans object and are never removed here,
                 // so every Q instance keeps its own subscriptions on it.
-                global::A.BF.ans.StatusTextChanged += new UC.LC(A);
-                global::A.BF.ans.ProgressEnded += new UC.NC(A);
-                global::A.BF.ans.RefreshRequested += new UC.KC(RefreshAndUpdateUI);
-                global::A.BF.ans.RepaintRequested += new UC.MC(C);
-                global::A.BF.ans.MediaPoolChangeIgnored += new UC.OC(B);
-                global::A.BF.ans.PreviewStateChanged += new UC.QC(A);
-                global::A.BF.ans.ProgressStarted += new UC.EC(A);
-                global::A.BF.ans.ProgressStepped += new UC.FC(A);
-                global::A.BF.ans.SelectedEventsRequested += new UC.DC(GetSelectedEvents);
-                global::A.BF.ans.EditStateQueried += new UC.RC(A);
+                global::A.BF.ans.StatusTextChanged += new PanelEventHub.LC(A);
+                global::A.BF.ans.ProgressEnded += new PanelEventHub.NC(A);
+                global::A.BF.ans.RefreshRequested += new PanelEventHub.KC(RefreshAndUpdateUI);
+                global::A.BF.ans.RepaintRequested += new PanelEventHub.MC(C);
+                global::A.BF.ans.MediaPoolChangeIgnored += new PanelEventHub.OC(B);
+                global::A.BF.ans.PreviewStateChanged += new PanelEventHub.QC(A);
+                global::A.BF.ans.ProgressStarted += new PanelEventHub.EC(A);
+                global::A.BF.ans.ProgressStepped += new PanelEventHub.FC(A);
+                global::A.BF.ans.SelectedEventsRequested += new PanelEventHub.DC(GetSelectedEvents);
+                global::A.BF.ans.EditStateQueried += new PanelEventHub.RC(A);
 
                 db = new Timer();
                 // db fires every 5000 ms and calls CG once started. It is created here but is not
@@ -1078,10 +1078,10 @@ namespace A
             } while (!ReferenceEquals(current, expected));
         }
 
-        private void A(ref UC.PC state)
+        private void A(ref PanelEventHub.TagEditState state)
         {
             // Only state C reacts, by calling L(false). Every other state is ignored.
-            if (state == global::A.UC.PC.C)
+            if (state == global::A.PanelEventHub.TagEditState.C)
             {
                 L(false);
             }

@@ -228,13 +228,13 @@ namespace A
 				// session on the undo host.
 				if(!BF.UndoGrouping)
 				{
-					using(new MF())ItemCheckEv(this[e.Index].ParameterValue, e);
+					using(new WaitCursorScope())ItemCheckEv(this[e.Index].ParameterValue, e);
 				}
 				else
 				{
-					using(new XF(BF.ans,"Sync Undo group "))
+					using(new StatusTextScope(BF.ans,"Sync Undo group "))
 					{
-						using(new MF())ItemCheckEv(this[e.Index].ParameterValue, e);
+						using(new WaitCursorScope())ItemCheckEv(this[e.Index].ParameterValue, e);
 					}
 				}
 			}

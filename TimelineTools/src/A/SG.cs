@@ -50,7 +50,7 @@ namespace A
 
         private System.Windows.Forms.Button okButton;
 
-        private IG eventGrid;
+        private AutoFitGridView eventGrid;
 
         private System.Windows.Forms.Button reverseButton;
 
@@ -93,7 +93,7 @@ namespace A
 
         private void SG_Load(object sender, System.EventArgs e)
         {
-            formHelper = new FormMgr(this, new UF(this, ref art, art.M));
+            formHelper = new FormMgr(this, new XmlFormLayoutStore(this, ref art, art.M));
             formHelper.Onclose(true, false);
             TG.centeringForm(aru, this);
             // The playhead position is saved here so that FormClosing can put it back after
@@ -466,7 +466,7 @@ namespace A
             System.Windows.Forms.DataGridViewCellStyle headerStyle = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle rowHeaderStyle = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle rowStyle = new System.Windows.Forms.DataGridViewCellStyle();
-            this.eventGrid = new IG();
+            this.eventGrid = new AutoFitGridView();
             this.gridContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.selectAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.clearAllButton = new System.Windows.Forms.Button();

@@ -30,7 +30,7 @@ namespace A
         public XmlStore(string name) {
             if(-1 != name.IndexOf(' '))
             {
-                Exception error = new NG();
+                Exception error = new InvalidXmlNameException();
                 MessageBox.Show(error.Message,IH.A(145376));
                 throw error;
             }
@@ -104,11 +104,11 @@ namespace A
         {
             if(-1 != name.IndexOf(' '))
             {
-                Exception error = new NG();
+                Exception error = new InvalidXmlNameException();
                 MessageBox.Show(error.Message,IH.A(145376));
                 throw error;
             }
-            PG wrapper=new PG(document);
+            XmlItem wrapper=new XmlItem(document);
             // The root is the document element. The cursor is not moved
             // to the new child; use the returned wrapper or SelectNode to work inside it.
             XmlNode root = document.DocumentElement;
@@ -123,11 +123,11 @@ namespace A
         {
             if(-1 != xpath.IndexOf(' '))
             {
-                Exception error = new NG();
+                Exception error = new InvalidXmlNameException();
                 MessageBox.Show(error.Message,IH.A(145376));
                 throw error;
             }
-            PG wrapper=new PG(document);
+            XmlItem wrapper=new XmlItem(document);
             // The cursor is replaced by the match. When nothing matches it becomes null, and the
             // cursor-based members then throw until another node is selected.
             currentNode = document.SelectSingleNode(xpath);
@@ -166,10 +166,10 @@ namespace A
         }
         public IXmlItem AddChild(string name)
         {
-            PG wrapper = new PG(document);
+            XmlItem wrapper = new XmlItem(document);
             if(-1 != name.IndexOf(' '))
             {
-                Exception error= new NG();
+                Exception error= new InvalidXmlNameException();
                 MessageBox.Show(error.Message,IH.A(145376));
                 throw error;
             }
@@ -186,7 +186,7 @@ namespace A
         /// </summary>
         public IXmlItem CreateNode(Guid id) {
             string name = TypeDescriptor.GetConverter(id.GetType()).ConvertToString(id);
-            PG wrapper=new PG(document);
+            XmlItem wrapper=new XmlItem(document);
             wrapper.R = document.CreateNode(XmlNodeType.Element,name,"");
             wrapper.arh = filePath;
             return wrapper;
@@ -195,7 +195,7 @@ namespace A
         {
             if(-1 != name.IndexOf(' '))
             {
-                Exception error= new NG();
+                Exception error= new InvalidXmlNameException();
                 MessageBox.Show(error.Message,IH.A(145376));
                 throw error;
             }
@@ -214,7 +214,7 @@ namespace A
             string text="";
             if(-1 != name.IndexOf(' '))
             {
-                Exception error=new NG();
+                Exception error=new InvalidXmlNameException();
                 MessageBox.Show(error.Message,IH.A(145376));
                 throw error;
             }
@@ -230,7 +230,7 @@ namespace A
             string text="";
             if(-1 != name.IndexOf(' '))
             {
-                Exception error=new NG();
+                Exception error=new InvalidXmlNameException();
                 MessageBox.Show(error.Message,IH.A(145376));
                 throw error;
             }

@@ -65,7 +65,7 @@ namespace A {
 
             // Restores the saved window placement; the settings are passed by reference so the
             // saved state can be written back.
-            windowKeeper = new FormMgr(this, new UF(this, ref settings, settings.M));
+            windowKeeper = new FormMgr(this, new XmlFormLayoutStore(this, ref settings, settings.M));
 			windowKeeper.Onclose(false, false);
 
 			TG.centeringForm(ownerControl, this);
@@ -217,10 +217,10 @@ namespace A {
 
             // The XF scope encloses the undo block, so all markers or events created inside are
             // undone by one step.
-            using(new XF(BF.ans, Resources.__)) {
+            using(new StatusTextScope(BF.ans, Resources.__)) {
                 using (new UndoBlock(Resources.___)) {
 
-					using(MF p = new MF()) {
+					using(WaitCursorScope p = new WaitCursorScope()) {
 
 						doTheJob();
 

@@ -26,7 +26,7 @@ namespace A
 		private System.Windows.Forms.Button removeButton;
 		private System.Windows.Forms.Button removeAllButton;
 		private System.Windows.Forms.Button closeButton;
-		private A.BG tagContextMenu;
+		private A.DynamicContextMenu tagContextMenu;
 		private System.Windows.Forms.ToolStripMenuItem copyAllMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem pasteMenuItem;
 		private System.Windows.Forms.Label mediaLabel;
@@ -92,7 +92,7 @@ namespace A
 			this.mediaLabel = new System.Windows.Forms.Label();
 			this.toolTip = new System.Windows.Forms.ToolTip(this.components);
 			this.tagListBox = new System.Windows.Forms.ListBox();
-			this.tagContextMenu = new A.BG(this.components);
+			this.tagContextMenu = new A.DynamicContextMenu(this.components);
 			this.copyAllMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.copySelectedMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.pasteMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -335,16 +335,16 @@ namespace A
 		{
 			TopMost = true;
 			
-			windowHelper = new FormMgr(this, new UF(this, ref aus, aus.M));
+			windowHelper = new FormMgr(this, new XmlFormLayoutStore(this, ref aus, aus.M));
 			windowHelper.Onclose(false, true);
 			// Each handler added here is removed in XG_FormClosing. Delegate equality compares
 			// target and method, so the new instances created there detach these ones.
-			BF.ans.TakeShown += new UC.GC(OnNavigatorChanged);
-			BF.ans.IsMediaTagShown += new UC.HC(IsCurrentMediaTag);
-			BF.ans.MediaTagShown += new UC.IC(OnNavigatorChanged);
-			BF.ans.IsTakeShown += new UC.JC(IsCurrentTake);
-			BF.ans.TagTextFocusRequested += new UC.SC(FocusTagTextBox);
-			BF.ans.EditStateQueried += new UC.RC(OnNavigatorChanged);
+			BF.ans.TakeShown += new PanelEventHub.GC(OnNavigatorChanged);
+			BF.ans.IsMediaTagShown += new PanelEventHub.HC(IsCurrentMediaTag);
+			BF.ans.MediaTagShown += new PanelEventHub.IC(OnNavigatorChanged);
+			BF.ans.IsTakeShown += new PanelEventHub.JC(IsCurrentTake);
+			BF.ans.TagTextFocusRequested += new PanelEventHub.SC(FocusTagTextBox);
+			BF.ans.EditStateQueried += new PanelEventHub.RC(OnNavigatorChanged);
 			
 			RefreshTagList();
 			RefreshAutoComplete();
@@ -355,15 +355,15 @@ namespace A
 		/// While the text box holds text, a mode of PC.A is turned into PC.B and editState is set
 		/// to 1. TagTextBox_TextChanged sends PC.C once the box is emptied again.
 		/// </summary>
-		private void OnNavigatorChanged(ref UC.PC mode)
+		private void OnNavigatorChanged(ref PanelEventHub.TagEditState mode)
 		{
 			tagTextEmpty = tagTextBox.Text.Length == 0;
 			
-			if(mode == UC.PC.A)
+			if(mode == PanelEventHub.TagEditState.A)
 			{
 				if(!tagTextEmpty)
 				{
-					mode = UC.PC.B;
+					mode = PanelEventHub.TagEditState.B;
 					editState = 1;
 				}
 			}
@@ -390,12 +390,12 @@ namespace A
 		{
 			windowHelper.OnExit();
 			
-			BF.ans.TakeShown -= new UC.GC(OnNavigatorChanged);
-			BF.ans.IsMediaTagShown -= new UC.HC(IsCurrentMediaTag);
-			BF.ans.MediaTagShown -= new UC.IC(OnNavigatorChanged);
-			BF.ans.IsTakeShown -= new UC.JC(IsCurrentTake);
-			BF.ans.TagTextFocusRequested -= new UC.SC(FocusTagTextBox);
-			BF.ans.EditStateQueried -= new UC.RC(OnNavigatorChanged);
+			BF.ans.TakeShown -= new PanelEventHub.GC(OnNavigatorChanged);
+			BF.ans.IsMediaTagShown -= new PanelEventHub.HC(IsCurrentMediaTag);
+			BF.ans.MediaTagShown -= new PanelEventHub.IC(OnNavigatorChanged);
+			BF.ans.IsTakeShown -= new PanelEventHub.JC(IsCurrentTake);
+			BF.ans.TagTextFocusRequested -= new PanelEventHub.SC(FocusTagTextBox);
+			BF.ans.EditStateQueried -= new PanelEventHub.RC(OnNavigatorChanged);
 			
 			// Called after unsubscribing, so this dialog's handlers are no longer attached when it
 			// runs.
@@ -408,7 +408,7 @@ namespace A
 		}
 		private void AddButton_Click(object sender,System.EventArgs e)
 		{
-			using(MF busy = new MF())
+			using(WaitCursorScope busy = new WaitCursorScope())
 			{
 				try
 				{
@@ -600,7 +600,7 @@ namespace A
 		}
 		private void RemoveButton_Click(object sender, System.EventArgs e)
 		{
-			using(MF busy = new MF())
+			using(WaitCursorScope busy = new WaitCursorScope())
 			{
 				try
 				{
@@ -727,7 +727,7 @@ namespace A
 				return ;
 			}
 			
-			using(MF busy = new MF())
+			using(WaitCursorScope busy = new WaitCursorScope())
 			{
 				try
 				{
@@ -1075,7 +1075,7 @@ namespace A
 				if(tagTextEmpty)
 				{
 					editState = 0;
-					UC.PC mode = UC.PC.C;
+					PanelEventHub.TagEditState mode = PanelEventHub.TagEditState.C;
 					BF.ans.A(ref mode);
 				}
 			}

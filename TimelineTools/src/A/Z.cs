@@ -40,7 +40,7 @@ namespace A {
 		private System.Windows.Forms.PictureBox busyPicture;
 		private System.Windows.Forms.Button deleteButton;
 		private System.Windows.Forms.Button cancelButton;
-		private CG thresholdSlider;
+		private SliderBar thresholdSlider;
 		private System.Windows.Forms.Label thresholdLabel;
 		private System.Windows.Forms.Button okButton;
 		private System.Windows.Forms.Button analyzeButton;
@@ -52,8 +52,8 @@ namespace A {
 		private System.Windows.Forms.ToolTip toolTip;
 		private System.Windows.Forms.Button mergePreviousButton;
 		private System.Windows.Forms.Button mergeNextButton;
-		private DG maxLabel;
-		private DG minLabel;
+		private DisplayLabel maxLabel;
+		private DisplayLabel minLabel;
 		private System.Windows.Forms.TextBox thresholdTextBox;
 		private System.Windows.Forms.Label hintLabel;
 		private System.Windows.Forms.Label startLabel;
@@ -66,7 +66,7 @@ namespace A {
 		public Z() {
 			InitializeComponent();
 			this.EnableOffsetControls( false );
-			this.selectedRows = BH.avu.SelectedGridRows;
+			this.selectedRows = PanelHolder.avu.SelectedGridRows;
 			System.Windows.Forms.ListBox.IntegerCollection tabOffsetsList = this.markerList.CustomTabOffsets;
 			tabOffsetsList.Clear();
 			System.Drawing.Graphics gx = this.markerList.CreateGraphics();
@@ -83,9 +83,9 @@ namespace A {
 			markerList.UseCustomTabOffsets = true;
 			markerList.Refresh();
 			markerList.SelectedIndex = -1;
-			this.threshold = BH.avu.fk;
-			this.storedTrackIndex = BH.avu.fl;
-			this.storedEventIndex = BH.avu.fm;
+			this.threshold = PanelHolder.avu.fk;
+			this.storedTrackIndex = PanelHolder.avu.fl;
+			this.storedEventIndex = PanelHolder.avu.fm;
 		}
 		private void OnMarkersChanged() {
 			this.RefreshList();
@@ -94,7 +94,7 @@ namespace A {
 			TopMost = true;
 			// The track coloring and the ruler-format subscription are set up here rather than in
 			// the constructor because they use aby and aca, which are assigned after construction.
-			this.trackColoring = new FormMgr( this, new UF( this, ref aby, aby.M ) );
+			this.trackColoring = new FormMgr( this, new XmlFormLayoutStore( this, ref aby, aby.M ) );
 			this.trackColoring.Onclose( false, true );
 			this.aca.RulerFormatChanged += new VegasEventMonitor.MonitorEventHandler( this.OnMarkersChanged );
 			this.thresholdSlider.Value = this.threshold;
@@ -140,7 +140,7 @@ namespace A {
 			if( !this.ResolveOverlaps() ) {
 				return;
 			}
-			BH.avu.fk = this.threshold;
+			PanelHolder.avu.fk = this.threshold;
 			BF.ano.UpdateUI();
 			Close();
 		}
@@ -239,7 +239,7 @@ namespace A {
 					return;
 				this.debugOutput = false;
 				this.UseWaitCursor = true;
-				selectedRows = BH.avu.SelectedGridRows;
+				selectedRows = PanelHolder.avu.SelectedGridRows;
 				this.busyPicture.Enabled = true;
 				this.analyzeButton.Enabled = false;
 				this.waitLabel.Text = "Wait. Analyzing events.";
@@ -793,9 +793,9 @@ namespace A {
 			this.startLabel = new System.Windows.Forms.Label();
 			this.endLabel = new System.Windows.Forms.Label();
 			this.adjustLabel = new System.Windows.Forms.Label();
-			this.minLabel = new DG();
-			this.maxLabel = new DG();
-			this.thresholdSlider = new CG();
+			this.minLabel = new DisplayLabel();
+			this.maxLabel = new DisplayLabel();
+			this.thresholdSlider = new SliderBar();
 			( ( System.ComponentModel.ISupportInitialize ) ( this.busyPicture ) ).BeginInit();
 			this.statusStrip.SuspendLayout();
 			( ( System.ComponentModel.ISupportInitialize ) ( this.startOffset ) ).BeginInit();

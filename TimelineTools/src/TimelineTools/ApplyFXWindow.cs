@@ -383,7 +383,7 @@ namespace TimelineTools
       {
          TopMost = true;
 
-         win_pos = new FormMgr(this, new UF(this, ref reclist, reclist.M));
+         win_pos = new FormMgr(this, new XmlFormLayoutStore(this, ref reclist, reclist.M));
          win_pos.Onclose(false, true);
          LoadTracks();
 
@@ -762,7 +762,7 @@ namespace TimelineTools
             }
 
             // edit each event of the track
-            using (XF writer = new XF(BF.ans, "Event-Transitions"))
+            using (StatusTextScope writer = new StatusTextScope(BF.ans, "Event-Transitions"))
             {
                foreach (Sony.Vegas.TrackEvent i in mtrack.Events)
                {
@@ -884,7 +884,7 @@ namespace TimelineTools
             return matched;
          }
 
-         using (XF writer = new XF(BF.ans, "Event-Transitions"))
+         using (StatusTextScope writer = new StatusTextScope(BF.ans, "Event-Transitions"))
          {
             try
             {

@@ -10,7 +10,7 @@ namespace TimelineTools
 	public sealed class CopyProgressForm : Form
 	{
 		private IContainer components;
-		private DG statusLabel;
+		private DisplayLabel statusLabel;
 		private ProgressBar progressBar;
 		public List<string> Files = new List<string>();
 		public string DestinationFolder = "";
@@ -28,7 +28,7 @@ namespace TimelineTools
 		}
 		private void InitializeComponent()
 		{
-			statusLabel = new DG();
+			statusLabel = new DisplayLabel();
 			progressBar = new ProgressBar();
 			base.SuspendLayout();
 			statusLabel.AutoEllipsis = true;

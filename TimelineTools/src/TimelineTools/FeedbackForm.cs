@@ -114,7 +114,7 @@ namespace TimelineTools
 		private void FeedbackForm_Load(object sender, EventArgs e)
 		{
 			TG.centeringForm(this.HostControl, this);
-			this.windowState = new FormMgr(this, new UF(this, ref this.Settings, this.Settings.M));
+			this.windowState = new FormMgr(this, new XmlFormLayoutStore(this, ref this.Settings, this.Settings.M));
 			this.windowState.Onclose(false, true);
 			this.sendButton.Enabled = false;
 		}
@@ -143,7 +143,7 @@ namespace TimelineTools
 			BF.ZE mailer;
 			string attachments;
 			string extraFilePath;
-			MF busyIndicator = new MF();
+			WaitCursorScope busyIndicator = new WaitCursorScope();
 			try
 			{
 				try

@@ -25,7 +25,7 @@ namespace TimelineTools
 		 *	CONFIGURE EXPORT DIALOG
 		 */
 		public IXmlItem XmlWrapper = null;
-		public XF txtProfile;
+		public StatusTextScope txtProfile;
 		public System.Windows.Forms.Control ParentForm;
 
 		private string delimiter = "";
@@ -86,7 +86,7 @@ namespace TimelineTools
 		private string batchPath;
 		private string batchLocation;
 
-		private IG dataGrid;
+		private AutoFitGridView dataGrid;
 		private Track selectedTrack;
 		private bool[] visibleCols;
 
@@ -149,7 +149,7 @@ namespace TimelineTools
 			this.DelimChar = "";
 		}
 		
-		public IG DataGrid {
+		public AutoFitGridView DataGrid {
 			get { return this.dataGrid; }
 			set { this.dataGrid = value; }
 		}
@@ -441,7 +441,7 @@ namespace TimelineTools
 				dlg.ShowNewFolderButton = true;
 				dlg.Description = "Select Media Folder";
 
-				if (DB.A(dlg, this) == DialogResult.Cancel) {
+				if (FolderDialogHelper.A(dlg, this) == DialogResult.Cancel) {
 					return;
 				}
 
@@ -672,7 +672,7 @@ namespace TimelineTools
 				dlg.ShowNewFolderButton = true;
 				dlg.Description = "Select Media Folder";
 
-				if (DB.A(dlg, this) == DialogResult.Cancel) {
+				if (FolderDialogHelper.A(dlg, this) == DialogResult.Cancel) {
 					return;
 				}
 

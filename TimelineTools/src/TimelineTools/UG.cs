@@ -56,7 +56,7 @@ namespace TimelineTools {
     // Form load
     private void UG_Load(Object sender, EventArgs e) {
       // asu must be assigned before the form loads, because M is read from it here.
-      this.formHandler = new FormMgr(this, new UF(this, ref this.asu, this.asu.M));
+      this.formHandler = new FormMgr(this, new XmlFormLayoutStore(this, ref this.asu, this.asu.M));
       this.formHandler.Onclose(false, true);
     }
 

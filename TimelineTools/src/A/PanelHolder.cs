@@ -3,7 +3,7 @@ namespace A
     /// <summary>
     /// Holds the panel, so helpers and dialogs can reach it.
     /// </summary>
-    public static class BH
+    public static class PanelHolder
     {
         public static Q avu;
     }

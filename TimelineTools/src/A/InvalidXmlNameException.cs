@@ -5,12 +5,12 @@ namespace A
     /// <summary>
     /// Thrown when a specific sound format is not supported.
     /// </summary>
-    public sealed class NG : Exception
+    public sealed class InvalidXmlNameException : Exception
     {
         /// <summary>
         /// Initializes the exception.
         /// </summary>
-        public NG()
+        public InvalidXmlNameException()
         {
         }
 

@@ -5,7 +5,7 @@ namespace A
     /// <summary>
     /// The event grid: a DataGridView whose columns can be fitted to their content and reset.
     /// </summary>
-    public class IG : DataGridView
+    public class AutoFitGridView : DataGridView
     {
         private bool resizing;
 

@@ -5,16 +5,16 @@ namespace A
 {
     //using(new XF(control,"some text here")){blocking code here}
 
-    public sealed class XF : IDisposable
+    public sealed class StatusTextScope : IDisposable
     {
         private string sessionText="";
         private ToolStripStatusLabel lbl;
-        private UC C;
+        private PanelEventHub C;
         /// <summary>
         /// Shows txt through the UC control. The previous text comes back by ref into sessionText
         /// and is put back on Dispose.
         /// </summary>
-        public XF (UC ct,string txt)
+        public StatusTextScope (PanelEventHub ct,string txt)
         {
             C=ct;
             C.MxWSTS(txt,ref sessionText);
@@ -22,7 +22,7 @@ namespace A
         /// <summary>
         /// sessionText stays empty, so Dispose leaves the label blank.
         /// </summary>
-        public XF (ToolStripStatusLabel l)
+        public StatusTextScope (ToolStripStatusLabel l)
         {
             lbl=l;
             lbl.Text="";
@@ -30,7 +30,7 @@ namespace A
         /// <summary>
         /// Keeps the label's current text so Dispose can put it back.
         /// </summary>
-        public XF (ToolStripStatusLabel l,string wait_txt)
+        public StatusTextScope (ToolStripStatusLabel l,string wait_txt)
         {
             lbl=l;
             sessionText = l.Text;

@@ -8,9 +8,9 @@ namespace A
     /// The shared hub (BF.ans) through which helpers reach the panel and the tag window: status
     /// text, progress, refresh requests and tag-window navigation. Each method raises its event.
     /// </summary>
-    public sealed class UC
+    public sealed class PanelEventHub
     {
-        public enum PC
+        public enum TagEditState
         {
             A, B, C
         }
@@ -28,7 +28,7 @@ namespace A
         public delegate void NC();
         public delegate void OC();
         public delegate void QC(bool enabled);
-        public delegate void RC(ref PC mode);
+        public delegate void RC(ref TagEditState mode);
         public delegate void SC();
         public delegate void TC(KeyEventArgs e, Control control);
 
@@ -102,7 +102,7 @@ namespace A
             if (RefreshRequested != null) RefreshRequested();
         }
 
-        public void A(ref PC mode)
+        public void A(ref TagEditState mode)
         {
             if (EditStateQueried != null) EditStateQueried(ref mode);
         }

@@ -5,7 +5,7 @@ namespace A
     /// <summary>
     /// The label that status and slider texts are shown in; long texts end in an ellipsis.
     /// </summary>
-    public class DG : Label
+    public class DisplayLabel : Label
     {
     }
 }

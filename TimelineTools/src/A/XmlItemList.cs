@@ -6,12 +6,12 @@ namespace A
     /// <summary>
     /// The time line.
     /// </summary>
-    public sealed class OG : List<IXmlItem>, IXmlItemList
+    public sealed class XmlItemList : List<IXmlItem>, IXmlItemList
     {
         /// <summary>
         /// Initializes the time line.
         /// </summary>
-        public OG()
+        public XmlItemList()
             :
             base(new List<IXmlItem>())
         {

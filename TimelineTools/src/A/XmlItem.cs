@@ -9,18 +9,18 @@ using System.ComponentModel;
 
 namespace A
 {
-    public sealed class PG : IXmlItem
+    public sealed class XmlItem : IXmlItem
     {
         private XmlNode node = null;
         private XmlDocument document = null;
         internal string arh = "";
 
-        public PG(XmlDocument doc)
+        public XmlItem(XmlDocument doc)
         {
             document = doc;
             arh = "";
         }
-        public PG()
+        public XmlItem()
         {
             document = new XmlDocument();
             arh = "";
@@ -213,7 +213,7 @@ namespace A
             // Create Root node with guid - the root node acts as the object name to be individually accessed
             try
             {
-                PG po = new PG(document);
+                XmlItem po = new XmlItem(document);
                 // s is an XPath expression; a null parent makes AppendChild throw and the method
                 // returns null.
                 XmlNode parenternode = document.SelectSingleNode(s);
@@ -232,7 +232,7 @@ namespace A
             //name to be individually accessed
             try
             {
-                PG po = new PG(document);
+                XmlItem po = new XmlItem(document);
                 XmlNode parenternode = document.SelectSingleNode(s);
                 XmlNode newNode = document.CreateNode(XmlNodeType.Element, sTypeName, "");
 
@@ -252,13 +252,13 @@ namespace A
         public IXmlItemList A()
         {
             // Only element children are wrapped; text, comment and other node types are left out.
-            IXmlItemList al = new OG();
+            IXmlItemList al = new XmlItemList();
             XmlNodeList list = node.ChildNodes;
             foreach (XmlNode xn in list)
             {
                 if (xn.NodeType == XmlNodeType.Element)
                 {
-                    PG po = new PG(document);
+                    XmlItem po = new XmlItem(document);
                     po.R = xn;
                     al.Add(po);
                 }
@@ -276,7 +276,7 @@ namespace A
         public IXmlItem GB(string s, string sTypeName)
         {
             // GetObject node directly - s is the root element
-            PG po = new PG(document);
+            XmlItem po = new XmlItem(document);
             // The path and type name are simply joined, so s must end with its own separator.
             XmlNode docNode = document.SelectSingleNode(s + sTypeName);
             if (docNode == null) return null;
@@ -311,7 +311,7 @@ namespace A
                 if (xn.NodeType != XmlNodeType.Element) continue;
                 if (txt == xn.Name.ToLower())
                 {
-                    PG po = new PG(document);
+                    XmlItem po = new XmlItem(document);
                     po.R = xn;
                     po.arh = arh;
                     IXmlItem s1 = po;
@@ -367,12 +367,12 @@ namespace A
         public IXmlItem KB(string s)
         {
             // Returns node - s is the node type name
-            PG po = null;
+            XmlItem po = null;
             XmlNodeList list = node.ChildNodes;
             XmlNode xn = _KB(node.ChildNodes, J(s));
             if (xn != null)
             {
-                po = new PG(document);
+                po = new XmlItem(document);
                 po.R = xn;
                 po.arh = arh;
                 return po;
@@ -525,7 +525,7 @@ namespace A
         public IXmlItem QB(string s)
         {
             // Adds a member to the end of the member list
-            PG po = new PG(document);
+            XmlItem po = new XmlItem(document);
             XmlNode pchild = document.CreateNode(XmlNodeType.Element, J(s), "");
             XmlNode newNode = node.AppendChild(pchild);
             po.R = pchild;
@@ -535,7 +535,7 @@ namespace A
         public IXmlItem QB(string s, string sTypeName)
         {
             // Adds a member to the end of the member list
-            PG po = new PG(document);
+            XmlItem po = new XmlItem(document);
             XmlNode pchild = document.CreateNode(XmlNodeType.Element, J(s), "");
             XmlAttribute xa = document.CreateAttribute(IH.A(144831));
             xa.Value = sTypeName;
@@ -548,7 +548,7 @@ namespace A
         public IXmlItem QB(string s, Guid clsId)
         {
             // Adds a member to the end of the member list
-            PG po = new PG(document);
+            XmlItem po = new XmlItem(document);
             XmlNode pchild = document.CreateNode(XmlNodeType.Element, J(s), "");
             XmlAttribute xa = document.CreateAttribute(IH.A(144693));
             string strGuid = "";

@@ -7,11 +7,11 @@ namespace A
     /// <summary>
     /// A context menu that owns the items built for it each time it opens.
     /// </summary>
-    public class BG : ContextMenuStrip
+    public class DynamicContextMenu : ContextMenuStrip
     {
         private List<ToolStripItem> items = new List<ToolStripItem>();
 
-        public BG(IContainer container) : base(container)
+        public DynamicContextMenu(IContainer container) : base(container)
         {
         }
 

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace A
 {
-    public class CG : TrackBar
+    public class SliderBar : TrackBar
     {
     }
 }

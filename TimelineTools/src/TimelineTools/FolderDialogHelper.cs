@@ -5,7 +5,7 @@ namespace TimelineTools
    /// <summary>
    /// Shows a folder picker over its owner.
    /// </summary>
-   public static class DB
+   public static class FolderDialogHelper
    {
       public static DialogResult A(FolderBrowserDialog dialog, IWin32Window owner)
       {
