@@ -119,8 +119,8 @@ namespace TimelineTools.Tests
             return (track, pan);
         }
 
-        static PE Plateau(Track track, int evnt, Envelope env, bool optimise, bool overrideFadeOut = false, int gammaFrames = 0) =>
-            new PE(new RE(track), track.Events[evnt], "50", env, false, false, overrideFadeOut, gammaFrames, optimise, false);
+        static EnvelopePlateau Plateau(Track track, int evnt, Envelope env, bool optimise, bool overrideFadeOut = false, int gammaFrames = 0) =>
+            new EnvelopePlateau(new RE(track), track.Events[evnt], "50", env, false, false, overrideFadeOut, gammaFrames, optimise, false);
 
         static string Points(Envelope env) => string.Join(" ", env.Points.Select(p => p.X.FrameCount + "=" + p.Y));
 
@@ -128,7 +128,7 @@ namespace TimelineTools.Tests
         public void EnvelopeLevelOverAnEventRisesOneFrameInAndFallsOneFrameBeforeItsEnd()
         {
             var (track, pan) = PanTrack(1, 2);
-            var segments = new OE { Plateau(track, 0, pan, false) };
+            var segments = new EnvelopePlateauList { Plateau(track, 0, pan, false) };
 
             segments.A();
 
@@ -139,7 +139,7 @@ namespace TimelineTools.Tests
         public void OptimisedPlateauStartsAtItsLevelAndJoinsThePreviousOneWithoutADip()
         {
             var (track, pan) = PanTrack(1, 2, 3, 2);
-            var segments = new OE { Plateau(track, 0, pan, false), Plateau(track, 1, pan, true) };
+            var segments = new EnvelopePlateauList { Plateau(track, 0, pan, false), Plateau(track, 1, pan, true) };
 
             segments.A();
 
@@ -151,7 +151,7 @@ namespace TimelineTools.Tests
         {
             var (track, pan) = PanTrack(1, 2);
 
-            PE segment = Plateau(track, 0, pan, false, overrideFadeOut: true, gammaFrames: 90);
+            EnvelopePlateau segment = Plateau(track, 0, pan, false, overrideFadeOut: true, gammaFrames: 90);
 
             Assert.False(segment.IsValid);
             Assert.Null(segment.PointList);

@@ -163,14 +163,14 @@ namespace TimelineTools.Tests
                 foreach (TrackEvent ev in track.Events) ev.Selected = true;
                 string Points() => string.Join(" ", track.Envelopes[0].Points.Cast<EnvelopePoint>().Select(p => p.X.FrameCount + "=" + Math.Round(p.Y, 2)));
                 // A level that is not a number changes nothing.
-                using (new OnOpen<A.V>(v =>
+                using (new OnOpen<A.EnvelopeLevelDialog>(v =>
                 {
                     TestHost.Get<TextBox>(v, "tbEventName").Text = "loud";
                     TestHost.Click(v, "btnOk");
                 }))
                     TestHost.Call(panel.Q, "DF", null, EventArgs.Empty);
                 Assert.Equal("0=1", Points());
-                using (new OnOpen<A.V>(v =>
+                using (new OnOpen<A.EnvelopeLevelDialog>(v =>
                 {
                     TestHost.Get<TextBox>(v, "tbEventName").Text = "-6";
                     // A duration that is not a whole number gets a message and keeps the dialog open.
@@ -405,10 +405,10 @@ namespace TimelineTools.Tests
             {
                 TestHost.Call(panel.Q, "ND");
                 var buses = TestHost.Get<ComboBox>(panel.Q, "ob");
-                buses.SelectedItem = buses.Items.OfType<A.SE>().Single();
+                buses.SelectedItem = buses.Items.OfType<A.BusTrackItem>().Single();
                 var points = TestHost.Get<ListBox>(panel.Q, "nx");
                 for (int i = 1; i < points.Items.Count; i++) points.SetSelected(i, true);
-                using (new OnOpen<A.E>(e => TestHost.Click(e, "okButton")))
+                using (new OnOpen<A.BusTrackPickerDialog>(e => TestHost.Click(e, "okButton")))
                     TestHost.Call(panel.Q, "FF", null, EventArgs.Empty);
                 Assert.Equal(new[] { true, false, true }, panel.Vegas.Project.Tracks[0].Events.Cast<TrackEvent>().Select(ev => ev.Selected));
             }

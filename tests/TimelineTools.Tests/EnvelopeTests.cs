@@ -26,14 +26,14 @@ namespace TimelineTools.Tests
 		static Envelope Pan(PagePanel p) => p.Project.Tracks[0].Envelopes[0];
 		static string Points(Envelope e) => string.Join(",", e.Points.Select(x => Math.Round(x.X.ToMilliseconds()) + ":" + x.Y));
 		static string Listed(PagePanel p) =>
-			string.Join(",", p.Get<ListBox>("nx").Items.Cast<A.LE>().OrderBy(l => l.point.X).Select(l => l.point.X.ToMilliseconds() + "=" + l.Value));
+			string.Join(",", p.Get<ListBox>("nx").Items.Cast<A.EnvelopePointItem>().OrderBy(l => l.point.X).Select(l => l.point.X.ToMilliseconds() + "=" + l.Value));
 
 		static void SelectPoints(PagePanel p, params double[] seconds)
 		{
 			ListBox nx = p.Get<ListBox>("nx");
 			nx.ClearSelected();
 			for (int i = 0; i < nx.Items.Count; i++)
-				if (seconds.Contains(((A.LE)nx.Items[i]).point.X.ToMilliseconds() / 1000)) nx.SetSelected(i, true);
+				if (seconds.Contains(((A.EnvelopePointItem)nx.Items[i]).point.X.ToMilliseconds() / 1000)) nx.SetSelected(i, true);
 		}
 
 		[Fact]
@@ -86,7 +86,7 @@ namespace TimelineTools.Tests
 				p.Project.Tracks[0].Events[1].Selected = true;
 				using (TestHost.AnswerDialogs(act: f =>
 				{
-					if (!(f is A.V)) return;
+					if (!(f is A.EnvelopeLevelDialog)) return;
 					TestHost.Get<TextBox>(f, "tbEventName").Text = "100";
 					TestHost.Get<Button>(f, "btnOk").PerformClick();
 				}))
@@ -124,7 +124,7 @@ namespace TimelineTools.Tests
 				ComboBox ob = p.Get<ComboBox>("ob");
 				if (bus) ob.SelectedIndex = ob.Items.Count - 1;
 				SelectPoints(p, point);
-				using (TestHost.AnswerDialogs(act: f => { if (f is A.E) TestHost.Get<Button>(f, "okButton").PerformClick(); }))
+				using (TestHost.AnswerDialogs(act: f => { if (f is A.BusTrackPickerDialog) TestHost.Get<Button>(f, "okButton").PerformClick(); }))
 					p.Click("tk");
 				Assert.Equal(selected, string.Join(",", p.Project.Tracks[0].Events.Select(e => e.Selected)));
 			}
@@ -137,7 +137,7 @@ namespace TimelineTools.Tests
 			{
 				p.Project.Tracks[0].Events[1].Selected = true;
 				p.Click("tl");
-				Assert.Equal("5500", string.Join(",", p.Get<ListBox>("nx").SelectedItems.Cast<A.LE>().Select(l => l.point.X.ToMilliseconds())));
+				Assert.Equal("5500", string.Join(",", p.Get<ListBox>("nx").SelectedItems.Cast<A.EnvelopePointItem>().Select(l => l.point.X.ToMilliseconds())));
 			}
 		}
 

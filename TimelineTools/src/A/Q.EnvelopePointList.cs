@@ -24,7 +24,7 @@ namespace A
 		/// Which points A(Q.a) put into the point list nx: A those of the envelope chosen in nz,
 		/// B those of that envelope inside the selected events, C those of every envelope in nz.
 		/// </summary>
-		private Q.a pointSource = global::A.Q.a.A;
+		private Q.PointListSource pointSource = global::A.Q.PointListSource.A;
 
 		/// <summary>
 		/// The plug-in list file last opened or saved, and the folder the save dialog opens in.
@@ -76,10 +76,10 @@ namespace A
 				{
 					return;
 				}
-				Envelopes envelopes = (rE is SE) ? ((SE)rE).bustrack.Envelopes : rE.track.Envelopes;
+				Envelopes envelopes = (rE is BusTrackItem) ? ((BusTrackItem)rE).bustrack.Envelopes : rE.track.Envelopes;
 				foreach (Envelope envelope in envelopes)
 				{
-					int num2 = nz.Items.Add(new QE(envelope, null, true));
+					int num2 = nz.Items.Add(new EnvelopeListItem(envelope, null, true));
 				}
 				if (nz.Items.Count > 0)
 				{
@@ -125,22 +125,22 @@ namespace A
 			try
 			{
 				nx.Items.Clear();
-				QE qE = nz.SelectedItem as QE;
+				EnvelopeListItem qE = nz.SelectedItem as EnvelopeListItem;
 				// The value box nj (new value, or the filter's limit) is usable once an envelope is chosen.
 				nj.Enabled = qE != null;
 				if (qE == null)
 				{
 					return;
 				}
-				KE kE = nc.SelectedItem as KE;
+				PointValueFilter kE = nc.SelectedItem as PointValueFilter;
 				double limit = 0.0;
 				bool filter = kE != null && nc.SelectedIndex > 0 && double.TryParse(nj.Text.Trim(), out limit);
-				List<QE> list = new List<QE>();
-				if (pointSource == global::A.Q.a.C)
+				List<EnvelopeListItem> list = new List<EnvelopeListItem>();
+				if (pointSource == global::A.Q.PointListSource.C)
 				{
 					foreach (object obj in nz.Items)
 					{
-						list.Add((QE)obj);
+						list.Add((EnvelopeListItem)obj);
 					}
 				}
 				else
@@ -148,11 +148,11 @@ namespace A
 					list.Add(qE);
 				}
 				RE rE = ob.SelectedItem as RE;
-				foreach (QE item in list)
+				foreach (EnvelopeListItem item in list)
 				{
 					foreach (EnvelopePoint point in item.envelope.Points)
 					{
-						if (pointSource == global::A.Q.a.B)
+						if (pointSource == global::A.Q.PointListSource.B)
 						{
 							// Only points that lie on a selected event of the track, both ends
 							// inclusive.
@@ -173,7 +173,7 @@ namespace A
 								continue;
 							}
 						}
-						LE lE = new LE(point, item);
+						EnvelopePointItem lE = new EnvelopePointItem(point, item);
 						if (!filter || kE.A(lE.Value, limit))
 						{
 							int num = nx.Items.Add(lE);
@@ -199,7 +199,7 @@ namespace A
 		/// <summary>
 		/// Sets the source of the point list and lists its points again.
 		/// </summary>
-		private void A(Q.a source)
+		private void A(Q.PointListSource source)
 		{
 			pointSource = source;
 			G(false);

@@ -657,7 +657,7 @@ namespace A
 				MessageBox.Show(this, global::A.IH.A(19060), global::A.IH.A(19185), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;
 			}
-			V v = new V();
+			EnvelopeLevelDialog v = new EnvelopeLevelDialog();
 			v.ownerControl = this;
 			v.settings = this.ec;
 			v.lastTrack = this.ge;
@@ -706,7 +706,7 @@ namespace A
 		{
 			int index = this.nx.SelectedIndex;
 			ListBox.SelectedObjectCollection selectedItems = this.nx.SelectedItems;
-			QE qE = (QE)this.nz.SelectedItem;
+			EnvelopeListItem qE = (EnvelopeListItem)this.nz.SelectedItem;
 			Envelope envelope = qE.envelope;
 			if (selectedItems.Count <= 0)
 			{
@@ -720,7 +720,7 @@ namespace A
 					List<int> list = new List<int>();
 					foreach (object obj in selectedItems)
 					{
-						LE le = (LE)obj;
+						EnvelopePointItem le = (EnvelopePointItem)obj;
 						// Point 0 is never removed; its Y is set to 0 instead.
 						EnvelopePoint point = le.point;
 						if (point.Index == 0)
@@ -780,12 +780,12 @@ namespace A
 				{
 					// An SE entry has no track; the dialog supplies one, and a cancel or no track
 					// ends the call.
-					SE se = (SE)this.ob.SelectedItem;
+					BusTrackItem se = (BusTrackItem)this.ob.SelectedItem;
 					if (se == null)
 					{
 						return;
 					}
-					E dialog = new E();
+					BusTrackPickerDialog dialog = new BusTrackPickerDialog();
 					dialog.o = this.ec;
 					dialog.n = se.bustrack;
 					DialogResult shown = dialog.ShowDialog(this);
@@ -818,7 +818,7 @@ namespace A
 					foreach (object obj in selectedIndices)
 					{
 						int num = (int)obj;
-						LE obj2 = (LE)this.nx.Items[num];
+						EnvelopePointItem obj2 = (EnvelopePointItem)this.nx.Items[num];
 						EnvelopePoint envelopePoint = obj2.point;
 						// Each selected point selects the clip GE.GetEventAtCursor finds at the point's time; a
 						// point with no clip there is skipped.
@@ -851,7 +851,7 @@ namespace A
 				Timecode end = current.Evnt.End;
 				for (int i = 0; i < this.nx.Items.Count; i++)
 				{
-					LE le = this.nx.Items[i] as LE;
+					EnvelopePointItem le = this.nx.Items[i] as EnvelopePointItem;
 					// A point is selected when its time lies within any clip's start and end, both
 					// ends inclusive. The list is then scrolled to the first selected point.
 					if (le != null && le.point.X >= start && le.point.X <= end)

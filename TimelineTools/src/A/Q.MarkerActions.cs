@@ -265,7 +265,7 @@ namespace A {
                 // The list is reset to its first entry before `A` runs with the given mode.
                 // Exceptions are passed to `BF.A` along with their message.
                 nc.SelectedIndex = 0;
-                this.A(global::A.Q.a.B);
+                this.A(global::A.Q.PointListSource.B);
             } catch (Exception ex) {
                 BF.A(ex, global::A.IH.A(16522), ex.Message, "");
             }
@@ -274,7 +274,7 @@ namespace A {
         private void TI(object sender, EventArgs args) {
             try {
                 nc.SelectedIndex = 0;
-                this.A(global::A.Q.a.C);
+                this.A(global::A.Q.PointListSource.C);
             } catch (Exception ex) {
                 BF.A(ex, global::A.IH.A(16522), ex.Message, "");
             }

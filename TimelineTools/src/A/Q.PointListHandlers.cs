@@ -60,7 +60,7 @@ namespace A
 			try
 			{
 				nc.SelectedIndex = 0;
-				A(global::A.Q.a.A);
+				A(global::A.Q.PointListSource.A);
 			}
 			catch (Exception ex)
 			{
@@ -102,7 +102,7 @@ namespace A
 			}
 			using (new UndoBlock("TimelineTools-Envelope points"))
 			{
-				foreach (LE point in nx.SelectedItems)
+				foreach (EnvelopePointItem point in nx.SelectedItems)
 				{
 					point.Value = value;
 				}

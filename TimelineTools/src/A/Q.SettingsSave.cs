@@ -1140,12 +1140,12 @@ namespace A
         private void MD()
         {
             nc.Items.Clear();
-            int num = nc.Items.Add(new KE(KE.JE.A));
-            int num2 = nc.Items.Add(new KE(KE.JE.B));
-            int num3 = nc.Items.Add(new KE(KE.JE.C));
-            int num4 = nc.Items.Add(new KE(KE.JE.D));
-            int num5 = nc.Items.Add(new KE(KE.JE.E));
-            int num6 = nc.Items.Add(new KE(KE.JE.F));
+            int num = nc.Items.Add(new PointValueFilter(PointValueFilter.ValueCompareMethod.A));
+            int num2 = nc.Items.Add(new PointValueFilter(PointValueFilter.ValueCompareMethod.B));
+            int num3 = nc.Items.Add(new PointValueFilter(PointValueFilter.ValueCompareMethod.C));
+            int num4 = nc.Items.Add(new PointValueFilter(PointValueFilter.ValueCompareMethod.D));
+            int num5 = nc.Items.Add(new PointValueFilter(PointValueFilter.ValueCompareMethod.E));
+            int num6 = nc.Items.Add(new PointValueFilter(PointValueFilter.ValueCompareMethod.F));
             nc.DisplayMember = IH.A(1);
             // The first curve-envelope type is the default, and the picker is always enabled after
             // filling.
@@ -1189,7 +1189,7 @@ namespace A
                             {
                                 if (track2.Envelopes.Count > 0)
                                 {
-                                    int num3 = ob.Items.Add(new SE(track2));
+                                    int num3 = ob.Items.Add(new BusTrackItem(track2));
                                 }
                             }
                         }

@@ -832,7 +832,7 @@ namespace A
 			}
 		}
 		public delegate void b();
-		public enum a
+		public enum PointListSource
 		{
 			A,
 			B,

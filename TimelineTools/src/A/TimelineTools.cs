@@ -4,16 +4,16 @@ using System.Windows.Forms;
 using Sony.Vegas;
 
 namespace A {
-public sealed class IE : List<LE>
+public sealed class EnvelopePointItemList : List<EnvelopePointItem>
 {
 	private Track track;
 	private Timecode start;
 	private Timecode end;
 	private int direction;
-	public IE()
+	public EnvelopePointItemList()
 	{
 	}
-	public IE(Track sourceTrack, TrackEvent sourceEvent)
+	public EnvelopePointItemList(Track sourceTrack, TrackEvent sourceEvent)
 	{
 		track = sourceTrack;
 		start = sourceEvent.Start;
@@ -23,14 +23,14 @@ public sealed class IE : List<LE>
 	/// Takes the selected items of the list in selection order; for a positive direction the order
 	/// is reversed, so A(Timecode) tests the last selected point first.
 	/// </summary>
-	public IE(ListBox list, int shiftDirection)
+	public EnvelopePointItemList(ListBox list, int shiftDirection)
 	{
 		direction = shiftDirection;
 		var selected = list.SelectedIndices;
 		var index = 0;
 		while (index < selected.Count)
 		{
-			var item = (LE)list.Items[selected[index]];
+			var item = (EnvelopePointItem)list.Items[selected[index]];
 			Add(item);
 			index++;
 		}
@@ -56,7 +56,7 @@ public sealed class IE : List<LE>
 					if (envelopePoint.X >= start)
 						if (envelopePoint.X <= end)
 						{
-							var item = new LE(envelopePoint, new QE(envelope, sourceEvent, true));
+							var item = new EnvelopePointItem(envelopePoint, new EnvelopeListItem(envelope, sourceEvent, true));
 							// Each point keeps its distance from the event start, so B can place
 							// it again after the event moves.
 							item.offset = envelopePoint.X - start;
@@ -190,17 +190,17 @@ public sealed class IE : List<LE>
 		return shift;
 	}
 }
-public sealed class KE
+public sealed class PointValueFilter
 {
-	private JE method;
-	public KE(JE compareMethod)
+	private ValueCompareMethod method;
+	public PointValueFilter(ValueCompareMethod compareMethod)
 	{
 		Method = compareMethod;
 	}
 	/// <summary>
 	/// A matches anything; B to F are less, less or equal, greater, greater or equal and equal.
 	/// </summary>
-	public enum JE
+	public enum ValueCompareMethod
 	{
 		A,
 		B,
@@ -209,7 +209,7 @@ public sealed class KE
 		E,
 		F
 	}
-	public JE Method
+	public ValueCompareMethod Method
 	{
 		get
 		{
@@ -224,15 +224,15 @@ public sealed class KE
 	{
 		switch (Method)
 		{
-			case JE.B:
+			case ValueCompareMethod.B:
 				return value < limit;
-			case JE.C:
+			case ValueCompareMethod.C:
 				return value <= limit;
-			case JE.D:
+			case ValueCompareMethod.D:
 				return value > limit;
-			case JE.E:
+			case ValueCompareMethod.E:
 				return value >= limit;
-			case JE.F:
+			case ValueCompareMethod.F:
 				return value == limit;
 			default:
 				return true;
@@ -245,22 +245,22 @@ public sealed class KE
 			var text = "";
 			switch (Method)
 			{
-				case JE.A:
+				case ValueCompareMethod.A:
 					text = IH.A(56069);
 					break;
-				case JE.B:
+				case ValueCompareMethod.B:
 					text = IH.A(134330);
 					break;
-				case JE.C:
+				case ValueCompareMethod.C:
 					text = IH.A(134353);
 					break;
-				case JE.D:
+				case ValueCompareMethod.D:
 					text = IH.A(134396);
 					break;
-				case JE.E:
+				case ValueCompareMethod.E:
 					text = IH.A(134425);
 					break;
-				case JE.F:
+				case ValueCompareMethod.F:
 					text = IH.A(134474);
 					break;
 			}
@@ -268,16 +268,16 @@ public sealed class KE
 		}
 	}
 }
-public sealed class LE
+public sealed class EnvelopePointItem
 {
 	private static bool showFrames;
 	private Timecode x;
 	private double y;
 	private EnvelopePoint envelopePoint;
-	private QE envelopeWrapper;
+	private EnvelopeListItem envelopeWrapper;
 	private Timecode offsetTime;
 	private TrackEvent trackEvent;
-	public LE(EnvelopePoint sourcePoint, QE sourceWrapper)
+	public EnvelopePointItem(EnvelopePoint sourcePoint, EnvelopeListItem sourceWrapper)
 	{
 		point = sourcePoint;
 		wrapper = sourceWrapper;
@@ -331,7 +331,7 @@ public sealed class LE
 			envelopePoint = value;
 		}
 	}
-	public QE wrapper
+	public EnvelopeListItem wrapper
 	{
 		get
 		{
@@ -565,17 +565,17 @@ public sealed class LE
 		return result;
 	}
 }
-public sealed class ME : List<NE>
+public sealed class LevelPointList : List<LevelPoint>
 {
-	public ME()
+	public LevelPointList()
 	{
 	}
 }
-public sealed class NE
+public sealed class LevelPoint
 {
 	private Timecode x;
 	private double y;
-	public NE(Timecode position, double level)
+	public LevelPoint(Timecode position, double level)
 	{
 		X = position;
 		Y = level;
@@ -603,9 +603,9 @@ public sealed class NE
 		}
 	}
 }
-public sealed class OE : List<PE>
+public sealed class EnvelopePlateauList : List<EnvelopePlateau>
 {
-	public OE()
+	public EnvelopePlateauList()
 	{
 	}
 	/// <summary>

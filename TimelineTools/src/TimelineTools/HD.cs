@@ -42,7 +42,7 @@ namespace TimelineTools
         /// </summary>
         public HD(TrackEvent trackEvent)
         {
-            this.EventPoints = new IE();
+            this.EventPoints = new EnvelopePointItemList();
             this.Evnt = trackEvent;
             this.Start = trackEvent.Start;
             this.Length = trackEvent.Length;
@@ -136,9 +136,9 @@ namespace TimelineTools
             }
         }
 
-        private IE eventPoints;
+        private EnvelopePointItemList eventPoints;
 
-        public IE EventPoints
+        public EnvelopePointItemList EventPoints
         {
             get
             {

@@ -10,7 +10,7 @@ namespace A
     /// Picks the track whose events a bus envelope's points select: n is the bus, p the chosen
     /// track and q how the dialog was left.
     /// </summary>
-    public sealed class E : Form
+    public sealed class BusTrackPickerDialog : Form
     {
         public IXmlItem o;
 
@@ -27,7 +27,7 @@ namespace A
         private Button okButton;
         private Button cancelButton;
 
-        public E()
+        public BusTrackPickerDialog()
         {
             InitializeComponent();
         }

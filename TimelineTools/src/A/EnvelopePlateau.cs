@@ -5,7 +5,7 @@ using Sony.Vegas;
 
 namespace A
 {
-    public sealed class PE
+    public sealed class EnvelopePlateau
     {
         #region Fields (8) 
 
@@ -15,12 +15,12 @@ namespace A
 
         private TrackEvent _Event;
         private Envelope _Envelope;
-        private NE _StartPoint, _EndPoint;
+        private LevelPoint _StartPoint, _EndPoint;
         
         private bool _Optimise;
         private bool _UseSlope;
 
-        private ME _PointList;
+        private LevelPointList _PointList;
 
         private bool _IsValid;
 
@@ -31,7 +31,7 @@ namespace A
 
         #region Constructors (1) 
 
-        public PE(RE tr, TrackEvent ev, string pv, Envelope env, bool overfin, bool overgamma, bool overfout, int gammaframe, bool opt, bool useslope)
+        public EnvelopePlateau(RE tr, TrackEvent ev, string pv, Envelope env, bool overfin, bool overgamma, bool overfout, int gammaframe, bool opt, bool useslope)
         {
             // This stays false unless GetPointsAtEvent reaches its end. A collapsed span returns
             // null and leaves the instance invalid.
@@ -44,7 +44,7 @@ namespace A
             _Event = ev;
             _PointValue = pv;
             _Envelope = env;
-            _IsAudioEvent = (_Track as SE) != null;
+            _IsAudioEvent = (_Track as BusTrackItem) != null;
 
             _Override_FadeIn = overfin;
             _Override_FadeOut = overfout;
@@ -84,13 +84,13 @@ namespace A
             set { _Envelope = value; }
         }
 
-        public NE StartPoint
+        public LevelPoint StartPoint
         {
             get { return _StartPoint; }
             set { _StartPoint = value; }
         }
 
-        public NE EndPoint
+        public LevelPoint EndPoint
         {
             get { return _EndPoint; }
             set { _EndPoint = value; }
@@ -114,7 +114,7 @@ namespace A
             set { _IsValid = value; }
         }
                 
-        public ME PointList
+        public LevelPointList PointList
         {
             get { return _PointList; }
             set { _PointList = value; }
@@ -126,7 +126,7 @@ namespace A
 
         // Public Methods (3) 
 
-        public ME GetPointsAtEvent(Envelope e, TrackEvent u, bool OverrideFadeInOut)
+        public LevelPointList GetPointsAtEvent(Envelope e, TrackEvent u, bool OverrideFadeInOut)
         {
             #region Get Event fade In and Out points - Regular
 
@@ -163,7 +163,7 @@ namespace A
 
             #endregion 
 
-            ME EventPoints = new ME();
+            LevelPointList EventPoints = new LevelPointList();
 
 
 
@@ -178,10 +178,10 @@ namespace A
                 // Inclusive on both ends, so existing points sitting exactly on the new start or
                 // end are also replaced.
                 if (p.X >= _EventStart && p.X <= _EventEnd)
-                    EventPoints.Add(new NE(p.X, p.Y));
+                    EventPoints.Add(new LevelPoint(p.X, p.Y));
             }
 
-            foreach (NE _Point in EventPoints)
+            foreach (LevelPoint _Point in EventPoints)
             {
                 // The point at frame zero is the envelope's first point, so it is overwritten with
                 // the held value rather than removed.
@@ -199,17 +199,17 @@ namespace A
                 // With Optimise on, the start point jumps straight to the target value. Otherwise
                 // it keeps the current value, so the ramp to the target takes one frame.
                 if (Optimise)
-                    EventPoints.Add(new NE(_EventStart, value));
-                else EventPoints.Add(new NE(_EventStart, this.get(e, _EventStart, _UseSlope)));
+                    EventPoints.Add(new LevelPoint(_EventStart, value));
+                else EventPoints.Add(new LevelPoint(_EventStart, this.get(e, _EventStart, _UseSlope)));
             }
 
             // The target value is held from one frame after the start to one frame before the end.
             // The last point then returns to the envelope's value at the end.
-            EventPoints.Add(new NE(_EventStart + Timecode.FromFrames(1), value));
-            EventPoints.Add(new NE(_EventEnd - Timecode.FromFrames(1), value));
+            EventPoints.Add(new LevelPoint(_EventStart + Timecode.FromFrames(1), value));
+            EventPoints.Add(new LevelPoint(_EventEnd - Timecode.FromFrames(1), value));
             // This is read after the old points were removed, so it reflects the points left
             // outside the span.
-            EventPoints.Add(new NE(_EventEnd, this.get(e, _EventEnd, _UseSlope)));
+            EventPoints.Add(new LevelPoint(_EventEnd, this.get(e, _EventEnd, _UseSlope)));
 
             IsValid = true;
 
@@ -253,9 +253,9 @@ namespace A
             BusTrack bstr = null;
             Track trk = null;
 
-            if (tr is SE)
+            if (tr is BusTrackItem)
             {
-                bstr = ((SE)tr).bustrack;
+                bstr = ((BusTrackItem)tr).bustrack;
                 we = " Bus Track " + bstr.Description;
             }
             else if (tr != null)

@@ -8,7 +8,7 @@ namespace A
     /// Pairs an envelope with its owning event, or marks it as a track envelope, for display in
     /// lists.
     /// </summary>
-    public sealed class QE
+    public sealed class EnvelopeListItem
     {
         #region Fields (3) 
 
@@ -20,7 +20,7 @@ namespace A
 
         #region Constructors (1) 
 
-        public QE(Envelope env, TrackEvent u, bool track)
+        public EnvelopeListItem(Envelope env, TrackEvent u, bool track)
         {
             IsTrackEnvelope = track;
             evnt = u;
@@ -75,7 +75,7 @@ namespace A
 
         // Public Methods (1) 
 
-        public static string GetValueDescription(QE e)
+        public static string GetValueDescription(EnvelopeListItem e)
         {
             if (e == null) return "";
             string v = "";

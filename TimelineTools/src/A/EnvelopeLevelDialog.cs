@@ -8,7 +8,7 @@ using Sony.Vegas;
 using TimelineTools;
 
 namespace A {
-	public sealed class V : Form {
+	public sealed class EnvelopeLevelDialog : Form {
 
         public PD events;
         public Control ownerControl;
@@ -47,7 +47,7 @@ namespace A {
         CheckBox cbECWhole;
         Button btnHelp;
 
-        public V() {
+        public EnvelopeLevelDialog() {
 			InitializeComponent();
             events = new PD();
         }
@@ -104,7 +104,7 @@ namespace A {
 			foreach (BusTrack t in BF.ano.Project.BusTracks) {
 				if (t.Envelopes.Count > 0) {
 					if (t.Envelopes.Count > 0)
-						cbTracksMaster.Items.Add(new SE(t));
+						cbTracksMaster.Items.Add(new BusTrackItem(t));
 				}
 			}
 			// Setting SelectedIndex raises SelectedIndexChanged, which fills the curve list for
@@ -128,8 +128,8 @@ namespace A {
             // SE is tested first because the cast in doTheJob treats every item as RE, which
             // suggests SE derives from RE; reordering the checks would send bus tracks down the
             // track branch.
-            if (cbTracksMaster.SelectedItem is SE) {
-                busTr = ((SE)cbTracksMaster.SelectedItem).bustrack;
+            if (cbTracksMaster.SelectedItem is BusTrackItem) {
+                busTr = ((BusTrackItem)cbTracksMaster.SelectedItem).bustrack;
                 cbEnvelopes.Items.Clear();
                 foreach (Envelope env in busTr.Envelopes) {
                     // Audio curves are limited to volume, pan and fader; every curve on a video
@@ -140,12 +140,12 @@ namespace A {
                                 case EnvelopeType.Volume:
                                 case EnvelopeType.Pan:
                                 case EnvelopeType.Fader:
-                                    cbEnvelopes.Items.Add(new QE(env, null, true));
+                                    cbEnvelopes.Items.Add(new EnvelopeListItem(env, null, true));
                                     break;
                             }
                             break;
                         case MediaType.Video:
-                            cbEnvelopes.Items.Add(new QE(env, null, true));
+                            cbEnvelopes.Items.Add(new EnvelopeListItem(env, null, true));
                             break;
                     }
                 }
@@ -159,12 +159,12 @@ namespace A {
                                 case EnvelopeType.Volume:
                                 case EnvelopeType.Pan:
                                 case EnvelopeType.Fader:
-                                    cbEnvelopes.Items.Add(new QE(env, null, true));
+                                    cbEnvelopes.Items.Add(new EnvelopeListItem(env, null, true));
                                     break;
                             }
                             break;
                         case MediaType.Video:
-                            cbEnvelopes.Items.Add(new QE(env, null, true));
+                            cbEnvelopes.Items.Add(new EnvelopeListItem(env, null, true));
                             break;
                     }
                 }
@@ -240,16 +240,16 @@ namespace A {
 
 			// One step per chosen clip; _lt.A() runs only after every clip has been examined, so a
 			// clip that fails validation is skipped without stopping the rest.
-			OE _lt = new OE();
+			EnvelopePlateauList _lt = new EnvelopePlateauList();
 			try {
 				RE re = (RE)cbTracksMaster.SelectedItem;
 
-				if (re is SE)
-					bt = ((SE)re).bustrack;
+				if (re is BusTrackItem)
+					bt = ((BusTrackItem)re).bustrack;
 				else if (re != null)
 					tr = re.track;
 
-				QE which = (QE)cbEnvelopes.SelectedItem;
+				EnvelopeListItem which = (EnvelopeListItem)cbEnvelopes.SelectedItem;
 				if ((bt == null && tr == null) || which == null)
 					return;
 
@@ -263,7 +263,7 @@ namespace A {
 					if (idx == -1)
 						idx = eh.Evnt.Index;
 
-					PE pe = new PE(re, eh.Evnt, this.eventName, which.envelope, this.autoLang,
+					EnvelopePlateau pe = new EnvelopePlateau(re, eh.Evnt, this.eventName, which.envelope, this.autoLang,
 						this.forceEvent, this.keepTimeSel, this.eventDuration, this.ec160 ? idx + 1 == eh.Evnt.Index : false, this.ecWhole);
 					if (pe.IsValid) {
 						_lt.Add(pe);
@@ -282,7 +282,7 @@ namespace A {
 			Hide();
 		}
 		
-		double GetValueAt(QE curve, Timecode time, bool atOrBefore) {
+		double GetValueAt(EnvelopeListItem curve, Timecode time, bool atOrBefore) {
 			// Throws when the curve has no points. Otherwise the first point's value is returned
 			// whenever time lies at or before the first point.
 			double lastValue = curve.envelope.Points[0].Y;
@@ -304,9 +304,9 @@ namespace A {
 		}
       
 		void cbEnvelopes_SelectedIndexChanged(object sender, EventArgs e) {
-			QE which = (QE) cbEnvelopes.SelectedItem;
+			EnvelopeListItem which = (EnvelopeListItem) cbEnvelopes.SelectedItem;
 
-            lblEnvName.Text = QE.GetValueDescription(which);
+            lblEnvName.Text = EnvelopeListItem.GetValueDescription(which);
         }
 
 		void cbAddi_CheckedChanged(object sender, EventArgs e) {

@@ -6,7 +6,7 @@ namespace A
     /// <summary>
     /// Represents a <see cref="bustrack"/> that can be used instead of a <see cref="RE.track"/> in executing action.
     /// </summary>
-    public sealed class SE : RE
+    public sealed class BusTrackItem : RE
     {
 
         #region Fields
@@ -18,7 +18,7 @@ namespace A
 
         #region Constructors (1)
 
-        public SE(BusTrack bustr)
+        public BusTrackItem(BusTrack bustr)
         {
             bustrack = bustr;
         }
