@@ -203,7 +203,7 @@ namespace TimelineTools.Tests
             var control = N<Control>(q, picker);
             TestHost.Call(control, mouseEvent, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0));
             var items = (System.Collections.IEnumerable)control.GetType().GetProperty("Items").GetValue(control);
-            Assert.Contains(items.OfType<A.RE>(), r => r.track == added);
+            Assert.Contains(items.OfType<A.TrackItem>(), r => r.track == added);
             Close(q);
         }
     }

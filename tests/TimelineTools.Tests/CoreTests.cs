@@ -26,7 +26,7 @@ namespace TimelineTools.Tests
             TestHost.NewProject(p => track = TestHost.AddTrack(p, false, 0, 1, 2, 1, 4, 1));
             track.Events[0].Selected = track.Events[2].Selected = true;
 
-            var list = new PD(track, true, PD.OD.A);
+            var list = new TrackEventItemList(track, true, TrackEventItemList.EventLockFilter.A);
 
             Assert.Equal(new[] { 0, 2 }, list.Select(h => h.Evnt.Index));
         }
@@ -36,8 +36,8 @@ namespace TimelineTools.Tests
         {
             Track track = null;
             TestHost.NewProject(p => track = TestHost.AddTrack(p, false, 0, 1, 2, 1, 4, 1));
-            var all = new PD(track);
-            var placed = new PD(track);
+            var all = new TrackEventItemList(track);
+            var placed = new TrackEventItemList(track);
             placed[0].MoveFlag = placed[2].MoveFlag = true;
 
             all.A(placed);
@@ -53,7 +53,7 @@ namespace TimelineTools.Tests
             TrackEvent evnt = audio.Events[0], member = video.Events[0];
             evnt.Group.Add(member);
             GroupTrackOption(false);
-            var list = new PD(audio);
+            var list = new TrackEventItemList(audio);
             list[0].Start = S(10);
             list[0].End = S(13);
 
@@ -71,7 +71,7 @@ namespace TimelineTools.Tests
             audio.Events[0].Group.Add(video.Events[1]);
             GroupTrackOption(true);
             BF.anq.Clear();
-            var list = new PD(audio);
+            var list = new TrackEventItemList(audio);
 
             list.A(list[0], S(5), S(2));
 
@@ -79,17 +79,17 @@ namespace TimelineTools.Tests
         }
 
         [Theory]
-        [InlineData(HD.GD.A, "1 0")]
-        [InlineData(HD.GD.B, "0 1")]
-        [InlineData(HD.GD.C, "0 1")]
-        [InlineData(HD.GD.D, "0 1")]
-        [InlineData(HD.GD.E, "0 1")]
-        public void GroupListSortsByTheChosenColumn(HD.GD column, string expectedTracks)
+        [InlineData(TrackEventItem.EventSortColumn.A, "1 0")]
+        [InlineData(TrackEventItem.EventSortColumn.B, "0 1")]
+        [InlineData(TrackEventItem.EventSortColumn.C, "0 1")]
+        [InlineData(TrackEventItem.EventSortColumn.D, "0 1")]
+        [InlineData(TrackEventItem.EventSortColumn.E, "0 1")]
+        public void GroupListSortsByTheChosenColumn(TrackEventItem.EventSortColumn column, string expectedTracks)
         {
             // clip1 at 0 s on track 0 comes before clip2 at 1 s (index 1) on track 1 by every column.
             Track first = null, second = null;
             TestHost.NewProject(p => { first = TestHost.AddTrack(p, false, 0, 1); second = TestHost.AddTrack(p, true, 0, 1, 1, 1); });
-            var list = new PD { new HD(second.Events[1]), new HD(first.Events[0]) };
+            var list = new TrackEventItemList { new TrackEventItem(second.Events[1]), new TrackEventItem(first.Events[0]) };
 
             list.A(column, SortOrder.Ascending);
 
@@ -120,7 +120,7 @@ namespace TimelineTools.Tests
         }
 
         static EnvelopePlateau Plateau(Track track, int evnt, Envelope env, bool optimise, bool overrideFadeOut = false, int gammaFrames = 0) =>
-            new EnvelopePlateau(new RE(track), track.Events[evnt], "50", env, false, false, overrideFadeOut, gammaFrames, optimise, false);
+            new EnvelopePlateau(new TrackItem(track), track.Events[evnt], "50", env, false, false, overrideFadeOut, gammaFrames, optimise, false);
 
         static string Points(Envelope env) => string.Join(" ", env.Points.Select(p => p.X.FrameCount + "=" + p.Y));
 

@@ -67,7 +67,7 @@ namespace TimelineTools.Tests
         {
             using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1)))
             {
-                PD list = EditClipList(panel, (sg, grid) =>
+                TrackEventItemList list = EditClipList(panel, (sg, grid) =>
                 {
                     grid.ClearSelection();
                     grid.Rows[1].Selected = true;
@@ -79,13 +79,13 @@ namespace TimelineTools.Tests
         }
 
         /// <summary>The panel's clip list holding every event of track 1 (added as the timeline selection), with SG driven by act.</summary>
-        static PD EditClipList(DockedPanel panel, Action<A.SG, DataGridView> act)
+        static TrackEventItemList EditClipList(DockedPanel panel, Action<A.ClipListEditor, DataGridView> act)
         {
             foreach (TrackEvent ev in panel.Vegas.Project.Tracks[0].Events) ev.Selected = true;
             TestHost.Call(panel.Q, "HE", null, EventArgs.Empty);
-            using (new OnOpen<A.SG>(sg => act(sg, TestHost.Get<DataGridView>(sg, "eventGrid"))))
+            using (new OnOpen<A.ClipListEditor>(sg => act(sg, TestHost.Get<DataGridView>(sg, "eventGrid"))))
                 TestHost.Call(panel.Q, "WE", null, EventArgs.Empty);
-            return TestHost.Get<PD>(panel.Q, "eg");
+            return TestHost.Get<TrackEventItemList>(panel.Q, "eg");
         }
 
         [Fact]
@@ -93,7 +93,7 @@ namespace TimelineTools.Tests
         {
             using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1)))
             {
-                PD list = EditClipList(panel, (sg, grid) =>
+                TrackEventItemList list = EditClipList(panel, (sg, grid) =>
                 {
                     var header = new DataGridViewCellMouseEventArgs(3, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
                     TestHost.Call(grid, "OnColumnHeaderMouseClick", header);
@@ -110,7 +110,7 @@ namespace TimelineTools.Tests
         {
             using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1)))
             {
-                PD list = EditClipList(panel, (sg, grid) =>
+                TrackEventItemList list = EditClipList(panel, (sg, grid) =>
                 {
                     grid.ClearSelection();
                     grid.Rows[1].Selected = true;
@@ -137,7 +137,7 @@ namespace TimelineTools.Tests
                 TransportControl transport = panel.Vegas.Transport;
                 transport.CursorPosition = Timecode.FromSeconds(20);
                 A.GE.CenterInEvent = false;
-                PD list = EditClipList(panel, (sg, grid) =>
+                TrackEventItemList list = EditClipList(panel, (sg, grid) =>
                 {
                     TestHost.Get<CheckBox>(sg, "followSelectionCheckBox").Checked = true;
                     grid.ClearSelection();

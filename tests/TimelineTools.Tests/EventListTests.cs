@@ -112,7 +112,7 @@ namespace TimelineTools.Tests
                 Assert.True(p.Track(1).Selected);
                 Assert.False(p.Track(0).Selected);
                 p.PickTrack(3);
-                Assert.True(((A.RE)p.Get<ComboBox>("qx").SelectedItem).AllAudioTracks);
+                Assert.True(((A.TrackItem)p.Get<ComboBox>("qx").SelectedItem).AllAudioTracks);
                 Assert.Equal(3, p.Grid.Rows.Count);
                 Assert.Equal(12, p.Get<ComboBox>("qm").Items.Count);
                 Assert.Equal(0, p.Get<ComboBox>("qm").SelectedIndex);
@@ -259,7 +259,7 @@ namespace TimelineTools.Tests
                 Assert.Equal(new[] { 0.0, 5 }, new[] { Keys.Space, Keys.Space }.Select(k => { p.Key("A", k); return p.Cursor; }));
                 p.SelectRows(0, 1);
                 p.Key("A", Keys.Oemtilde);
-                Assert.Equal(new[] { 0, 1 }, p.Get<PD>("eg").Select(h => h.Evnt.Index).OrderBy(i => i));
+                Assert.Equal(new[] { 0, 1 }, p.Get<TrackEventItemList>("eg").Select(h => h.Evnt.Index).OrderBy(i => i));
             }
         }
 
@@ -356,9 +356,9 @@ namespace TimelineTools.Tests
                 p.Menu("hh", "toolStripMenuItem35");
                 Assert.Empty(Application.OpenForms.OfType<A.XG>());
                 int shown = 0;
-                using (new OnOpen<A.KG>(f => { shown += TestHost.Get<PD>(f, "arb").Count; f.Close(); }))
+                using (new OnOpen<A.KG>(f => { shown += TestHost.Get<TrackEventItemList>(f, "arb").Count; f.Close(); }))
                     p.Menu("hh", "toolStripMenuItem42");
-                using (new OnOpen<A.KG>(f => { shown += TestHost.Get<PD>(f, "arb").Count; f.Close(); }))
+                using (new OnOpen<A.KG>(f => { shown += TestHost.Get<TrackEventItemList>(f, "arb").Count; f.Close(); }))
                     TestHost.Call(p.Q, "B", new KeyEventArgs(Keys.Control | Keys.Alt | Keys.P));
                 Assert.Equal(4, shown);
                 A.AutoFitGridView grid = null;
@@ -396,16 +396,16 @@ namespace TimelineTools.Tests
                 p.Menu("hh", "toolStripMenuItem38");
                 p.SelectRows(0);
                 p.Key("A", Keys.Oemtilde);
-                Assert.Equal(2, p.Get<PD>("eg").Count);
+                Assert.Equal(2, p.Get<TrackEventItemList>("eg").Count);
                 int edited = 0;
-                using (new OnOpen<A.SG>(f => { edited = f.arw.Count; f.Close(); }))
+                using (new OnOpen<A.ClipListEditor>(f => { edited = f.arw.Count; f.Close(); }))
                     p.Menu("hh", "toolStripMenuItem23");
                 Assert.Equal(2, edited);
                 p.Track(1).Events[1].Selected = true;
                 p.Menu("hh", "toolStripMenuItem21");
                 Assert.Equal(new[] { true, false, true }, p.Selected(1));
                 p.Menu("hh", "toolStripMenuItem41");
-                Assert.Empty(p.Get<PD>("eg"));
+                Assert.Empty(p.Get<TrackEventItemList>("eg"));
             }
         }
 

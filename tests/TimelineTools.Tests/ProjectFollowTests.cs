@@ -34,7 +34,7 @@ namespace TimelineTools.Tests
             vegas.OpenProject(next, p => { TestHost.AddTrack(p, true, 0, 2, 2, 2, 4, 2); TestHost.AddTrack(p, false); });
             TestHost.Get<TextBox>(q, "qt").Text = "";
             TestHost.Pump(400);
-            Assert.Equal(vegas.Project.Tracks.Cast<Track>(), TestHost.Get<ComboBox>(q, "qx").Items.Cast<RE>().Select(r => r.track));
+            Assert.Equal(vegas.Project.Tracks.Cast<Track>(), TestHost.Get<ComboBox>(q, "qx").Items.Cast<TrackItem>().Select(r => r.track));
             Assert.Equal(3, TestHost.Get<DataGridView>(q, "qw").Rows.Count);
             Assert.DoesNotContain("first project", Notes(q).Rtf);
             Assert.True(Notes(q).Enabled);

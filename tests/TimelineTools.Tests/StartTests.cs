@@ -38,7 +38,7 @@ namespace TimelineTools.Tests
             Q q = TimelineToolsDockView.timelineToolsControl;
             Assert.IsType<TimelineToolsDockView>(q.Parent);
             Assert.Equal(8, TestHost.Get<TabControl>(q, "qy").TabPages.Count);
-            Assert.Equal(vegas.Project.Tracks.Cast<Track>(), TestHost.Get<ComboBox>(q, "qx").Items.Cast<RE>().Select(r => r.track));
+            Assert.Equal(vegas.Project.Tracks.Cast<Track>(), TestHost.Get<ComboBox>(q, "qx").Items.Cast<TrackItem>().Select(r => r.track));
             Assert.Equal(new object[] { 0, 1 }, TestHost.Get<DataGridView>(q, "qw").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[H(5976)].Value));
             command.PopupMenu();
             Assert.True(command.Checked);

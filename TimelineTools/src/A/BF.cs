@@ -26,7 +26,7 @@ namespace A
         public static F ann = null;
         public static Sony.Vegas.Vegas ano = null;
         public static LF anp = new LF();
-        public static ND anq = new ND();
+        public static TrackEventItemListSet anq = new TrackEventItemListSet();
         public static Dictionary<string, string> anr = new Dictionary<string, string>();
         public static PanelEventHub ans = new PanelEventHub();
         public static double ant = double.NaN;
@@ -1349,7 +1349,7 @@ namespace A
             return text.ToLower().Contains(pattern.ToLower());
         }
 
-        public static DataTable A(RE source, string searchText, XC searchMode, VE.TE filter, ToolStripStatusLabel statusLabel, string filterText, ref bool filteredOut, WB tagStore, ref RF columns)
+        public static DataTable A(TrackItem source, string searchText, XC searchMode, VE.TE filter, ToolStripStatusLabel statusLabel, string filterText, ref bool filteredOut, WB tagStore, ref RF columns)
         {
             SD sd = new SD();
             List<RD> duplicates = new List<RD>();

@@ -4,9 +4,9 @@ using Sony.Vegas;
 namespace A
 {
     /// <summary>
-    /// Represents a <see cref="bustrack"/> that can be used instead of a <see cref="RE.track"/> in executing action.
+    /// Represents a <see cref="bustrack"/> that can be used instead of a <see cref="TrackItem.track"/> in executing action.
     /// </summary>
-    public sealed class BusTrackItem : RE
+    public sealed class BusTrackItem : TrackItem
     {
 
         #region Fields

@@ -42,7 +42,7 @@ namespace A
             {
                 if (track.MediaType == n.MediaType)
                 {
-                    trackComboBox.Items.Add(new RE(track));
+                    trackComboBox.Items.Add(new TrackItem(track));
                 }
             }
             trackComboBox.DisplayMember = "DisplayText";
@@ -60,7 +60,7 @@ namespace A
 
         private void OkButton_Click(object sender, EventArgs e)
         {
-            p = ((RE)trackComboBox.SelectedItem).track;
+            p = ((TrackItem)trackComboBox.SelectedItem).track;
             q = DialogResult.OK;
             DialogResult = DialogResult.OK;
             Hide();

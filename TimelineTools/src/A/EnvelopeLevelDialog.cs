@@ -10,7 +10,7 @@ using TimelineTools;
 namespace A {
 	public sealed class EnvelopeLevelDialog : Form {
 
-        public PD events;
+        public TrackEventItemList events;
         public Control ownerControl;
         public IXmlItem settings;
 
@@ -49,7 +49,7 @@ namespace A {
 
         public EnvelopeLevelDialog() {
 			InitializeComponent();
-            events = new PD();
+            events = new TrackEventItemList();
         }
 
 		void Form_Load(object sender, EventArgs e) {
@@ -98,7 +98,7 @@ namespace A {
 			// Only tracks and buses that own at least one curve are offered.
 			foreach (Track t in BF.ano.Project.Tracks) {
 				if (t.Envelopes.Count > 0) {
-					cbTracksMaster.Items.Add(new RE(t));
+					cbTracksMaster.Items.Add(new TrackItem(t));
 				}
 			}
 			foreach (BusTrack t in BF.ano.Project.BusTracks) {
@@ -149,8 +149,8 @@ namespace A {
                             break;
                     }
                 }
-            } else if (cbTracksMaster.SelectedItem is RE) {
-                tr = ((RE)cbTracksMaster.SelectedItem).track;
+            } else if (cbTracksMaster.SelectedItem is TrackItem) {
+                tr = ((TrackItem)cbTracksMaster.SelectedItem).track;
                 cbEnvelopes.Items.Clear();
                 foreach (Envelope env in tr.Envelopes) {
                     switch (tr.MediaType) {
@@ -242,7 +242,7 @@ namespace A {
 			// clip that fails validation is skipped without stopping the rest.
 			EnvelopePlateauList _lt = new EnvelopePlateauList();
 			try {
-				RE re = (RE)cbTracksMaster.SelectedItem;
+				TrackItem re = (TrackItem)cbTracksMaster.SelectedItem;
 
 				if (re is BusTrackItem)
 					bt = ((BusTrackItem)re).bustrack;
@@ -259,7 +259,7 @@ namespace A {
 				// true for that flag; a clip at 7 after 5 gets false.
 				int idx = -1;
 				for (int i = 0; i < this.events.Count; i++) {
-					HD eh = this.events[i];
+					TrackEventItem eh = this.events[i];
 					if (idx == -1)
 						idx = eh.Evnt.Index;
 

@@ -11,7 +11,7 @@ namespace A
 
         private bool _IsAudioEvent;
         private string _PointValue;
-        private RE _Track;
+        private TrackItem _Track;
 
         private TrackEvent _Event;
         private Envelope _Envelope;
@@ -31,7 +31,7 @@ namespace A
 
         #region Constructors (1) 
 
-        public EnvelopePlateau(RE tr, TrackEvent ev, string pv, Envelope env, bool overfin, bool overgamma, bool overfout, int gammaframe, bool opt, bool useslope)
+        public EnvelopePlateau(TrackItem tr, TrackEvent ev, string pv, Envelope env, bool overfin, bool overgamma, bool overfout, int gammaframe, bool opt, bool useslope)
         {
             // This stays false unless GetPointsAtEvent reaches its end. A collapsed span returns
             // null and leaves the instance invalid.
@@ -66,7 +66,7 @@ namespace A
             set { _PointValue = value; }
         }
 
-        public RE Track
+        public TrackItem Track
         {
             get { return _Track; }
             set { _Track = value; }
@@ -246,7 +246,7 @@ namespace A
         /// A value that cannot be converted throws a FormatException. Any other failure inside is
         /// swallowed by the outer catch, and the result is then whatever NP held.
         /// </summary>
-        public static double ConvertPointValue(RE tr, string PointValue, Envelope envelope) // convert gui string point value to vegas float value.
+        public static double ConvertPointValue(TrackItem tr, string PointValue, Envelope envelope) // convert gui string point value to vegas float value.
         {
             double NP = 0; // new point y value
             string s = "", we = "";

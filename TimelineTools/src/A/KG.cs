@@ -20,7 +20,7 @@ namespace A
 
 		private PropertyGrid propertyGrid;
 
-        public PD arb;
+        public TrackEventItemList arb;
 
         public IXmlItem arc;
 
@@ -114,7 +114,7 @@ namespace A
                     // the shared event properties only.
                     if (this.arb.TrueForAll(item => item.Evnt.IsVideo()))
                     {
-                        foreach (HD item in this.arb)
+                        foreach (TrackEventItem item in this.arb)
                         {
                             videoItems.Add(new JF(this, (VideoEvent)item.Evnt));
                         }
@@ -123,7 +123,7 @@ namespace A
                     }
                     else if (this.arb.TrueForAll(item => item.Evnt.IsAudio()))
                     {
-                        foreach (HD item in this.arb)
+                        foreach (TrackEventItem item in this.arb)
                         {
                             audioItems.Add(new FF(this, (AudioEvent)item.Evnt));
                         }
@@ -133,7 +133,7 @@ namespace A
                     else
                     {
                         List<EF> mixedItems = new List<EF>();
-                        foreach (HD item in this.arb)
+                        foreach (TrackEventItem item in this.arb)
                         {
                             mixedItems.Add(new EF(item.Evnt));
                         }

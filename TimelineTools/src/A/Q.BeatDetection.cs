@@ -149,14 +149,14 @@ namespace A {
             pl.SelectedIndex = BF.A(pl, CurveType.Sharp.ToString());
         }
 
-        private bool A(ref RE item, ref Track track) {
+        private bool A(ref TrackItem item, ref Track track) {
             // An empty track list and a non-audio track each show a warning. A null selection
             // returns false without one.
             if (ru.Items.Count == 0) {
                 MessageBox.Show(this, "", "", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;
             }
-            item = (ru.SelectedItem as RE);
+            item = (ru.SelectedItem as TrackItem);
             if (item == null) {
                 return false;
             }
@@ -168,7 +168,7 @@ namespace A {
             return true;
         }
         private void QH(object sender, EventArgs e) {
-            RE item = null;
+            TrackItem item = null;
             Track track = null;
             try {
                 if (!this.A(ref item, ref track)) return;
@@ -441,7 +441,7 @@ namespace A {
             bool isRelative = true;
             double start = 0.0;
             double length = 0.0;
-            Track track = (ue.SelectedItem as RE).track;
+            Track track = (ue.SelectedItem as TrackItem).track;
             if (track.Events.Count == 0) return;
             fr = uv.Value;
             fs = uu.Value;
@@ -483,7 +483,7 @@ namespace A {
                 using (StatusTextScope progress = new StatusTextScope(BF.ans, ""))
                 using (UndoBlock undo = new UndoBlock("")) {
                     foreach (TrackEvent trackEvent in track.Events) {
-                        HD wrapper = new HD(trackEvent);
+                        TrackEventItem wrapper = new TrackEventItem(trackEvent);
                         // With the selected-only option on, events that are not selected are
                         // skipped.
                         if (uc.Checked && !trackEvent.Selected) continue;

@@ -53,7 +53,7 @@ namespace A
 				
 				this.Refresh();
 				System.GC.Collect();
-				Track track = ((RE)md.SelectedItem).track;
+				Track track = ((TrackItem)md.SelectedItem).track;
 				int removexsteps = 0;
 				int n = track.Events.Count;
 				
@@ -448,7 +448,7 @@ namespace A
 			{
 				using ( new StatusTextScope(kc, "") )
 				{
-					Track track = ((RE)md.SelectedItem).track;
+					Track track = ((TrackItem)md.SelectedItem).track;
 					
 					foreach (TrackEvent trackEvent in track.Events)
 					{

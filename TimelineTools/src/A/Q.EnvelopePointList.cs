@@ -10,7 +10,7 @@ namespace A
 	public sealed partial class Q : UserControl
 	{
 		// Comparison and action delegates, created on first use and kept for later sorts.
-		private static Comparison<Q.c> wv;
+		private static Comparison<Q.MarkerRegionEntry> wv;
 
 		private static Comparison<YD> ww;
 
@@ -71,7 +71,7 @@ namespace A
 			try
 			{
 				nz.Items.Clear();
-				RE rE = ob.SelectedItem as RE;
+				TrackItem rE = ob.SelectedItem as TrackItem;
 				if (rE == null)
 				{
 					return;
@@ -147,7 +147,7 @@ namespace A
 				{
 					list.Add(qE);
 				}
-				RE rE = ob.SelectedItem as RE;
+				TrackItem rE = ob.SelectedItem as TrackItem;
 				foreach (EnvelopeListItem item in list)
 				{
 					foreach (EnvelopePoint point in item.envelope.Points)

@@ -19,7 +19,7 @@ namespace A
 		{
 			try
 			{
-				Track track = ((RE)this.qx.SelectedItem).track;
+				Track track = ((TrackItem)this.qx.SelectedItem).track;
 				if (track == null)
 				{
 					return;
@@ -36,7 +36,7 @@ namespace A
 				{
 					return;
 				}
-				PD pd = new PD(track);
+				TrackEventItemList pd = new TrackEventItemList(track);
 				pd.Clear();
 				foreach (DataGridViewRow dataGridViewRow in selectedRows)
 				{
@@ -46,7 +46,7 @@ namespace A
 					// active is skipped.
 					if (!this.eg.A(trackEvent) && trackEvent.Takes.Count > 0 && take.IsActive)
 					{
-						HD hd = new HD(trackEvent);
+						TrackEventItem hd = new TrackEventItem(trackEvent);
 						pd.Add(hd);
 					}
 				}
@@ -91,7 +91,7 @@ namespace A
 					{
 						trackEvent.Selected = false;
 					}
-					foreach (HD hd in this.eg)
+					foreach (TrackEventItem hd in this.eg)
 					{
 						hd.Evnt.Selected = true;
 					}
@@ -118,7 +118,7 @@ namespace A
 			{
 				if (current.Selected && !this.eg.A(current))
 				{
-					HD item = new HD(current);
+					TrackEventItem item = new TrackEventItem(current);
 					this.eg.Add(item);
 				}
 			}
@@ -149,7 +149,7 @@ namespace A
 				{
 					foreach (object obj in this.oi.Items)
 					{
-						RE rE = (RE)obj;
+						TrackItem rE = (TrackItem)obj;
 						int index = rE.track.Index;
 						if (index.Equals(track.Index))
 						{
@@ -159,7 +159,7 @@ namespace A
 					}
 					foreach (object obj2 in this.md.Items)
 					{
-						RE rE2 = (RE)obj2;
+						TrackItem rE2 = (TrackItem)obj2;
 						int index = rE2.track.Index;
 						if (index.Equals(track.Index))
 						{
@@ -170,7 +170,7 @@ namespace A
 				}
 				foreach (object obj3 in this.pz.Items)
 				{
-					RE rE3 = (RE)obj3;
+					TrackItem rE3 = (TrackItem)obj3;
 					int index = rE3.track.Index;
 					if (index.Equals(track.Index))
 					{
@@ -180,7 +180,7 @@ namespace A
 				}
 				foreach (object obj4 in this.ru.Items)
 				{
-					RE rE4 = (RE)obj4;
+					TrackItem rE4 = (TrackItem)obj4;
 					int index = rE4.track.Index;
 					if (index.Equals(track.Index))
 					{
@@ -190,7 +190,7 @@ namespace A
 				}
 				foreach (object obj5 in this.ob.Items)
 				{
-					RE rE5 = (RE)obj5;
+					TrackItem rE5 = (TrackItem)obj5;
 					int index = rE5.track.Index;
 					if (index.Equals(track.Index))
 					{
@@ -380,7 +380,7 @@ namespace A
 			try
 			{
 				DataGridViewSelectedRowCollection selectedRows = this.qw.SelectedRows;
-				SG sG = new SG(this.eg, this.awo());
+				ClipListEditor sG = new ClipListEditor(this.eg, this.awo());
 				if (sG.arv == null)
 				{
 					return;
@@ -674,7 +674,7 @@ namespace A
 			{
 				if (trackEvent2.Selected)
 				{
-					HD item = new HD(trackEvent2);
+					TrackEventItem item = new TrackEventItem(trackEvent2);
 					v.events.Add(item);
 				}
 			}
@@ -775,7 +775,7 @@ namespace A
 			Track track = null;
 			try
 			{
-				track = ((RE)this.ob.SelectedItem).track;
+				track = ((TrackItem)this.ob.SelectedItem).track;
 				if (track == null)
 				{
 					// An SE entry has no track; the dialog supplies one, and a cancel or no track
@@ -844,8 +844,8 @@ namespace A
 			}
 			this.nx.ClearSelected();
 			this.nx.TopIndex = 0;
-			PD pd = new PD(track, true, global::TimelineTools.PD.OD.A);
-			foreach (HD current in pd)
+			TrackEventItemList pd = new TrackEventItemList(track, true, global::TimelineTools.TrackEventItemList.EventLockFilter.A);
+			foreach (TrackEventItem current in pd)
 			{
 				Timecode start = current.Evnt.Start;
 				Timecode end = current.Evnt.End;

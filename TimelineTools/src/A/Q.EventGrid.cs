@@ -147,9 +147,9 @@ namespace A
 					// with ff set instead.
 					dj = true;
 					cursor = BF.ano.Transport.CursorPosition;
-					if (((RE)qx.SelectedItem).track != null)
+					if (((TrackItem)qx.SelectedItem).track != null)
 					{
-						ef.SelectedTrackIndex = ((RE)qx.SelectedItem).track.Index;
+						ef.SelectedTrackIndex = ((TrackItem)qx.SelectedItem).track.Index;
 					}
 					else
 					{
@@ -958,7 +958,7 @@ namespace A
 					MessageBox.Show(this, IH.A(10929), IH.A(11081), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return;
 				}
-				Track track = ((RE)ru.SelectedItem).track;
+				Track track = ((TrackItem)ru.SelectedItem).track;
 				using (new UndoBlock(IH.A(11126)))
 				{
 					foreach (TrackEvent trackEvent in track.Events)

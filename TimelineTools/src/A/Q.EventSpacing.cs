@@ -39,7 +39,7 @@ namespace A {
 
 		private void EB(object e, EventArgs m) {
 			try {
-				Track track = ((RE)this.oi.SelectedItem).track;
+				Track track = ((TrackItem)this.oi.SelectedItem).track;
 				using (new UndoBlock(IH.A(11394))) {
 					using (IEnumerator<TrackEvent> enumerator = track.Events.GetEnumerator()) {
 						while (enumerator.MoveNext()) {
@@ -59,7 +59,7 @@ namespace A {
 
 		private void OnFB(object e, EventArgs m) {
 			try {
-				Track track = ((RE)this.oi.SelectedItem).track;
+				Track track = ((TrackItem)this.oi.SelectedItem).track;
 				using (new UndoBlock(IH.A(11439))) {
 					using (IEnumerator<TrackEvent> enumerator = track.Events.GetEnumerator()) {
 						while (enumerator.MoveNext()) {
@@ -81,7 +81,7 @@ namespace A {
 				// has a selection.
 				if (this.pz.Items.Count > 0 && this.pz.SelectedItem != null && !this.wq) {
 					int num = 0;
-					Track track = ((RE)this.pz.SelectedItem).track;
+					Track track = ((TrackItem)this.pz.SelectedItem).track;
 					if (track.Events == null || track.Events.Count == 0) {
 						num = 0;
 					} else {
@@ -104,7 +104,7 @@ namespace A {
 		private void HB(object e, EventArgs m) {
 			try {
 				double num = double.Parse(this.sk.Text.Trim());
-				Track track = ((RE)this.pz.SelectedItem).track;
+				Track track = ((TrackItem)this.pz.SelectedItem).track;
 				int selectedTake = -1;
 				Track relatedTrack = track;
 				Timecode startTime;
@@ -125,7 +125,7 @@ namespace A {
 		private void IB(object e, EventArgs m) {
 			try {
 				double num = double.Parse(this.sk.Text.Trim());
-				Track track = ((RE)this.pz.SelectedItem).track;
+				Track track = ((TrackItem)this.pz.SelectedItem).track;
 				int selectedTake = 1;
 				Track relatedTrack = track;
 				Timecode startTime;
@@ -199,7 +199,7 @@ namespace A {
 
 		private void LB(object e, EventArgs m) {
 			try {
-				Track track = ((RE)this.pz.SelectedItem).track;
+				Track track = ((TrackItem)this.pz.SelectedItem).track;
 				if (track.Events.Count < 1) {
 					return;
 				}
@@ -249,8 +249,8 @@ namespace A {
 						MessageBox.Show(this, IH.A(11677), IH.A(11827), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						return;
 					}
-					PD pd = new PD(track);
-					PD pd2 = new PD(track, selectedOnly, global::TimelineTools.PD.OD.A);
+					TrackEventItemList pd = new TrackEventItemList(track);
+					TrackEventItemList pd2 = new TrackEventItemList(track, selectedOnly, global::TimelineTools.TrackEventItemList.EventLockFilter.A);
 					if (pd2.Count == 0) {
 						MessageBox.Show(this, IH.A(11878), IH.A(11995), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						return;
@@ -290,7 +290,7 @@ namespace A {
 							// example, 4 markers give 3 slots, and the loop stops when either the
 							// slots or the events run out.
 							while (num < BF.ano.Project.Markers.Count - 1 && num < pd2.Count) {
-								HD item = pd2[num];
+								TrackEventItem item = pd2[num];
 								item.MoveFlag = true;
 								if (((KeyValuePair<string, int>)this.pl.SelectedItem).Value != -1) {
 									CurveType value = (CurveType)((KeyValuePair<string, int>)this.pl.SelectedItem).Value;
@@ -320,7 +320,7 @@ namespace A {
 								num++;
 							}
 							pd.A(pd2);
-							foreach (HD hd in pd) {
+							foreach (TrackEventItem hd in pd) {
 								hd.Start = start;
 								hd.End = start + hd.Evnt.Length;
 								start = hd.End;
@@ -333,8 +333,8 @@ namespace A {
 					BF.ano.UpdateUI();
 					return;
 				}
-				new PD(track, true, global::TimelineTools.PD.OD.A);
-				PD pd3 = new PD();
+				new TrackEventItemList(track, true, global::TimelineTools.TrackEventItemList.EventLockFilter.A);
+				TrackEventItemList pd3 = new TrackEventItemList();
 				bool flag = this.pr.Checked;
 				bool flag2 = this.ph.Checked;
 				byte[] array = new byte[0];
@@ -342,11 +342,11 @@ namespace A {
 				bool flag3 = false;
 				Timecode timecode5 = Timecode.FromMilliseconds(0.0);
 				Timecode timecode6 = Timecode.FromNanos(0L);
-				HD hd2 = null;
+				TrackEventItem hd2 = null;
 				using (IEnumerator<TrackEvent> enumerator2 = track.Events.GetEnumerator()) {
 					while (enumerator2.MoveNext()) {
 						TrackEvent trackEvent2 = enumerator2.Current;
-						HD hd3 = new HD(trackEvent2);
+						TrackEventItem hd3 = new TrackEventItem(trackEvent2);
 						array = trackEvent2.CustomData.GetBytes(BF.D);
 						bool isMarked = array != null && array[0] == 1;
 						if (aom) {
@@ -466,7 +466,7 @@ namespace A {
 					// event and then always holds the event one step later in the list, so fades
 					// can be applied to both sides of each joint.
 					for (int i = pd3.Count - 1; i >= 0; i--) {
-						HD hd4 = pd3[i];
+						TrackEventItem hd4 = pd3[i];
 						TrackEvent evnt = hd4.Evnt;
 						pd3.A(hd4, hd4.Start, hd4.Length);
 						trackEvent3 = trackEvent4;
@@ -515,7 +515,7 @@ namespace A {
 					}
 					if (flag6) {
 						pd3.D();
-						foreach (PD group in BF.anq) {
+						foreach (TrackEventItemList group in BF.anq) {
 							group.D();
 						}
 					}
@@ -592,7 +592,7 @@ namespace A {
 		}
 
 		private void OB(object e, EventArgs m) {
-			List<Q.c> list = new List<Q.c>();
+			List<Q.MarkerRegionEntry> list = new List<Q.MarkerRegionEntry>();
 			using (new UndoBlock(IH.A(12558))) {
 				try {
 					// dm stays true for the whole rebuild and is reset in finally, even when an
@@ -601,27 +601,27 @@ namespace A {
 					using (IEnumerator<Marker> enumerator = BF.ano.Project.Markers.GetEnumerator()) {
 						while (enumerator.MoveNext()) {
 							Marker marker = enumerator.Current;
-							list.Add(new Q.c {
+							list.Add(new Q.MarkerRegionEntry {
 								pos = marker.Position,
 								label = marker.Label,
-								itemtype = Q.c.L.A
+								itemtype = Q.MarkerRegionEntry.MarkerRegionKind.A
 							});
 						}
 					}
 					using (IEnumerator<Region> enumerator2 = BF.ano.Project.Regions.GetEnumerator()) {
 						while (enumerator2.MoveNext()) {
 							Region region = enumerator2.Current;
-							list.Add(new Q.c {
+							list.Add(new Q.MarkerRegionEntry {
 								pos = region.Position,
 								len = region.Length,
 								label = region.Label,
-								itemtype = Q.c.L.B
+								itemtype = Q.MarkerRegionEntry.MarkerRegionKind.B
 							});
 						}
 					}
 					// The comparison delegate is created once and cached in wv.
 					if (wv == null) {
-						wv = new Comparison<Q.c>(B);
+						wv = new Comparison<Q.MarkerRegionEntry>(B);
 					}
 					list.Sort(wv);
 					// Everything is cleared and then re-added in sorted order, so collection order
@@ -629,8 +629,8 @@ namespace A {
 					// not restored inside this method.
 					BF.ano.Project.Markers.Clear();
 					BF.ano.Project.Regions.Clear();
-					foreach (Q.c c in list) {
-						if (c.itemtype == Q.c.L.A) {
+					foreach (Q.MarkerRegionEntry c in list) {
+						if (c.itemtype == Q.MarkerRegionEntry.MarkerRegionKind.A) {
 							BF.ano.Project.Markers.Add(new Marker(c.pos, c.label));
 						} else {
 							BF.ano.Project.Regions.Add(new Region(c.pos, c.len, c.label));

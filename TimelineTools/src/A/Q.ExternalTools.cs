@@ -236,7 +236,7 @@ namespace A
 		public Track awo()
 		{
 			Track track = null;
-			RE trackItem = (RE)qx.SelectedItem;
+			TrackItem trackItem = (TrackItem)qx.SelectedItem;
 			if (trackItem == null)
 			{
 				return null;
@@ -291,7 +291,7 @@ namespace A
 			{
 				Track track = null;
 				bool flag = false;
-				RE trackItem = qx.SelectedItem as RE;
+				TrackItem trackItem = qx.SelectedItem as TrackItem;
 				if (trackItem != null)
 				{
 					track = ((trackItem.track != null) ? trackItem.track : null);
@@ -541,7 +541,7 @@ namespace A
 			try
 			{
 				Track track = null;
-				RE trackItem = (RE)qx.SelectedItem;
+				TrackItem trackItem = (TrackItem)qx.SelectedItem;
 				object obj;
 				if (!(trackItem.track != null))
 				{
@@ -746,7 +746,7 @@ namespace A
 			else if (name == IH.A(14164))
 			{
 				bool flag = true;
-				RE trackItem = (RE)qx.SelectedItem;
+				TrackItem trackItem = (TrackItem)qx.SelectedItem;
 				if (trackItem != null)
 				{
 					// A single track decides by its own kind; otherwise the all-video choice does,

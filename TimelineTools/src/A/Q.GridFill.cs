@@ -45,7 +45,7 @@ namespace A
                     while (enumerator.MoveNext())
                     {
                         Sony.Vegas.Track track = enumerator.Current;
-                        RE item = new RE(track);
+                        TrackItem item = new TrackItem(track);
                         if (track.IsVideo())
                         {
                             int added = this.md.Items.Add(item);
@@ -165,17 +165,17 @@ namespace A
                             }
                             // Without a track choice in qx there is nothing to build a table from;
                             // the finally block still restores ff.
-                            if ((RE)this.qx.SelectedItem == null)
+                            if ((TrackItem)this.qx.SelectedItem == null)
                             {
                                 return;
                             }
-                            RE selectedItem = (RE)this.qx.SelectedItem;
+                            TrackItem selectedItem = (TrackItem)this.qx.SelectedItem;
                             Sony.Vegas.Track selectedTrack = (selectedItem.track != null) ? selectedItem.track : null;
                             bool showVideoColumns = (selectedTrack != null) ? (selectedTrack.IsVideo() && this.dx[IH.A(85544)].Default) : (selectedItem.AllVideoTracks && this.dx[IH.A(85544)].Default);
                             // resetScroll comes back true when the filter result means the old
                             // scroll position should not be reused; dx is passed by ref and may be
                             // replaced.
-                            DataTable table = BF.A((RE)this.qx.SelectedItem, this.qt.Text.Trim(), this.du, this.dv, this.kc, this.ql.Text.Trim().ToLower(), ref resetScroll, this.ej, ref this.dx);
+                            DataTable table = BF.A((TrackItem)this.qx.SelectedItem, this.qt.Text.Trim(), this.du, this.dv, this.kc, this.ql.Text.Trim().ToLower(), ref resetScroll, this.ej, ref this.dx);
                             try
                             {
                                 // DataSource is cleared and scroll bars hidden before binding so

@@ -31,7 +31,7 @@ namespace A
                     MessageBox.Show(this, IH.A(10929), IH.A(11081), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
-                Track track = ((RE)this.ru.SelectedItem).track;
+                Track track = ((TrackItem)this.ru.SelectedItem).track;
                 if (!this.A(track))
                 {
                     MessageBox.Show(this, IH.A(29102), IH.A(29308), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -243,7 +243,7 @@ namespace A
             }
             else
             {
-                PD events = new PD();
+                TrackEventItemList events = new TrackEventItemList();
                 foreach (DataGridViewRow row in selectedRows)
                 {
                     // The grid holds a 1-based track number, so 1 is subtracted; the event column
@@ -251,7 +251,7 @@ namespace A
                     // here.
                     Track rowTrack = BF.ano.Project.Tracks[(int)row.Cells[IH.A(5965)].Value - 1];
                     TrackEvent rowEvent = rowTrack.Events[(int)row.Cells[IH.A(5976)].Value];
-                    events.Add(new HD(rowEvent));
+                    events.Add(new TrackEventItem(rowEvent));
                 }
                 if (events.Count != 0)
                 {
@@ -270,12 +270,12 @@ namespace A
             {
                 if (track.Events.Count != 0)
                 {
-                    PD events = new PD();
+                    TrackEventItemList events = new TrackEventItemList();
                     foreach (TrackEvent trackEvent in track.Events)
                     {
                         if (trackEvent.Selected)
                         {
-                            events.Add(new HD(trackEvent));
+                            events.Add(new TrackEventItem(trackEvent));
                         }
                     }
                     if (events.Count == 0)
@@ -357,13 +357,13 @@ namespace A
                     try
                     {
                         ApplyFXWindow editor = new ApplyFXWindow();
-                        Track track = ((RE)this.md.SelectedItem).track;
+                        Track track = ((TrackItem)this.md.SelectedItem).track;
                         editor.Add(ref this.dx);
                         editor.trackindex = track.Index;
                         editor.reclist = this.ec;
                         editor.owner = this;
                         editor.Add(ref node);
-                        editor.SelTrack = (RE)this.md.SelectedItem;
+                        editor.SelTrack = (TrackItem)this.md.SelectedItem;
                         editor.Show(this);
                     }
                     catch
@@ -418,7 +418,7 @@ namespace A
                         try
                         {
                             Track selectedTrack = null;
-                            RE trackItem = (RE)this.qx.SelectedItem;
+                            TrackItem trackItem = (TrackItem)this.qx.SelectedItem;
                             if (trackItem.track != null)
                             {
                                 selectedTrack = trackItem.track;

@@ -256,7 +256,7 @@ namespace A
         {
             if (dx[global::A.IH.A(6321)].Default)
             {
-                Track track = ((RE)qx.SelectedItem).track;
+                Track track = ((TrackItem)qx.SelectedItem).track;
 
                 // With no track on the selected item, the last-used track is the fallback; no
                 // track, or a track with no events, ends the search without selecting.
@@ -272,10 +272,10 @@ namespace A
                 }
 
 
-                PD events = new PD(track);
+                TrackEventItemList events = new TrackEventItemList(track);
                 int index = -1;
 
-                foreach (HD evnt in events)
+                foreach (TrackEventItem evnt in events)
                 {
                     if (evnt.Evnt.Start <= tc)
                     {
@@ -650,7 +650,7 @@ namespace A
                 int other1 = qm.Items.Add(new VE(global::A.VE.TE.M));
                 int other2 = qm.Items.Add(new VE(global::A.VE.TE.O));
 
-                RE sel_track = (RE)qx.SelectedItem;
+                TrackItem sel_track = (TrackItem)qx.SelectedItem;
                 if (sel_track != null)
                 {
                     if (sel_track.AllVideoTracks || (sel_track.track != null && sel_track.track.IsVideo()))

@@ -207,7 +207,7 @@ namespace A {
         private void QI(object sender, EventArgs args) {
             try {
                 // A null or non-`RE` selection throws here and is swallowed by the `catch`.
-                Track cTrack = ((RE)qx.SelectedItem).track;
+                Track cTrack = ((TrackItem)qx.SelectedItem).track;
                 Dictionary<string,string> newGroupData = new Dictionary<string,string>();
                 BF.A(cTrack, ref newGroupData);
                 I editWindow = new I();

@@ -450,14 +450,14 @@ namespace A
 				try
 				{
 					ApplyFXWindow m = new ApplyFXWindow();
-					Track track = ((RE)md.SelectedItem).track;
+					Track track = ((TrackItem)md.SelectedItem).track;
 					m.Add(ref dx);
 					m.ignore = true;
 					m.trackindex = track.Index;
 					m.reclist = ec;
 					m.owner = this;
 					m.Add(ref e);
-					m.SelTrack = (RE)md.SelectedItem;
+					m.SelTrack = (TrackItem)md.SelectedItem;
 					m.Show(this);
 				}
 				catch

@@ -1009,10 +1009,10 @@ namespace A
                 {
                     foreach (Sony.Vegas.Track trk in BF.ano.Project.Tracks)
                     {
-                        int num2 = pz.Items.Add(new RE(trk));
+                        int num2 = pz.Items.Add(new TrackItem(trk));
                         if (trk.IsAudio())
                         {
-                            int num3 = ue.Items.Add(new RE(trk));
+                            int num3 = ue.Items.Add(new TrackItem(trk));
                         }
                     }
                     pz.DisplayMember = IH.A(1);
@@ -1049,7 +1049,7 @@ namespace A
                     {
                         if (trk.IsAudio())
                         {
-                            int num2 = ue.Items.Add(new RE(trk));
+                            int num2 = ue.Items.Add(new TrackItem(trk));
                         }
                     }
                     ue.DisplayMember = IH.A(1);
@@ -1106,20 +1106,20 @@ namespace A
                 {
                     foreach (Sony.Vegas.Track track2 in BF.ano.Project.Tracks)
                     {
-                        int num4 = qx.Items.Add(new RE(track2));
+                        int num4 = qx.Items.Add(new TrackItem(track2));
                     }
                     // The "all video" entry is added only when there are at least two video
                     // tracks. The "all audio" entry follows the same rule. Both come after the
                     // real tracks, so track indexes still match list positions.
                     if (num3 > 1)
                     {
-                        RE re = new RE();
+                        TrackItem re = new TrackItem();
                         re.AllVideoTracks = true;
                         int num5 = qx.Items.Add(re) ;
                     }
                     if (num2 > 1)
                     {
-                        RE re2 = new RE();
+                        TrackItem re2 = new TrackItem();
                         re2.AllAudioTracks = true;
                         int num6 = qx.Items.Add(re2);
                     }
@@ -1177,7 +1177,7 @@ namespace A
                 {
                     foreach (Sony.Vegas.Track track in BF.ano.Project.Tracks)
                     {
-                        int num2 = ob.Items.Add(new RE(track));
+                        int num2 = ob.Items.Add(new TrackItem(track));
                     }
                     foreach (Sony.Vegas.BusTrack track2 in BF.ano.Project.BusTracks)
                     {
@@ -1230,9 +1230,9 @@ namespace A
                         // to the first entry. Only oi keeps its previous selection.
                         if (track.MediaType == MediaType.Video)
                         {
-                            int num2 = this.oi.Items.Add(new RE(track));
+                            int num2 = this.oi.Items.Add(new TrackItem(track));
                         }
-                        int num3 = this.ru.Items.Add(new RE(track));
+                        int num3 = this.ru.Items.Add(new TrackItem(track));
                     }
                     this.ru.DisplayMember = IH.A(1);
                     this.oi.DisplayMember = IH.A(1);

@@ -31,7 +31,7 @@ namespace A
 							while (enumerator.MoveNext())
 							{
 								int index = (int)enumerator.Current;
-								global::Sony.Vegas.Track track = ((RE)this.oi.Items[index]).track;
+								global::Sony.Vegas.Track track = ((TrackItem)this.oi.Items[index]).track;
 								using (IEnumerator<TrackEvent> enumerator2 = track.Events.GetEnumerator())
 								{
 									while (enumerator2.MoveNext())
@@ -699,18 +699,18 @@ namespace A
 			this.mv.Enabled = enable;
 			this.qf.Enabled = enable;
 		}
-		private sealed class c
+		private sealed class MarkerRegionEntry
 		{
-			public enum L
+			public enum MarkerRegionKind
 			{
 				A,
 				B
 			}
-			private Q.c.L A;
+			private Q.MarkerRegionEntry.MarkerRegionKind A;
 			private Timecode xb;
 			private Timecode B;
 			private string xc;
-			public Q.c.L itemtype
+			public Q.MarkerRegionEntry.MarkerRegionKind itemtype
 			{
 				get
 				{
@@ -758,7 +758,7 @@ namespace A
 		/// <summary>
 		/// Orders by position, earliest first.
 		/// </summary>
-		private static int B(Q.c a, Q.c b)
+		private static int B(Q.MarkerRegionEntry a, Q.MarkerRegionEntry b)
 		{
 			return a.pos.CompareTo(b.pos);
 		}

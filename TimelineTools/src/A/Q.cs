@@ -208,7 +208,7 @@ namespace A
         /// </summary>
         public VegasEventMonitor ef;
 
-        public PD eg = new PD();
+        public TrackEventItemList eg = new TrackEventItemList();
 
         /// <summary>
         ///  UtilityStuff

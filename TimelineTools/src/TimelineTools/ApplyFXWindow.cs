@@ -42,7 +42,7 @@ namespace TimelineTools
       private PlugInNode plugInFind;
       private FormMgr win_pos;
       private Control ownerControl;
-      private RE selTrack;
+      private TrackItem selTrack;
 
       public ApplyFXWindow()
       {
@@ -55,7 +55,7 @@ namespace TimelineTools
         set { ownerControl = value; }
       }
 
-      public RE SelTrack
+      public TrackItem SelTrack
       { get { return selTrack; }
         set { selTrack = value; }
       }
@@ -499,13 +499,13 @@ namespace TimelineTools
       private void LoadTracks()
       {
          this.cbTrack.Items.Clear();
-         RE AllTargetTrack = null;
+         TrackItem AllTargetTrack = null;
 
          try
          {
             foreach (Sony.Vegas.Track sonytrk in BF.ano.Project.Tracks)
             {
-               RE tmptrk = new RE(sonytrk);
+               TrackItem tmptrk = new TrackItem(sonytrk);
 
                if (sonytrk.IsVideo())
                {
@@ -560,7 +560,7 @@ namespace TimelineTools
       private void btnOk_Click(object sender, System.EventArgs e)
       {
          // The track chosen in the list is the one acted on; it starts at the caller's track.
-         this.SelTrack = (RE)this.cbTrack.SelectedItem;
+         this.SelTrack = (TrackItem)this.cbTrack.SelectedItem;
          if (this.ignore)
          {
             if (!this.ApplyTransitionChange(this.SelTrack.track, this.mfi, !this.chkFXIgnoreSel.Checked))
@@ -582,7 +582,7 @@ namespace TimelineTools
       /// </summary>
       private void btnApply_Click(object sender, System.EventArgs e)
       {
-         this.SelTrack = (RE)this.cbTrack.SelectedItem;
+         this.SelTrack = (TrackItem)this.cbTrack.SelectedItem;
          if (this.ignore)
          {
             bool re_b = this.ApplyTransitionChange(this.SelTrack.track, this.mfi, !this.chkFXIgnoreSel.Checked);

@@ -288,7 +288,7 @@ namespace TimelineTools
 					int event_index = int.Parse(row.Cells[IH.A(5976)].Value.ToString().Trim());
 					MD trackData = row.Cells[IH.A(5987)].Value as MD;
 
-					bool event_media_is_generated = track.Events[event_index].ActiveTake.Media.KeyString.Contains(TS.ReservedMedia);
+					bool event_media_is_generated = track.Events[event_index].ActiveTake.Media.KeyString.Contains(TimelineExportNames.ReservedMedia);
 					// Generated media, detected by the reserved key in the active take's media key
 					// string, is skipped unless the user asks to include it.
 					if (this.chkIncludeGenMedia.Checked || !event_media_is_generated) {
@@ -302,9 +302,9 @@ namespace TimelineTools
 
 							// These two column names are not looked up in the grid cells; their
 							// values come from the row's MD object instead.
-							if (header.Equals(TS.HelpColName.Marker_List.ToString(), StringComparison.CurrentCultureIgnoreCase)) {
+							if (header.Equals(TimelineExportNames.HelpColName.Marker_List.ToString(), StringComparison.CurrentCultureIgnoreCase)) {
 								val = trackData.DescriptionList();
-							} else if (header.Equals(TS.HelpColName.Collapsed_Marker_List.ToString(), StringComparison.CurrentCultureIgnoreCase)) {
+							} else if (header.Equals(TimelineExportNames.HelpColName.Collapsed_Marker_List.ToString(), StringComparison.CurrentCultureIgnoreCase)) {
 								val = trackData.take.MediaPath;
 							} else {
 								val = row.Cells[header].Value.ToString().Trim();
@@ -481,7 +481,7 @@ namespace TimelineTools
 					int TrackIndex = (int)row.Cells[IH.A(5965)].Value - 1;
 					Track track = BF.ano.Project.Tracks[TrackIndex];
 					int event_index = int.Parse(row.Cells[IH.A(5976)].Value.ToString());
-					bool eventIsGenerated = track.Events[event_index].ActiveTake.Media.KeyString.Contains(TS.ReservedMedia);
+					bool eventIsGenerated = track.Events[event_index].ActiveTake.Media.KeyString.Contains(TimelineExportNames.ReservedMedia);
 					if (!eventIsGenerated) {
 						foreach (Take take in track.Events[event_index].Takes) {
 							string shortName = Path.GetFileName(take.Media.FilePath);
@@ -514,7 +514,7 @@ namespace TimelineTools
 				// (2) write the export commands and the tag entries
 
 				if (this.XmlWrapper != null) {		// get the Batch Configuration tier
-					IXmlItem exportBranch = this.XmlWrapper.FindChild(TS.CmdProfile.Timeline_Export.ToString(), true);
+					IXmlItem exportBranch = this.XmlWrapper.FindChild(TimelineExportNames.CmdProfile.Timeline_Export.ToString(), true);
 
 					if (exportBranch != null) {
 						// Earlier export entries are removed so the profile holds only the entries
@@ -526,7 +526,7 @@ namespace TimelineTools
 							Track track = BF.ano.Project.Tracks[TrackIndex];
 							int event_index = int.Parse(row.Cells[IH.A(5976)].Value.ToString());
 				
-							bool eventIsGenerated = track.Events[event_index].ActiveTake.Media.KeyString.Contains(TS.ReservedMedia);
+							bool eventIsGenerated = track.Events[event_index].ActiveTake.Media.KeyString.Contains(TimelineExportNames.ReservedMedia);
 
 							if (eventIsGenerated == false) {
 								foreach (Take take in track.Events[event_index].Takes) {
@@ -542,14 +542,14 @@ namespace TimelineTools
 											StoredMediaTags tagFields = myMedia.CustomData.GetObject(BF.anm) as StoredMediaTags;
 
 											if (tagFields != null) {
-												IXmlItem tagParser = exportBranch.QB(TS.CmdProfile.Collapsed_Tag.ToString());
+												IXmlItem tagParser = exportBranch.QB(TimelineExportNames.CmdProfile.Collapsed_Tag.ToString());
 
 												if (tagParser != null) {
 													// The tag entry records where the exported copy will
 													// be, that is the output folder plus the source file
 													// name, not the current source path.
-													tagParser.SetAttributeValue(TS.XmlAttribByte.Media_Location.ToString(), exportLocation + "\\" + Path.GetFileName(take.Media.FilePath));
-													tagParser.SetAttributeValue(TS.XmlAttribByte.Media_Tags.ToString(), tagFields.CommaSepString);	// the Markers / tags for the Collapsed Marker
+													tagParser.SetAttributeValue(TimelineExportNames.XmlAttribByte.Media_Location.ToString(), exportLocation + "\\" + Path.GetFileName(take.Media.FilePath));
+													tagParser.SetAttributeValue(TimelineExportNames.XmlAttribByte.Media_Tags.ToString(), tagFields.CommaSepString);	// the Markers / tags for the Collapsed Marker
 												}
 											}
 										}
@@ -569,7 +569,7 @@ namespace TimelineTools
 
 						// The profile is saved beside the batch script, with the same base name
 						// and the timeline export extension.
-						string exportTextFile = Path.GetDirectoryName(BatchPath) + "\\" + Path.GetFileNameWithoutExtension(BatchPath) + TS.TimelineExportExtension;
+						string exportTextFile = Path.GetDirectoryName(BatchPath) + "\\" + Path.GetFileNameWithoutExtension(BatchPath) + TimelineExportNames.TimelineExportExtension;
 						this.XmlWrapper.N(exportTextFile);
 					}
 				}

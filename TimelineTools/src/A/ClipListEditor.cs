@@ -12,7 +12,7 @@ using TimelineTools;
 
 namespace A
 {
-    public sealed class SG : System.Windows.Forms.Form
+    public sealed class ClipListEditor : System.Windows.Forms.Form
     {
         #region Declarations
 
@@ -24,15 +24,15 @@ namespace A
 
         public Sony.Vegas.Track arv = null;
 
-        public PD arw = new PD();
+        public TrackEventItemList arw = new TrackEventItemList();
 
-        public PD arx = null;
+        public TrackEventItemList arx = null;
 
         private System.Data.DataTable eventTable = null;
 
         public Sony.Vegas.Timecode ary;
 
-        private HD.GD sortField;
+        private TrackEventItem.EventSortColumn sortField;
 
         private System.Windows.Forms.SortOrder sortOrder = System.Windows.Forms.SortOrder.None;
 
@@ -67,7 +67,7 @@ namespace A
         /// <summary>
         /// Initialises a new instance of the <strong>SG</strong> class.
         /// </summary>
-        public SG()
+        public ClipListEditor()
         {
             InitializeComponent();
             return;
@@ -76,7 +76,7 @@ namespace A
         /// <summary>
         /// Initialises a new instance of the <strong>SG</strong> class.
         /// </summary>
-        public SG(PD selectedList, Sony.Vegas.Track timelineTrack)
+        public ClipListEditor(TrackEventItemList selectedList, Sony.Vegas.Track timelineTrack)
         {
             InitializeComponent();
             arx = selectedList;
@@ -212,8 +212,8 @@ namespace A
         {
             // Cancel resets the shared static sort state on HD instead of leaving the per-dialog
             // fields in place.
-            HD.ajx = HD.GD.A;
-            HD.ajy = System.Windows.Forms.SortOrder.None;
+            TrackEventItem.ajx = TrackEventItem.EventSortColumn.A;
+            TrackEventItem.ajy = System.Windows.Forms.SortOrder.None;
             base.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             base.Hide();
             return;
@@ -239,7 +239,7 @@ namespace A
                 // One entry that fails to convert is skipped by the inner catch and the remaining
                 // entries are still listed. The outer catch returns whatever rows were added
                 // before a failure.
-                foreach (HD current in arw)
+                foreach (TrackEventItem current in arw)
                 {
                     try
                     {
@@ -420,16 +420,16 @@ namespace A
             switch (e.ColumnIndex)
             {
                 case 0:
-                    sortField = HD.GD.B;
+                    sortField = TrackEventItem.EventSortColumn.B;
                     break;
                 case 1:
-                    sortField = HD.GD.C;
+                    sortField = TrackEventItem.EventSortColumn.C;
                     break;
                 case 3:
-                    sortField = HD.GD.E;
+                    sortField = TrackEventItem.EventSortColumn.E;
                     break;
                 case 4:
-                    sortField = HD.GD.D;
+                    sortField = TrackEventItem.EventSortColumn.D;
                     break;
             }
             // The grid may not have re-sorted yet when this handler runs. EventGrid_Sorted sets

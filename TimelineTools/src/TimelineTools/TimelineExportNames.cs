@@ -5,7 +5,7 @@ namespace TimelineTools
    /// <summary>
    /// Names the export dialog (S) uses for columns, profile entries and generated media.
    /// </summary>
-   public static class TS
+   public static class TimelineExportNames
    {
       /// <summary>
       /// Export columns whose values come from the row's take rather than from a grid cell.

@@ -9,9 +9,9 @@ namespace TimelineTools
     /// <summary>
     /// A list of per-track event lists, with at most one entry meant for each track.
     /// </summary>
-    public sealed class ND : List<PD>
+    public sealed class TrackEventItemListSet : List<TrackEventItemList>
     {
-        public ND ( )
+        public TrackEventItemListSet ( )
         {
         }
 
@@ -20,10 +20,10 @@ namespace TimelineTools
         /// no longer be read are dropped, but only when no match was found, because a match returns
         /// before the cleanup.
         /// </summary>
-        public bool A ( PD list )
+        public bool A ( TrackEventItemList list )
         {
-            ND broken = new ND ();
-            foreach ( PD item in this )
+            TrackEventItemListSet broken = new TrackEventItemListSet ();
+            foreach ( TrackEventItemList item in this )
             {
                 try
                 {
@@ -45,7 +45,7 @@ namespace TimelineTools
             }
             if ( broken.Count > 0 )
             {
-                foreach ( PD item in broken )
+                foreach ( TrackEventItemList item in broken )
                 {
                     base.Remove ( item );
                 }

@@ -11,32 +11,32 @@ namespace TimelineTools
     /// <summary>
     /// The events of one track, in an order that move and sort operations change.
     /// </summary>
-    public sealed class PD : List<HD>
+    public sealed class TrackEventItemList : List<TrackEventItem>
     {
-        public enum OD
+        public enum EventLockFilter
         {
             A,
             B,
             C,
         }
 
-        private static Comparison<HD> comparison;
+        private static Comparison<TrackEventItem> comparison;
         
-        public PD ( )
+        public TrackEventItemList ( )
         {
         }
         
-        public PD ( PD source )
+        public TrackEventItemList ( TrackEventItemList source )
         {
             this.axk ( source );
         }
         
-        public PD ( Track sourceTrack )
+        public TrackEventItemList ( Track sourceTrack )
         {
             this.track = sourceTrack;
             foreach ( TrackEvent trackEvent in sourceTrack.Events )
             {
-                HD item = new HD ( trackEvent );
+                TrackEventItem item = new TrackEventItem ( trackEvent );
                 this.Add ( item );
             }
         }
@@ -45,17 +45,17 @@ namespace TimelineTools
         /// Filter A keeps all events, B keeps only unlocked ones, and C keeps only locked ones.
         /// When selectedOnly is set, an event must also be selected.
         /// </summary>
-        public PD ( Track sourceTrack, bool selectedOnly, OD filter = OD.A )
+        public TrackEventItemList ( Track sourceTrack, bool selectedOnly, EventLockFilter filter = EventLockFilter.A )
         {
             this.track = sourceTrack;
             foreach ( TrackEvent trackEvent in sourceTrack.Events )
             {
                 bool include;
-                if ( filter!=OD.A)
+                if ( filter!=EventLockFilter.A)
                 {
-                    if ( filter!=OD.C || trackEvent.Locked!=true)
+                    if ( filter!=EventLockFilter.C || trackEvent.Locked!=true)
                     {
-                        if ( filter==OD.B)
+                        if ( filter==EventLockFilter.B)
                         {
                             include = trackEvent.Locked == false;
                         }
@@ -77,7 +77,7 @@ namespace TimelineTools
                 {
                     if ( include )
                     {
-                    HD item = new HD ( trackEvent );
+                    TrackEventItem item = new TrackEventItem ( trackEvent );
                     this.Add ( item );
                     }
                 }
@@ -100,30 +100,30 @@ namespace TimelineTools
 
         public void A ( )
         {
-            HD.ajx = HD.GD.A;
-            HD.ajy = SortOrder.None;
+            TrackEventItem.ajx = TrackEventItem.EventSortColumn.A;
+            TrackEventItem.ajy = SortOrder.None;
         }
         
         /// <summary>
         /// Sets the shared sort column and direction and then sorts. List.Sort is not stable, so
         /// items that compare equal may change order.
         /// </summary>
-        public void A ( HD.GD column, SortOrder order )
+        public void A ( TrackEventItem.EventSortColumn column, SortOrder order )
         {
-            HD.ajx = column;
-            HD.ajy = order;
-            if ( PD.comparison == null)
+            TrackEventItem.ajx = column;
+            TrackEventItem.ajy = order;
+            if ( TrackEventItemList.comparison == null)
             {
-                PD.comparison = new Comparison<HD> ( PD.CompareItems );
+                TrackEventItemList.comparison = new Comparison<TrackEventItem> ( TrackEventItemList.CompareItems );
             }
-            base.Sort ( PD.comparison );
+            base.Sort ( TrackEventItemList.comparison );
         }
         
         /// <summary>
         /// Removes the entries that are flagged as moved in the other list, at most one per entry.
         /// It stops early once this list is empty.
         /// </summary>
-        public void A ( PD other )
+        public void A ( TrackEventItemList other )
         {
             for ( int i = 0; i < other.Count; i++ )
             {
@@ -145,11 +145,11 @@ namespace TimelineTools
             }
         }
 
-        public void B ( PD other )
+        public void B ( TrackEventItemList other )
         {
-            foreach ( HD removed in other )
+            foreach ( TrackEventItem removed in other )
             {
-                foreach ( HD item in this )
+                foreach ( TrackEventItem item in this )
                 {
                     if ( removed.Evnt.Equals ( item.Evnt ) )
                     {
@@ -166,12 +166,12 @@ namespace TimelineTools
         /// </summary>
         public void B ( )
         {
-            PD invalid = new PD ();
+            TrackEventItemList invalid = new TrackEventItemList ();
             if ( BF.ano.Project.Tracks.Count == 0 )
             {
                 return;
             }
-            foreach ( HD item in this )
+            foreach ( TrackEventItem item in this )
             {
                 try
                 {
@@ -184,17 +184,17 @@ namespace TimelineTools
             }
             if ( invalid.Count > 0 )
             {
-                foreach ( HD item in invalid )
+                foreach ( TrackEventItem item in invalid )
                 {
                     base.Remove ( item );
                 }
             }
         }
 
-        public bool axk ( PD source )
+        public bool axk ( TrackEventItemList source )
         {
             bool result = false;
-            foreach ( HD item in source )
+            foreach ( TrackEventItem item in source )
             {
                 this.Add ( item );
             }
@@ -207,7 +207,7 @@ namespace TimelineTools
         /// </summary>
         public bool A ( TrackEvent trackEvent )
         {
-            foreach ( HD item in this )
+            foreach ( TrackEventItem item in this )
             {
                 int index = item.Evnt.Index;
                 if ( index.Equals ( trackEvent.Index ) )
@@ -220,7 +220,7 @@ namespace TimelineTools
         
         public bool B ( TrackEvent trackEvent )
         {
-            foreach ( HD item in this )
+            foreach ( TrackEventItem item in this )
             {
                 if ( item.Evnt.Equals ( trackEvent ) )
                 {
@@ -234,11 +234,11 @@ namespace TimelineTools
         /// Moves the item to the index the given event has on its track, if that event is in this
         /// list.
         /// </summary>
-        public void A ( HD item, TrackEvent trackEvent )
+        public void A ( TrackEventItem item, TrackEvent trackEvent )
         {
             for ( int i = 0; i < this.Count; i++ )
             {
-                HD current = base[i];
+                TrackEventItem current = base[i];
                 if ( current.Evnt.Equals ( trackEvent ) )
                 {
                     this.A ( item, trackEvent.Index );
@@ -252,7 +252,7 @@ namespace TimelineTools
         /// </summary>
         public void C ( )
         {
-            foreach ( HD item in this )
+            foreach ( TrackEventItem item in this )
             {
                 item.EventPoints.A ( item.Evnt.Track, item.Evnt );
                 item.EventPoints.A ( );
@@ -261,7 +261,7 @@ namespace TimelineTools
         
         public void D ( )
         {
-            foreach ( HD item in this )
+            foreach ( TrackEventItem item in this )
             {
                 item.EventPoints.B ( );
             }
@@ -273,13 +273,13 @@ namespace TimelineTools
         /// </summary>
         public void E ( )
         {
-            foreach ( HD item in this )
+            foreach ( TrackEventItem item in this )
             {
                 this.A ( item, item.Start, item.End - item.Start );
             }
         }
         
-        public void A ( HD item, Timecode start, Timecode length )
+        public void A ( TrackEventItem item, Timecode start, Timecode length )
         {
             bool trackGroupTracks = RF.Opts[IH.A(100878)].Default;
             if ( item.Evnt.IsGrouped )
@@ -290,7 +290,7 @@ namespace TimelineTools
                     {
                         if ( trackGroupTracks )
                         {
-                            PD groupTrack = new PD ( member.Track );
+                            TrackEventItemList groupTrack = new TrackEventItemList ( member.Track );
                             if ( BF.anq.A ( groupTrack ) == false )
                             {
                                 BF.anq.Add ( groupTrack );
@@ -313,12 +313,12 @@ namespace TimelineTools
         /// Moves an event to a new position in this list. Nothing happens when the event is not in
         /// the list, the target is out of range, or the event is already there.
         /// </summary>
-        public void A ( HD item, int target )
+        public void A ( TrackEventItem item, int target )
         {
             TrackEvent trackEvent = item.Evnt;
             for ( int i = 0; i < this.Count; i++ )
             {
-                HD current = this[i];
+                TrackEventItem current = this[i];
                 if ( current.Evnt.Equals ( trackEvent ) )
                 {
                     int source = i;
@@ -350,7 +350,7 @@ namespace TimelineTools
         /// the events in between later while keeping their gaps. New starts go into the items first
         /// and are written to the events at the end.
         /// </summary>
-        private void MoveBackward ( HD item, int target )
+        private void MoveBackward ( TrackEventItem item, int target )
         {
             TrackEvent trackEvent = item.Evnt;
             bool trackGroupTracks = RF.Opts[IH.A(100878)].Default;
@@ -360,7 +360,7 @@ namespace TimelineTools
             }
             for ( int source = 0; source < this.Count; source++ )
             {
-                HD moved = this[source];
+                TrackEventItem moved = this[source];
                 if ( moved.Evnt.Equals ( trackEvent ) )
                 {
                     try
@@ -389,7 +389,7 @@ namespace TimelineTools
                                     {
                                         if ( trackGroupTracks )
                                         {
-                                            PD groupTrack = new PD ( member.Track );
+                                            TrackEventItemList groupTrack = new TrackEventItemList ( member.Track );
                                             if ( BF.anq.A ( groupTrack ) == false )
                                             {
                                                 BF.anq.Add ( groupTrack );
@@ -422,7 +422,7 @@ namespace TimelineTools
                                     {
                                         if ( trackGroupTracks )
                                         {
-                                            PD groupTrack = new PD ( member.Track );
+                                            TrackEventItemList groupTrack = new TrackEventItemList ( member.Track );
                                             if ( BF.anq.A ( groupTrack ) == false )
                                             {
                                                 BF.anq.Add ( groupTrack );
@@ -466,7 +466,7 @@ namespace TimelineTools
         /// Mirror of MoveBackward for a later index. The moved event ends where the target used to
         /// end, and the events in between are pulled earlier.
         /// </summary>
-        private void MoveForward ( HD item, int target )
+        private void MoveForward ( TrackEventItem item, int target )
         {
             TrackEvent trackEvent = item.Evnt;
             bool trackGroupTracks = RF.Opts[IH.A(100878)].Default;
@@ -478,7 +478,7 @@ namespace TimelineTools
             // position to move to.
             for ( int source = 0; source < this.Count - 1; source++ )
             {
-                HD moved = this[source];
+                TrackEventItem moved = this[source];
                 if ( moved.Evnt.Equals ( trackEvent ) )
                 {
                     try
@@ -501,7 +501,7 @@ namespace TimelineTools
                                     {
                                         if ( trackGroupTracks )
                                         {
-                                            PD groupTrack = new PD ( member.Track );
+                                            TrackEventItemList groupTrack = new TrackEventItemList ( member.Track );
                                             if ( BF.anq.A ( groupTrack ) == false )
                                             {
                                                 BF.anq.Add ( groupTrack );
@@ -532,7 +532,7 @@ namespace TimelineTools
                                     {
                                         if ( trackGroupTracks )
                                         {
-                                            PD groupTrack = new PD ( member.Track );
+                                            TrackEventItemList groupTrack = new TrackEventItemList ( member.Track );
                                             if ( BF.anq.A ( groupTrack ) == false )
                                             {
                                                 BF.anq.Add ( groupTrack );
@@ -572,7 +572,7 @@ namespace TimelineTools
             }
         }
         
-        private static int CompareItems ( HD first, HD second )
+        private static int CompareItems ( TrackEventItem first, TrackEventItem second )
         {
             return first.A ( second );
         }

@@ -6,7 +6,7 @@ namespace A
     /// <summary>
     /// Represents a global value that can be used instead of a track or event, to execute action for all video or audio tracks
     /// </summary>
-    public class RE
+    public class TrackItem
     {
         #region Fields (3)
 
@@ -18,8 +18,8 @@ namespace A
 
         #region Constructors (2)
 
-        public RE() { AllVideoTracks = false; AllAudioTracks = false; track = null; }
-        public RE(Track tr) { AllVideoTracks = false; AllAudioTracks = false; track = tr; }
+        public TrackItem() { AllVideoTracks = false; AllAudioTracks = false; track = null; }
+        public TrackItem(Track tr) { AllVideoTracks = false; AllAudioTracks = false; track = tr; }
 
         #endregion Constructors
 

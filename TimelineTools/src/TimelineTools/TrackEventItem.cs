@@ -12,9 +12,9 @@ namespace TimelineTools
     /// Wraps one track event together with a working copy of its start, length and end, so new
     /// positions can be computed before any of them is written back to the timeline.
     /// </summary>
-    public sealed class HD
+    public sealed class TrackEventItem
     {
-        public enum GD
+        public enum EventSortColumn
         {
             A,
             B,
@@ -29,7 +29,7 @@ namespace TimelineTools
         /// The sort column and direction are static, so every list shares one setting, and the last
         /// sort call decides how later comparisons behave.
         /// </summary>
-        public static GD ajx = GD.A;
+        public static EventSortColumn ajx = EventSortColumn.A;
         public static SortOrder ajy = SortOrder.None;
         /// <summary>
         /// -1 appears to mean no value has been set yet.
@@ -40,7 +40,7 @@ namespace TimelineTools
         /// Start, length and end are copied from the event once, here, and are not refreshed when
         /// the event itself changes later.
         /// </summary>
-        public HD(TrackEvent trackEvent)
+        public TrackEventItem(TrackEvent trackEvent)
         {
             this.EventPoints = new EnvelopePointItemList();
             this.Evnt = trackEvent;
@@ -169,33 +169,33 @@ namespace TimelineTools
         /// or positive value as CompareTo does. When no column or no direction is set it returns 0,
         /// so every pair counts as equal.
         /// </summary>
-        public int A ( HD other )
+        public int A ( TrackEventItem other )
         {
             int result = 0;
             try
             {
                 // A descending sort turns the result round after the comparison below.
-                if ( ajx == GD.A || ajy == SortOrder.None )
+                if ( ajx == EventSortColumn.A || ajy == SortOrder.None )
                 {
                     return result;
                 }
                 switch ( ajx )
                 {
-                    case GD.B:
+                    case EventSortColumn.B:
                     {
                         int displayIndex = this.Evnt.Track.DisplayIndex;
                         result = displayIndex.CompareTo ( other.Evnt.Track.DisplayIndex );
                     } 
                     break;
 
-                    case GD.C:
+                    case EventSortColumn.C:
                     {
                         int index = this.Evnt.Index;
                         result = index.CompareTo ( other.Evnt.Index );
                     } 
                     break;
 
-                    case GD.D:
+                    case EventSortColumn.D:
                     {
                         // Compares by file name without folder or extension, so the same clip name
                         // in two folders counts as equal.
@@ -203,20 +203,20 @@ namespace TimelineTools
                     } 
                     break;
 
-                    case GD.E:
+                    case EventSortColumn.E:
                     {
                     // Timecode is compared through the object overload of CompareTo.
                     result = this.Evnt.Start.CompareTo ( other.Evnt.Start );
                     } 
                     break;
 
-                    case GD.F:
+                    case EventSortColumn.F:
                     {
                     result = this.Evnt.Length.CompareTo ( other.Evnt.Length );
                     } 
                     break;
 
-                    case GD.G:
+                    case EventSortColumn.G:
                     {
                     result = this.Evnt.End.CompareTo ( other.Evnt.End );
                     } 
