@@ -201,7 +201,7 @@ namespace TimelineTools.Tests
             using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1)))
             {
                 TrackEvent ev = panel.Vegas.Project.Tracks[0].Events[0];
-                A.WB.ail = true;
+                A.MediaTagList.ail = true;
                 panel.SelectRows(0);
                 TestHost.Call(panel.Q, "MF", null, EventArgs.Empty);
                 var xg = TestHost.Get<A.XG>(panel.Q, "ek");
@@ -231,7 +231,7 @@ namespace TimelineTools.Tests
             using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1)))
             {
                 var events = panel.Vegas.Project.Tracks[0].Events;
-                A.WB.ail = false;
+                A.MediaTagList.ail = false;
                 panel.SelectRows(0);
                 TestHost.Call(panel.Q, "MF", null, EventArgs.Empty);
                 var xg = TestHost.Get<A.XG>(panel.Q, "ek");
@@ -241,7 +241,7 @@ namespace TimelineTools.Tests
                 panel.SelectRows(1, 2);
                 TestHost.Get<ToolStripMenuItem>(xg, "pasteMenuItem").PerformClick();
                 xg.Close();
-                var tags = TestHost.Get<A.WB>(panel.Q, "ej");
+                var tags = TestHost.Get<A.MediaTagList>(panel.Q, "ej");
                 Assert.All(events, ev => Assert.Equal(new[] { "red" }, tags.A(ev, ev.ActiveTake, false).Tags));
             }
         }

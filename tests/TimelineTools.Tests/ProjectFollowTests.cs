@@ -112,7 +112,7 @@ namespace TimelineTools.Tests
             TestHost.Call(q, "MF", null, EventArgs.Empty);
             Form tags = q.ek;
             Assert.True(tags.Visible);
-            q.gt.A = new MD(second, ev);
+            q.gt.A = new EventTakePair(second, ev);
             Assert.Equal("other.avi", ev.ActiveTake.Name);
             vegas.CloseProject();
             Assert.False(TestHost.Get<Timer>(q, "ki").Enabled);

@@ -39,7 +39,7 @@ namespace A
         public static string aoa = "";
         public static string aob = "";
         public static bool E = false;
-        public static ZC aoc = new ZC();
+        public static TakeNameSnapshot aoc = new TakeNameSnapshot();
         public static bool F = false;
         public static int aod = -1;
         public static int aoe = 0;
@@ -1260,18 +1260,18 @@ namespace A
         /// removed, it equals a fixed value. Otherwise it returns AF.C when its trimmed inner text
         /// matches a stored tag (case-insensitive), and AF.B when it matches none.
         /// </summary>
-        public static AF A(string tagFilter, StoredMediaTags storedTags)
+        public static TagFilterKind A(string tagFilter, StoredMediaTags storedTags)
         {
-            AF af = AF.A;
+            TagFilterKind af = TagFilterKind.A;
             if (tagFilter.Contains(IH.A(13706)))
             {
                 if (tagFilter.Contains(IH.A(13709)))
                 {
-                    af = AF.B;
+                    af = TagFilterKind.B;
                     tagFilter = tagFilter.Replace(IH.A(10258), "");
                     if (tagFilter.Equals(IH.A(138479)))
                     {
-                        return AF.D;
+                        return TagFilterKind.D;
                     }
                     // Both marker strings are removed only after the AF.D check. That check
                     // compares against the text that still contains them.
@@ -1282,7 +1282,7 @@ namespace A
                     {
                         if (B(tag.Trim(), tagFilter, true))
                         {
-                            af = AF.C;
+                            af = TagFilterKind.C;
                             break;
                         }
                     }
@@ -1349,10 +1349,10 @@ namespace A
             return text.ToLower().Contains(pattern.ToLower());
         }
 
-        public static DataTable A(TrackItem source, string searchText, XC searchMode, VE.TE filter, ToolStripStatusLabel statusLabel, string filterText, ref bool filteredOut, WB tagStore, ref RF columns)
+        public static DataTable A(TrackItem source, string searchText, XC searchMode, VE.TE filter, ToolStripStatusLabel statusLabel, string filterText, ref bool filteredOut, MediaTagList tagStore, ref RF columns)
         {
-            SD sd = new SD();
-            List<RD> duplicates = new List<RD>();
+            DuplicateTakeLookup sd = new DuplicateTakeLookup();
+            List<DuplicateTakeEntry> duplicates = new List<DuplicateTakeEntry>();
             DataTable table = null;
             Sony.Vegas.Track track = (source == null) ? null : source.track;
             MediaTag mediaTag = null;
@@ -1418,7 +1418,7 @@ namespace A
                     table = new DataTable(IH.A(138524));
                     table.Columns.Add(IH.A(5965), typeof(int));
                     table.Columns.Add(IH.A(5976), typeof(int));
-                    table.Columns.Add(IH.A(5987), typeof(MD));
+                    table.Columns.Add(IH.A(5987), typeof(EventTakePair));
                     table.Columns.Add(IH.A(14173), typeof(string));
                     table.Columns.Add(IH.A(14184), typeof(string));
                     table.Columns.Add(IH.A(14197), typeof(string));
@@ -1658,7 +1658,7 @@ namespace A
                                             column = 0;
                                             values[column++] = track.Index + 1;
                                             values[column++] = trackEvent.Index;
-                                            values[column++] = new MD(take, trackEvent);
+                                            values[column++] = new EventTakePair(take, trackEvent);
                                             values[column++] = trackEvent.Start.ToPositionString();
                                             values[column++] = trackEvent.Length.ToPositionString();
                                             values[column++] = trackEvent.Selected ? IH.A(106502) : "";
@@ -1685,7 +1685,7 @@ namespace A
                                         {
                                             if (showTags)
                                             {
-                                                if (WB.ail)
+                                                if (MediaTagList.ail)
                                                 {
                                                     try
                                                     {
@@ -1857,11 +1857,11 @@ namespace A
                                                     if (sd.A(take.Name))
                                                     {
                                                         filteredOut = true;
-                                                        duplicates.Add(new RD(track.Index, trackEvent.Index, take.Index, take.Name, take.MediaPath));
+                                                        duplicates.Add(new DuplicateTakeEntry(track.Index, trackEvent.Index, take.Index, take.Name, take.MediaPath));
                                                     }
                                                     else
                                                     {
-                                                        sd.Add(new RD(track.Index, trackEvent.Index, take.Index, take.Name, take.MediaPath));
+                                                        sd.Add(new DuplicateTakeEntry(track.Index, trackEvent.Index, take.Index, take.Name, take.MediaPath));
                                                     }
                                                     break;
 
@@ -1872,11 +1872,11 @@ namespace A
                                                     if (sd.B(take.MediaPath.ToLower()))
                                                     {
                                                         filteredOut = true;
-                                                        duplicates.Add(new RD(track.Index, trackEvent.Index, take.Index, take.Name, take.MediaPath));
+                                                        duplicates.Add(new DuplicateTakeEntry(track.Index, trackEvent.Index, take.Index, take.Name, take.MediaPath));
                                                     }
                                                     else
                                                     {
-                                                        sd.Add(new RD(track.Index, trackEvent.Index, take.Index, take.Name, take.MediaPath));
+                                                        sd.Add(new DuplicateTakeEntry(track.Index, trackEvent.Index, take.Index, take.Name, take.MediaPath));
                                                     }
                                                     break;
 
@@ -2022,7 +2022,7 @@ namespace A
                                                         string tagText = filterText;
                                                         char[] separator = new char[] { ',' };
                                                         List<string> tagFilters = new List<string>(tagText.Split(separator, StringSplitOptions.RemoveEmptyEntries));
-                                                        if (WB.ail)
+                                                        if (MediaTagList.ail)
                                                         {
                                                             try
                                                             {
@@ -2048,24 +2048,24 @@ namespace A
                                                                             int tagCount = storedTags.Tags.Count;
                                                                             foreach (string tagFilter in tagFilters)
                                                                             {
-                                                                                AF mode = A(tagFilter, storedTags);
+                                                                                TagFilterKind mode = A(tagFilter, storedTags);
                                                                                 // AF.B means a marked filter hit none of the stored
                                                                                 // tags. It drops out of both the filter count and
                                                                                 // the tag count, so it neither blocks nor satisfies
                                                                                 // the match.
-                                                                                if (mode == AF.B)
+                                                                                if (mode == TagFilterKind.B)
                                                                                 {
                                                                                     remaining--;
                                                                                     tagCount--;
                                                                                 }
-                                                                                else if (mode != AF.C)
+                                                                                else if (mode != TagFilterKind.C)
                                                                                 {
                                                                                     // AF.D ends the filter loop at once. The row
                                                                                     // survives only if every earlier counted filter
                                                                                     // matched and that count equals the tag count left
                                                                                     // after AF.B removals. Otherwise matched is reset to
                                                                                     // 0, which rejects the row.
-                                                                                    if (mode == AF.D)
+                                                                                    if (mode == TagFilterKind.D)
                                                                                     {
                                                                                         remaining--;
                                                                                         if ((remaining == matched) && (matched == tagCount))
@@ -2083,7 +2083,7 @@ namespace A
                                                                                     // filters.
                                                                                     foreach (string tag in storedTags.Tags)
                                                                                     {
-                                                                                        if ((mode == AF.A) && B(tag.Trim(), tagFilter.Trim(), true))
+                                                                                        if ((mode == TagFilterKind.A) && B(tag.Trim(), tagFilter.Trim(), true))
                                                                                         {
                                                                                             matched++;
                                                                                             break;
@@ -2148,15 +2148,15 @@ namespace A
                                                                     int tagCount = eventTags.Count;
                                                                     foreach (string tagFilter in tagFilters)
                                                                     {
-                                                                        AF mode = A(tagFilter, eventTags);
-                                                                        if (mode == AF.B)
+                                                                        TagFilterKind mode = A(tagFilter, eventTags);
+                                                                        if (mode == TagFilterKind.B)
                                                                         {
                                                                             remaining--;
                                                                             tagCount--;
                                                                         }
-                                                                        else if (mode != AF.C)
+                                                                        else if (mode != TagFilterKind.C)
                                                                         {
-                                                                            if (mode == AF.D)
+                                                                            if (mode == TagFilterKind.D)
                                                                             {
                                                                                 remaining--;
                                                                                 if ((remaining == matched) && (matched == tagCount))
@@ -2170,7 +2170,7 @@ namespace A
                                                                             }
                                                                             foreach (string tag in eventTags.Tags)
                                                                             {
-                                                                                if ((mode == AF.A) && B(tag.Trim(), tagFilter.Trim(), true))
+                                                                                if ((mode == TagFilterKind.A) && B(tag.Trim(), tagFilter.Trim(), true))
                                                                                 {
                                                                                     matched++;
                                                                                     break;
@@ -2265,7 +2265,7 @@ namespace A
                         // repeated for later duplicates.
                         if ((filter == VE.TE.C) || (filter == VE.TE.D))
                         {
-                            foreach (RD duplicate in duplicates)
+                            foreach (DuplicateTakeEntry duplicate in duplicates)
                             {
                                 Sony.Vegas.Track duplicateTrack = ano.Project.Tracks[duplicate.TrackNum];
                                 Sony.Vegas.TrackEvent duplicateEvent = duplicateTrack.Events[duplicate.EventNum];
@@ -2332,7 +2332,7 @@ namespace A
                                     column = 0;
                                     values[column++] = originalTrack.Index + 1;
                                     values[column++] = originalEvent.Index;
-                                    values[column++] = new MD(originalTake, originalEvent);
+                                    values[column++] = new EventTakePair(originalTake, originalEvent);
                                     values[column++] = originalEvent.Start.ToPositionString();
                                     values[column++] = originalEvent.Length.ToPositionString();
                                     values[column++] = originalEvent.Selected ? IH.A(106502) : "";
@@ -2358,7 +2358,7 @@ namespace A
                                 column = 0;
                                 values[column++] = duplicateTrack.Index + 1;
                                 values[column++] = duplicateEvent.Index;
-                                values[column++] = new MD(duplicateTake, duplicateEvent);
+                                values[column++] = new EventTakePair(duplicateTake, duplicateEvent);
                                 values[column++] = duplicateEvent.Start.ToPositionString();
                                 values[column++] = duplicateEvent.Length.ToPositionString();
                                 values[column++] = duplicateEvent.Selected ? IH.A(106502) : "";
@@ -2489,7 +2489,7 @@ namespace A
         /// These are the results of a tag-filter check: A plain, B marked and unmatched, C marked
         /// and matched, D the fixed marked value.
         /// </summary>
-        public enum AF
+        public enum TagFilterKind
         {
             A = 0,
             B = 1,

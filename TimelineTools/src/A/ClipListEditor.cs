@@ -251,7 +251,7 @@ namespace A
                         // This column holds the zero-based index into arv.Events. SG_Load and
                         // EventGrid_SelectionChanged read it back to find the clip.
                         values[num++] = current.Evnt.Index;
-                        values[num++] = new MD(current.Evnt.ActiveTake, current.Evnt);
+                        values[num++] = new EventTakePair(current.Evnt.ActiveTake, current.Evnt);
                         values[num++] = current.Evnt.Start.ToPositionString();
                         values[num++] = current.Evnt.ActiveTake.Name.Trim();
                         eventTable.Rows.Add(values);

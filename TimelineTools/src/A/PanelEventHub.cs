@@ -15,7 +15,7 @@ namespace A
             A, B, C
         }
 
-        public delegate bool DC(ref CC events);
+        public delegate bool DC(ref SelectedEventTakeList events);
         public delegate void EC(int minimum, int maximum, int step);
         public delegate void FC(int? value);
         public delegate void GC(Take take);
@@ -107,7 +107,7 @@ namespace A
             if (EditStateQueried != null) EditStateQueried(ref mode);
         }
 
-        public bool A(ref CC events)
+        public bool A(ref SelectedEventTakeList events)
         {
             return SelectedEventsRequested != null && SelectedEventsRequested(ref events);
         }

@@ -41,7 +41,7 @@ namespace A
 				foreach (DataGridViewRow dataGridViewRow in selectedRows)
 				{
 					TrackEvent trackEvent = track.Events[(int)dataGridViewRow.Cells[global::A.IH.A(5976)].Value];
-					Take take = trackEvent.Takes[((MD)dataGridViewRow.Cells[global::A.IH.A(5987)].Value).B];
+					Take take = trackEvent.Takes[((EventTakePair)dataGridViewRow.Cells[global::A.IH.A(5987)].Value).B];
 					// A clip already in the group, one without takes, or one whose row take is not
 					// active is skipped.
 					if (!this.eg.A(trackEvent) && trackEvent.Takes.Count > 0 && take.IsActive)
@@ -508,7 +508,7 @@ namespace A
 			// companion write may still run, depending on the two WB flags.
 			if (!global::A.BF.ano.Project.IsModified && !forceBackup)
 			{
-				if (!global::A.WB.ail && global::A.WB.aim)
+				if (!global::A.MediaTagList.ail && global::A.MediaTagList.aim)
 				{
 					this.awx(this.ey, false);
 				}

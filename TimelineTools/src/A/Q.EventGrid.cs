@@ -438,7 +438,7 @@ namespace A
 				DataGridViewRow lastRow = selectedRows[selectedRows.Count - 1];
 				int trackIndex = (int)lastRow.Cells[IH.A(5965)].Value - 1;
 				int eventIndex = (int)lastRow.Cells[IH.A(5976)].Value;
-				int takeIndex = ((MD)lastRow.Cells[IH.A(5987)].Value).B;
+				int takeIndex = ((EventTakePair)lastRow.Cells[IH.A(5987)].Value).B;
 				Track track = BF.ano.Project.Tracks[trackIndex];
 				TrackEvent trackEvent = track.Events[eventIndex];
 				Take take = trackEvent.Takes[takeIndex];
@@ -446,7 +446,7 @@ namespace A
 				{
 					track = BF.ano.Project.Tracks[(int)row.Cells[IH.A(5965)].Value - 1];
 					trackEvent = track.Events[(int)row.Cells[IH.A(5976)].Value];
-					takeIndex = ((MD)row.Cells[IH.A(5987)].Value).B;
+					takeIndex = ((EventTakePair)row.Cells[IH.A(5987)].Value).B;
 					take = trackEvent.Takes[takeIndex];
 					if (ef.SelectedTrackIndex != track.Index)
 					{
@@ -473,7 +473,7 @@ namespace A
 			{
 				if (BF.ans.TagWindowOpen)
 				{
-					if (WB.ail)
+					if (MediaTagList.ail)
 					{
 						if (!BF.ans.axj(take))
 						{

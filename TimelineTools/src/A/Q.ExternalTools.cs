@@ -158,7 +158,7 @@ namespace A
 					Track track = ((BaseList<Track>)BF.ano.Project.Tracks)[(int)item.Cells[IH.A(5965)].Value - 1];
 					TrackEvent trackEvent = ((BaseList<TrackEvent>)track.Events)[(int)item.Cells[IH.A(5976)].Value];
 					// The take column holds an object whose B is the take index within the event.
-					Sony.Vegas.Take take = ((BaseList<Sony.Vegas.Take>)trackEvent.Takes)[((MD)item.Cells[IH.A(5987)].Value).B];
+					Sony.Vegas.Take take = ((BaseList<Sony.Vegas.Take>)trackEvent.Takes)[((EventTakePair)item.Cells[IH.A(5987)].Value).B];
 					string text = take.Media.KeyString.Trim();
 					string directoryName = System.IO.Path.GetDirectoryName(text);
 					if (System.IO.File.Exists(text))
@@ -217,7 +217,7 @@ namespace A
 					{
 						checked
 						{
-							if (trackEvent.Track.Index == (int)item.Cells[IH.A(5965)].Value - 1 && trackEvent.Index == (int)item.Cells[IH.A(5976)].Value && trackEvent.ActiveTake.Index == ((MD)item.Cells[IH.A(5987)].Value).B)
+							if (trackEvent.Track.Index == (int)item.Cells[IH.A(5965)].Value - 1 && trackEvent.Index == (int)item.Cells[IH.A(5976)].Value && trackEvent.ActiveTake.Index == ((EventTakePair)item.Cells[IH.A(5987)].Value).B)
 							{
 								qw.CurrentCell = item.Cells[0];
 								break;
@@ -363,11 +363,11 @@ namespace A
 				{
 					return;
 				}
-				FD selection = new FD(dataGridViewSelectedRowCollection, true, true);
+				GridRowTakeList selection = new GridRowTakeList(dataGridViewSelectedRowCollection, true, true);
 				string fileName = IH.A(13397) + tool.Path + IH.A(13397);
 				string text = "";
 				List<string> list = new List<string>();
-				foreach (ED item in selection)
+				foreach (GridRowTake item in selection)
 				{
 					if (tool.Path.Length > 0)
 					{

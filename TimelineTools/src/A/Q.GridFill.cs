@@ -113,7 +113,7 @@ namespace A
                         // Selection, row indices and the first visible row are captured before the
                         // DataSource is replaced, because rebinding discards them.
                         DataGridViewSelectedRowCollection selectedRows = this.qw.SelectedRows;
-                        List<BE> selection = new System.Collections.Generic.List<BE>();
+                        List<SavedGridRow> selection = new System.Collections.Generic.List<SavedGridRow>();
                         List<int> selectedIndices = new System.Collections.Generic.List<int>();
                         int firstDisplayedScrollingRowIndex = this.qw.FirstDisplayedScrollingRowIndex;
                         foreach (DataGridViewRow selectedRow in selectedRows)
@@ -122,7 +122,7 @@ namespace A
                             // index Tracks; the event column is already zero-based.
                             int trackIndex = (int)selectedRow.Cells[IH.A(5965)].Value - 1;
                             int eventIndex = (int)selectedRow.Cells[IH.A(5976)].Value;
-                            int takeIndex = ((MD)selectedRow.Cells[IH.A(5987)].Value).B;
+                            int takeIndex = ((EventTakePair)selectedRow.Cells[IH.A(5987)].Value).B;
                             // Selected rows may point at tracks or events deleted since the grid
                             // was filled; those are dropped rather than throwing on the index.
                             if (trackIndex < global::A.BF.ano.Project.Tracks.Count)
@@ -132,7 +132,7 @@ namespace A
                                 {
                                     Sony.Vegas.TrackEvent trackEvent = track.Events[eventIndex];
                                     Sony.Vegas.Take take = trackEvent.Takes[takeIndex];
-                                    selection.Add(new BE(track, trackEvent, take));
+                                    selection.Add(new SavedGridRow(track, trackEvent, take));
                                     selectedIndices.Add(selectedRow.Index);
                                 }
                             }
@@ -253,11 +253,11 @@ namespace A
                                     {
                                         this.qw.FirstDisplayedScrollingRowIndex = firstDisplayedScrollingRowIndex;
                                     }
-                                    using (List<BE>.Enumerator enumerator = selection.GetEnumerator())
+                                    using (List<SavedGridRow>.Enumerator enumerator = selection.GetEnumerator())
                                     {
                                         while (enumerator.MoveNext())
                                         {
-                                            BE entry = enumerator.Current;
+                                            SavedGridRow entry = enumerator.Current;
                                             // Each saved selection is located again by track,
                                             // event and take, because row positions change after
                                             // filtering and sorting.
@@ -318,7 +318,7 @@ namespace A
                                     int rowIndex = -1;
                                     if (selection.Count > 0)
                                     {
-                                        BE firstEntry = selection[0];
+                                        SavedGridRow firstEntry = selection[0];
                                         rowIndex = this.A(this.qw, firstEntry);
                                     }
                                     else
@@ -372,7 +372,7 @@ namespace A
         /// Compares the first two cells by position, not by column name; returns -1 when nothing
         /// matches or a cell value cannot be cast.
         /// </summary>
-        public int A(DataGridView grid, BE entry)
+        public int A(DataGridView grid, SavedGridRow entry)
         {
             try
             {
@@ -465,7 +465,7 @@ namespace A
                 // track.Index.
                 int trackIndex = (int)row.Cells[IH.A(5965)].Value - 1;
                 int eventIndex = (int)row.Cells[IH.A(5976)].Value;
-                int takeIndex = ((MD)row.Cells[IH.A(5987)].Value).B;
+                int takeIndex = ((EventTakePair)row.Cells[IH.A(5987)].Value).B;
                 if (take == null)
                 {
                     take = trackEvent.ActiveTake;
@@ -776,7 +776,7 @@ namespace A
                                             Sony.Vegas.Media media = global::A.BF.ano.Project.MediaPool[mediaPath] as Sony.Vegas.Media;
                                             if (media != null)
                                             {
-                                                Q.g tagState = new Q.g();
+                                                Q.TagImportMerger tagState = new Q.TagImportMerger();
                                                 bool changed = false;
                                                 tagState.awf = new System.Collections.Generic.List<string>();
                                                 tagState.awg = (media.CustomData.GetObject(global::A.BF.anm) as TimelineTools.StoredMediaTags);
@@ -919,7 +919,7 @@ namespace A
                     // found.
                     this.ej.A();
                     this.ej.D();
-                    global::A.WB.aim = false;
+                    global::A.MediaTagList.aim = false;
                 }
             }
             catch (Exception ex)

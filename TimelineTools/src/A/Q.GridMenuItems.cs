@@ -542,7 +542,7 @@ namespace A
                 {
                     try
                     {
-                        MD takeInfo = e.Value as MD;
+                        EventTakePair takeInfo = e.Value as EventTakePair;
                         if (takeInfo != null)
                         {
                             if (takeInfo.C)
@@ -579,7 +579,7 @@ namespace A
                         // less skips the highlight.
                         int trackIndex = (int)row.Cells[BF.aoe].Value - 1;
                         int eventIndex = (int)row.Cells[BF.aof].Value;
-                        MD takeInfo = row.Cells[BF.aog].Value as MD;
+                        EventTakePair takeInfo = row.Cells[BF.aog].Value as EventTakePair;
                         if (takeInfo == null)
                         {
                             return;
@@ -788,7 +788,7 @@ namespace A
                 DataGridView.HitTestInfo hit = this.qw.HitTest(e.X, e.Y);
                 if (hit.Type == DataGridViewHitTestType.Cell)
                 {
-                    MD cell = this.qw.Rows[hit.RowIndex].Cells[hit.ColumnIndex].Value as MD;
+                    EventTakePair cell = this.qw.Rows[hit.RowIndex].Cells[hit.ColumnIndex].Value as EventTakePair;
                     if (cell != null)
                     {
                         if (cell.HasMultipleTakes)
@@ -811,7 +811,7 @@ namespace A
         {
             AutoFitGridView grid = this.qw;
             DataGridViewSelectedRowCollection selectedRows = grid.SelectedRows;
-            FD rows = new FD(selectedRows, false, false);
+            GridRowTakeList rows = new GridRowTakeList(selectedRows, false, false);
             // Notes are edited only when exactly one row is selected.
             if (rows.Count == 1)
             {

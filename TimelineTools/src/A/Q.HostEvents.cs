@@ -34,12 +34,12 @@ namespace A
         [DllImport("user32.dll", EntryPoint = "PeekMessage", CharSet = CharSet.Auto)]
         private static extern bool PeekMessage([In, Out] ref d msg, HandleRef hwnd, int msgMin, int msgMax, int remove);
 
-        private bool GetSelectedEvents(ref CC events)
+        private bool GetSelectedEvents(ref SelectedEventTakeList events)
         {
             bool ret = false;
             events = null;
             DataGridViewSelectedRowCollection dgvrc;
-            CC evnts;
+            SelectedEventTakeList evnts;
             DataGridViewRow dgvr;
             int t, e, takeindex;
             Track track;
@@ -57,7 +57,7 @@ namespace A
                     return ret;
                 }
 
-                evnts = new CC();
+                evnts = new SelectedEventTakeList();
 
 
                 foreach (DataGridViewRow dgvr_loopVariable in dgvrc)
@@ -67,13 +67,13 @@ namespace A
                     // The take cell holds an MD whose B gives the take index.
                     t = (int)dgvr.Cells[global::A.IH.A(5965)].Value - 1;
                     e = (int)dgvr.Cells[global::A.IH.A(5976)].Value;
-                    takeindex = ((MD)dgvr.Cells[global::A.IH.A(5987)].Value).B;
+                    takeindex = ((EventTakePair)dgvr.Cells[global::A.IH.A(5987)].Value).B;
 
                     track = global::A.BF.ano.Project.Tracks[t];
                     evnt = track.Events[e];
                     takek = evnt.Takes[takeindex];
 
-                    evnts.Add(new BC(evnt, takek));
+                    evnts.Add(new SelectedEventTake(evnt, takek));
                 }
                 events = evnts;
                 ret = true;
@@ -916,7 +916,7 @@ namespace A
                 // Any stored marker object counts as already imported; a read failure leaves data
                 // null and is treated as not imported.
                 imported = data != null;
-                global::A.WB.ail = false;
+                global::A.MediaTagList.ail = false;
 
                 if (!imported)
                 {
@@ -948,12 +948,12 @@ namespace A
                     // afterwards.
                     using (new UndoBlock(global::A.IH.A(7631)))
                     {
-                        global::A.WB.ail = false;
+                        global::A.MediaTagList.ail = false;
                         bool loaded = loadMediaTags(ey, false, false);
                         ej.D();
                         ej.C();
                         global::A.BF.anr = ej.ain;
-                        global::A.WB.ail = true;
+                        global::A.MediaTagList.ail = true;
                     }
                 }
                 else
@@ -997,7 +997,7 @@ namespace A
                             }
                         }
                     }
-                    global::A.WB.ail = true;
+                    global::A.MediaTagList.ail = true;
                 }
 
                 global::A.BF.anw = true;

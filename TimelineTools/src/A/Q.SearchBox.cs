@@ -36,7 +36,7 @@ namespace A
 						// added below are appended to ha. A later A(VE.TE.Q) clears and rebuilds
 						// ha from the suggestion source.
 						suggestions = ha;
-						if (WB.ail)
+						if (MediaTagList.ail)
 						{
 							foreach (string tag in BF.anr.Values)
 							{
@@ -94,7 +94,7 @@ namespace A
 					ha.Clear();
 					// JC fills the suggestion source with the saved history and the tag values,
 					// so the tag values from the same source JC uses are skipped here.
-					Dictionary<string, string> tags = WB.ail ? BF.anr : ej.ain;
+					Dictionary<string, string> tags = MediaTagList.ail ? BF.anr : ej.ain;
 					foreach (string item in ql.AutoCompleteCustomSource)
 					{
 						if (!tags.ContainsValue(item))
@@ -199,11 +199,11 @@ namespace A
 			// one; the event column is used as the index unchanged.
 			int trackIndex = (int)selectedRows[selectedRows.Count - 1].Cells[IH.A(5965)].Value - 1;
 			int eventIndex = (int)selectedRows[selectedRows.Count - 1].Cells[IH.A(5976)].Value;
-			int takeIndex = ((MD)selectedRows[selectedRows.Count - 1].Cells[IH.A(5987)].Value).B;
+			int takeIndex = ((EventTakePair)selectedRows[selectedRows.Count - 1].Cells[IH.A(5987)].Value).B;
 			Track track = BF.ano.Project.Tracks[trackIndex];
 			TrackEvent trackEvent = track.Events[eventIndex];
 			Take take = trackEvent.Takes[takeIndex];
-			if (WB.ail)
+			if (MediaTagList.ail)
 			{
 				ek.A(ref BF.anr);
 				ek.aus = ec;
@@ -706,7 +706,7 @@ namespace A
 						// Uses the first row of the current selection to pick a video or audio
 						// tool; with no row selected nothing runs.
 						DataGridViewSelectedRowCollection selectedRows = qw.SelectedRows;
-						FD selection = new FD(selectedRows, false, false);
+						GridRowTakeList selection = new GridRowTakeList(selectedRows, false, false);
 						if (selection.Count == 0) break;
 						ToolStripMenuItem menuItem = new ToolStripMenuItem();
 						menuItem.Tag = new TB();

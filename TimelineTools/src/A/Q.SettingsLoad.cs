@@ -35,7 +35,7 @@ namespace A
 						// This branch and the else branch both start by clearing the same section
 						// (ig.U), so whichever path runs replaces the other's rows rather than
 						// merging with them.
-						if (WB.ail && storeMediaPoolTags)
+						if (MediaTagList.ail && storeMediaPoolTags)
 						{
 							IXmlItem ig = this.eb.FindChild(IH.A(86676), true);
 							if (ig != null)
@@ -77,7 +77,7 @@ namespace A
 							// An empty tag list, or WB.ail being true without a pool request,
 							// leaves the file untouched. An empty tag list therefore never clears
 							// tags saved earlier.
-							if (this.ej.Count == 0 || WB.ail)
+							if (this.ej.Count == 0 || MediaTagList.ail)
 							{
 								return;
 							}
@@ -149,7 +149,7 @@ namespace A
 							this.eb.N(fileName);
 							// The flag is cleared only on the list-save path, after the main file
 							// has been written.
-							WB.aim = false;
+							MediaTagList.aim = false;
 						}
 					}
 				}

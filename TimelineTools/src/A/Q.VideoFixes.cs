@@ -848,7 +848,7 @@ namespace A
 			public int xf;
 			public int D;
 		}
-		private sealed class g
+		private sealed class TagImportMerger
 		{
 			public List<string> awf;
 			public TimelineTools.StoredMediaTags awg;

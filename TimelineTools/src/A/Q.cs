@@ -220,7 +220,7 @@ namespace A
         /// </summary>
         public TrackEvent ei;
 
-        public WB ej = new WB();
+        public MediaTagList ej = new MediaTagList();
 
         /// <summary>
         ///  used for QC
@@ -454,7 +454,7 @@ namespace A
         ///  passed by sencodpower sub <br/>
         /// several args.
         /// </summary>
-        public JD gt;
+        public TakePreviewer gt;
 
         private bool gu;
 
@@ -986,7 +986,7 @@ namespace A
 
                 ec.M = global::A.BF.aob;
 
-                gt = new JD();
+                gt = new TakePreviewer();
 
                 // xa(false) runs only after the paths, ec.M and gt are set.
                 xa(false);

@@ -54,7 +54,7 @@ namespace A
 		/// </summary>
 		private int editState;
 		private FormMgr windowHelper;
-		private WB mediaTags;
+		private MediaTagList mediaTags;
 		private Take take;
 		private bool tagTextEmpty = true;
 		
@@ -286,7 +286,7 @@ namespace A
 			this.PerformLayout();
 
 		}
-		public WB MediaTags
+		public MediaTagList MediaTags
 		{
 			get
 			{
@@ -412,7 +412,7 @@ namespace A
 			{
 				try
 				{
-					CC selection = null;
+					SelectedEventTakeList selection = null;
 					string text = tagTextBox.Text.Trim();
 					string originalText = text;
 					
@@ -445,7 +445,7 @@ namespace A
 						{
 							using(Sony.Vegas.UndoBlock undo = new Sony.Vegas.UndoBlock("Apply Media Tag..."))
 							{
-								foreach(BC item in selection)
+								foreach(SelectedEventTake item in selection)
 								{
 									if(auu)
 									{
@@ -557,9 +557,9 @@ namespace A
 					RefreshTagList();
 					BF.ans.E();
 					
-					if(!WB.ail)
+					if(!MediaTagList.ail)
 					{
-						WB.aim = true;
+						MediaTagList.aim = true;
 					}
 				}
 				catch(Exception ex)
@@ -604,7 +604,7 @@ namespace A
 			{
 				try
 				{
-					CC selection = null;
+					SelectedEventTakeList selection = null;
 					
 					string selectedTag = (string) tagListBox.SelectedItem;
 					
@@ -612,7 +612,7 @@ namespace A
 					{
 						using(Sony.Vegas.UndoBlock undo = new Sony.Vegas.UndoBlock("Remove Selected Media Tag..."))
 						{
-							foreach(BC item in selection)
+							foreach(SelectedEventTake item in selection)
 							{
 								if(auu)
 								{
@@ -708,9 +708,9 @@ namespace A
 					removeButton.Enabled = tagListBox.Items.Count > 0;
 					removeAllButton.Enabled = tagListBox.Items.Count > 0;
 					
-					if(!WB.ail)
+					if(!MediaTagList.ail)
 					{
-						WB.aim = true;
+						MediaTagList.aim = true;
 					}
 				}
 				catch(Exception ex)
@@ -731,7 +731,7 @@ namespace A
 			{
 				try
 				{
-					CC selection = null;
+					SelectedEventTakeList selection = null;
 					
 					if(BF.ans.A(ref selection) && selection != null)
 					{
@@ -741,7 +741,7 @@ namespace A
 							{
 								using(Sony.Vegas.UndoBlock undo = new Sony.Vegas.UndoBlock("Remove All Media Tags..."))
 								{
-									foreach(BC item in selection)
+									foreach(SelectedEventTake item in selection)
 									{
 										Media media = item.Take.Media;
 										
@@ -760,7 +760,7 @@ namespace A
 						}
 						else
 						{
-							foreach(BC item in selection)
+							foreach(SelectedEventTake item in selection)
 							{
 								MediaTag mediaTag = MediaTags.A(item.Event, item.Take, true);
 								
@@ -808,9 +808,9 @@ namespace A
 					removeButton.Enabled = false;
 					removeAllButton.Enabled = false;
 					
-					if(!WB.ail)
+					if(!MediaTagList.ail)
 					{
-						WB.aim = true;
+						MediaTagList.aim = true;
 					}
 				}
 				catch(Exception ex)
@@ -940,13 +940,13 @@ namespace A
 			{
 				try
 				{					
-					CC selection = null;
+					SelectedEventTakeList selection = null;
 					
 					if(BF.ans.A(ref selection) && selection != null)
 					{
 						using(Sony.Vegas.UndoBlock undo = new Sony.Vegas.UndoBlock("Update Selected Media Tag..."))
 						{						
-							foreach(BC item in selection)
+							foreach(SelectedEventTake item in selection)
 							{
 								if(auu)
 								{
@@ -1043,9 +1043,9 @@ namespace A
 					removeButton.Enabled = tagListBox.Items.Count > 0;
 					removeAllButton.Enabled = tagListBox.Items.Count > 0;
 					
-					if(!WB.ail)
+					if(!MediaTagList.ail)
 					{
-						WB.aim = true;
+						MediaTagList.aim = true;
 					}
 				}
 				catch(Exception ex)
@@ -1057,9 +1057,9 @@ namespace A
 			RefreshTagList();
 			BF.ans.E();
 			
-			if(!WB.ail)
+			if(!MediaTagList.ail)
 			{
-				WB.aim = true;
+				MediaTagList.aim = true;
 			}
 		}
 		private void TagTextBox_TextChanged(object sender, System.EventArgs e)
@@ -1083,7 +1083,7 @@ namespace A
 		private void CopyAllMenuItem_Click(object sender, System.EventArgs e)
 		{
 			// This handler picks the storage by WB.ail, not by auu.
-			if(WB.ail)
+			if(MediaTagList.ail)
 			{
 				try
 				{
@@ -1116,7 +1116,7 @@ namespace A
 			{
 				System.Windows.Forms.ListBox.SelectedObjectCollection selectedItems = tagListBox.SelectedItems;
 				
-				if(WB.ail)
+				if(MediaTagList.ail)
 				{
 					// A fresh object holding only the tags selected in the list, not the whole set
 					// from the media.
@@ -1151,13 +1151,13 @@ namespace A
 		{
 			try
 			{
-				CC selection = null;
+				SelectedEventTakeList selection = null;
 				
 				if(BF.ans.A(ref selection) && selection != null)
 				{
 					using(Sony.Vegas.UndoBlock undo = new Sony.Vegas.UndoBlock("Apply Clipboard Media Tags..."))
 					{
-						foreach(BC item in selection)
+						foreach(SelectedEventTake item in selection)
 						{
 							if(auu)
 							{
@@ -1225,7 +1225,7 @@ namespace A
 						}
 					}
 				}
-				else if(WB.ail)
+				else if(MediaTagList.ail)
 				{
 					Media media = Take.Media;
 					
@@ -1393,7 +1393,7 @@ namespace A
 			bool hasTags = false;
 			bool hasClipboard = false;
 			
-			if(WB.ail)
+			if(MediaTagList.ail)
 			{
 				try
 				{

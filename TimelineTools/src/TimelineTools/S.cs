@@ -286,7 +286,7 @@ namespace TimelineTools
 					 */
 					Track track = BF.ano.Project.Tracks[(int)row.Cells[IH.A(5965)].Value - 1];
 					int event_index = int.Parse(row.Cells[IH.A(5976)].Value.ToString().Trim());
-					MD trackData = row.Cells[IH.A(5987)].Value as MD;
+					EventTakePair trackData = row.Cells[IH.A(5987)].Value as EventTakePair;
 
 					bool event_media_is_generated = track.Events[event_index].ActiveTake.Media.KeyString.Contains(TimelineExportNames.ReservedMedia);
 					// Generated media, detected by the reserved key in the active take's media key

@@ -10,17 +10,17 @@ namespace TimelineTools
     /// Shows one take of an event for a short while and then restores the event's original take. It
     /// also refreshes the host UI whenever the preview starts or stops.
     /// </summary>
-    public sealed class JD : IDisposable
+    public sealed class TakePreviewer : IDisposable
     {
         /// <summary>
         /// The preview lasts four seconds. The timer below sets the same value directly.
         /// </summary>
         private const int PreviewInterval = 4000;
-        private MD current;
-        private LD preview;
+        private EventTakePair current;
+        private TemporaryTakeSwitch preview;
         private Timer timer;
         
-        public JD ( )
+        public TakePreviewer ( )
         {
             this.B ();
         }
@@ -70,7 +70,7 @@ namespace TimelineTools
         /// event has more than one take. Setting the take that is already current does nothing, so
         /// the preview is not restarted.
         /// </summary>
-        public MD A
+        public EventTakePair A
         {
             get
             {
@@ -102,7 +102,7 @@ namespace TimelineTools
                             this.current = value;
                             // The preview object records every take and the active one before any
                             // switch, so that it can restore them later.
-                            this.preview = new LD ( this.current.Event );
+                            this.preview = new TemporaryTakeSwitch ( this.current.Event );
                             this.preview.A ( this.current.take );
                             BF.ano.UpdateUI ();
                             BF.ano.UpdateUI ();
@@ -124,7 +124,7 @@ namespace TimelineTools
                                     }
                                     this.StopPreview ();
                                     this.current = value;
-                                    this.preview = new LD ( this.current.Event );
+                                    this.preview = new TemporaryTakeSwitch ( this.current.Event );
                                     BF.ans.A ( true );
                                     this.preview.A ( this.current.take );
                                     BF.ano.UpdateUI ();

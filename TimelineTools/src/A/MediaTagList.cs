@@ -9,7 +9,7 @@ namespace A
     /// The panel's media tags in list mode, one record per tagged take of an event. When ail is
     /// set the tags are kept in each media's CustomData (StoredMediaTags) instead.
     /// </summary>
-    public sealed class WB : List<MediaTag>
+    public sealed class MediaTagList : List<MediaTag>
     {
         /// <summary>
         /// Tags are kept in Media.CustomData rather than in this list.

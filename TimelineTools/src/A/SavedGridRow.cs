@@ -6,9 +6,9 @@ namespace A
     /// Holds a track, an event and optionally a take, along with their indices so a position can be
     /// rebuilt later by index.
     /// </summary>
-    public sealed class BE
+    public sealed class SavedGridRow
     {
-        public BE(Sony.Vegas.Track track, Sony.Vegas.TrackEvent event_)
+        public SavedGridRow(Sony.Vegas.Track track, Sony.Vegas.TrackEvent event_)
         {
             this.Track = track;
 
@@ -19,7 +19,7 @@ namespace A
             this.TrackIdx = track.Index;
             this.EventIdx = event_.Index;
         }
-        public BE(Sony.Vegas.Track track, Sony.Vegas.TrackEvent event_, Sony.Vegas.Take take)
+        public SavedGridRow(Sony.Vegas.Track track, Sony.Vegas.TrackEvent event_, Sony.Vegas.Take take)
         {
             this.Track = track;
 
@@ -36,13 +36,13 @@ namespace A
         /// Index-only form: Track, Evnt and Take stay null, so callers must resolve the objects
         /// from the indices.
         /// </summary>
-        public BE(int trackIdx, int eventIdx)
+        public SavedGridRow(int trackIdx, int eventIdx)
         {
             this.TrackIdx = trackIdx;
             this.EventIdx = eventIdx;
         }
 
-        public BE(int trackIdx, int eventIdx, int takeIdx)
+        public SavedGridRow(int trackIdx, int eventIdx, int takeIdx)
         {
             this.TrackIdx = trackIdx;
             this.EventIdx = eventIdx;

@@ -7,7 +7,7 @@ namespace A
     /// The take names recorded at the last update (B), keyed by track, event and take index. With
     /// auto-update on (BF.E), the renamed-takes filter lists only takes whose name differs from it.
     /// </summary>
-    public sealed class ZC
+    public sealed class TakeNameSnapshot
     {
         private Dictionary<string, string> names = new Dictionary<string, string>();
 

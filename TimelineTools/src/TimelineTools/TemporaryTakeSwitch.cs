@@ -13,13 +13,13 @@ namespace TimelineTools
     /// Switches the active take of an event by rebuilding its take list, and on Dispose makes the
     /// take that was active at construction active again.
     /// </summary>
-    public sealed class LD : IDisposable
+    public sealed class TemporaryTakeSwitch : IDisposable
     {
         private int originalIndex;
         private TrackEvent trackEvent;
         private List<TakeInfo> takes = new List<TakeInfo> ( );
         
-        public LD ( TrackEvent trackEvent )
+        public TemporaryTakeSwitch ( TrackEvent trackEvent )
         {
             this.Event = trackEvent;
             // This snapshot is the source the take list is rebuilt from. If no take is active, the

@@ -5,9 +5,9 @@ namespace A
     /// <summary>
     /// Dictionary from string keys to RD values, with no added behaviour.
     /// </summary>
-    public sealed class HE : System.Collections.Generic.Dictionary<string, RD>
+    public sealed class DuplicateTakeMap : System.Collections.Generic.Dictionary<string, DuplicateTakeEntry>
     {
-        public HE()
+        public DuplicateTakeMap()
         { }
     }
 }

@@ -3,12 +3,12 @@ namespace A
     /// <summary>
     /// The first take of each name and of each lower-cased media path seen by the duplicate search.
     /// </summary>
-    public sealed class SD
+    public sealed class DuplicateTakeLookup
     {
-        private HE names = new HE();
-        private HE paths = new HE();
+        private DuplicateTakeMap names = new DuplicateTakeMap();
+        private DuplicateTakeMap paths = new DuplicateTakeMap();
 
-        public void Add(RD rd)
+        public void Add(DuplicateTakeEntry rd)
         {
             if (!names.ContainsKey(rd.Name))
             {
@@ -39,7 +39,7 @@ namespace A
         /// <summary>
         /// The first take of a name, or else of a lower-cased media path.
         /// </summary>
-        public RD this[string key]
+        public DuplicateTakeEntry this[string key]
         {
             get { return names.ContainsKey(key) ? names[key] : paths[key]; }
         }

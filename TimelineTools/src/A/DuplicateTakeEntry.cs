@@ -4,9 +4,9 @@ namespace A
     /// The place of one take found by the duplicate search, with its name and media path. Used
     /// marks an original that is already listed.
     /// </summary>
-    public sealed class RD
+    public sealed class DuplicateTakeEntry
     {
-        public RD(int trackNum, int eventNum, int takeNum, string name, string path)
+        public DuplicateTakeEntry(int trackNum, int eventNum, int takeNum, string name, string path)
         {
             TrackNum = trackNum;
             EventNum = eventNum;

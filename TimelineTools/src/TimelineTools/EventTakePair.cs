@@ -10,9 +10,9 @@ namespace TimelineTools
     /// <summary>
     /// Pairs a take with its event, for use by the take preview.
     /// </summary>
-    public sealed class MD
+    public sealed class EventTakePair
     {
-        public MD ( Take take, TrackEvent trackEvent )
+        public EventTakePair ( Take take, TrackEvent trackEvent )
         {
             this.take = take;
             this.Event = trackEvent;

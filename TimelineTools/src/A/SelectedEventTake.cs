@@ -5,9 +5,9 @@ namespace A
     /// <summary>
     /// One selected grid row: the event and the take the row shows.
     /// </summary>
-    public sealed class BC
+    public sealed class SelectedEventTake
     {
-        public BC(TrackEvent trackEvent, Take take)
+        public SelectedEventTake(TrackEvent trackEvent, Take take)
         {
             Event = trackEvent;
             Take = take;

@@ -11,13 +11,13 @@ namespace A
     /// The selected rows of the event grid read back as track, event and take. Rows whose indices
     /// no longer match the project are left out.
     /// </summary>
-    public sealed class FD : List<ED>, IDisposable
+    public sealed class GridRowTakeList : List<GridRowTake>, IDisposable
     {
         /// <param name="rows">the grid's selected rows</param>
         /// <param name="selectionOrder">true lists the rows in the order they were selected
         /// (the collection holds them last selected first)</param>
         /// <param name="mediaOnly">true leaves out takes that have no media file</param>
-        public FD(DataGridViewSelectedRowCollection rows, bool selectionOrder, bool mediaOnly)
+        public GridRowTakeList(DataGridViewSelectedRowCollection rows, bool selectionOrder, bool mediaOnly)
         {
             IEnumerable<DataGridViewRow> list = selectionOrder ? (IEnumerable<DataGridViewRow>)BF.A(rows) : rows.Cast<DataGridViewRow>();
             foreach (DataGridViewRow row in list)
@@ -26,12 +26,12 @@ namespace A
                 {
                     Track track = BF.ano.Project.Tracks[(int)row.Cells[IH.A(5965)].Value - 1];
                     TrackEvent evnt = track.Events[(int)row.Cells[IH.A(5976)].Value];
-                    Take take = evnt.Takes[((MD)row.Cells[IH.A(5987)].Value).B];
+                    Take take = evnt.Takes[((EventTakePair)row.Cells[IH.A(5987)].Value).B];
                     if (mediaOnly && (take.Media == null || string.IsNullOrEmpty(take.MediaPath)))
                     {
                         continue;
                     }
-                    Add(new ED(track, evnt, take));
+                    Add(new GridRowTake(track, evnt, take));
                 }
                 catch
                 {

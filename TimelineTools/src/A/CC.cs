@@ -1,8 +1,0 @@
-using System.Collections.Generic;
-
-namespace A
-{
-    public sealed class CC : List<BC>
-    {
-    }
-}

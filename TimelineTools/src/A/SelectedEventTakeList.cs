@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace A
+{
+    public sealed class SelectedEventTakeList : List<SelectedEventTake>
+    {
+    }
+}
