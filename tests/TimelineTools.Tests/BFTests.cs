@@ -206,27 +206,27 @@ namespace TimelineTools.Tests
         }
 
         [Theory]
-        [InlineData(A.VE.TE.C, null, "1,3,0,5")]
-        [InlineData(A.VE.TE.D, null, "0,5")]
-        [InlineData(A.VE.TE.E, null, "1,2,3,4")]
-        [InlineData(A.VE.TE.R, null, "1,3")]
-        [InlineData(A.VE.TE.S, null, "2")]
-        [InlineData(A.VE.TE.N, null, "0")]
-        [InlineData(A.VE.TE.M, null, "4")]
-        [InlineData(A.VE.TE.O, "gaussian blur", "1")]
-        [InlineData(A.VE.TE.T, "intro", "2")]
-        [InlineData(A.VE.TE.Q, "sun", "3")]
-        [InlineData(A.VE.TE.G, null, "0,1,3,5")]
-        [InlineData(A.VE.TE.H, null, "2")]
-        [InlineData(A.VE.TE.I, null, "4")]
-        [InlineData(A.VE.TE.J, null, "1,4")]
-        [InlineData(A.VE.TE.K, null, "0,2,5")]
-        [InlineData(A.VE.TE.L, null, "3")]
-        public void EventSearchFilterKinds(A.VE.TE kind, string filterText, string expected)
+        [InlineData(A.EventFilterItem.EventFilterKind.C, null, "1,3,0,5")]
+        [InlineData(A.EventFilterItem.EventFilterKind.D, null, "0,5")]
+        [InlineData(A.EventFilterItem.EventFilterKind.E, null, "1,2,3,4")]
+        [InlineData(A.EventFilterItem.EventFilterKind.R, null, "1,3")]
+        [InlineData(A.EventFilterItem.EventFilterKind.S, null, "2")]
+        [InlineData(A.EventFilterItem.EventFilterKind.N, null, "0")]
+        [InlineData(A.EventFilterItem.EventFilterKind.M, null, "4")]
+        [InlineData(A.EventFilterItem.EventFilterKind.O, "gaussian blur", "1")]
+        [InlineData(A.EventFilterItem.EventFilterKind.T, "intro", "2")]
+        [InlineData(A.EventFilterItem.EventFilterKind.Q, "sun", "3")]
+        [InlineData(A.EventFilterItem.EventFilterKind.G, null, "0,1,3,5")]
+        [InlineData(A.EventFilterItem.EventFilterKind.H, null, "2")]
+        [InlineData(A.EventFilterItem.EventFilterKind.I, null, "4")]
+        [InlineData(A.EventFilterItem.EventFilterKind.J, null, "1,4")]
+        [InlineData(A.EventFilterItem.EventFilterKind.K, null, "0,2,5")]
+        [InlineData(A.EventFilterItem.EventFilterKind.L, null, "3")]
+        public void EventSearchFilterKinds(A.EventFilterItem.EventFilterKind kind, string filterText, string expected)
         {
             var q = SearchPanel(this);
             var qm = TestHost.Get<ComboBox>(q, "qm");
-            qm.SelectedIndex = qm.Items.Cast<A.VE>().ToList().FindIndex(v => v.Filter == kind);
+            qm.SelectedIndex = qm.Items.Cast<A.EventFilterItem>().ToList().FindIndex(v => v.Filter == kind);
             if (filterText != null)
             {
                 var ql = TestHost.Get<TextBox>(q, "ql");

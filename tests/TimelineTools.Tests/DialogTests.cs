@@ -136,7 +136,7 @@ namespace TimelineTools.Tests
             {
                 TransportControl transport = panel.Vegas.Transport;
                 transport.CursorPosition = Timecode.FromSeconds(20);
-                A.GE.CenterInEvent = false;
+                A.SavedPositionList.CenterInEvent = false;
                 TrackEventItemList list = EditClipList(panel, (sg, grid) =>
                 {
                     TestHost.Get<CheckBox>(sg, "followSelectionCheckBox").Checked = true;
@@ -441,7 +441,7 @@ namespace TimelineTools.Tests
             {
                 TestHost.Get<RadioButton>(panel.Q, "rd").Checked = true;
                 TestHost.Call(panel.Q, "PD");
-                using (new OnOpen<A.ZG>(zg =>
+                using (new OnOpen<A.SelectEveryNthDialog>(zg =>
                 {
                     TestHost.Get<NumericUpDown>(zg, "stepUpDown").Value = 1;
                     TestHost.Get<NumericUpDown>(zg, "firstUpDown").Value = 0;

@@ -53,7 +53,7 @@ namespace TimelineTools.Tests
         public int[] Rows { get { return Grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells[A.IH.A(5976)].Value).ToArray(); } }
         public bool[] Selected(int track) { return Track(track).Events.Select(e => e.Selected).ToArray(); }
         public void PickTrack(int index) { Get<ComboBox>("qx").SelectedIndex = index; }
-        public void Filter(A.VE.TE filter) { ComboBox qm = Get<ComboBox>("qm"); qm.SelectedItem = qm.Items.Cast<A.VE>().First(v => v.Filter == filter); }
+        public void Filter(A.EventFilterItem.EventFilterKind filter) { ComboBox qm = Get<ComboBox>("qm"); qm.SelectedItem = qm.Items.Cast<A.EventFilterItem>().First(v => v.Filter == filter); }
         public void Page(string page) { Get<TabControl>("qy").SelectedTab = Get<TabPage>(page); TestHost.Pump(100); }
         public void Click(string control)
         {
@@ -98,7 +98,7 @@ namespace TimelineTools.Tests
     {
         // track 0: audio 0-2, 5-6; track 1: video 1-4, 6-8, 10-11; track 2: audio 1-4
         static DockedPanel Open() { return new DockedPanel(p => { DockedPanel.AddTrack(p, false, 0, 2, 5, 1); DockedPanel.AddTrack(p, true, 1, 3, 6, 2, 10, 1); DockedPanel.AddTrack(p, false, 1, 3); }); }
-        static string Positions(DockedPanel p) { return string.Join(" ", p.Get<A.GE>("dw").Select(y => y.ToMilliseconds() / 1000)); }
+        static string Positions(DockedPanel p) { return string.Join(" ", p.Get<A.SavedPositionList>("dw").Select(y => y.ToMilliseconds() / 1000)); }
 
         [Fact]
         public void PickingATrackOrAllAudioTracksListsTheirEventsAndSelectsTheTrack()
@@ -121,13 +121,13 @@ namespace TimelineTools.Tests
 
         // Event 0 has two takes, 1 is locked, 2 is selected and its file is gone, 3 reuses 1's media.
         [Theory]
-        [InlineData(A.VE.TE.S, new[] { 0 })]
-        [InlineData(A.VE.TE.M, new[] { 1 })]
-        [InlineData(A.VE.TE.N, new[] { 2 })]
-        [InlineData(A.VE.TE.E, new[] { 2 })]
-        [InlineData(A.VE.TE.C, new[] { 1, 3 })]
-        [InlineData(A.VE.TE.B, new[] { 0, 1, 2, 3 })]
-        public void FilterKindNarrowsTheList(A.VE.TE filter, int[] expected)
+        [InlineData(A.EventFilterItem.EventFilterKind.S, new[] { 0 })]
+        [InlineData(A.EventFilterItem.EventFilterKind.M, new[] { 1 })]
+        [InlineData(A.EventFilterItem.EventFilterKind.N, new[] { 2 })]
+        [InlineData(A.EventFilterItem.EventFilterKind.E, new[] { 2 })]
+        [InlineData(A.EventFilterItem.EventFilterKind.C, new[] { 1, 3 })]
+        [InlineData(A.EventFilterItem.EventFilterKind.B, new[] { 0, 1, 2, 3 })]
+        public void FilterKindNarrowsTheList(A.EventFilterItem.EventFilterKind filter, int[] expected)
         {
             using (var p = new DockedPanel(pr =>
             {
@@ -307,7 +307,7 @@ namespace TimelineTools.Tests
                 p.Cursor = 4;
                 p.Get<TextBox>("ry").Text = "four";
                 p.Click("qe");
-                Assert.Equal("four", p.Get<A.GE>("dw")[0].Text);
+                Assert.Equal("four", p.Get<A.SavedPositionList>("dw")[0].Text);
                 p.PickTrack(1);
                 p.SelectRows(0, 2);
                 p.Menu("ht", "toolStripMenuItem6");
@@ -378,7 +378,7 @@ namespace TimelineTools.Tests
                     p.Menu("hh", "toolStripMenuItem30");
                 Assert.Equal("check", p.Track(0).Events[1].CustomData.GetObject(A.BF.anl));
                 Assert.Equal("check", p.Grid.Rows[1].Cells[A.IH.A(14285)].Value);
-                p.Filter(A.VE.TE.T);
+                p.Filter(A.EventFilterItem.EventFilterKind.T);
                 p.Get<TextBox>("ql").Text = "CHECK";
                 p.Key("K", Keys.Enter);
                 Assert.Equal(new[] { 1 }, p.Rows);

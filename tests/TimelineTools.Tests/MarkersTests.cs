@@ -88,9 +88,9 @@ namespace TimelineTools.Tests
 			using (var p = new PagePanel("oc", Build))
 			{
 				p.Click("ri");
-				Assert.StartsWith(A.VD.A(S(1), A.TD.C) + "  m1", List(p));
+				Assert.StartsWith(A.VD.A(S(1), A.TimeTextFormat.C) + "  m1", List(p));
 				p.Click("uw");
-				Assert.StartsWith(A.VD.A(S(1), A.TD.D) + "  m1", List(p));
+				Assert.StartsWith(A.VD.A(S(1), A.TimeTextFormat.D) + "  m1", List(p));
 				p.Click("rh");
 				Assert.StartsWith("30  m1", List(p));
 			}
@@ -177,7 +177,7 @@ namespace TimelineTools.Tests
 				Assert.Equal("", Selected(p));
 				using (TestHost.AnswerDialogs(act: f =>
 				{
-					if (!(f is A.ZG)) return;
+					if (!(f is A.SelectEveryNthDialog)) return;
 					TestHost.Get<NumericUpDown>(f, "stepUpDown").Value = 1;
 					TestHost.Get<Button>(f, "okButton").PerformClick();
 				}))

@@ -15,7 +15,7 @@ namespace TimelineTools.Tests
         // opening a project has passed.
         static VegasEventMonitor Start(List<string> log)
         {
-            var monitor = new VegasEventMonitor(BF.ano, new GE(new ComboBox(), new TextBox()));
+            var monitor = new VegasEventMonitor(BF.ano, new SavedPositionList(new ComboBox(), new TextBox()));
             foreach (var ev in typeof(VegasEventMonitor).GetEvents())
             {
                 string name = ev.Name;

@@ -66,7 +66,7 @@ namespace TimelineTools.Tests
                 var q = OpenPanel(host);
                 TestHost.Get<ComboBox>(q, "qx").SelectedIndex = 1;
                 TestHost.Get<TextBox>(q, "qt").Text = "take filter";
-                TestHost.Get<A.GE>(q, "dw").Add(new A.YD(1500.0, "mark"));
+                TestHost.Get<A.SavedPositionList>(q, "dw").Add(new A.SavedPosition(1500.0, "mark"));
                 ClosePanel(q);
                 Assert.True(File.Exists(q.eo));
 
@@ -74,7 +74,7 @@ namespace TimelineTools.Tests
                 Assert.Equal(q.eo, again.eo);
                 Assert.Equal(1, TestHost.Get<ComboBox>(again, "qx").SelectedIndex);
                 Assert.Equal("take filter", TestHost.Get<TextBox>(again, "qt").Text);
-                A.YD mark = TestHost.Get<A.GE>(again, "dw").Single();
+                A.SavedPosition mark = TestHost.Get<A.SavedPositionList>(again, "dw").Single();
                 Assert.Equal((1500.0, "mark"), (mark.ToMilliseconds(), mark.Text));
                 ClosePanel(again);
             }

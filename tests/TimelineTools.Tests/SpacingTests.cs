@@ -204,7 +204,7 @@ namespace TimelineTools.Tests
             {
                 Assert.Equal(3, p.Grid.Rows.Count);
                 Assert.True(p.Get<bool>("dp"));
-                Assert.False(A.GE.CenterInEvent);
+                Assert.False(A.SavedPositionList.CenterInEvent);
                 Assert.False(p.Grid.Columns[A.IH.A(5976)].Visible);
             }
         }

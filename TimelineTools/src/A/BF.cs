@@ -801,10 +801,10 @@ namespace A
         /// of frames. The time and decimal separators come from the current culture. The out
         /// remainder is always set to an empty string.
         /// </summary>
-        public static TD A(string text, out Sony.Vegas.Timecode timecode, out string remainder)
+        public static TimeTextFormat A(string text, out Sony.Vegas.Timecode timecode, out string remainder)
         {
             string invalidMessage = IH.A(138195);
-            TD td = TD.A;
+            TimeTextFormat td = TimeTextFormat.A;
             Sony.Vegas.Timecode result = Sony.Vegas.Timecode.FromFrames(0L);
             string rest = "";
             remainder = "";
@@ -820,7 +820,7 @@ namespace A
                 {
                     throw new Exception(IH.A(138290));
                 }
-                td = TD.D;
+                td = TimeTextFormat.D;
                 int hours = 0;
                 if (!int.TryParse(list[0], out hours))
                 {
@@ -850,7 +850,7 @@ namespace A
                 // case means 1 second plus 15 frames, and the second means 1.015 seconds.
                 if (TG.reverse(text).IndexOf(numberDecimalSeparator) == 2)
                 {
-                    td = TD.C;
+                    td = TimeTextFormat.C;
                     TimeSpan span = new TimeSpan(0, hours, minutes, seconds);
                     result = Sony.Vegas.Timecode.FromSeconds(span.TotalSeconds);
                     result += Sony.Vegas.Timecode.FromFrames(fraction);
@@ -863,7 +863,7 @@ namespace A
             }
             else if (text.Contains(numberDecimalSeparator))
             {
-                td = TD.E;
+                td = TimeTextFormat.E;
                 double totalSeconds = 0.0;
                 // double.TryParse uses the current culture, which matches the separator tested
                 // above.
@@ -875,7 +875,7 @@ namespace A
             }
             else
             {
-                td = TD.B;
+                td = TimeTextFormat.B;
                 int frames = 0;
                 if (!int.TryParse(text, out frames))
                 {
@@ -1349,7 +1349,7 @@ namespace A
             return text.ToLower().Contains(pattern.ToLower());
         }
 
-        public static DataTable A(TrackItem source, string searchText, XC searchMode, VE.TE filter, ToolStripStatusLabel statusLabel, string filterText, ref bool filteredOut, MediaTagList tagStore, ref RF columns)
+        public static DataTable A(TrackItem source, string searchText, NameSearchMode searchMode, EventFilterItem.EventFilterKind filter, ToolStripStatusLabel statusLabel, string filterText, ref bool filteredOut, MediaTagList tagStore, ref RF columns)
         {
             DuplicateTakeLookup sd = new DuplicateTakeLookup();
             List<DuplicateTakeEntry> duplicates = new List<DuplicateTakeEntry>();
@@ -1503,17 +1503,17 @@ namespace A
                                             // a substring or wildcard match, and XC.D a user
                                             // regex. A take that fails is skipped and marks the
                                             // result as partly filtered.
-                                            if ((searchMode == XC.B) && !B(take.Name, text, true))
+                                            if ((searchMode == NameSearchMode.B) && !B(take.Name, text, true))
                                             {
                                                 filteredOut = true;
                                                 continue;
                                             }
-                                            if ((searchMode == XC.C) && !B(take.Name, text))
+                                            if ((searchMode == NameSearchMode.C) && !B(take.Name, text))
                                             {
                                                 filteredOut = true;
                                                 continue;
                                             }
-                                            if (searchMode == XC.D)
+                                            if (searchMode == NameSearchMode.D)
                                             {
                                                 try
                                                 {
@@ -1770,7 +1770,7 @@ namespace A
                                         {
                                             switch (filter)
                                             {
-                                                case VE.TE.S:
+                                                case EventFilterItem.EventFilterKind.S:
                                                     // Filter S keeps only events with more than one
                                                     // take. Every take of such an event is listed.
                                                     if (trackEvent.Takes.Count == 1)
@@ -1783,7 +1783,7 @@ namespace A
                                                     }
                                                     break;
 
-                                                case VE.TE.R:
+                                                case EventFilterItem.EventFilterKind.R:
                                                     // Filter R always lists video takes whose size reads
                                                     // as 0 x 0, which means the stream could not be
                                                     // read. It then drops generated media whose name
@@ -1817,7 +1817,7 @@ namespace A
                                                     table.Rows.Add(values);
                                                     break;
 
-                                                case VE.TE.E:
+                                                case EventFilterItem.EventFilterKind.E:
                                                     // Filter E lists takes whose media file is not on
                                                     // disk. Media whose key string carries the fixed
                                                     // marker is excluded, because it has no file to
@@ -1836,7 +1836,7 @@ namespace A
                                                     }
                                                     break;
 
-                                                case VE.TE.F:
+                                                case EventFilterItem.EventFilterKind.F:
                                                     // Filter F lists only media whose key string
                                                     // contains that same marker.
                                                     if (take.Media.KeyString.Contains(IH.A(13257)))
@@ -1849,7 +1849,7 @@ namespace A
                                                     }
                                                     break;
 
-                                                case VE.TE.C:
+                                                case EventFilterItem.EventFilterKind.C:
                                                     // Filter C adds no rows here. The first take of each
                                                     // name is remembered in sd, and later ones are
                                                     // collected as duplicates and added in the pass
@@ -1865,7 +1865,7 @@ namespace A
                                                     }
                                                     break;
 
-                                                case VE.TE.D:
+                                                case EventFilterItem.EventFilterKind.D:
                                                     // Filter D does the same as filter C, keyed by the
                                                     // lower-cased media path, so paths differing only in
                                                     // case count as duplicates.
@@ -1880,19 +1880,19 @@ namespace A
                                                     }
                                                     break;
 
-                                                case VE.TE.G:
-                                                case VE.TE.H:
-                                                case VE.TE.I:
-                                                case VE.TE.J:
-                                                case VE.TE.K:
-                                                case VE.TE.L:
-                                                case VE.TE.P:
+                                                case EventFilterItem.EventFilterKind.G:
+                                                case EventFilterItem.EventFilterKind.H:
+                                                case EventFilterItem.EventFilterKind.I:
+                                                case EventFilterItem.EventFilterKind.J:
+                                                case EventFilterItem.EventFilterKind.K:
+                                                case EventFilterItem.EventFilterKind.L:
+                                                case EventFilterItem.EventFilterKind.P:
                                                     if (trackEvent.IsVideo())
                                                     {
                                                         switch (filter)
                                                         {
-                                                            case VE.TE.G:
-                                                                if ((VE.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & VE.SizeFlags.Wide) == 0)
+                                                            case EventFilterItem.EventFilterKind.G:
+                                                                if ((EventFilterItem.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & EventFilterItem.SizeFlags.Wide) == 0)
                                                                 {
                                                                     filteredOut = true;
                                                                     // Inside the take loop, continue skips the rest of
@@ -1902,47 +1902,47 @@ namespace A
                                                                 }
                                                                 break;
 
-                                                            case VE.TE.H:
-                                                                if ((VE.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & VE.SizeFlags.Tall) == 0)
+                                                            case EventFilterItem.EventFilterKind.H:
+                                                                if ((EventFilterItem.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & EventFilterItem.SizeFlags.Tall) == 0)
                                                                 {
                                                                     filteredOut = true;
                                                                     continue;
                                                                 }
                                                                 break;
 
-                                                            case VE.TE.I:
-                                                                if ((VE.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & VE.SizeFlags.Square) == 0)
+                                                            case EventFilterItem.EventFilterKind.I:
+                                                                if ((EventFilterItem.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & EventFilterItem.SizeFlags.Square) == 0)
                                                                 {
                                                                     filteredOut = true;
                                                                     continue;
                                                                 }
                                                                 break;
 
-                                                            case VE.TE.J:
-                                                                if ((VE.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & VE.SizeFlags.Smaller) == 0)
+                                                            case EventFilterItem.EventFilterKind.J:
+                                                                if ((EventFilterItem.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & EventFilterItem.SizeFlags.Smaller) == 0)
                                                                 {
                                                                     filteredOut = true;
                                                                     continue;
                                                                 }
                                                                 break;
 
-                                                            case VE.TE.K:
-                                                                if ((VE.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & VE.SizeFlags.Mixed) == 0)
+                                                            case EventFilterItem.EventFilterKind.K:
+                                                                if ((EventFilterItem.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & EventFilterItem.SizeFlags.Mixed) == 0)
                                                                 {
                                                                     filteredOut = true;
                                                                     continue;
                                                                 }
                                                                 break;
 
-                                                            case VE.TE.L:
-                                                                if ((VE.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & VE.SizeFlags.Larger) == 0)
+                                                            case EventFilterItem.EventFilterKind.L:
+                                                                if ((EventFilterItem.GetSizeFlags((Sony.Vegas.VideoEvent)trackEvent) & EventFilterItem.SizeFlags.Larger) == 0)
                                                                 {
                                                                     filteredOut = true;
                                                                     continue;
                                                                 }
                                                                 break;
 
-                                                            case VE.TE.P:
+                                                            case EventFilterItem.EventFilterKind.P:
                                                                 if (!hasFilterText)
                                                                 {
                                                                     filteredOut = true;
@@ -1967,10 +1967,10 @@ namespace A
                                                                 // 1920, for a 1280-wide take, becomes a comparison
                                                                 // of 1280 with 1920.
                                                                 string expression = filterText;
-                                                                expression = expression.Replace(IH.A(139325), VE.ProjectWidth.ToString());
-                                                                expression = expression.Replace(IH.A(139344), VE.ProjectHeight.ToString());
-                                                                expression = expression.Replace(IH.A(139365), VE.ProjectPixelAspectRatio.ToString());
-                                                                expression = expression.Replace(IH.A(139388), VE.ProjectAspectRatio.ToString());
+                                                                expression = expression.Replace(IH.A(139325), EventFilterItem.ProjectWidth.ToString());
+                                                                expression = expression.Replace(IH.A(139344), EventFilterItem.ProjectHeight.ToString());
+                                                                expression = expression.Replace(IH.A(139365), EventFilterItem.ProjectPixelAspectRatio.ToString());
+                                                                expression = expression.Replace(IH.A(139388), EventFilterItem.ProjectAspectRatio.ToString());
                                                                 expression = expression.Replace(IH.A(139409), size.Width.ToString());
                                                                 expression = expression.Replace(IH.A(139420), size.Height.ToString());
                                                                 // The evaluator returns a double, and
@@ -1998,7 +1998,7 @@ namespace A
                                                     }
                                                     break;
 
-                                                case VE.TE.T:
+                                                case EventFilterItem.EventFilterKind.T:
                                                     try
                                                     {
                                                         string noteFilter = filterText;
@@ -2016,7 +2016,7 @@ namespace A
                                                     }
                                                     break;
 
-                                                case VE.TE.Q:
+                                                case EventFilterItem.EventFilterKind.Q:
                                                     try
                                                     {
                                                         string tagText = filterText;
@@ -2196,7 +2196,7 @@ namespace A
                                                     }
                                                     break;
 
-                                                case VE.TE.O:
+                                                case EventFilterItem.EventFilterKind.O:
                                                     if (B(effectNames.Trim(), filterText.Trim(), true))
                                                     {
                                                         table.Rows.Add(values);
@@ -2207,7 +2207,7 @@ namespace A
                                                     }
                                                     break;
 
-                                                case VE.TE.M:
+                                                case EventFilterItem.EventFilterKind.M:
                                                     if (!trackEvent.Locked)
                                                     {
                                                         filteredOut = true;
@@ -2218,7 +2218,7 @@ namespace A
                                                     }
                                                     break;
 
-                                                case VE.TE.N:
+                                                case EventFilterItem.EventFilterKind.N:
                                                     if (!trackEvent.Selected)
                                                     {
                                                         filteredOut = true;
@@ -2263,7 +2263,7 @@ namespace A
                         // Each duplicate is added after the scan. Its first occurrence is written
                         // once, just before its first duplicate; the Used flag stops it being
                         // repeated for later duplicates.
-                        if ((filter == VE.TE.C) || (filter == VE.TE.D))
+                        if ((filter == EventFilterItem.EventFilterKind.C) || (filter == EventFilterItem.EventFilterKind.D))
                         {
                             foreach (DuplicateTakeEntry duplicate in duplicates)
                             {
@@ -2278,12 +2278,12 @@ namespace A
                                 // The search mode is applied again here, because duplicates
                                 // skipped the search tests when they were collected. XC.B compares
                                 // whole names ignoring case; XC.C uses a case-sensitive Contains.
-                                if ((searchMode == XC.B) && !duplicateTake.Name.Equals(text, StringComparison.CurrentCultureIgnoreCase))
+                                if ((searchMode == NameSearchMode.B) && !duplicateTake.Name.Equals(text, StringComparison.CurrentCultureIgnoreCase))
                                 {
                                     filteredOut = true;
                                     continue;
                                 }
-                                if ((searchMode == XC.C) && !duplicateTake.Name.Contains(text))
+                                if ((searchMode == NameSearchMode.C) && !duplicateTake.Name.Contains(text))
                                 {
                                     filteredOut = true;
                                     continue;
@@ -2322,7 +2322,7 @@ namespace A
                                     }
                                 }
                                 // The original is looked up by name for C and by lower-cased path for D.
-                                string originalKey = (filter == VE.TE.C) ? duplicateTake.Name : duplicateTake.MediaPath.ToLower();
+                                string originalKey = (filter == EventFilterItem.EventFilterKind.C) ? duplicateTake.Name : duplicateTake.MediaPath.ToLower();
                                 if (!sd[originalKey].Used)
                                 {
                                     Sony.Vegas.Track originalTrack = ano.Project.Tracks[sd[originalKey].TrackNum];

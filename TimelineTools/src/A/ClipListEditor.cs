@@ -116,7 +116,7 @@ namespace A
             // Row 0 is read without a row-count check, so an empty list throws here. The cell
             // holds the event's index on the track, which BuildTable wrote into the second column.
             Sony.Vegas.TrackEvent trackEvent = arv.Events[(int)eventGrid.Rows[0].Cells[IH.A(5976)].Value];
-            GE.GoToEvent(trackEvent);
+            SavedPositionList.GoToEvent(trackEvent);
             BF.ano.UpdateUI();
             if (art != null)
             {
@@ -315,7 +315,7 @@ namespace A
                     // Only the first selected row moves the timeline. The break skips the rest,
                     // and any failure in the lookup is swallowed.
                     Sony.Vegas.TrackEvent trackEvent = arv.Events[(int)dataGridViewRow.Cells[IH.A(5976)].Value];
-                    GE.GoToEvent(trackEvent);
+                    SavedPositionList.GoToEvent(trackEvent);
 
                     BF.ano.UpdateUI();
 

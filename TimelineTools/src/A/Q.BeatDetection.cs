@@ -676,7 +676,7 @@ namespace A {
         }
 
         private void WC() {
-            ZG dialog = new ZG();
+            SelectEveryNthDialog dialog = new SelectEveryNthDialog();
             dialog.avn = rd.Checked;
             DialogResult result = dialog.ShowDialog(this);
             if (result == DialogResult.Cancel) {

@@ -667,7 +667,7 @@ namespace A
 				Track track = awo();
 				if( track == null || track.Events.Count == 0 )
 					return;
-				TrackEvent evat = GE.GetEventAtCursor(BF.ano.Transport.CursorPosition, track);
+				TrackEvent evat = SavedPositionList.GetEventAtCursor(BF.ano.Transport.CursorPosition, track);
 				// Only the selection change is inside the undo block.
 				using ( UndoBlock ub = new UndoBlock("seektonext marker"))
 				evat.Selected = true;
@@ -689,7 +689,7 @@ namespace A
 				{
 					foreach ( VD marker in col )
 					{
-						TrackEvent vet = GE.GetEventAtCursor( marker.Position, t );
+						TrackEvent vet = SavedPositionList.GetEventAtCursor( marker.Position, t );
 						if ( vet != null )
 						{
 							found = true;
@@ -701,13 +701,13 @@ namespace A
 				{
 					foreach ( XD region in col )
 					{
-						TrackEvent vet = GE.GetEventAtCursor( ((Marker)region.Region).Position, t );
+						TrackEvent vet = SavedPositionList.GetEventAtCursor( ((Marker)region.Region).Position, t );
 						if ( vet != null )
 						{
 							found = true;
 							break;
 						}
-						vet = GE.GetEventAtCursor( region.Region.End, t );
+						vet = SavedPositionList.GetEventAtCursor( region.Region.End, t );
 						if ( vet != null )
 						{
 							found = true;

@@ -12,9 +12,9 @@ namespace A
 		// Comparison and action delegates, created on first use and kept for later sorts.
 		private static Comparison<Q.MarkerRegionEntry> wv;
 
-		private static Comparison<YD> ww;
+		private static Comparison<SavedPosition> ww;
 
-		private static Comparison<YD> wx;
+		private static Comparison<SavedPosition> wx;
 
 		private static Comparison<VD> wy;
 
@@ -237,12 +237,12 @@ namespace A
 							continue;
 						}
 						TreeNode groupNode = new TreeNode(A(trackEvent));
-						groupNode.Tag = new YC(trackEvent);
+						groupNode.Tag = new EventGroupNodeTag(trackEvent);
 						foreach (TrackEvent member in trackEvent.Group)
 						{
 							listed.Add(member);
 							TreeNode memberNode = new TreeNode(A(member));
-							memberNode.Tag = new YC(member);
+							memberNode.Tag = new EventGroupNodeTag(member);
 							groupNode.Nodes.Add(memberNode);
 						}
 						root.Nodes.Add(groupNode);

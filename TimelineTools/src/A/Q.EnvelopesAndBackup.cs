@@ -348,7 +348,7 @@ namespace A
 			try
 			{
 				TreeNode selectedNode = this.mx.SelectedNode;
-				YC yC = selectedNode.Tag as YC;
+				EventGroupNodeTag yC = selectedNode.Tag as EventGroupNodeTag;
 				if (yC == null)
 				{
 					return;
@@ -822,7 +822,7 @@ namespace A
 						EnvelopePoint envelopePoint = obj2.point;
 						// Each selected point selects the clip GE.GetEventAtCursor finds at the point's time; a
 						// point with no clip there is skipped.
-						TrackEvent trackEvent = global::A.GE.GetEventAtCursor(envelopePoint.X, track);
+						TrackEvent trackEvent = global::A.SavedPositionList.GetEventAtCursor(envelopePoint.X, track);
 						if (trackEvent != null)
 						{
 							trackEvent.Selected = true;
@@ -959,45 +959,45 @@ namespace A
 			{
 				using (new WaitCursorScope())
 				{
-					this.dv = ((VE)this.qm.SelectedItem).Filter;
+					this.dv = ((EventFilterItem)this.qm.SelectedItem).Filter;
 					this.A(gx);
 					this.cv.AutoPopDelay = 5000;
 					this.cv.InitialDelay = 1000;
 					this.sp.Visible = false;
 					switch (this.dv)
 					{
-					case global::A.VE.TE.R:
+					case global::A.EventFilterItem.EventFilterKind.R:
 						this.sp.Visible = true;
 						break;
-					case global::A.VE.TE.Q:
+					case global::A.EventFilterItem.EventFilterKind.Q:
 						this.qk.Text = global::A.IH.A(19544);
 						this.ql.Enabled = true;
 						this.qk.Enabled = true;
 						this.cv.AutoPopDelay = 9000;
 						this.cv.SetToolTip(this.ql, global::A.IH.A(19609));
 						break;
-					case global::A.VE.TE.T:
+					case global::A.EventFilterItem.EventFilterKind.T:
 						this.qk.Text = global::A.IH.A(20185);
 						this.ql.Enabled = true;
 						this.qk.Enabled = true;
 						this.cv.AutoPopDelay = 7000;
 						this.cv.SetToolTip(this.ql, global::A.IH.A(20252));
 						break;
-					case global::A.VE.TE.O:
+					case global::A.EventFilterItem.EventFilterKind.O:
 						this.qk.Text = global::A.IH.A(20396);
 						this.ql.Enabled = true;
 						this.qk.Enabled = true;
 						this.cv.AutoPopDelay = 7000;
 						this.cv.SetToolTip(this.ql, global::A.IH.A(20469));
 						break;
-					case global::A.VE.TE.G:
-					case global::A.VE.TE.H:
-					case global::A.VE.TE.I:
-					case global::A.VE.TE.J:
-					case global::A.VE.TE.K:
-					case global::A.VE.TE.L:
-					case global::A.VE.TE.P:
-						this.qk.Text = ((this.dv == global::A.VE.TE.P) ? global::A.IH.A(20739) : global::A.IH.A(20806));
+					case global::A.EventFilterItem.EventFilterKind.G:
+					case global::A.EventFilterItem.EventFilterKind.H:
+					case global::A.EventFilterItem.EventFilterKind.I:
+					case global::A.EventFilterItem.EventFilterKind.J:
+					case global::A.EventFilterItem.EventFilterKind.K:
+					case global::A.EventFilterItem.EventFilterKind.L:
+					case global::A.EventFilterItem.EventFilterKind.P:
+						this.qk.Text = ((this.dv == global::A.EventFilterItem.EventFilterKind.P) ? global::A.IH.A(20739) : global::A.IH.A(20806));
 						this.ql.Enabled = true;
 						this.qk.Enabled = true;
 						this.cv.AutoPopDelay = 15000;

@@ -226,7 +226,7 @@ namespace A
 			{
 				using (new WaitCursorScope())
 				{
-					du = global::A.XC.A;
+					du = global::A.NameSearchMode.A;
 					this.E(true, false, true);
 					qw.Focus();
 				}
@@ -239,7 +239,7 @@ namespace A
 			{
 				using (new WaitCursorScope())
 				{
-					du = global::A.XC.B;
+					du = global::A.NameSearchMode.B;
 					if (qt.Text.Trim().Length > 0)
 					{
 						BF.anx = true;
@@ -257,7 +257,7 @@ namespace A
 			{
 				using (new WaitCursorScope())
 				{
-					du = global::A.XC.C;
+					du = global::A.NameSearchMode.C;
 					if (qt.Text.Trim().Length > 0)
 					{
 						BF.anx = true;
@@ -275,7 +275,7 @@ namespace A
 			{
 				using (new WaitCursorScope())
 				{
-					du = global::A.XC.D;
+					du = global::A.NameSearchMode.D;
 					if (qt.Text.Trim().Length > 0)
 					{
 						this.E(true, false, true);
@@ -452,7 +452,7 @@ namespace A
 					{
 						ef.SelectedTrackIndex = track.Index;
 					}
-					GE.GoToEvent(trackEvent);
+					SavedPositionList.GoToEvent(trackEvent);
 					break;
 				}
 				this.A(trackEvent, take);
@@ -676,7 +676,7 @@ namespace A
 				// Enter runs a search only when there is text and a search mode other than the
 				// default has been chosen; Tab and Enter are always consumed so that they neither
 				// leave the box nor produce a beep.
-				if (searchText.Length > 0 && du != default(XC))
+				if (searchText.Length > 0 && du != default(NameSearchMode))
 				{
 					using (new StatusTextScope(BF.ans, IH.A(9448)))
 					{
@@ -909,7 +909,7 @@ namespace A
 			else
 			{
 				de = true;
-				YB exporter = new YB();
+				MarkerClipboardExporter exporter = new MarkerClipboardExporter();
 				using (new WaitCursorScope())
 				{
 					exporter.A(rd.Checked, ro.SelectedItems);

@@ -23,17 +23,17 @@ namespace A {
 		}
 
 		private void BB(object e, EventArgs m) {
-			fd = TD.C;
+			fd = TimeTextFormat.C;
 			PD();
 		}
 
 		private void CB(object e, EventArgs m) {
-			fd = TD.B;
+			fd = TimeTextFormat.B;
 			PD();
 		}
 
 		private void DB(object e, EventArgs m) {
-			fd = TD.D;
+			fd = TimeTextFormat.D;
 			PD();
 		}
 

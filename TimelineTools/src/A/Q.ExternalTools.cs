@@ -211,7 +211,7 @@ namespace A
 				{
 					if (!fg)
 					{
-						GE.GoToEvent(trackEvent);
+						SavedPositionList.GoToEvent(trackEvent);
 					}
 					foreach (System.Windows.Forms.DataGridViewRow item in qw.Rows)
 					{
@@ -498,7 +498,7 @@ namespace A
 		/// </summary>
 		private void XB(object e, System.EventArgs m)
 		{
-			GE markers = dw;
+			SavedPositionList markers = dw;
 			if (ww == null)
 			{
 				ww = C;
@@ -511,7 +511,7 @@ namespace A
 
 		private void YB(object e, System.EventArgs m)
 		{
-			GE markers = dw;
+			SavedPositionList markers = dw;
 			if (wx == null)
 			{
 				wx = D;
@@ -562,7 +562,7 @@ namespace A
 					return;
 				}
 				// Only an event under the play cursor on the chosen track gets the tool submenu.
-				TrackEvent trackEvent = GE.GetEventAtCursor(BF.ano.Transport.CursorPosition, track2);
+				TrackEvent trackEvent = SavedPositionList.GetEventAtCursor(BF.ano.Transport.CursorPosition, track2);
 				if (trackEvent != null)
 				{
 					if (!trackEvent.ActiveTake.Media.KeyString.Contains(IH.A(13257)))
@@ -591,7 +591,7 @@ namespace A
 					}
 				}
 				sa.DropDownItems.Clear();
-				if (GE.tl_LoopQueue.Count == 0)
+				if (SavedPositionList.tl_LoopQueue.Count == 0)
 				{
 					sa.Enabled = false;
 					return;
@@ -612,7 +612,7 @@ namespace A
 		{
 			int num = 0;
 			List<ToolStripItem> list = new List<ToolStripItem>();
-			foreach (YD item in GE.tl_LoopQueue)
+			foreach (SavedPosition item in SavedPositionList.tl_LoopQueue)
 			{
 				checked
 				{
@@ -642,7 +642,7 @@ namespace A
 		/// </summary>
 		private void PositionItemHover(object e, System.EventArgs m)
 		{
-			YD position = ((System.Windows.Forms.ToolStripMenuItem)e).Tag as YD;
+			SavedPosition position = ((System.Windows.Forms.ToolStripMenuItem)e).Tag as SavedPosition;
 			BF.ano.Transport.CursorPosition = (Timecode)position;
 		}
 
@@ -652,10 +652,10 @@ namespace A
 			{
 				// dr is set before the cursor moves.
 				dr = true;
-				YD position = ((System.Windows.Forms.ToolStripMenuItem)e).Tag as YD;
+				SavedPosition position = ((System.Windows.Forms.ToolStripMenuItem)e).Tag as SavedPosition;
 				BF.ano.Transport.CursorPosition = (Timecode)position;
-				BF.ano.Transport.ViewCursor(GE.CenterInWindow);
-				GE.Update_CurrentPosition3((Timecode)position);
+				BF.ano.Transport.ViewCursor(SavedPositionList.CenterInWindow);
+				SavedPositionList.Update_CurrentPosition3((Timecode)position);
 			}
 			catch
 			{

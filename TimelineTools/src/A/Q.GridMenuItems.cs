@@ -56,14 +56,14 @@ namespace A
                                 // members from a previous marker would be split at this marker's
                                 // position.
                                 groupedEvents.Clear();
-                                TrackEvent trackEvent = GE.GetEventAtCursor(marker.Position, track);
+                                TrackEvent trackEvent = SavedPositionList.GetEventAtCursor(marker.Position, track);
                                 if (trackEvent != null)
                                 {
                                     if (trackEvent.IsGrouped)
                                     {
                                         foreach (TrackEvent member in trackEvent.Group)
                                         {
-                                            if (GE.GetEventAtCursor2(marker.Position, member))
+                                            if (SavedPositionList.GetEventAtCursor2(marker.Position, member))
                                             {
                                                 if (member.Track.Index != track.Index)
                                                 {
@@ -116,8 +116,8 @@ namespace A
                                 if (regionItem != null)
                                 {
                                     groupedEvents.Clear();
-                                    TrackEvent startEvent = GE.GetEventAtCursor(regionItem.Region.Position, track);
-                                    TrackEvent endEvent = GE.GetEventAtCursor(regionItem.Region.End, track);
+                                    TrackEvent startEvent = SavedPositionList.GetEventAtCursor(regionItem.Region.Position, track);
+                                    TrackEvent endEvent = SavedPositionList.GetEventAtCursor(regionItem.Region.End, track);
                                     if (startEvent != null)
                                     {
                                         if (endEvent != null)
@@ -148,7 +148,7 @@ namespace A
                                         {
                                             foreach (TrackEvent member in endEvent.Group)
                                             {
-                                                if (GE.GetEventAtCursor2(regionItem.Region.End, member))
+                                                if (SavedPositionList.GetEventAtCursor2(regionItem.Region.End, member))
                                                 {
                                                     if (member.Track.Index != track.Index)
                                                     {
@@ -188,7 +188,7 @@ namespace A
                                         {
                                             foreach (TrackEvent member in startEvent.Group)
                                             {
-                                                if (GE.GetEventAtCursor2(regionItem.Region.Position, member))
+                                                if (SavedPositionList.GetEventAtCursor2(regionItem.Region.Position, member))
                                                 {
                                                     if (member.Track.Index != track.Index)
                                                     {

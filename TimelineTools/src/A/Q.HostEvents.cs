@@ -262,7 +262,7 @@ namespace A
                 // track, or a track with no events, ends the search without selecting.
                 if (track == (Track)null)
                 {
-                    track = global::A.GE.LastTrack;
+                    track = global::A.SavedPositionList.LastTrack;
                 }
 
 
@@ -351,8 +351,8 @@ namespace A
 
             if (n == global::A.IH.A(6423) || n == global::A.IH.A(6452))
             {
-                global::A.GE.CenterInEvent = dx[global::A.IH.A(6452)].Default;
-                global::A.GE.CenterInWindow = dx[global::A.IH.A(6423)].Default;
+                global::A.SavedPositionList.CenterInEvent = dx[global::A.IH.A(6452)].Default;
+                global::A.SavedPositionList.CenterInWindow = dx[global::A.IH.A(6423)].Default;
             }
             else if (n == global::A.IH.A(6487))
             {
@@ -530,7 +530,7 @@ namespace A
             WaitCursorScope busy = new WaitCursorScope();
             try
             {
-                global::A.GE.Lock = true;
+                global::A.SavedPositionList.Lock = true;
                 wd = 0;
                 A(true, false, ref wd);
                 C(wd, false);
@@ -552,7 +552,7 @@ namespace A
             {
                 // GE's flag is reset and JD runs in finally, so a failure while reloading does not
                 // leave the flag set.
-                global::A.GE.Lock = false;
+                global::A.SavedPositionList.Lock = false;
                 JD();
                 if (busy != null)
                 {
@@ -582,8 +582,8 @@ namespace A
                 ou.Enabled = true;
                 lg.Enabled = true;
                 dx.Update();
-                global::A.GE.CenterInEvent = dx[global::A.IH.A(6452)].Default;
-                global::A.GE.CenterInWindow = dx[global::A.IH.A(6423)].Default;
+                global::A.SavedPositionList.CenterInEvent = dx[global::A.IH.A(6452)].Default;
+                global::A.SavedPositionList.CenterInWindow = dx[global::A.IH.A(6423)].Default;
                 global::A.BF.F = dx[global::A.IH.A(6512)].Default;
                 countUpdateBoardTriggered();
 
@@ -639,34 +639,34 @@ namespace A
 
 
 
-                int all = qm.Items.Add(new VE(global::A.VE.TE.B));
-                int lt = qm.Items.Add(new VE(global::A.VE.TE.C));
-                int fe = qm.Items.Add(new VE(global::A.VE.TE.D));
-                int nf = qm.Items.Add(new VE(global::A.VE.TE.E));
-                int aud = qm.Items.Add(new VE(global::A.VE.TE.R));
-                int vid = qm.Items.Add(new VE(global::A.VE.TE.S));
-                int busses = qm.Items.Add(new VE(global::A.VE.TE.F));
-                int fprj = qm.Items.Add(new VE(global::A.VE.TE.N));
-                int other1 = qm.Items.Add(new VE(global::A.VE.TE.M));
-                int other2 = qm.Items.Add(new VE(global::A.VE.TE.O));
+                int all = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.B));
+                int lt = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.C));
+                int fe = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.D));
+                int nf = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.E));
+                int aud = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.R));
+                int vid = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.S));
+                int busses = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.F));
+                int fprj = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.N));
+                int other1 = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.M));
+                int other2 = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.O));
 
                 TrackItem sel_track = (TrackItem)qx.SelectedItem;
                 if (sel_track != null)
                 {
                     if (sel_track.AllVideoTracks || (sel_track.track != null && sel_track.track.IsVideo()))
                     {
-                        int hnf = qm.Items.Add(new VE(global::A.VE.TE.G));
-                        int nfe = qm.Items.Add(new VE(global::A.VE.TE.H));
-                        int nfs = qm.Items.Add(new VE(global::A.VE.TE.I));
+                        int hnf = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.G));
+                        int nfe = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.H));
+                        int nfs = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.I));
 
-                        int nsp = qm.Items.Add(new VE(global::A.VE.TE.J));
-                        int nnf = qm.Items.Add(new VE(global::A.VE.TE.K));
-                        int ds = qm.Items.Add(new VE(global::A.VE.TE.L));
-                        int vidBusses = qm.Items.Add(new VE(global::A.VE.TE.P));
+                        int nsp = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.J));
+                        int nnf = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.K));
+                        int ds = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.L));
+                        int vidBusses = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.P));
                     }
                 }
-                int audBusses = qm.Items.Add(new VE(global::A.VE.TE.Q));
-                int selBusses = qm.Items.Add(new VE(global::A.VE.TE.T));
+                int audBusses = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.Q));
+                int selBusses = qm.Items.Add(new EventFilterItem(global::A.EventFilterItem.EventFilterKind.T));
                 qm.DisplayMember = global::A.IH.A(1);
                 // The previous selection is restored if it still fits the rebuilt list. Otherwise,
                 // including when nothing was selected, the first item is chosen. The video-only

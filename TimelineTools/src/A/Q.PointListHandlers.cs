@@ -131,7 +131,7 @@ namespace A
 		/// </summary>
 		private void GroupsMenu_Opening(object sender, CancelEventArgs e)
 		{
-			bool visible = mx.SelectedNode != null && mx.SelectedNode.Tag is YC;
+			bool visible = mx.SelectedNode != null && mx.SelectedNode.Tag is EventGroupNodeTag;
 			vj.Visible = visible;
 			sc.Visible = visible;
 		}

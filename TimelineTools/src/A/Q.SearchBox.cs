@@ -31,7 +31,7 @@ namespace A
 				// suggestion source cleared, because Clear above has already run.
 				switch (gx)
 				{
-					case VE.TE.Q:
+					case EventFilterItem.EventFilterKind.Q:
 						// Assigns the history list itself rather than a copy, so the tag values
 						// added below are appended to ha. A later A(VE.TE.Q) clears and rebuilds
 						// ha from the suggestion source.
@@ -51,16 +51,16 @@ namespace A
 							}
 						}
 						break;
-					case VE.TE.O:
+					case EventFilterItem.EventFilterKind.O:
 						suggestions = gy;
 						break;
-					case VE.TE.G:
-					case VE.TE.H:
-					case VE.TE.I:
-					case VE.TE.J:
-					case VE.TE.K:
-					case VE.TE.L:
-					case VE.TE.P:
+					case EventFilterItem.EventFilterKind.G:
+					case EventFilterItem.EventFilterKind.H:
+					case EventFilterItem.EventFilterKind.I:
+					case EventFilterItem.EventFilterKind.J:
+					case EventFilterItem.EventFilterKind.K:
+					case EventFilterItem.EventFilterKind.L:
+					case EventFilterItem.EventFilterKind.P:
 						suggestions = gz;
 						break;
 					default:
@@ -81,15 +81,15 @@ namespace A
 		/// Saves the current suggestion source back into the list for mode e, mirroring JC. VE.TE.N
 		/// keeps no history, so it returns at once.
 		/// </summary>
-		private void A(VE.TE e)
+		private void A(EventFilterItem.EventFilterKind e)
 		{
-			if (e == VE.TE.N)
+			if (e == EventFilterItem.EventFilterKind.N)
 			{
 				return;
 			}
 			switch (e)
 			{
-				case VE.TE.Q:
+				case EventFilterItem.EventFilterKind.Q:
 				{
 					ha.Clear();
 					// JC fills the suggestion source with the saved history and the tag values,
@@ -104,7 +104,7 @@ namespace A
 					}
 					break;
 				}
-				case VE.TE.O:
+				case EventFilterItem.EventFilterKind.O:
 				{
 					gy.Clear();
 					foreach (string item in ql.AutoCompleteCustomSource)
@@ -113,13 +113,13 @@ namespace A
 					}
 					break;
 				}
-				case VE.TE.G:
-				case VE.TE.H:
-				case VE.TE.I:
-				case VE.TE.J:
-				case VE.TE.K:
-				case VE.TE.L:
-				case VE.TE.P:
+				case EventFilterItem.EventFilterKind.G:
+				case EventFilterItem.EventFilterKind.H:
+				case EventFilterItem.EventFilterKind.I:
+				case EventFilterItem.EventFilterKind.J:
+				case EventFilterItem.EventFilterKind.K:
+				case EventFilterItem.EventFilterKind.L:
+				case EventFilterItem.EventFilterKind.P:
 				{
 					gz.Clear();
 					foreach (string item in ql.AutoCompleteCustomSource)
@@ -545,7 +545,7 @@ namespace A
 		private ArrayList aww(string e, bool m = false)
 		{
 			ArrayList items = new ArrayList();
-			UD markers = new UD();
+			MarkerItemList markers = new MarkerItemList();
 			bool matchesOnly = vs.Checked;
 			bool isEmpty = string.IsNullOrEmpty(e);
 			try

@@ -314,8 +314,8 @@ namespace A
 										IXmlItem mg2 = (IXmlItem)obj;
 										try
 										{
-											YD marker = new YD(mg2.GetValue<double>(IH.A(88049), 0.0), mg2.GetValue<string>(IH.A(88070), ""));
-											YD addedMarker = this.dw.Add(marker);
+											SavedPosition marker = new SavedPosition(mg2.GetValue<double>(IH.A(88049), 0.0), mg2.GetValue<string>(IH.A(88070), ""));
+											SavedPosition addedMarker = this.dw.Add(marker);
 										}
 										catch
 										{

@@ -308,7 +308,7 @@ namespace A
                     {
                     }
                     IXmlItem mg2 = null;
-                    foreach (YD yd in dw)
+                    foreach (SavedPosition yd in dw)
                     {
                         try
                         {

@@ -765,12 +765,12 @@ namespace A
 		/// <summary>
 		/// C and D compare identically, by millisecond value.
 		/// </summary>
-		private static int C(YD a, YD b)
+		private static int C(SavedPosition a, SavedPosition b)
 		{
 			double num = a.ToMilliseconds();
 			return num.CompareTo(b.ToMilliseconds());
 		}
-		private static int D(YD a, YD b)
+		private static int D(SavedPosition a, SavedPosition b)
 		{
 			double num = a.ToMilliseconds();
 			return num.CompareTo(b.ToMilliseconds());

@@ -169,14 +169,14 @@ namespace A
         /// <summary>
         ///  for reading event separate as events are selected.
         /// </summary>
-        private XC du;
+        private NameSearchMode du;
 
-        private VE.TE dv = global::A.VE.TE.B;
+        private EventFilterItem.EventFilterKind dv = global::A.EventFilterItem.EventFilterKind.B;
 
         /// <summary>
         ///  ggSetSelectionIndex
         /// </summary>
-        public GE dw;
+        public SavedPositionList dw;
 
         /// <summary>
         ///  lvBuilder
@@ -291,7 +291,7 @@ namespace A
 
         public int fc = 15;
 
-        public TD fd = global::A.TD.B;
+        public TimeTextFormat fd = global::A.TimeTextFormat.B;
 
         /// <summary>
         ///  UpdateView()
@@ -465,7 +465,7 @@ namespace A
         /// </summary>
         private int gw = 200;
 
-        private static VE.TE gx = global::A.VE.TE.A;
+        private static EventFilterItem.EventFilterKind gx = global::A.EventFilterItem.EventFilterKind.A;
 
         /// <summary>
         ///  list of keys from file trace
@@ -947,9 +947,9 @@ namespace A
 
                 //GE
                 currentMethodName = "GE new";
-                dw = new GE(qg, ry);
-                dw.Pos_Updated += new GE.DE(SelectEventAt);
-                dw.TimelistCountUpdated += new GE.EE(B);
+                dw = new SavedPositionList(qg, ry);
+                dw.Pos_Updated += new SavedPositionList.DE(SelectEventAt);
+                dw.TimelistCountUpdated += new SavedPositionList.EE(B);
 
                 // horribly inefficient GV linkage. all gridviews?
                 currentMethodName = "RF new";

@@ -13,7 +13,7 @@ namespace A
         #region Fields (5)
 
         private Marker _marker;
-        private TD _format;
+        private TimeTextFormat _format;
         private bool _labelFirst;
         private bool _temp;
         private bool _isMediaMarker;
@@ -22,7 +22,7 @@ namespace A
 
         #region Constructors (3)
 
-        public VD(Marker marker, TD format, bool labelFirst, bool isMatch, Timecode eventStart, bool isMediaMarker)
+        public VD(Marker marker, TimeTextFormat format, bool labelFirst, bool isMatch, Timecode eventStart, bool isMediaMarker)
         {
             _marker = marker;
             _format = format;
@@ -35,12 +35,12 @@ namespace A
         /// A media marker sits relative to its media, so it is listed at the event start plus its
         /// own position.
         /// </summary>
-        public VD(MediaMarker marker, TD format, bool labelFirst, bool isMatch, Timecode eventStart, bool isMediaMarker)
+        public VD(MediaMarker marker, TimeTextFormat format, bool labelFirst, bool isMatch, Timecode eventStart, bool isMediaMarker)
             : this(new Marker((eventStart ?? Timecode.FromFrames(0)) + marker.Position, marker.Label), format, labelFirst, isMatch, eventStart, isMediaMarker)
         {
         }
 
-        public VD(CDMarker marker, TD format, bool labelFirst, bool isMatch, Timecode eventStart, bool isMediaMarker)
+        public VD(CDMarker marker, TimeTextFormat format, bool labelFirst, bool isMatch, Timecode eventStart, bool isMediaMarker)
             : this((Marker)marker, format, labelFirst, isMatch, eventStart, isMediaMarker)
         {
         }
@@ -78,7 +78,7 @@ namespace A
         /// string) reads back: B frames, C h:m:s plus a two-digit frame count, D h:m:s plus
         /// milliseconds, E seconds with decimals, A the host's own position text.
         /// </summary>
-        public static string A(Timecode position, TD format)
+        public static string A(Timecode position, TimeTextFormat format)
         {
             string time = CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator;
             string dec = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
@@ -87,14 +87,14 @@ namespace A
             string hms = ((int)span.TotalHours).ToString("00") + time + span.Minutes.ToString("00") + time + span.Seconds.ToString("00");
             switch (format)
             {
-                case TD.B:
+                case TimeTextFormat.B:
                     return position.FrameCount.ToString();
-                case TD.C:
+                case TimeTextFormat.C:
                     long frames = position.FrameCount - Timecode.FromSeconds(span.TotalSeconds).FrameCount;
                     return hms + dec + frames.ToString("00");
-                case TD.D:
+                case TimeTextFormat.D:
                     return hms + dec + ((int)(ms - span.TotalMilliseconds)).ToString("000");
-                case TD.E:
+                case TimeTextFormat.E:
                     return (ms / 1000.0).ToString("F3");
                 default:
                     return position.ToPositionString();
@@ -128,7 +128,7 @@ namespace A
                 text = text.Substring(0, index).Trim();
             }
             string rest;
-            TD td = BF.A(text.Replace(CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator, ""), out position, out rest);
+            TimeTextFormat td = BF.A(text.Replace(CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator, ""), out position, out rest);
             return label;
         }
 

@@ -17,7 +17,7 @@ namespace A
     public sealed class VegasEventMonitor
     {
         private int trackCount;
-        private GE owner;
+        private SavedPositionList owner;
         private bool isRendering;
         private Timer trackStateTimer;
         private Timer trackCountTimer;
@@ -40,7 +40,7 @@ namespace A
         public EventState ProjectState = EventState.ProjectClosed;
         public EventState MonitorState = EventState.MonitorIdle;
 
-        public VegasEventMonitor(Vegas vegasApp, GE owner)
+        public VegasEventMonitor(Vegas vegasApp, SavedPositionList owner)
         {
             VegasApp = vegasApp;
             this.owner = owner;

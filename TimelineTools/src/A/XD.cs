@@ -14,7 +14,7 @@ namespace A
         #region Fields (5)
 
         private Region _region;
-        private TD _format;
+        private TimeTextFormat _format;
         private bool _labelFirst;
         private bool _temp;
         private bool _atEnd;
@@ -29,7 +29,7 @@ namespace A
 
         #region Constructors (1)
 
-        public XD(Region region, TD format, bool end, bool length, bool labelFirst, bool isMatch)
+        public XD(Region region, TimeTextFormat format, bool end, bool length, bool labelFirst, bool isMatch)
         {
             _region = region;
             _format = format;

@@ -1,6 +1,6 @@
 namespace A
 {
-    public enum XC
+    public enum NameSearchMode
     {
         A, B, C, D
     }

@@ -9,7 +9,7 @@ namespace A
     /// Exports the selected markers or regions of the marker list to the clipboard, one per line
     /// as the text export writes them: the time, the list separator and the label.
     /// </summary>
-    public sealed class YB
+    public sealed class MarkerClipboardExporter
     {
         public void A(bool markers, ListBox.SelectedObjectCollection items)
         {

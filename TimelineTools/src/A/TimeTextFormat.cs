@@ -1,6 +1,6 @@
 namespace A
 {
-    public enum TD
+    public enum TimeTextFormat
     {
         A, B, C, D, E
     }

@@ -11,7 +11,7 @@ namespace A
     /// List of timeline marks mirrored into a combo box. Typing in the text box searches the list,
     /// or adds a mark when nothing matches.
     /// </summary>
-    public sealed class GE : System.Collections.Generic.List<YD>
+    public sealed class SavedPositionList : System.Collections.Generic.List<SavedPosition>
     {
         public int currentPosition = 0;
 
@@ -84,7 +84,7 @@ namespace A
 
         public delegate void EE(int itemCount);
 
-        public enum FE
+        public enum EventAnchor
         {
             Start = 0,
             Center = 1,
@@ -94,8 +94,8 @@ namespace A
         System.Windows.Forms.ComboBox comboBox;
         System.Windows.Forms.TextBox textBox;
 
-        public GE() { Prelim(); }
-        public GE(System.Windows.Forms.ComboBox comboBox, System.Windows.Forms.TextBox textBox)
+        public SavedPositionList() { Prelim(); }
+        public SavedPositionList(System.Windows.Forms.ComboBox comboBox, System.Windows.Forms.TextBox textBox)
         {
             Prelim();
 
@@ -142,7 +142,7 @@ namespace A
         /// <summary>
         /// Holds the last 15 distinct visited positions, shared by all instances.
         /// </summary>
-        public static CE<YD> tl_LoopQueue = new CE<YD>(15);
+        public static BoundedUniqueQueue<SavedPosition> tl_LoopQueue = new BoundedUniqueQueue<SavedPosition>(15);
 
         /// <summary>
         /// When set, the GoToEvent overloads and MoveMarkerToEvent do nothing.
@@ -281,7 +281,7 @@ namespace A
                               i < this.comboBox.Items.Count;
                               i++)
                         {
-                            if (((YD)this.comboBox.Items[i]).Text.Trim().EndsWith(searchText, true, null))
+                            if (((SavedPosition)this.comboBox.Items[i]).Text.Trim().EndsWith(searchText, true, null))
                             {
                                 this.comboBox.SelectedItem = this.comboBox.Items[i];
                                 bool b = this.textBox.Focus();
@@ -309,7 +309,7 @@ namespace A
                     e.Handled = true;
                     e.SuppressKeyPress = true;
 
-                    foreach (YD t in this.comboBox.Items)
+                    foreach (SavedPosition t in this.comboBox.Items)
                     {
                         string foundText = t.Text.Trim();
 
@@ -366,7 +366,7 @@ namespace A
 
         public void Combo_SelectedIndexChanged()
         {
-            YD yd = this.comboBox.SelectedItem as YD;
+            SavedPosition yd = this.comboBox.SelectedItem as SavedPosition;
             if (yd == null) return;
 
             this.textBox.Text = yd.Text;
@@ -379,7 +379,7 @@ namespace A
 
             bool handled = false;
 
-            YD yt = this.comboBox.SelectedItem as YD;
+            SavedPosition yt = this.comboBox.SelectedItem as SavedPosition;
             if (yt == null) return;
 
             this.textBox.Text = yt.Text;
@@ -515,7 +515,7 @@ namespace A
         {
             if (lignoreCommitInternal) return;
 
-            tl_LoopQueue.Enq(new YD(time, ""));
+            tl_LoopQueue.Enq(new SavedPosition(time, ""));
 
             LastPosition = CurrentPosition;
             CurrentPosition = time;
@@ -565,7 +565,7 @@ namespace A
             Sync_CurrentPosition();
         }
 
-        public void GoToEvent(Sony.Vegas.TrackEvent event_, FE point)
+        public void GoToEvent(Sony.Vegas.TrackEvent event_, EventAnchor point)
         {
             if (lignoreCommit) return;
 
@@ -573,13 +573,13 @@ namespace A
 
             switch (point)
             {
-                case FE.Start:
+                case EventAnchor.Start:
                     BF.ano.Transport.CursorPosition = event_.Start;
                     break;
-                case FE.Center:
+                case EventAnchor.Center:
                     BF.ano.Transport.CursorPosition = event_.Start + new Sony.Vegas.Timecode(event_.Length.ToMilliseconds() / 2.0);
                     break;
-                case FE.End:
+                case EventAnchor.End:
                     // End is Start plus Length, which is the first instant after the event.
                     BF.ano.Transport.CursorPosition = event_.Start + event_.Length;
                     break;
@@ -591,7 +591,7 @@ namespace A
             Sync_CurrentPosition();
         }
 
-        public void MoveMarkerToEvent(Sony.Vegas.TrackEvent event_, Sony.Vegas.Marker marker, FE point)
+        public void MoveMarkerToEvent(Sony.Vegas.TrackEvent event_, Sony.Vegas.Marker marker, EventAnchor point)
         {
             if (lignoreCommit) return;
 
@@ -599,13 +599,13 @@ namespace A
 
             switch (point)
             {
-                case FE.Start:
+                case EventAnchor.Start:
                     marker.Position = event_.Start;
                     break;
-                case FE.Center:
+                case EventAnchor.Center:
                     marker.Position = event_.Start + new Sony.Vegas.Timecode(event_.Length.ToMilliseconds() / 2.0);
                     break;
-                case FE.End:
+                case EventAnchor.End:
                     marker.Position = event_.Start + event_.Length;
                     break;
             }
@@ -615,7 +615,7 @@ namespace A
 
         public bool Contains(Sony.Vegas.Timecode time)
         {
-            foreach (YD t in this as System.Collections.Generic.List<YD>)
+            foreach (SavedPosition t in this as System.Collections.Generic.List<SavedPosition>)
                 if (t.Equals(time)) return true;
 
             return false;
@@ -625,9 +625,9 @@ namespace A
         /// Marks with the same time in milliseconds are not added twice; the given item is returned
         /// either way.
         /// </summary>
-        public YD Add(YD t)
+        public SavedPosition Add(SavedPosition t)
         {
-            foreach (YD tt in this as System.Collections.Generic.List<YD>)
+            foreach (SavedPosition tt in this as System.Collections.Generic.List<SavedPosition>)
             {
                 //no dupes permitted
                 double d = tt.ToMilliseconds();
@@ -653,7 +653,7 @@ namespace A
                 var track = BF.ano.Project.Tracks[(int)dgv.Cells[IH.A(5965)].Value - 1];
 
                 var event_ = track.Events[(int)dgv.Cells[IH.A(5976)].Value];
-                YD y = this.Add(new YD(event_.Start, ""));
+                SavedPosition y = this.Add(new SavedPosition(event_.Start, ""));
 
             }
 
@@ -690,7 +690,7 @@ namespace A
         {
             bool done = true;
 
-            foreach (YD t in this as System.Collections.Generic.List<YD>)
+            foreach (SavedPosition t in this as System.Collections.Generic.List<SavedPosition>)
             {
                 if (t == time)
                 {
@@ -714,7 +714,7 @@ namespace A
                 }
             }
 
-            YD y = this.Add(new YD(time, str));
+            SavedPosition y = this.Add(new SavedPosition(time, str));
 
             this.ReFill(true);
             if (this.timelistCountUpdatedEvent != null) this.timelistCountUpdatedEvent(base.Count);
@@ -740,7 +740,7 @@ namespace A
                     //first frame idx
                     tc = t.Start;
 
-                    foreach (YD tl in this)
+                    foreach (SavedPosition tl in this)
                         if (t.Start <= (Sony.Vegas.Timecode)tl
                             && t.End >= (Sony.Vegas.Timecode)tl) cnt++;
 
@@ -871,7 +871,7 @@ namespace A
             bool handled = false; 
             Toggle = !Toggle;
 
-            YD yt = new YD(Toggle ? CurrentPosition : LastPosition, ""); 
+            SavedPosition yt = new SavedPosition(Toggle ? CurrentPosition : LastPosition, ""); 
 
             if (this.timeListElement_Pos_UpdatedEvent != null)
             {

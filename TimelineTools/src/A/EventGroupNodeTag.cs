@@ -5,11 +5,11 @@ namespace A
     /// <summary>
     /// Tag of a node in the event-groups tree: the event the node stands for.
     /// </summary>
-    public sealed class YC
+    public sealed class EventGroupNodeTag
     {
         public TrackEvent Event;
 
-        public YC(TrackEvent evnt)
+        public EventGroupNodeTag(TrackEvent evnt)
         {
             Event = evnt;
         }

@@ -9,7 +9,7 @@ namespace A
     /// Asks how the marker (avn) or region list is thinned: avo is the step and avp the index of
     /// the first item, both read after OK.
     /// </summary>
-    public sealed class ZG : Form
+    public sealed class SelectEveryNthDialog : Form
     {
         public bool avn;
 
@@ -25,7 +25,7 @@ namespace A
         private Button okButton;
         private Button cancelButton;
 
-        public ZG()
+        public SelectEveryNthDialog()
         {
             InitializeComponent();
         }

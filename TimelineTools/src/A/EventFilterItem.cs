@@ -8,9 +8,9 @@ namespace A
     /// <summary>
     /// Represents values perceived from one instance of <see cref="Sony.Vegas.VideoEvent"/> relative to a project's video dimensions.
     /// </summary>
-    public sealed class VE
+    public sealed class EventFilterItem
     {
-        public enum TE
+        public enum EventFilterKind
         {
             A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T
         }
@@ -59,11 +59,11 @@ namespace A
 
         #region Constructors (3)
 
-        public VE() { Type = SizingMode.FitProject; }
+        public EventFilterItem() { Type = SizingMode.FitProject; }
 
-        public VE(SizingMode ut) { Type = ut; }
+        public EventFilterItem(SizingMode ut) { Type = ut; }
 
-        public VE(TE filter) { Filter = filter; }
+        public EventFilterItem(EventFilterKind filter) { Filter = filter; }
         #endregion Constructors
 
         #region Properties (7)
@@ -71,7 +71,7 @@ namespace A
         /// <summary>
         /// The kind of event search this item stands for in the filter list.
         /// </summary>
-        public TE Filter { get; private set; }
+        public EventFilterKind Filter { get; private set; }
 
         public SizingMode Type
         {

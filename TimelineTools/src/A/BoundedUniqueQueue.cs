@@ -6,9 +6,9 @@ namespace A
     /// <summary>
     /// Bounded queue with no repeats: adding past Size drops the oldest items first.
     /// </summary>
-    public sealed class CE<T> : System.Collections.Generic.Queue<T>
+    public sealed class BoundedUniqueQueue<T> : System.Collections.Generic.Queue<T>
     {
-        public CE(int size)
+        public BoundedUniqueQueue(int size)
         {
             this.Size = size;
         }

@@ -7,7 +7,7 @@ namespace A
     /// <summary>
     /// The marker items gathered for the marker list before they are sorted and shown.
     /// </summary>
-    public sealed class UD : List<VD>
+    public sealed class MarkerItemList : List<VD>
     {
         /// <summary>
         /// True when an item already sits at this position.

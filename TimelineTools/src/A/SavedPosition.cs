@@ -5,14 +5,14 @@ namespace A
     /// <summary>
     /// A saved position: a Timecode with a label.
     /// </summary>
-    public sealed class YD : Timecode
+    public sealed class SavedPosition : Timecode
     {
-        public YD(Timecode position, string text) : base(position)
+        public SavedPosition(Timecode position, string text) : base(position)
         {
             Text = text;
         }
 
-        public YD(double milliseconds, string text) : base(milliseconds)
+        public SavedPosition(double milliseconds, string text) : base(milliseconds)
         {
             Text = text;
         }
