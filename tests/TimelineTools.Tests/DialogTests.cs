@@ -29,7 +29,7 @@ namespace TimelineTools.Tests
                 using (new OnOpen<A.KG>(kg =>
                 {
                     var grid = TestHost.Get<PropertyGrid>(kg, "propertyGrid");
-                    Assert.All(grid.SelectedObjects, o => Assert.IsType<A.FF>(o));
+                    Assert.All(grid.SelectedObjects, o => Assert.IsType<A.AudioEventProperties>(o));
                     SetGridValue(grid, "Fade In Length", "00:00:00;15");
                     Assert.Equal(open + 1, UndoBlock.OpenCount);
                     kg.Close();
@@ -54,7 +54,7 @@ namespace TimelineTools.Tests
                         TestHost.Get<TextBox>(input, "answerTextBox").Text = "1.25";
                         TestHost.Click(input, "okButton");
                     }))
-                        SetGridValue(TestHost.Get<PropertyGrid>(kg, "propertyGrid"), "Pixel Aspect Ratio", A.JF.GF.parUnknown);
+                        SetGridValue(TestHost.Get<PropertyGrid>(kg, "propertyGrid"), "Pixel Aspect Ratio", A.VideoEventProperties.PixelAspectRatioPreset.parUnknown);
                     kg.Close();
                 }))
                     TestHost.Call(panel.Q, "ShowSelectedTrackEventsButton_Click", null, EventArgs.Empty);
@@ -252,13 +252,13 @@ namespace TimelineTools.Tests
             using (var panel = new DockedPanel(p => TestHost.AddTrack(p, true, 0, 2)))
             {
                 PlugInNode wipe = panel.Vegas.Transitions.GetChildByName("Wipe");
-                var chosen = TestHost.Get<A.AE>(panel.Q, "he");
-                chosen.Add(new A.ZD(ref wipe, A.ZD.PlugInOptionType.otTransition));
+                var chosen = TestHost.Get<A.PlugInSelection>(panel.Q, "he");
+                chosen.Add(new A.PlugInOption(ref wipe, A.PlugInOption.PlugInOptionType.otTransition));
                 TestHost.Call(panel.Q, "RC");
                 var tree = TestHost.Get<TreeView>(panel.Q, "mh");
                 tree.SelectedNode = tree.Nodes[0].Nodes[0];
                 SetField(panel.Q, "gp", false);
-                using (new OnOpen<A.JG>(jg =>
+                using (new OnOpen<A.PlugInOptionsDialog>(jg =>
                 {
                     TestHost.Get<ComboBox>(jg, "cbPresets").SelectedIndex = 1;
                     TestHost.Get<RadioButton>(jg, "radFadeOut").Checked = true;
@@ -377,7 +377,7 @@ namespace TimelineTools.Tests
             using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2)))
             {
                 string file = Path.Combine(Path.GetDirectoryName(panel.Vegas.Project.FilePath), "report.rtf");
-                using (new OnOpen<A.G>(g =>
+                using (new OnOpen<A.ReportOptionsDialog>(g =>
                 {
                     TestHost.Get<RadioButton>(g, "effectsReportRadioButton").Checked = true;
                     TestHost.Get<TextBox>(g, "pathTextBox").Text = file;

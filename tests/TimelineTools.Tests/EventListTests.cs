@@ -432,7 +432,7 @@ namespace TimelineTools.Tests
             using (var p = Open())
             {
                 string path = Path.Combine(Path.GetDirectoryName(p.Vegas.Project.FilePath), "report.rtf");
-                using (new OnOpen<A.G>(f =>
+                using (new OnOpen<A.ReportOptionsDialog>(f =>
                 {
                     TestHost.Get<RadioButton>(f, "effectsReportRadioButton").Checked = true;
                     TestHost.Get<TextBox>(f, "pathTextBox").Text = path;

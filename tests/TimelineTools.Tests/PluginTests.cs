@@ -44,7 +44,7 @@ namespace TimelineTools.Tests
 
         static TreeNode Find(TreeView tree, string text) => All(tree.Nodes).FirstOrDefault(n => n.Text == text);
         static IEnumerable<TreeNode> All(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
-        static string[] Names(A.Q q) => F<A.AE>(q, "he").Select(z => z.Name + "/" + z.Preset).ToArray();
+        static string[] Names(A.Q q) => F<A.PlugInSelection>(q, "he").Select(z => z.Name + "/" + z.Preset).ToArray();
         static void Select(A.Q q, string entry) => F<TreeView>(q, "mh").SelectedNode = Find(F<TreeView>(q, "mh"), entry);
         static void Click(A.Q q, string item) => N<ToolStripItem>(q, item).PerformClick();
 
@@ -73,7 +73,7 @@ namespace TimelineTools.Tests
         {
             var q = Page(Project());
             var tree = F<TreeView>(q, "mo");
-            Assert.IsType<A.ZD>(Find(tree, "Sharpen").Tag);
+            Assert.IsType<A.PlugInOption>(Find(tree, "Sharpen").Tag);
             Assert.Null(Find(tree, "Gaussian Blur").Tag);             // right in a top folder
             Assert.Null(Find(tree, "Echo"));
             N<RadioButton>(q, "radioButton2").PerformClick();         // audio
@@ -181,8 +181,8 @@ namespace TimelineTools.Tests
             N<Button>(q, "button8").PerformClick();
             using (Dialogs(f => FileDialog(f, file))) N<Button>(q, "button6").PerformClick();
             Assert.Equal(new[] { "Sharpen/Soft", "Slide/Hard" }, Names(q));
-            Assert.Equal(A.ZD.PlugInOptionType.otTransition, F<A.AE>(q, "he")[1].OptionType);
-            Assert.Equal(Timecode.FromSeconds(1), F<A.AE>(q, "he")[1].Time);
+            Assert.Equal(A.PlugInOption.PlugInOptionType.otTransition, F<A.PlugInSelection>(q, "he")[1].OptionType);
+            Assert.Equal(Timecode.FromSeconds(1), F<A.PlugInSelection>(q, "he")[1].Time);
             Close(q);
         }
 
@@ -204,7 +204,7 @@ namespace TimelineTools.Tests
             var q = Page(vegas);
             N<Button>(q, "button9").PerformClick();
             Assert.Equal(new[] { "Sharpen/", "Sharpen/", "Slide/(none)", "Slide/(none)" }, Names(q));
-            Assert.Equal(new[] { "False False", "False False", "True False", "False True" }, F<A.AE>(q, "he").Select(z => z.FadeIn + " " + z.FadeOut));
+            Assert.Equal(new[] { "False False", "False False", "True False", "False True" }, F<A.PlugInSelection>(q, "he").Select(z => z.FadeIn + " " + z.FadeOut));
             var list = F<TreeView>(q, "mh");
             for (int i = 0; i < 4; i++) { list.SelectedNode = list.Nodes[0].Nodes[i]; Edit(q, "Hard"); }
             N<Button>(q, "button5").PerformClick();
@@ -217,7 +217,7 @@ namespace TimelineTools.Tests
             F<TextBox>(q, "lu").Text = "00:00:00;15";
             Add(q, "Slide", "Soft", DialogResult.Yes);
             Assert.Equal(new[] { "Sharpen/Hard", "Sharpen/Hard", "Slide/Hard", "Slide/Soft" }, Names(q));
-            Assert.Equal(new[] { "False True", "True False" }, F<A.AE>(q, "he").Skip(2).Select(z => z.FadeIn + " " + z.FadeOut));
+            Assert.Equal(new[] { "False True", "True False" }, F<A.PlugInSelection>(q, "he").Skip(2).Select(z => z.FadeIn + " " + z.FadeOut));
             Close(q);
         }
 

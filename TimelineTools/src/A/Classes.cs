@@ -17,12 +17,12 @@ using System.DirectoryServices;
 namespace A
 {
     [Browsable(true)]
-    public sealed class JF : EF
+    public sealed class VideoEventProperties : EventProperties
     {
         private VideoEvent ve;
         private Take take;
         public Form parent;
-        public JF(VideoEvent evnt)
+        public VideoEventProperties(VideoEvent evnt)
             : base(evnt)
         {
             ve = evnt;
@@ -30,7 +30,7 @@ namespace A
             // take changes later, the take properties still point at the old one.
             take = ve.ActiveTake;
         }
-        public JF(Form par, VideoEvent evnt)
+        public VideoEventProperties(Form par, VideoEvent evnt)
             : base(evnt)
         {
             ve = evnt;
@@ -148,7 +148,7 @@ namespace A
         #endregion
         #region PAR Enumerated Type
 
-        public enum GF
+        public enum PixelAspectRatioPreset
         {
             [Description("Custom")]
             parUnknown = 0,
@@ -180,53 +180,53 @@ namespace A
         [DisplayName("Pixel Aspect Ratio")]
         [TypeConverter(typeof(PixelAspectRatioConverter))]
         [Category("Active Take")]
-        [DefaultValue(GF.parSquare)]
+        [DefaultValue(PixelAspectRatioPreset.parSquare)]
         #region PAR
-        public GF PixelAspecRatio
+        public PixelAspectRatioPreset PixelAspecRatio
         {
             get
             {
                 double par = Math.Round(((VideoStream)take.Media.Streams[0]).PixelAspectRatio, 4);
-                GF PAR = GF.parSquare;
+                PixelAspectRatioPreset PAR = PixelAspectRatioPreset.parSquare;
                 // Stored values are rounded to 4 decimals before the exact comparisons, so 0.90909
                 // reads as 0.9091 and matches NTSC DV; any value that matches none of the listed
                 // ratios reports as Custom.
-                if (par == 1.3333) { PAR = GF.parHDV1080; } else if (par == 0.9091) { PAR = GF.parNTSCDV; } else if (par == 1.2121) { PAR = GF.parNTSCDVWS; } else if (par == 1.0926) { PAR = GF.parPALDV; } else if (par == 1.4568) { PAR = GF.parPALDVWS; } else if (par == 1) { PAR = GF.parSquare; } else { PAR = GF.parUnknown; }
+                if (par == 1.3333) { PAR = PixelAspectRatioPreset.parHDV1080; } else if (par == 0.9091) { PAR = PixelAspectRatioPreset.parNTSCDV; } else if (par == 1.2121) { PAR = PixelAspectRatioPreset.parNTSCDVWS; } else if (par == 1.0926) { PAR = PixelAspectRatioPreset.parPALDV; } else if (par == 1.4568) { PAR = PixelAspectRatioPreset.parPALDVWS; } else if (par == 1) { PAR = PixelAspectRatioPreset.parSquare; } else { PAR = PixelAspectRatioPreset.parUnknown; }
                 return PAR;
             }
             set
             {
                 using (new UndoBlock("Set Event Active Take PAR"))
                 {
-                    GF par = value;
+                    PixelAspectRatioPreset par = value;
                     double parv = 1;
                     // Cleared on every set, so the converter shows plain "Custom" unless this call
                     // stores a user-entered value further down.
                     BF.ant = double.NaN;
                     switch (par)
                     {
-                        case GF.parHDV1080:
+                        case PixelAspectRatioPreset.parHDV1080:
                             parv = 1.3333;
                             break;
-                        case GF.parNTSCDV:
+                        case PixelAspectRatioPreset.parNTSCDV:
                             parv = 0.9091;
                             break;
-                        case GF.parNTSCDVWS:
+                        case PixelAspectRatioPreset.parNTSCDVWS:
                             parv = 1.2121;
                             break;
-                        case GF.parPALDV:
+                        case PixelAspectRatioPreset.parPALDV:
                             parv = 1.0926;
                             break;
-                        case GF.parPALDVWS:
+                        case PixelAspectRatioPreset.parPALDVWS:
                             parv = 1.4568;
                             break;
-                        case GF.parSquare:
+                        case PixelAspectRatioPreset.parSquare:
                             parv = 1;
                             break;
                         // Custom opens a dialog seeded with the current ratio rounded to 4
                         // decimals. Cancel, an empty entry or a parse failure returns before the
                         // stream is written, so the ratio stays as it was.
-                        case GF.parUnknown:
+                        case PixelAspectRatioPreset.parUnknown:
                             try
                             {
                                 double pr = Math.Round(((VideoStream)take.Media.Streams[0]).PixelAspectRatio, 4);
@@ -337,7 +337,7 @@ namespace A
         {
             return false;
         }
-        [Description("Set the Displayed Position of the Active Takes Default Keyframe Center X && Y values at Keyframe 0."), DisplayName("Pan/Crop Position"), TypeConverter(typeof(IF)), Category("Default Keyframe")]
+        [Description("Set the Displayed Position of the Active Takes Default Keyframe Center X && Y values at Keyframe 0."), DisplayName("Pan/Crop Position"), TypeConverter(typeof(PanCropPositionConverter)), Category("Default Keyframe")]
         public System.Drawing.PointF Position
         {
             get
@@ -458,8 +458,8 @@ namespace A
         /// Converts PointF to and from "X&lt;sep&gt; Y" text, where sep is the list separator of
         /// the given culture, or the current culture if none is given.
         /// </summary>
-        public sealed class IF : System.ComponentModel.TypeConverter
-        { public IF() { } public override bool CanConvertFrom(System.ComponentModel.ITypeDescriptorContext context, Type sourceType) { if (sourceType == typeof(string)) return true; return base.CanConvertFrom(context, sourceType); } public override bool CanConvertTo(System.ComponentModel.ITypeDescriptorContext context, Type destinationType) { if (destinationType == typeof(InstanceDescriptor)) return true; return base.CanConvertTo(context, destinationType); } public override object ConvertFrom(System.ComponentModel.ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value) { string s = value as string; if (value == null) return base.ConvertFrom(context, culture, value); s = s.Trim(); if (s.Length == 0) return null; if (culture == null) { culture = System.Globalization.CultureInfo.CurrentCulture; } char sep = culture.TextInfo.ListSeparator[0]; string[] tokens = s.Split(new char[] { sep }); float[] values = new float[tokens.Length]; System.ComponentModel.TypeConverter converter = System.ComponentModel.TypeDescriptor.GetConverter(typeof(float)); for (int i = 0; i < values.Length; i++) { values[i] = (float)converter.ConvertFromString(context, culture, tokens[i]); } if (values.Length != 2) { throw new ArgumentException("Failed to Convert String to PointF"); } return new PointF(values[0], values[1]); } public override object ConvertTo(System.ComponentModel.ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType) { if (destinationType == null) { throw new ArgumentNullException(); } if (value is PointF) { if (destinationType == typeof(string)) { PointF pt = (PointF)value; if (culture == null) { culture = System.Globalization.CultureInfo.CurrentCulture; } string sep = culture.TextInfo.ListSeparator + " "; System.ComponentModel.TypeConverter converter = System.ComponentModel.TypeDescriptor.GetConverter(typeof(float)); string[] strings = new string[2]; int num = 0; strings[num++] = converter.ConvertToString(context, culture, pt.X); strings[num++] = converter.ConvertToString(context, culture, pt.Y); return string.Join(sep, strings); } if (destinationType == typeof(InstanceDescriptor)) { PointF pt = (PointF)value; ConstructorInfo ctor = typeof(PointF).GetConstructor(new Type[] { typeof(float), typeof(float) }); if (ctor != null) { return new InstanceDescriptor(ctor, new object[] { pt.X, pt.Y }); } } } return base.ConvertTo(context, culture, value, destinationType); } public override object CreateInstance(System.ComponentModel.ITypeDescriptorContext context, System.Collections.IDictionary propertyValues) { if (propertyValues == null) { throw new ArgumentNullException(); } object x = propertyValues["X"], y = propertyValues["Y"]; if (x == null || y == null || !(x is float) || !(y is float)) { throw new ArgumentException("Failed to create PointF"); } return new PointF((float)x, (float)y); } public override bool GetCreateInstanceSupported(System.ComponentModel.ITypeDescriptorContext context) { return true; } public override System.ComponentModel.PropertyDescriptorCollection GetProperties(System.ComponentModel.ITypeDescriptorContext context, object value, System.Attribute[] attributes) { return TypeDescriptor.GetProperties(typeof(PointF), attributes).Sort(new string[] { "X", "Y" }); } public override bool GetPropertiesSupported(System.ComponentModel.ITypeDescriptorContext context) { return true; } }
+        public sealed class PanCropPositionConverter : System.ComponentModel.TypeConverter
+        { public PanCropPositionConverter() { } public override bool CanConvertFrom(System.ComponentModel.ITypeDescriptorContext context, Type sourceType) { if (sourceType == typeof(string)) return true; return base.CanConvertFrom(context, sourceType); } public override bool CanConvertTo(System.ComponentModel.ITypeDescriptorContext context, Type destinationType) { if (destinationType == typeof(InstanceDescriptor)) return true; return base.CanConvertTo(context, destinationType); } public override object ConvertFrom(System.ComponentModel.ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value) { string s = value as string; if (value == null) return base.ConvertFrom(context, culture, value); s = s.Trim(); if (s.Length == 0) return null; if (culture == null) { culture = System.Globalization.CultureInfo.CurrentCulture; } char sep = culture.TextInfo.ListSeparator[0]; string[] tokens = s.Split(new char[] { sep }); float[] values = new float[tokens.Length]; System.ComponentModel.TypeConverter converter = System.ComponentModel.TypeDescriptor.GetConverter(typeof(float)); for (int i = 0; i < values.Length; i++) { values[i] = (float)converter.ConvertFromString(context, culture, tokens[i]); } if (values.Length != 2) { throw new ArgumentException("Failed to Convert String to PointF"); } return new PointF(values[0], values[1]); } public override object ConvertTo(System.ComponentModel.ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType) { if (destinationType == null) { throw new ArgumentNullException(); } if (value is PointF) { if (destinationType == typeof(string)) { PointF pt = (PointF)value; if (culture == null) { culture = System.Globalization.CultureInfo.CurrentCulture; } string sep = culture.TextInfo.ListSeparator + " "; System.ComponentModel.TypeConverter converter = System.ComponentModel.TypeDescriptor.GetConverter(typeof(float)); string[] strings = new string[2]; int num = 0; strings[num++] = converter.ConvertToString(context, culture, pt.X); strings[num++] = converter.ConvertToString(context, culture, pt.Y); return string.Join(sep, strings); } if (destinationType == typeof(InstanceDescriptor)) { PointF pt = (PointF)value; ConstructorInfo ctor = typeof(PointF).GetConstructor(new Type[] { typeof(float), typeof(float) }); if (ctor != null) { return new InstanceDescriptor(ctor, new object[] { pt.X, pt.Y }); } } } return base.ConvertTo(context, culture, value, destinationType); } public override object CreateInstance(System.ComponentModel.ITypeDescriptorContext context, System.Collections.IDictionary propertyValues) { if (propertyValues == null) { throw new ArgumentNullException(); } object x = propertyValues["X"], y = propertyValues["Y"]; if (x == null || y == null || !(x is float) || !(y is float)) { throw new ArgumentException("Failed to create PointF"); } return new PointF((float)x, (float)y); } public override bool GetCreateInstanceSupported(System.ComponentModel.ITypeDescriptorContext context) { return true; } public override System.ComponentModel.PropertyDescriptorCollection GetProperties(System.ComponentModel.ITypeDescriptorContext context, object value, System.Attribute[] attributes) { return TypeDescriptor.GetProperties(typeof(PointF), attributes).Sort(new string[] { "X", "Y" }); } public override bool GetPropertiesSupported(System.ComponentModel.ITypeDescriptorContext context) { return true; } }
         #endregion
     }
 

@@ -107,8 +107,8 @@ namespace A
             {
                 if (this.arb != null)
                 {
-                    List<JF> videoItems = new List<JF>();
-                    List<FF> audioItems = new List<FF>();
+                    List<VideoEventProperties> videoItems = new List<VideoEventProperties>();
+                    List<AudioEventProperties> audioItems = new List<AudioEventProperties>();
 
                     // A selection of one media type gets that type's wrapper; a mixed selection gets
                     // the shared event properties only.
@@ -116,7 +116,7 @@ namespace A
                     {
                         foreach (TrackEventItem item in this.arb)
                         {
-                            videoItems.Add(new JF(this, (VideoEvent)item.Evnt));
+                            videoItems.Add(new VideoEventProperties(this, (VideoEvent)item.Evnt));
                         }
 
                         this.propertyGrid.SelectedObjects = videoItems.ToArray();
@@ -125,17 +125,17 @@ namespace A
                     {
                         foreach (TrackEventItem item in this.arb)
                         {
-                            audioItems.Add(new FF(this, (AudioEvent)item.Evnt));
+                            audioItems.Add(new AudioEventProperties(this, (AudioEvent)item.Evnt));
                         }
 
                         this.propertyGrid.SelectedObjects = audioItems.ToArray();
                     }
                     else
                     {
-                        List<EF> mixedItems = new List<EF>();
+                        List<EventProperties> mixedItems = new List<EventProperties>();
                         foreach (TrackEventItem item in this.arb)
                         {
-                            mixedItems.Add(new EF(item.Evnt));
+                            mixedItems.Add(new EventProperties(item.Evnt));
                         }
 
                         this.propertyGrid.SelectedObjects = mixedItems.ToArray();

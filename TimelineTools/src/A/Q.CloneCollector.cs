@@ -15,12 +15,12 @@ namespace A
 			TreeView tv = mh;
 			if ( tv.SelectedNode == null )
 				return;
-			ZD re = tv.SelectedNode.Tag as ZD;
+			PlugInOption re = tv.SelectedNode.Tag as PlugInOption;
 			if ( re == null )
 				return;
 			PlugInNode pin = re.A;
 			// The dialog works on a copy of the entry, so Cancel leaves the entry as it was.
-			JG au = new JG( new ZD( ref pin, re.OptionType ) { Name = re.Name, Preset = re.Preset, Time = re.Time, FadeIn = re.FadeIn, FadeOut = re.FadeOut } );
+			PlugInOptionsDialog au = new PlugInOptionsDialog( new PlugInOption( ref pin, re.OptionType ) { Name = re.Name, Preset = re.Preset, Time = re.Time, FadeIn = re.FadeIn, FadeOut = re.FadeOut } );
 			au.aqh = this;
 			au.aqj = gp;
 			DialogResult dr = au.ShowDialog(this);
@@ -72,12 +72,12 @@ namespace A
 				{
 					try
 					{
-						AE transitionCollection = null;
+						PlugInSelection transitionCollection = null;
 						if ( lr.Checked )
 						{
 							if ( to.Checked )
 							{
-								transitionCollection = new AE(he, ZD.PlugInOptionType.otTransition);
+								transitionCollection = new PlugInSelection(he, PlugInOption.PlugInOptionType.otTransition);
 								// Random mode from the list needs at least two transitions, so
 								// that the spacing rule in the pick loop can ever be met.
 								if (transitionCollection.Count < 2)
@@ -111,7 +111,7 @@ namespace A
 									Effect veP = null;
 									if ( !lr.Checked )
 									{
-										foreach (ZD re in he )
+										foreach (PlugInOption re in he )
 										{
 											// In copy mode every entry must have a real preset.
 											// This is checked for each event, and the return stops
@@ -129,9 +129,9 @@ namespace A
 										int fadeins = 0;
 										int fadeoffs = 0;
 										int trans = 0;
-										foreach (ZD re in he )
+										foreach (PlugInOption re in he )
 										{
-											if ( re.OptionType == ZD.PlugInOptionType.otTransition )
+											if ( re.OptionType == PlugInOption.PlugInOptionType.otTransition )
 											{
 												trans++;
 												if ( re.FadeIn )
@@ -147,16 +147,16 @@ namespace A
 											MessageBox.Show(this, "The timeline events has too many transition plug-ins! Only 2 transition is active, and only 1 FadeIn and 1 FadeOut !\r A transition effects and same transition type it's check twice!\r\r", "TimelineTools message", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 											return;
 										}
-										foreach (ZD re in he )
+										foreach (PlugInOption re in he )
 										{
 											switch ( re.OptionType )
 											{
-												case ZD.PlugInOptionType.otNotSupported:
-												case ZD.PlugInOptionType.otFX:
+												case PlugInOption.PlugInOptionType.otNotSupported:
+												case PlugInOption.PlugInOptionType.otFX:
 													
-													bool unusedbadMistake = TG.PutEffect( doMarkers, v, pin, re, false, global::A.VC.A, null);
+													bool unusedbadMistake = TG.PutEffect( doMarkers, v, pin, re, false, global::A.EffectPlacement.A, null);
 													break;
-												case ZD.PlugInOptionType.otTransition:
+												case PlugInOption.PlugInOptionType.otTransition:
 													if ( !lr.Checked )
 													{
 														if (re.FadeIn)
@@ -243,7 +243,7 @@ namespace A
 													while ( Math.Abs(loadedrnd - rndNum3) < 2 );
 
 													loadedrnd = rndNum3;
-													ZD re = transitionCollection[rndNum3];
+													PlugInOption re = transitionCollection[rndNum3];
 													if( lq.CheckState == CheckState.Checked || ( lq.CheckState == CheckState.Indeterminate && re.FadeIn ) )
 													{
 														veP = new Effect(re.A);
@@ -463,7 +463,7 @@ namespace A
 								try
 								{
 									PlugInNode plugIn = ef.PlugIn;
-									ZD rf = new ZD(ref plugIn, ZD.PlugInOptionType.otNotSupported);
+									PlugInOption rf = new PlugInOption(ref plugIn, PlugInOption.PlugInOptionType.otNotSupported);
 									rf.Name = ef.PlugIn.Name;
 									rf.Text = ef.PlugIn.Name;
 									rf.Preset =null;
@@ -477,7 +477,7 @@ namespace A
 										// above already stands for position zero.
 										if ( keyframePosition++ != 0)
 										{
-											rf = new ZD(ref plugIn, ZD.PlugInOptionType.otNotSupported);
+											rf = new PlugInOption(ref plugIn, PlugInOption.PlugInOptionType.otNotSupported);
 											rf.Name = ef.PlugIn.Name;
 											rf.Text = ef.PlugIn.Name;
 											rf.Preset =null;
@@ -499,7 +499,7 @@ namespace A
 									if ( tr != null )
 									{
 										PlugInNode pin = BF.ano.Transitions.GetChildByName(tr.PlugIn.Name);
-										ZD e1 = new ZD(ref pin, ZD.PlugInOptionType.otTransition);
+										PlugInOption e1 = new PlugInOption(ref pin, PlugInOption.PlugInOptionType.otTransition);
 										e1.Name = ((Effect)trackEvent.FadeIn.Transition).PlugIn.Name;
 										// Collected transitions get "(none)" as preset. Running
 										// copy mode on them is refused until a preset is chosen.
@@ -518,7 +518,7 @@ namespace A
 									if ( tr != null )
 									{
 										PlugInNode pin = BF.ano.Transitions.GetChildByName( tr.PlugIn.Name);
-										ZD e1 = new ZD(ref pin,ZD.PlugInOptionType.otTransition);
+										PlugInOption e1 = new PlugInOption(ref pin,PlugInOption.PlugInOptionType.otTransition);
 										e1.Name = ((Effect)trackEvent.FadeOut.Transition).PlugIn.Name;
 										e1.Preset = "(none)";
 										e1.Time = trackEvent.FadeOut.Length;
@@ -567,8 +567,8 @@ namespace A
 					{
 						try
 						{
-							ZD				Creplw		=		null;
-							ZD.PlugInOptionType pluCreplw  	=  	sNode.GetValue<ZD.PlugInOptionType>("OptionType", ZD.PlugInOptionType.otNotSupported);
+							PlugInOption				Creplw		=		null;
+							PlugInOption.PlugInOptionType pluCreplw  	=  	sNode.GetValue<PlugInOption.PlugInOptionType>("OptionType", PlugInOption.PlugInOptionType.otNotSupported);
 							string 			Stback		=		sNode.GetValue<string>("Name");
 							if ( !string.IsNullOrEmpty( Stback ) )
 							{
@@ -577,7 +577,7 @@ namespace A
 								PlugInNode aplu = BF.ano.PlugIns.GetChildByName(Stback);
 								if ( aplu != null )
 								{
-									Creplw = new ZD(ref aplu, pluCreplw);
+									Creplw = new PlugInOption(ref aplu, pluCreplw);
 									if ( Creplw != null )
 									{
 										Creplw.Name								= Stback;
@@ -628,7 +628,7 @@ namespace A
 				{
 					fs.U();
 					fs.SetAttributeValue( "Count", he.Count );
-					foreach ( ZD r1 in he )
+					foreach ( PlugInOption r1 in he )
 					{
 						IXmlItem r2 = fs.QB( "track" );
 						if ( r2 != null )

@@ -302,7 +302,7 @@ namespace A
 			{
 				return;
 			}
-			ZD zD = this.mh.SelectedNode.Tag as ZD;
+			PlugInOption zD = this.mh.SelectedNode.Tag as PlugInOption;
 			if (zD == null)
 			{
 				return;

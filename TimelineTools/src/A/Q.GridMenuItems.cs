@@ -351,7 +351,7 @@ namespace A
             // SelectedNode is assumed to be non-null; a null one throws here, outside the try.
             if (this.mo.SelectedNode.Tag != null)
             {
-                ZD node = (ZD)this.mo.SelectedNode.Tag;
+                PlugInOption node = (PlugInOption)this.mo.SelectedNode.Tag;
                 if (node != null)
                 {
                     try
@@ -375,7 +375,7 @@ namespace A
         private void CopyNodeNameMenuItem_Click(object sender, EventArgs e)
         {
             // Assumes a selected node whose Tag is a ZD; otherwise this throws.
-            ZD node = (ZD)this.mo.SelectedNode.Tag;
+            PlugInOption node = (PlugInOption)this.mo.SelectedNode.Tag;
             Clipboard.SetText(node.A.Name);
         }
         private void ReplaceMediaMenuItem_Click(object sender, EventArgs e)

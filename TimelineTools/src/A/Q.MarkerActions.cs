@@ -238,7 +238,7 @@ namespace A {
         }
 
         private void RI(object sender, EventArgs args) {
-            G editGroups = new G();
+            ReportOptionsDialog editGroups = new ReportOptionsDialog();
             editGroups.ad = this.ec;
             editGroups.af = this.gq;
             editGroups.ag = this.gr;

@@ -37,7 +37,7 @@ namespace A
 				return;
 			}
 
-			ZD zd = selected.Tag as ZD;
+			PlugInOption zd = selected.Tag as PlugInOption;
 			
 			if(zd != null)
 			{
@@ -72,7 +72,7 @@ namespace A
 		{
 			// mf is enabled only when the node carries a ZD. Group and detail nodes have a null
 			// Tag.
-			ZD option = e.Node.Tag != null ? e.Node.Tag as ZD : null;
+			PlugInOption option = e.Node.Tag != null ? e.Node.Tag as PlugInOption : null;
 			mf.Enabled = option != null;
 		}
 		
@@ -102,16 +102,16 @@ namespace A
 				// them.
 				if (e.Node.Tag == null) return;
 				
-				ZD option = e.Node.Tag as ZD;
+				PlugInOption option = e.Node.Tag as PlugInOption;
 				if (option == null) return;
 
 				switch(option.OptionType)
 				{
-					case ZD.PlugInOptionType.otFX:
+					case PlugInOption.PlugInOptionType.otFX:
 						lx.Visible = true;
 						ls.Visible = false;
 					break;
-					case ZD.PlugInOptionType.otTransition:
+					case PlugInOption.PlugInOptionType.otTransition:
 						lx.Visible = false;
 						ls.Visible = true;
 					break;
@@ -190,7 +190,7 @@ namespace A
         /// filter are skipped. Containers are added at once and recursed into, while leaves are
         /// gathered and appended after all containers.
         /// </summary>
-        private void A(TreeNode tn, PlugInNode parentNode, bool supported, ZD.PlugInOptionType optionType)
+        private void A(TreeNode tn, PlugInNode parentNode, bool supported, PlugInOption.PlugInOptionType optionType)
         {
             try
             {
@@ -209,7 +209,7 @@ namespace A
                     if (node.IsContainer)
                     {
                         tn.Nodes.Add(tnn);
-						ZD.PlugInOptionType oType = optionType;
+						PlugInOption.PlugInOptionType oType = optionType;
 						bool bFlag = supported;
 						
 						if(node.IsVideo)
@@ -220,14 +220,14 @@ namespace A
 							if((node.Name.Equals("Color Corrector"))||(node.Name.Contains("Track Motion"))||(node.Name.Contains("Straighten")))
 							{
 								bFlag = true;
-								oType = ZD.PlugInOptionType.otFX;
+								oType = PlugInOption.PlugInOptionType.otFX;
 								if(node.Name.Contains("Straighten"))
 								{
-									oType = ZD.PlugInOptionType.otTransition;
+									oType = PlugInOption.PlugInOptionType.otTransition;
 								}else
 								if(node.Name.Contains("Track Motion"))
 								{
-									oType = ZD.PlugInOptionType.otFX;
+									oType = PlugInOption.PlugInOptionType.otFX;
 								}
 							}else
 							{
@@ -254,7 +254,7 @@ namespace A
                             // null Tag and are ignored by the select handlers.
                             tnn.ForeColor = Color.Blue;
                             PlugInNode plugInNode = node;
-                            tnn.Tag = new ZD(ref plugInNode, optionType);
+                            tnn.Tag = new PlugInOption(ref plugInNode, optionType);
                         }else
 						{
 							tnn.Tag = null;
@@ -310,11 +310,11 @@ namespace A
 								{
 									tnn.Text = plugInNode.Name;
 									tn.Nodes.Add(tnn);
-									this.A(tnn, plugInNode, false, ZD.PlugInOptionType.otNotSupported);
+									this.A(tnn, plugInNode, false, PlugInOption.PlugInOptionType.otNotSupported);
 								}
 								else
 								{
-									this.A(tn, plugInNode, false, ZD.PlugInOptionType.otNotSupported);
+									this.A(tn, plugInNode, false, PlugInOption.PlugInOptionType.otNotSupported);
 								}
                             }
 							mo.ExpandAll();
@@ -356,7 +356,7 @@ namespace A
 		/// Returns false, after warning, when both choices fade in or both fade out, because two
 		/// transitions on the same clip edge conflict.
 		/// </summary>
-		private bool B(ZD first, ZD second)
+		private bool B(PlugInOption first, PlugInOption second)
         {
             bool result = false;
             try
@@ -380,20 +380,20 @@ namespace A
 		/// </summary>
 		private void KG(object sender, EventArgs e)
 		{
-			ZD zd;
+			PlugInOption zd;
             if (mo.SelectedNode.Tag != null)
             {
                 // Each entry is a new ZD, so adding the plug-in again leaves the listed entry as
                 // it is.
-                PlugInNode node = ((ZD)mo.SelectedNode.Tag).A;
-                zd = new ZD(ref node, ((ZD)mo.SelectedNode.Tag).OptionType);
+                PlugInNode node = ((PlugInOption)mo.SelectedNode.Tag).A;
+                zd = new PlugInOption(ref node, ((PlugInOption)mo.SelectedNode.Tag).OptionType);
                 if (zd != null)
                 {
                     // A null preset means the plugin had no presets to choose from.
                     zd.Preset = mi.Items.Count > 0 ? ((string)mi.SelectedItem).Trim() : null;
                     switch (zd.OptionType)
                     {
-                        case ZD.PlugInOptionType.otFX:
+                        case PlugInOption.PlugInOptionType.otFX:
                             try
                             {
                                 zd.Time = new Timecode(su.Text.Trim());
@@ -404,7 +404,7 @@ namespace A
                                 return;
                             }
                             break;
-                        case ZD.PlugInOptionType.otTransition:
+                        case PlugInOption.PlugInOptionType.otTransition:
                             try
                             {
                                 zd.Time = new Timecode(lu.Text.Trim());
@@ -416,7 +416,7 @@ namespace A
                             }
                             zd.FadeIn = lw.Checked;
                             zd.FadeOut = lv.Checked;
-                            AE transitions = new AE(he, ZD.PlugInOptionType.otTransition);
+                            PlugInSelection transitions = new PlugInSelection(he, PlugInOption.PlugInOptionType.otTransition);
                             // The prompt comes up only when the list already holds exactly
                             // two transitions. "No" adds the choice only if B finds no
                             // fade conflict. "Yes" replaces the transition on the same edge,
@@ -428,10 +428,10 @@ namespace A
                                     case DialogResult.Cancel:
                                         return;
                                     case DialogResult.Yes:
-                                        ZD current = null;
-                                        foreach (ZD zf in he)
+                                        PlugInOption current = null;
+                                        foreach (PlugInOption zf in he)
                                         {
-                                            if (zf.OptionType == ZD.PlugInOptionType.otTransition && (current == null || zf.FadeIn && zd.FadeIn || zf.FadeOut && zd.FadeOut))
+                                            if (zf.OptionType == PlugInOption.PlugInOptionType.otTransition && (current == null || zf.FadeIn && zd.FadeIn || zf.FadeOut && zd.FadeOut))
                                             {
                                                 current = zf;
                                             }
@@ -442,9 +442,9 @@ namespace A
                                         }
                                         break;
                                     case DialogResult.No:
-                                        foreach (ZD zf in he)
+                                        foreach (PlugInOption zf in he)
                                         {
-                                            if (zf.OptionType == ZD.PlugInOptionType.otTransition && !this.B(zf,zd))
+                                            if (zf.OptionType == PlugInOption.PlugInOptionType.otTransition && !this.B(zf,zd))
                                             {
                                                 return;
                                             }
@@ -493,7 +493,7 @@ namespace A
 				tn = new TreeNode("Selected PlugIns");
 				mh.Nodes.Add(tn);
 				
-				foreach(ZD zo in he)
+				foreach(PlugInOption zo in he)
 				{
 					ts = new TreeNode(zo.Name);
 					ts.Tag = zo;
@@ -505,13 +505,13 @@ namespace A
 					
 					switch(zo.OptionType)
 					{
-						case ZD.PlugInOptionType.otNotSupported:
-						case ZD.PlugInOptionType.otFX:
+						case PlugInOption.PlugInOptionType.otNotSupported:
+						case PlugInOption.PlugInOptionType.otFX:
 							ts = new TreeNode("Time/Length: " + zo.Time.ToString());
 							ts.Tag = null;
 							tn.LastNode.Nodes.Add(ts);
 						break;
-						case ZD.PlugInOptionType.otTransition:
+						case PlugInOption.PlugInOptionType.otTransition:
 							// Transitions show Fade-In when FadeIn is set; otherwise the label
 							// shows Fade-Out.
 							ts = new TreeNode("Time/Length: " + zo.Time.ToString() + ", " + (zo.FadeIn ? "Fade-In":"Fade-Out"));
@@ -530,9 +530,9 @@ namespace A
 				// built.
 				mh.Enabled = he.Count > 0;
 				
-				ZD selectedOption = null;
+				PlugInOption selectedOption = null;
 				if(mh.SelectedNode != null)
-					selectedOption = mh.SelectedNode.Tag as ZD;
+					selectedOption = mh.SelectedNode.Tag as PlugInOption;
 					
 				lz.Enabled = he.Count > 0;
 				mf.Enabled = he.Count > 0 && selectedOption != null;

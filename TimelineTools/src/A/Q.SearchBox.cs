@@ -411,11 +411,11 @@ namespace A
 					// only while ef.ProjectState is ProjectOpen. Every other case hides them.
 					if (mo.SelectedNode.Tag != null && ef.ProjectState == VegasEventMonitor.EventState.ProjectOpen)
 					{
-						PlugInNode plugInNode = ((ZD)mo.SelectedNode.Tag).A;
-						switch (((ZD)mo.SelectedNode.Tag).OptionType)
+						PlugInNode plugInNode = ((PlugInOption)mo.SelectedNode.Tag).A;
+						switch (((PlugInOption)mo.SelectedNode.Tag).OptionType)
 						{
-							case ZD.PlugInOptionType.otFX:
-							case ZD.PlugInOptionType.otTransition:
+							case PlugInOption.PlugInOptionType.otFX:
+							case PlugInOption.PlugInOptionType.otTransition:
 								jw.Visible = true;
 								ss.Visible = true;
 								kp.Visible = true;
@@ -444,7 +444,7 @@ namespace A
 
 		private void MC()
 		{
-			ZD e = (ZD)mo.SelectedNode.Tag;
+			PlugInOption e = (PlugInOption)mo.SelectedNode.Tag;
 			if (e != null)
 			{
 				try

@@ -804,11 +804,11 @@ namespace A
 								IXmlItem mg4 = (IXmlItem)obj2;
 								try
 								{
-									ZD zd = null;
-									ZD.PlugInOptionType plugInOptionType = ZD.PlugInOptionType.otNotSupported;
+									PlugInOption zd = null;
+									PlugInOption.PlugInOptionType plugInOptionType = PlugInOption.PlugInOptionType.otNotSupported;
 									try
 									{
-										plugInOptionType = mg4.GetValue<ZD.PlugInOptionType>(IH.A(28463), ZD.PlugInOptionType.otNotSupported);
+										plugInOptionType = mg4.GetValue<PlugInOption.PlugInOptionType>(IH.A(28463), PlugInOption.PlugInOptionType.otNotSupported);
 									}
 									catch
 									{
@@ -819,17 +819,17 @@ namespace A
 									// type leaves the node null and the row is dropped.
 									switch (plugInOptionType)
 									{
-										case ZD.PlugInOptionType.otNotSupported:
-										case ZD.PlugInOptionType.otFX:
+										case PlugInOption.PlugInOptionType.otNotSupported:
+										case PlugInOption.PlugInOptionType.otFX:
 											plugInNode = BF.ano.PlugIns.GetChildByName(text4);
 											break;
-										case ZD.PlugInOptionType.otTransition:
+										case PlugInOption.PlugInOptionType.otTransition:
 											plugInNode = BF.ano.PlugIns.GetChildByName(text4);
 											break;
 									}
 									if (plugInNode != null)
 									{
-										zd = new ZD(ref plugInNode, plugInOptionType);
+										zd = new PlugInOption(ref plugInNode, plugInOptionType);
 										try
 										{
 											zd.Name = mg4.GetValue<string>(IH.A(28472));
@@ -870,7 +870,7 @@ namespace A
 										}
 										try
 										{
-											zd.OptionType = mg4.GetValue<ZD.PlugInOptionType>(IH.A(28463), ZD.PlugInOptionType.otNotSupported);
+											zd.OptionType = mg4.GetValue<PlugInOption.PlugInOptionType>(IH.A(28463), PlugInOption.PlugInOptionType.otNotSupported);
 										}
 										catch
 										{

@@ -754,7 +754,7 @@ namespace A
                     {
                     }
                     IXmlItem mg2;
-                    foreach (ZD zd in he)
+                    foreach (PlugInOption zd in he)
                     {
                         mg2 = m.QB(IH.A(28748));
                         if (mg2 != null)

@@ -69,7 +69,7 @@ namespace A
 												}
 												if (this.dz[IH.A(92760)].Default)
 												{
-													JF jf = new JF(videoEvent);
+													VideoEventProperties jf = new VideoEventProperties(videoEvent);
 													jf.Size = new SizeF((float)global::A.BF.ano.Project.Video.Width, (float)global::A.BF.ano.Project.Video.Height);
 												}
 												if (this.dz[IH.A(5903)].Default)
@@ -110,7 +110,7 @@ namespace A
 													if (global::A.BF.B(videoEvent))
 													{
 														this.A(videoEvent);
-														new QD(videoEvent)
+														new PanCropPixelSize(videoEvent)
 														{
 															A = global::A.BF.axt()
 														};

@@ -494,7 +494,7 @@ namespace A
 
         public IXmlItem hd = new XmlItem().NB(global::A.IH.A(105920));
 
-        private AE he = new AE();
+        private PlugInSelection he = new PlugInSelection();
 
         private static bool hf = false;
 

@@ -37,7 +37,7 @@ namespace TimelineTools
       public bool ignore;
       public IXmlItem reclist;
       public int trackindex;
-      public ZD mfi;
+      public PlugInOption mfi;
       private RF cfgFile;
       private PlugInNode plugInFind;
       private FormMgr win_pos;
@@ -370,7 +370,7 @@ namespace TimelineTools
       /// Stores the plug-in description that drives both modes; it must be set before the form
       /// loads or Load returns early with no mode set up.
       /// </summary>
-      public void Add(ref ZD fxmfi)
+      public void Add(ref PlugInOption fxmfi)
       {
          mfi = fxmfi;
       }
@@ -420,12 +420,12 @@ namespace TimelineTools
             // disabled.
             switch (this.mfi.OptionType)
             {
-               case ZD.PlugInOptionType.otFX:
+               case PlugInOption.PlugInOptionType.otFX:
                   this.txtFXTime.Text = BF.anz.ToString();
                   this.gbFXTime.Visible = true;
                   break;
 
-               case ZD.PlugInOptionType.otTransition:
+               case PlugInOption.PlugInOptionType.otTransition:
                   this.Text = "Adding transitions - prinelix's Timeline-Arranger";
                   this.txtTranTime.Text = BF.anz.ToString();
                   // The transition group takes the FX group's place, and the controls below rise
@@ -625,7 +625,7 @@ namespace TimelineTools
          this.errorProvider1.Clear();
       }
 
-      private bool ApplyTransitionChange(Sony.Vegas.Track mtrack, ZD fxmfi)
+      private bool ApplyTransitionChange(Sony.Vegas.Track mtrack, PlugInOption fxmfi)
       {
          bool ret_status = false;
          bool matched = false;
@@ -636,7 +636,7 @@ namespace TimelineTools
 
          // Transitions need at least one side; with both boxes clear the run stops here before any
          // prompt or undo block is opened.
-         if (fxmfi.OptionType == ZD.PlugInOptionType.otTransition)
+         if (fxmfi.OptionType == PlugInOption.PlugInOptionType.otTransition)
              if (!this.chkTranFadeOut.Checked)
                  if (!this.chkTranFadeIn.Checked)
                  {
@@ -731,7 +731,7 @@ namespace TimelineTools
          {
             switch (fxmfi.OptionType)
             {
-            case ZD.PlugInOptionType.otFX:
+            case PlugInOption.PlugInOptionType.otFX:
                 try
                 {
                     fxmfi.Time = new Timecode(this.txtFXTime.Text.Trim());
@@ -743,7 +743,7 @@ namespace TimelineTools
                 }
                 break;
 
-            case ZD.PlugInOptionType.otTransition:
+            case PlugInOption.PlugInOptionType.otTransition:
                 try
                 {
                     fxmfi.Time = new Timecode(this.txtTranTime.Text.Trim());
@@ -776,8 +776,8 @@ namespace TimelineTools
 
                      switch (fxmfi.OptionType)
                      {
-                     case ZD.PlugInOptionType.otNotSupported:
-                     case ZD.PlugInOptionType.otFX:
+                     case PlugInOption.PlugInOptionType.otNotSupported:
+                     case PlugInOption.PlugInOptionType.otFX:
                          // adMoveType is recomputed per event from the checkboxes, so its value
                          // after the loop reflects the last FX event processed and drives the
                          // failure messages below.
@@ -801,7 +801,7 @@ namespace TimelineTools
                          }
 
                          bool tmpmatched = TG.PutEffect(this.chkTranIgnoreSel.Checked, evt, this.plugInFind, fxmfi,
-                                     this.chkApplyOpposite.Checked, (VC)adMoveType, moveValue);
+                                     this.chkApplyOpposite.Checked, (EffectPlacement)adMoveType, moveValue);
 
                          // matched latches true once any event reports a change; later events
                          // returning false cannot clear it.
@@ -811,7 +811,7 @@ namespace TimelineTools
 
                          break;
 
-                     case ZD.PlugInOptionType.otTransition:
+                     case PlugInOption.PlugInOptionType.otTransition:
                          // For transitions ret_status takes the result of the last event only;
                          // matched stays false, so the final check leaves that value untouched.
                          ret_status = TG.PutEffectFade(evt, fxmfi);
@@ -856,7 +856,7 @@ namespace TimelineTools
       /// Removal mode. ignoreselected true restricts removal to selected events, false covers every
       /// event on the track. Returns true only if at least one effect or transition was removed.
       /// </summary>
-      private bool ApplyTransitionChange(Sony.Vegas.Track mtrack, ZD fxmfi, bool ignoreselected)
+      private bool ApplyTransitionChange(Sony.Vegas.Track mtrack, PlugInOption fxmfi, bool ignoreselected)
       {
          bool matched = false;
          bool checked1 = false;
@@ -902,7 +902,7 @@ namespace TimelineTools
 
                         try
                         {
-                           if (fxmfi.OptionType == ZD.PlugInOptionType.otFX)
+                           if (fxmfi.OptionType == PlugInOption.PlugInOptionType.otFX)
                            {
                               // The "Apply if there are non-selected tracks" box switches between
                               // the media's effects, shared by every event using that media, and

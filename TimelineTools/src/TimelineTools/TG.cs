@@ -143,7 +143,7 @@ namespace TimelineTools
     }
 
     // Fade
-    public static bool PutEffectFade(VideoEvent di, ZD oe) {
+    public static bool PutEffectFade(VideoEvent di, PlugInOption oe) {
       Effect effect = null;
       PlugInNode pin = null;
       bool added = false;
@@ -209,8 +209,8 @@ namespace TimelineTools
     // EFD = V   aea = [0; N]
     // EFD = Puid  aea = string
     // true если успешно
-    public static bool PutEffect(bool isgen, VideoEvent di, PlugInNode pin, ZD fx, bool clear = false,
-      VC EFD = VC.A, object aea = null) {
+    public static bool PutEffect(bool isgen, VideoEvent di, PlugInNode pin, PlugInOption fx, bool clear = false,
+      EffectPlacement EFD = EffectPlacement.A, object aea = null) {
       Keyframe f = null;
       Effect effect = null;
       bool added = false;
@@ -226,7 +226,7 @@ namespace TimelineTools
         // Если эффект отсутствует - добавляем на видеособытие.
         if (effect == null) {
           switch (EFD) {
-            case VC.A: {
+            case EffectPlacement.A: {
                 if (isgen) {
                   // NG
                   effect = new Effect(fx.A);
@@ -238,7 +238,7 @@ namespace TimelineTools
                 }
                 break;
               }
-            case VC.D: {
+            case EffectPlacement.D: {
               lai = (int) aea;
               // Count itself is accepted, so an index equal to Count appends at the end; a larger
               // one returns false with nothing added.
@@ -250,7 +250,7 @@ namespace TimelineTools
               }
               break;
               }
-            case VC.B: {
+            case EffectPlacement.B: {
               // The effect at the index is removed and the new one inserted in its place, so the
               // chain length stays the same.
               lai = (int)aea;
@@ -273,7 +273,7 @@ namespace TimelineTools
               }
               break;
             }
-            case VC.C: {
+            case EffectPlacement.C: {
               puid = ((string) aea).ToLower();
               sll = false;
               if (isgen) {

@@ -5,18 +5,18 @@ namespace A
     /// <summary>
     /// The list of chosen plug-ins, in the order they are applied. Entries are found by name.
     /// </summary>
-    public sealed class AE : List<ZD>
+    public sealed class PlugInSelection : List<PlugInOption>
     {
-        public AE()
+        public PlugInSelection()
         {
         }
 
         /// <summary>
         /// The entries of source of one option type.
         /// </summary>
-        public AE(AE source, ZD.PlugInOptionType optionType)
+        public PlugInSelection(PlugInSelection source, PlugInOption.PlugInOptionType optionType)
         {
-            foreach (ZD zd in source)
+            foreach (PlugInOption zd in source)
             {
                 if (zd.OptionType == optionType)
                 {
@@ -28,9 +28,9 @@ namespace A
         /// <summary>
         /// True when an entry of the same plug-in, option type and preset is in the list.
         /// </summary>
-        public bool A(ZD zd)
+        public bool A(PlugInOption zd)
         {
-            foreach (ZD item in this)
+            foreach (PlugInOption item in this)
             {
                 if (item.Name == zd.Name && item.OptionType == zd.OptionType && item.Preset == zd.Preset)
                 {

@@ -1,6 +1,6 @@
 namespace A
 {
-    public enum VC
+    public enum EffectPlacement
     {
         A, B, C, D
     }

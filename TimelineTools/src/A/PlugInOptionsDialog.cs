@@ -11,21 +11,21 @@ namespace A
     /// <summary>
     /// The user interface for the options of a plugin.
     /// </summary>
-    public sealed class JG : Form
+    public sealed class PlugInOptionsDialog : Form
     {
         /// <summary>
-        /// Initializes a new instance of the <see cref="JG" /> class.
+        /// Initializes a new instance of the <see cref="PlugInOptionsDialog" /> class.
         /// </summary>
-        public JG()
+        public PlugInOptionsDialog()
         {
             this.InitializeComponent();
         }
 
         /// <summary>
-        /// Initializes a new instance of the <see cref="JG" /> class.
+        /// Initializes a new instance of the <see cref="PlugInOptionsDialog" /> class.
         /// </summary>
         /// <param name="node">The plugin chain to operate on.</param>
-        public JG(ZD node)
+        public PlugInOptionsDialog(PlugInOption node)
         {
             this.InitializeComponent();
             this.Option = node;
@@ -34,7 +34,7 @@ namespace A
         /// <summary>
         /// The plugin chain to operate on.
         /// </summary>
-        public ZD Option
+        public PlugInOption Option
         {
             get 
             {
@@ -78,8 +78,8 @@ namespace A
             // name or presets filled in.
             switch (this.Option.OptionType)
             {
-                case ZD.PlugInOptionType.otNotSupported:
-                case ZD.PlugInOptionType.otFX:
+                case PlugInOption.PlugInOptionType.otNotSupported:
+                case PlugInOption.PlugInOptionType.otFX:
                     this.lblTime.Text = IH.A(143536);
                     this.grpTime.Text = IH.A(124692);
                     this.grpTransition.Visible = false;
@@ -96,7 +96,7 @@ namespace A
                     this.UpdateTime(!this.aqj);
                     break;
 
-                case ZD.PlugInOptionType.otTransition:
+                case PlugInOption.PlugInOptionType.otTransition:
                     this.lblTime.Text = IH.A(143553);
                     this.grpTime.Text = IH.A(143580);
                     this.grpTransition.Visible = true;
@@ -163,7 +163,7 @@ namespace A
 
                 switch (this.Option.OptionType)
                 {
-                    case ZD.PlugInOptionType.otTransition:
+                    case PlugInOption.PlugInOptionType.otTransition:
                         this.Option.FadeIn = this.radFadeIn.Checked;
                         this.Option.FadeOut = this.radFadeOut.Checked;
                         break;
@@ -577,6 +577,6 @@ namespace A
 
         /// <summary>
         /// </summary>
-        private ZD option;
+        private PlugInOption option;
     }
 }

@@ -5,7 +5,7 @@ using Sony.Vegas;
 namespace A
 {
     [Browsable(true)]
-    public class EF
+    public class EventProperties
     {
         /// <summary>
         /// Every property reads and writes through this event, so the wrapper holds no state of its
@@ -13,7 +13,7 @@ namespace A
         /// </summary>
         TrackEvent ve;
 
-        public EF(TrackEvent evnt)
+        public EventProperties(TrackEvent evnt)
         {
             ve = evnt;
         }

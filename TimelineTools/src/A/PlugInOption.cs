@@ -6,7 +6,7 @@ namespace A
     /// A plug-in chosen to be applied to events: an FX or a transition, with its preset, time and
     /// fade side.
     /// </summary>
-    public sealed class ZD
+    public sealed class PlugInOption
     {
         public enum PlugInOptionType
         {
@@ -16,11 +16,11 @@ namespace A
         /// <summary>
         /// An entry with no plug-in yet, of an unsupported option type.
         /// </summary>
-        public ZD()
+        public PlugInOption()
         {
         }
 
-        public ZD(ref PlugInNode plugInNode, PlugInOptionType optionType)
+        public PlugInOption(ref PlugInNode plugInNode, PlugInOptionType optionType)
         {
             A = plugInNode;
             OptionType = optionType;

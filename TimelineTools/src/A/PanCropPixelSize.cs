@@ -7,11 +7,11 @@ namespace A
     /// Sets the pan/crop box of an event's first motion keyframe to a size in pixels, centred
     /// where the box is now, so a frame of that size is shown one to one.
     /// </summary>
-    public sealed class QD
+    public sealed class PanCropPixelSize
     {
         private VideoEvent ve;
 
-        public QD(VideoEvent evnt)
+        public PanCropPixelSize(VideoEvent evnt)
         {
             ve = evnt;
         }
@@ -20,12 +20,12 @@ namespace A
         {
             get
             {
-                SizeF size = new JF(ve).Size;
+                SizeF size = new VideoEventProperties(ve).Size;
                 return new Size((int)size.Width, (int)size.Height);
             }
             set
             {
-                new JF(ve).Size = new SizeF(value.Width, value.Height);
+                new VideoEventProperties(ve).Size = new SizeF(value.Width, value.Height);
             }
         }
     }

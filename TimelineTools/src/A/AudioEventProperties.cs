@@ -9,18 +9,18 @@ namespace A
     /// Adds audio-only settings to the shared event properties.
     /// </summary>
     [Browsable(true)]
-    public sealed class FF : EF
+    public sealed class AudioEventProperties : EventProperties
     {
         /// <summary>
         /// Hides the base field with the same event typed as audio, so audio members need no cast.
         /// </summary>
         AudioEvent ve;
         public Form parent;
-        public FF(AudioEvent evnt) : base(evnt) { ve = evnt; }
+        public AudioEventProperties(AudioEvent evnt) : base(evnt) { ve = evnt; }
         /// <summary>
         /// The form is only stored for callers; nothing here uses it.
         /// </summary>
-        public FF(Form par, AudioEvent evnt) : base(evnt) { ve = evnt; parent = par; }
+        public AudioEventProperties(Form par, AudioEvent evnt) : base(evnt) { ve = evnt; parent = par; }
 
         /// <summary>
         /// As in the base class, each setter is one undo step and swallows exceptions from the

@@ -9,7 +9,7 @@ namespace A
     /// Chooses the project report and the file it is written to: af true asks for the list of
     /// plug-ins, false for the report of every track's effects; ag is the RTF path.
     /// </summary>
-    public sealed class G : Form
+    public sealed class ReportOptionsDialog : Form
     {
         public IXmlItem ad;
 
@@ -27,7 +27,7 @@ namespace A
         private Button okButton;
         private Button cancelButton;
 
-        public G()
+        public ReportOptionsDialog()
         {
             InitializeComponent();
         }
