@@ -158,7 +158,7 @@ namespace TimelineTools.Tests
             Assert.True(F<A.XG>(q, "ek").Visible);
             Key(q, Keys.Control | Keys.Shift | Keys.M);
             Assert.Null(F<A.XG>(q, "ek"));
-            F<A.UB>(q, "ed").Add(new A.NB("editor", "tool", true, false, true));
+            F<A.ExternalToolList>(q, "ed").Add(new A.ExternalTool("editor", "tool", true, false, true));
             string tool = H(13397) + "tool" + H(13397), record = Programs(tool);
             F<DataGridView>(q, "qw").ClearSelection();
             Key(q, Keys.Control | Keys.Alt | Keys.X);

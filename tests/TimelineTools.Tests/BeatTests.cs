@@ -131,7 +131,7 @@ namespace TimelineTools.Tests
             string given = start.Text;
             start.Text = "";                                     // an emptied start box saves nothing
             N<Button>(q, "button53").PerformClick();
-            Assert.DoesNotContain(F<ComboBox>(q, "uy").Items.Cast<A.WE>(), p => p._Name == name);
+            Assert.DoesNotContain(F<ComboBox>(q, "uy").Items.Cast<A.BeatDetectionPreset>(), p => p._Name == name);
             start.Text = given;
             N<Button>(q, "button53").PerformClick();
             N<Button>(q, "button54").PerformClick();
@@ -140,13 +140,13 @@ namespace TimelineTools.Tests
 
             q = Open(vegas, "ua");
             var presets = F<ComboBox>(q, "uy");
-            presets.SelectedItem = presets.Items.Cast<A.WE>().Single(p => p._Name == name);
+            presets.SelectedItem = presets.Items.Cast<A.BeatDetectionPreset>().Single(p => p._Name == name);
             Assert.Equal(500, F<TrackBar>(q, "uu").Value);
             presets.Text = name;
             using (TestHost.AnswerDialogs(DialogResult.Yes)) N<Button>(q, "button52").PerformClick();
             Close(q);
             q = Open(vegas, "ua");
-            Assert.DoesNotContain(F<ComboBox>(q, "uy").Items.Cast<A.WE>(), p => p._Name == name);
+            Assert.DoesNotContain(F<ComboBox>(q, "uy").Items.Cast<A.BeatDetectionPreset>(), p => p._Name == name);
             Close(q);
         }
     }

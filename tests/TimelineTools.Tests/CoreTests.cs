@@ -15,7 +15,7 @@ namespace TimelineTools.Tests
 
         /// <summary>The options list PD reads; "move grouped events on other tracks" set as given.</summary>
         static void GroupTrackOption(bool on) =>
-            RF.Opts = new RF(new CheckedListBox()) { new NF("", IH.A(100878), on) };
+            CheckedOptionList.Opts = new CheckedOptionList(new CheckedListBox()) { new CheckedOption("", IH.A(100878), on) };
 
         // PD, HD, ND: the event lists behind spacing, envelope point selection and the group editor.
 

@@ -366,7 +366,7 @@ namespace TimelineTools.Tests
                     TestHost.Click(vg, "okButton");
                 }))
                     TestHost.Call(panel.Q, "RB", null, EventArgs.Empty);
-                A.NB tool = TestHost.Get<A.UB>(panel.Q, "ed").Last();
+                A.ExternalTool tool = TestHost.Get<A.ExternalToolList>(panel.Q, "ed").Last();
                 Assert.Equal("Editor /usr/bin/editor True", tool.Title + " " + tool.Path + " " + tool.VideoTool);
             }
         }
@@ -420,7 +420,7 @@ namespace TimelineTools.Tests
             using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1)))
             {
                 panel.SelectRows(1);
-                using (new OnOpen<A.H>(h =>
+                using (new OnOpen<A.EventNoteDialog>(h =>
                 {
                     TestHost.Get<TextBox>(h, "noteTextBox").Text = " call back ";
                     TestHost.Click(h, "okButton");

@@ -191,7 +191,7 @@ namespace TimelineTools.Tests
 			using (var p = new PagePanel("mp", Build))
 			{
 				string veg = p.Project.FilePath, folder = Path.GetDirectoryName(veg);
-				A.RF dx = p.Get<A.RF>("dx");
+				A.CheckedOptionList dx = p.Get<A.CheckedOptionList>("dx");
 				p.Vegas.SaveProject();
 				string saved = File.ReadAllText(veg);
 				dx[A.IH.A(7461)].Default = false;

@@ -77,7 +77,7 @@ namespace TimelineTools.Tests
         }
         public void Option(int key, bool on)
         {
-            A.RF dx = Get<A.RF>("dx");
+            A.CheckedOptionList dx = Get<A.CheckedOptionList>("dx");
             Get<CheckedListBox>("ov").SetItemChecked(dx.FindIndex(n => n.ParameterValue == A.IH.A(key)), on);
         }
         public void SelectRows(params int[] rows)
@@ -374,7 +374,7 @@ namespace TimelineTools.Tests
             using (var p = Open())
             {
                 p.SelectRows(1);
-                using (new OnOpen<A.H>(f => { TestHost.Get<TextBox>(f, "noteTextBox").Text = " check "; TestHost.Click(f, "okButton"); }))
+                using (new OnOpen<A.EventNoteDialog>(f => { TestHost.Get<TextBox>(f, "noteTextBox").Text = " check "; TestHost.Click(f, "okButton"); }))
                     p.Menu("hh", "toolStripMenuItem30");
                 Assert.Equal("check", p.Track(0).Events[1].CustomData.GetObject(A.BF.anl));
                 Assert.Equal("check", p.Grid.Rows[1].Cells[A.IH.A(14285)].Value);

@@ -127,7 +127,7 @@ namespace TimelineTools.Tests
 				Assert.False(vo.Items[4].Checked);
 				vo.Items[1].Checked = false;
 				vo.Items[2].Checked = true;
-				Assert.False(p.Get<A.RF>("dy")[2].Default);
+				Assert.False(p.Get<A.CheckedOptionList>("dy")[2].Default);
 			}
 		}
 

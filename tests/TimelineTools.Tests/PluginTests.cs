@@ -260,7 +260,7 @@ namespace TimelineTools.Tests
         public static void Key(A.Q q, Keys keys) => TestHost.Call(F<TabControl>(q, "qy"), "OnKeyDown", new KeyEventArgs(keys));
 
         // Ticks or unticks option IH.A(id) in the options list (ov), as a click does.
-        public static void Option(A.Q q, int id, bool on) => F<CheckedListBox>(q, "ov").SetItemChecked(F<A.RF>(q, "dx").IndexOf(F<A.RF>(q, "dx")[H(id)]), on);
+        public static void Option(A.Q q, int id, bool on) => F<CheckedListBox>(q, "ov").SetItemChecked(F<A.CheckedOptionList>(q, "dx").IndexOf(F<A.CheckedOptionList>(q, "dx")[H(id)]), on);
 
         // While it lives, each modal form that opens is listed and handed to act (posted, so the
         // dialogs act opens are handled too), else answered OK.

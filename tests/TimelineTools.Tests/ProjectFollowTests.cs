@@ -82,8 +82,8 @@ namespace TimelineTools.Tests
             string state = folder + H(738) + "test" + H(9061), tags = folder + H(738) + "test" + H(7492);
             q.gr = Path.Combine(folder, "report.rtf");
             q.gq = false;
-            TestHost.Get<RF>(q, "dx")[H(7440)].Default = true;
-            TestHost.Get<RF>(q, "dx")[H(7461)].Default = true;
+            TestHost.Get<CheckedOptionList>(q, "dx")[H(7440)].Default = true;
+            TestHost.Get<CheckedOptionList>(q, "dx")[H(7461)].Default = true;
             Notes(q).Rtf = "saved notes";
             File.Delete(BF.aob);
             try

@@ -51,7 +51,7 @@ namespace TimelineTools.Tests
 
                 var again = OpenPanel(host);
                 Assert.Equal(wanted, TestHost.Get<CheckedListBox>(again, "ov").GetItemChecked(1));
-                A.WE preset = again.en.Single(w => w._Name == "slow");
+                A.BeatDetectionPreset preset = again.en.Single(w => w._Name == "slow");
                 Assert.Equal(new[] { 3.0, 4.0 }, new[] { preset._InFrame, preset._OutFrame });
                 ClosePanel(again);
             }
@@ -91,7 +91,7 @@ namespace TimelineTools.Tests
             {
                 timer.Tick += (s, e) =>
                 {
-                    A.H dialog = Application.OpenForms.OfType<A.H>().FirstOrDefault();
+                    A.EventNoteDialog dialog = Application.OpenForms.OfType<A.EventNoteDialog>().FirstOrDefault();
                     if (dialog == null) return;
                     timer.Stop();
                     shown = dialog.Bounds;

@@ -170,7 +170,7 @@ namespace TimelineTools.Tests
                 Assert.Equal(new[] { "Aud" }, Titles(list.Items));
                 p.Click("om");
                 using (new OnOpen<A.VG>(Tool("Vid2", true))) TestHost.Call(list, "OnDoubleClick", EventArgs.Empty);
-                Assert.Equal(new[] { "Vid2", "Aud" }, Titles(p.Get<A.UB>("ed")));
+                Assert.Equal(new[] { "Vid2", "Aud" }, Titles(p.Get<A.ExternalToolList>("ed")));
                 p.SelectRows(0);
                 TestHost.Call(p.Get<ContextMenuStrip>("hh"), "OnOpening", new System.ComponentModel.CancelEventArgs());
                 Assert.Contains("Vid2", p.Get<ToolStripMenuItem>("hs").DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
@@ -179,7 +179,7 @@ namespace TimelineTools.Tests
                 p.Close();
             }
             using (var p = Open(settings))
-                Assert.Equal(new[] { "Aud" }, Titles(p.Get<A.UB>("ed")));
+                Assert.Equal(new[] { "Aud" }, Titles(p.Get<A.ExternalToolList>("ed")));
         }
 
         [Fact]

@@ -54,8 +54,8 @@ namespace TimelineTools.Tests
             var vegas = TestHost.NewProject(p => TestHost.AddTrack(p, true, 0, 3, 3, 2));
             Q q = OpenPanel(vegas);
             string option = H(10115);
-            bool changed = !TestHost.Get<RF>(q, "dx")[option].Default;
-            TestHost.Get<RF>(q, "dx")[option].Default = changed;
+            bool changed = !TestHost.Get<CheckedOptionList>(q, "dx")[option].Default;
+            TestHost.Get<CheckedOptionList>(q, "dx")[option].Default = changed;
             File.Delete(BF.aob);
             try
             {
@@ -64,7 +64,7 @@ namespace TimelineTools.Tests
                 Assert.True(File.Exists(TestHost.Get<string>(q, "eo")));
                 Assert.Null(TimelineToolsDockView.timelineToolsControl);
                 q = OpenPanel(vegas, true);
-                Assert.Equal(changed, TestHost.Get<RF>(q, "dx")[option].Default);
+                Assert.Equal(changed, TestHost.Get<CheckedOptionList>(q, "dx")[option].Default);
                 q.FindForm().Close();
             }
             finally { File.Delete(BF.aob); }

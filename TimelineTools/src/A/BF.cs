@@ -23,7 +23,7 @@ namespace A
         public static Guid anm = new Guid(IH.A(139912));
         public static Guid C = new Guid(IH.A(139985));
         public static Guid D = new Guid(IH.A(140058));
-        public static F ann = null;
+        public static FfmpegLogWindow ann = null;
         public static Sony.Vegas.Vegas ano = null;
         public static LF anp = new LF();
         public static TrackEventItemListSet anq = new TrackEventItemListSet();
@@ -1349,7 +1349,7 @@ namespace A
             return text.ToLower().Contains(pattern.ToLower());
         }
 
-        public static DataTable A(TrackItem source, string searchText, NameSearchMode searchMode, EventFilterItem.EventFilterKind filter, ToolStripStatusLabel statusLabel, string filterText, ref bool filteredOut, MediaTagList tagStore, ref RF columns)
+        public static DataTable A(TrackItem source, string searchText, NameSearchMode searchMode, EventFilterItem.EventFilterKind filter, ToolStripStatusLabel statusLabel, string filterText, ref bool filteredOut, MediaTagList tagStore, ref CheckedOptionList columns)
         {
             DuplicateTakeLookup sd = new DuplicateTakeLookup();
             List<DuplicateTakeEntry> duplicates = new List<DuplicateTakeEntry>();
@@ -2435,9 +2435,9 @@ namespace A
             }
         }
 
-        public sealed class ZE : IDisposable
+        public sealed class ReportMailer : IDisposable
         {
-            public ZE()
+            public ReportMailer()
             {
             }
 
@@ -2448,7 +2448,7 @@ namespace A
             /// </summary>
             public void A(string first, string second, string third, string includes, string excludes, string extras = "")
             {
-                PB pb = new PB();
+                MapiMailSender pb = new MapiMailSender();
                 if (includes.Trim().Length > 0)
                 {
                     string text2 = includes;

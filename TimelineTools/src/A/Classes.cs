@@ -522,7 +522,7 @@ namespace A
         public void Dispose() { Cursor.Current = defCursor; }
     }
 
-    public sealed class NF
+    public sealed class CheckedOption
     {
         public string ParameterValue = "";
         public string Description = "";
@@ -534,7 +534,7 @@ namespace A
         /// <summary>
         /// An index of -1 means no position has been assigned.
         /// </summary>
-        public NF(string dispString, string paramVal, bool def, string desc = "", int ind = -1, bool enb = true)
+        public CheckedOption(string dispString, string paramVal, bool def, string desc = "", int ind = -1, bool enb = true)
         {
             DisplayText = dispString;
             ParameterValue = paramVal;

@@ -359,7 +359,7 @@ namespace A {
             uy.AutoCompleteSource = AutoCompleteSource.None;
             uy.AutoCompleteCustomSource.Clear();
             uy.Items.Clear();
-            foreach (WE preset in en) {
+            foreach (BeatDetectionPreset preset in en) {
                 int itemIndex = uy.Items.Add(preset);
                 int sourceIndex = uy.AutoCompleteCustomSource.Add(preset._Name);
             }
@@ -532,7 +532,7 @@ namespace A {
             ut.Value = 20;
         }
         private void ZH(object sender, EventArgs e) {
-            WE preset = uy.SelectedItem as WE;
+            BeatDetectionPreset preset = uy.SelectedItem as BeatDetectionPreset;
             if (preset != null) {
                 // Selecting a preset updates both the controls and the stored fields, so later
                 // runs use the preset without any further edits.
@@ -571,7 +571,7 @@ namespace A {
             }
             fv = start;
             fw = length;
-            WE preset = new WE(uy.Text.Trim(), fr, fs, ft, fu, fv, fw, fx);
+            BeatDetectionPreset preset = new BeatDetectionPreset(uy.Text.Trim(), fr, fs, ft, fu, fv, fw, fx);
             // The list is rebuilt and the new preset selected only when en.A accepts it.
             if (en.Add(preset, false)) {
                 this.A(true, -1);
@@ -583,7 +583,7 @@ namespace A {
         }
         private void BI(object sender, EventArgs e) {
             int index = 0;
-            WE preset = en.GetItem(uy.Text.Trim(), out index);
+            BeatDetectionPreset preset = en.GetItem(uy.Text.Trim(), out index);
             if (preset != null && en.Remove(preset._Name, false)) {
                 uy.Text = "";
                 // After a deletion, the index is clamped to the shortened list so the neighbouring

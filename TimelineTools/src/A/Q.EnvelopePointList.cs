@@ -304,7 +304,7 @@ namespace A
 		/// </summary>
 		private void TC(int msgMin, int msgMax)
 		{
-			Q.d msg = new Q.d();
+			Q.NativeMessage msg = new Q.NativeMessage();
 			while (PeekMessage(ref msg, new HandleRef(this, IntPtr.Zero), msgMin, msgMax, 1))
 			{
 			}

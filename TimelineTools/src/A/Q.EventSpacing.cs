@@ -456,7 +456,7 @@ namespace A {
 					}
 				}
 				using (UndoBlock undoBlock = new UndoBlock(IH.A(12387))) {
-					bool flag6 = RF.Opts[IH.A(12456)].Default;
+					bool flag6 = CheckedOptionList.Opts[IH.A(12456)].Default;
 					if (flag6) {
 						pd3.C();
 					}
@@ -673,7 +673,7 @@ namespace A {
 		}
 
 		private void SB(object e, EventArgs m) {
-			NB nb = (NB)this.ot.SelectedItem;
+			ExternalTool nb = (ExternalTool)this.ot.SelectedItem;
 			if (MessageBox.Show(this, IH.A(12737) + nb.Title + IH.A(12802), IH.A(12875), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Cancel) {
 				return;
 			}

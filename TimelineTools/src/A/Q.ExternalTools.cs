@@ -50,7 +50,7 @@ namespace A
 					// num counts every tool in ed, including those skipped for media type, so item
 					// names stay tied to the tool's position in ed rather than to the position in
 					// this menu.
-					foreach (NB tool in ed)
+					foreach (ExternalTool tool in ed)
 					{
 						if ((e.MediaType == Sony.Vegas.MediaType.Video && tool.VideoTool) || (e.MediaType == Sony.Vegas.MediaType.Audio && !tool.VideoTool))
 						{
@@ -82,7 +82,7 @@ namespace A
 								// one.
 								toolStripMenuItem2.ShortcutKeys = (Keys.X | Keys.Control | Keys.Alt);
 							}
-							TB toolTag = new TB();
+							ExternalToolMenuTag toolTag = new ExternalToolMenuTag();
 							toolTag.Event = e;
 							toolTag.Tool = tool;
 							toolTag.IsContextMenu = @as;
@@ -103,11 +103,11 @@ namespace A
 						toolStripMenuItem = new ToolStripMenuItem(IH.A(13060));
 						toolStripMenuItem.Click += RunToolClick;
 						toolStripMenuItem.Name = IH.A(13051) + num.ToString();
-						TB openTag = new TB();
+						ExternalToolMenuTag openTag = new ExternalToolMenuTag();
 						openTag.Event = e;
 						// An empty path marks this tool as the default opener; RunToolClick then
 						// starts the program associated with the file's extension.
-						openTag.Tool = new NB(toolStripMenuItem.Text, "", false, false, false);
+						openTag.Tool = new ExternalTool(toolStripMenuItem.Text, "", false, false, false);
 						openTag.IsContextMenu = @as;
 						toolStripMenuItem.Tag = openTag;
 						list.Add(toolStripMenuItem);
@@ -183,7 +183,7 @@ namespace A
 				Dictionary<string, List<string>>.KeyCollection keys = dictionary.Keys;
 				foreach (string item2 in keys)
 				{
-					FB.A(item2, dictionary[item2].ToArray());
+					ExplorerSelect.A(item2, dictionary[item2].ToArray());
 				}
 			}
 			catch
@@ -357,8 +357,8 @@ namespace A
 			try
 			{
 				System.Windows.Forms.DataGridViewSelectedRowCollection dataGridViewSelectedRowCollection = qw.SelectedRows;
-				TB toolTag = ((System.Windows.Forms.ToolStripMenuItem)e).Tag as TB;
-				NB tool = toolTag.Tool;
+				ExternalToolMenuTag toolTag = ((System.Windows.Forms.ToolStripMenuItem)e).Tag as ExternalToolMenuTag;
+				ExternalTool tool = toolTag.Tool;
 				if (tool == null)
 				{
 					return;
@@ -390,7 +390,7 @@ namespace A
 				}
 				else
 				{
-					AG associations = new AG();
+					FileAssociationLookup associations = new FileAssociationLookup();
 					// With no tool path, list[0] picks the associated program, so the extension of
 					// the first file decides for the whole selection. An empty selection throws
 					// here and is swallowed.
@@ -416,7 +416,7 @@ namespace A
 		/// </summary>
 		private void VB(object e, System.EventArgs m)
 		{
-			NB selectedTool = (NB)ot.SelectedItem;
+			ExternalTool selectedTool = (ExternalTool)ot.SelectedItem;
 			VG editor = new VG();
 			editor.aty = this;
 			try
@@ -427,11 +427,11 @@ namespace A
 				{
 					if (editor.A.KeystrokeEditor)
 					{
-						using (List<NB>.Enumerator enumerator = ed.GetEnumerator())
+						using (List<ExternalTool>.Enumerator enumerator = ed.GetEnumerator())
 						{
 							while (enumerator.MoveNext())
 							{
-								NB current = enumerator.Current;
+								ExternalTool current = enumerator.Current;
 								if (current.KeystrokeEditor == editor.A.KeystrokeEditor && current.VideoTool == editor.A.VideoTool)
 								{
 									current.KeystrokeEditor = false;

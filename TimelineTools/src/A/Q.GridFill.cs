@@ -539,11 +539,11 @@ namespace A
                     IXmlItem section = this.ec.FindChild(IH.A(86274));
                     if (section != null)
                     {
-                        using (List<NF>.Enumerator enumerator = this.dx.GetEnumerator())
+                        using (List<CheckedOption>.Enumerator enumerator = this.dx.GetEnumerator())
                         {
                             while (enumerator.MoveNext())
                             {
-                                NF setting = enumerator.Current;
+                                CheckedOption setting = enumerator.Current;
                                 try
                                 {
                                     // Each column setting keeps its current value as the default
@@ -592,7 +592,7 @@ namespace A
                             {
                                 // Each tool field is read separately so one bad key leaves that
                                 // field at its default instead of dropping the whole tool.
-                                NB tool = new NB();
+                                ExternalTool tool = new ExternalTool();
                                 try
                                 {
                                     tool.Title = entry.GetValue<string>(IH.A(86316));
@@ -641,7 +641,7 @@ namespace A
                             }
                         }
                     }
-                    bool value = XE.LoadMementos(this.ec, this.en);
+                    bool value = BeatDetectionPresetList.LoadMementos(this.ec, this.en);
                     section = this.ec.FindChild(IH.A(86403), true);
                     if (section != null)
                     {

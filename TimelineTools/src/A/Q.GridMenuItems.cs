@@ -682,7 +682,7 @@ namespace A
             // An empty list or a load error ends the import before any undo block or track is
             // created.
             string fileName = dialog.FileName.Trim();
-            MB list = new MB(fileName);
+            MediaListFile list = new MediaListFile(fileName);
             if (list != null)
             {
                 try
@@ -718,7 +718,7 @@ namespace A
                 AudioTrack audioTrack = null;
                 using (WaitCursorScope waitCursor = new WaitCursorScope())
                 {
-                    foreach (KB item in list)
+                    foreach (MediaListEntry item in list)
                     {
                         try
                         {
@@ -815,7 +815,7 @@ namespace A
             // Notes are edited only when exactly one row is selected.
             if (rows.Count == 1)
             {
-                H noteDialog = null;
+                EventNoteDialog noteDialog = null;
                 try
                 {
                     TrackEvent trackEvent = rows[0].aju;
@@ -826,7 +826,7 @@ namespace A
                         {
                             note = "";
                         }
-                        noteDialog = new H();
+                        noteDialog = new EventNoteDialog();
                         noteDialog.av = this.ec;
                         noteDialog.at = note;
                         if (noteDialog.ShowDialog(this) == DialogResult.OK)

@@ -32,7 +32,7 @@ namespace A
     public sealed partial class Q : UserControl
     {
         [DllImport("user32.dll", EntryPoint = "PeekMessage", CharSet = CharSet.Auto)]
-        private static extern bool PeekMessage([In, Out] ref d msg, HandleRef hwnd, int msgMin, int msgMax, int remove);
+        private static extern bool PeekMessage([In, Out] ref NativeMessage msg, HandleRef hwnd, int msgMin, int msgMax, int remove);
 
         private bool GetSelectedEvents(ref SelectedEventTakeList events)
         {
@@ -1162,7 +1162,7 @@ namespace A
                     {
                         ks.Enabled = false;
 
-                        f getPage = new f(wo);
+                        WebPageReader getPage = new WebPageReader(wo);
                         page = getPage.A(kc);
 
                         // An empty page ends the check quietly. The finally below still turns ks

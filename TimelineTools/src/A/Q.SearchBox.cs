@@ -483,7 +483,7 @@ namespace A
 			{
 				return;
 			}
-			using (BF.ZE report = new BF.ZE())
+			using (BF.ReportMailer report = new BF.ReportMailer())
 			{
 				try
 				{
@@ -709,8 +709,8 @@ namespace A
 						GridRowTakeList selection = new GridRowTakeList(selectedRows, false, false);
 						if (selection.Count == 0) break;
 						ToolStripMenuItem menuItem = new ToolStripMenuItem();
-						menuItem.Tag = new TB();
-						((TB)menuItem.Tag).Tool = ed.A(selection[0].ajt.IsVideo());
+						menuItem.Tag = new ExternalToolMenuTag();
+						((ExternalToolMenuTag)menuItem.Tag).Tool = ed.A(selection[0].ajt.IsVideo());
 						this.RunToolClick(menuItem, null);
 						break;
 					}

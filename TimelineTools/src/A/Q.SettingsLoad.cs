@@ -542,7 +542,7 @@ namespace A
 						{
 							// Each option keeps its current state when the file has no entry under
 							// its key (ParameterValue).
-							foreach (NF nf in this.dy)
+							foreach (CheckedOption nf in this.dy)
 							{
 								try
 								{
@@ -911,20 +911,20 @@ namespace A
 			try
 			{
 				this.dz.Clear();
-				this.dz.Add(new NF(IH.A(89431), IH.A(10156), false, IH.A(89462), -1, true));
-				this.dz.Add(new NF(IH.A(89672), IH.A(89709), false, IH.A(89724), -1, true));
-				this.dz.Add(new NF(IH.A(89858), IH.A(89915), false, IH.A(89934), -1, true));
-				this.dz.Add(new NF(IH.A(90092), IH.A(90149), false, IH.A(90178), -1, true));
-				this.dz.Add(new NF(IH.A(90354), IH.A(90403), false, IH.A(90434), -1, true));
-				this.dz.Add(new NF(IH.A(90618), IH.A(90653), false, IH.A(90688), -1, true));
-				this.dz.Add(new NF(IH.A(90805), IH.A(90846), false, IH.A(90871), -1, true));
-				this.dz.Add(new NF(IH.A(91033), IH.A(91070), false, IH.A(91103), -1, true));
-				this.dz.Add(new NF(IH.A(91303), IH.A(5903), false, IH.A(91342), -1, true));
-				this.dz.Add(new NF(IH.A(91570), IH.A(5938), false, IH.A(91607), -1, false));
-				this.dz.Add(new NF(IH.A(91771), IH.A(91814), false, IH.A(91839), -1, true));
-				this.dz.Add(new NF(IH.A(92125), IH.A(92168), false, IH.A(92193), -1, true));
-				this.dz.Add(new NF(IH.A(92501), IH.A(92530), false, IH.A(92557), -1, true));
-				this.dz.Add(new NF(IH.A(92721), IH.A(92760), false, IH.A(92793), -1, true));
+				this.dz.Add(new CheckedOption(IH.A(89431), IH.A(10156), false, IH.A(89462), -1, true));
+				this.dz.Add(new CheckedOption(IH.A(89672), IH.A(89709), false, IH.A(89724), -1, true));
+				this.dz.Add(new CheckedOption(IH.A(89858), IH.A(89915), false, IH.A(89934), -1, true));
+				this.dz.Add(new CheckedOption(IH.A(90092), IH.A(90149), false, IH.A(90178), -1, true));
+				this.dz.Add(new CheckedOption(IH.A(90354), IH.A(90403), false, IH.A(90434), -1, true));
+				this.dz.Add(new CheckedOption(IH.A(90618), IH.A(90653), false, IH.A(90688), -1, true));
+				this.dz.Add(new CheckedOption(IH.A(90805), IH.A(90846), false, IH.A(90871), -1, true));
+				this.dz.Add(new CheckedOption(IH.A(91033), IH.A(91070), false, IH.A(91103), -1, true));
+				this.dz.Add(new CheckedOption(IH.A(91303), IH.A(5903), false, IH.A(91342), -1, true));
+				this.dz.Add(new CheckedOption(IH.A(91570), IH.A(5938), false, IH.A(91607), -1, false));
+				this.dz.Add(new CheckedOption(IH.A(91771), IH.A(91814), false, IH.A(91839), -1, true));
+				this.dz.Add(new CheckedOption(IH.A(92125), IH.A(92168), false, IH.A(92193), -1, true));
+				this.dz.Add(new CheckedOption(IH.A(92501), IH.A(92530), false, IH.A(92557), -1, true));
+				this.dz.Add(new CheckedOption(IH.A(92721), IH.A(92760), false, IH.A(92793), -1, true));
 				this.dz.Update();
 			}
 			catch (Exception e)
@@ -942,18 +942,18 @@ namespace A
 			try
 			{
 				this.dy.Clear();
-				this.dy.Add(new NF(IH.A(93138), IH.A(23007), false, IH.A(93181), -1, true));
-				this.dy.Add(new NF(IH.A(93377), IH.A(24514), true, IH.A(93432), -1, true));
-				this.dy.Add(new NF(IH.A(93564), IH.A(24537), false, IH.A(93621), -1, false));
-				this.dy.Add(new NF(IH.A(93855), IH.A(24554), false, IH.A(93906), 7000, true));
-				this.dy.Add(new NF(IH.A(94172), IH.A(10820), false, IH.A(94219), -1, true));
-				this.dy.Add(new NF(IH.A(94342), IH.A(10839), false, IH.A(94393), -1, true));
-				this.dy.Add(new NF(IH.A(94551), IH.A(22986), false, IH.A(94598), -1, true));
-				this.dy.Add(new NF(IH.A(94742), IH.A(10768), true, IH.A(94771), -1, true));
-				this.dy.Add(new NF(IH.A(94870), IH.A(10276), false, IH.A(94919), 8000, true));
-				this.dy.Add(new NF(IH.A(95251), IH.A(10291), false, IH.A(95296), 8000, true));
-				this.dy.Add(new NF(IH.A(95618), IH.A(10261), false, IH.A(95661), -1, true));
-				this.dy.Add(new NF(IH.A(95811), IH.A(29079), true, IH.A(95860), -1, true));
+				this.dy.Add(new CheckedOption(IH.A(93138), IH.A(23007), false, IH.A(93181), -1, true));
+				this.dy.Add(new CheckedOption(IH.A(93377), IH.A(24514), true, IH.A(93432), -1, true));
+				this.dy.Add(new CheckedOption(IH.A(93564), IH.A(24537), false, IH.A(93621), -1, false));
+				this.dy.Add(new CheckedOption(IH.A(93855), IH.A(24554), false, IH.A(93906), 7000, true));
+				this.dy.Add(new CheckedOption(IH.A(94172), IH.A(10820), false, IH.A(94219), -1, true));
+				this.dy.Add(new CheckedOption(IH.A(94342), IH.A(10839), false, IH.A(94393), -1, true));
+				this.dy.Add(new CheckedOption(IH.A(94551), IH.A(22986), false, IH.A(94598), -1, true));
+				this.dy.Add(new CheckedOption(IH.A(94742), IH.A(10768), true, IH.A(94771), -1, true));
+				this.dy.Add(new CheckedOption(IH.A(94870), IH.A(10276), false, IH.A(94919), 8000, true));
+				this.dy.Add(new CheckedOption(IH.A(95251), IH.A(10291), false, IH.A(95296), 8000, true));
+				this.dy.Add(new CheckedOption(IH.A(95618), IH.A(10261), false, IH.A(95661), -1, true));
+				this.dy.Add(new CheckedOption(IH.A(95811), IH.A(29079), true, IH.A(95860), -1, true));
 				this.dy.Update();
 			}
 			catch (Exception e)
@@ -971,38 +971,38 @@ namespace A
 			try
 			{
 				this.dx.Clear();
-				this.dx.Add(new NF(IH.A(96211), IH.A(10084), true, IH.A(96312), -1, true));
-				this.dx.Add(new NF(IH.A(96548), IH.A(10115), false, IH.A(96682), -1, true));
-				this.dx.Add(new NF(IH.A(96892), IH.A(6452), false, IH.A(96995), -1, true));
-				this.dx.Add(new NF(IH.A(97173), IH.A(6423), false, IH.A(97278), -1, true));
-				this.dx.Add(new NF(IH.A(97508), IH.A(9026), true, IH.A(97607), -1, true));
-				this.dx.Add(new NF(IH.A(97873), IH.A(8188), false, IH.A(97966), 6000, true));
-				this.dx.Add(new NF(IH.A(98236), IH.A(12704), true, IH.A(98345), -1, true));
-				this.dx.Add(new NF(IH.A(98565), IH.A(6321), true, IH.A(98670), 8000, true));
-				this.dx.Add(new NF(IH.A(99004), IH.A(28097), true, IH.A(99115), 9000, true));
-				this.dx.Add(new NF(IH.A(99615), IH.A(6487), true, IH.A(99672), 7000, true));
-				this.dx.Add(new NF(IH.A(99956), IH.A(12456), true, IH.A(100019), 7000, true));
-				this.dx.Add(new NF(IH.A(100313), IH.A(18716), false, IH.A(100410), 8000, true));
-				this.dx.Add(new NF(IH.A(100746), IH.A(100878), false, IH.A(100895), 6500, true));
-				this.dx.Add(new NF(IH.A(101115), IH.A(6537), false, IH.A(101238), 10000, true));
-				this.dx.Add(new NF(IH.A(101626), IH.A(7461), false, IH.A(101717), 6000, true));
-				this.dx.Add(new NF(IH.A(101933), IH.A(12360), false, IH.A(102058), 6000, true));
-				this.dx.Add(new NF(IH.A(102292), IH.A(7440), false, IH.A(102399), 12000, true));
-				this.dx.Add(new NF(IH.A(102815), IH.A(15556), false, IH.A(102926), 12000, true));
-				this.dx.Add(new NF(IH.A(103350), IH.A(85324), true, IH.A(103387), -1, true));
-				this.dx.Add(new NF(IH.A(103490), IH.A(85355), true, IH.A(103387), -1, true));
-				this.dx.Add(new NF(IH.A(103527), IH.A(6512), false, IH.A(103562), 6000, true));
-				this.dx.Add(new NF(IH.A(103762), IH.A(85384), true, IH.A(103387), -1, true));
-				this.dx.Add(new NF(IH.A(103807), IH.A(85411), false, IH.A(103387), -1, true));
-				this.dx.Add(new NF(IH.A(103844), IH.A(85440), true, IH.A(103387), -1, true));
-				this.dx.Add(new NF(IH.A(103899), IH.A(85469), false, IH.A(103387), -1, true));
-				this.dx.Add(new NF(IH.A(103948), IH.A(85494), false, IH.A(103387), -1, true));
-				this.dx.Add(new NF(IH.A(104001), IH.A(85519), true, IH.A(103387), -1, true));
-				this.dx.Add(new NF(IH.A(104058), IH.A(85544), true, IH.A(103387), -1, true));
-				this.dx.Add(new NF(IH.A(104103), IH.A(85571), true, IH.A(103387), -1, true));
-				this.dx.Add(new NF(IH.A(104144), IH.A(85594), false, IH.A(103387), -1, true));
-				this.dx.Add(new NF(IH.A(104189), IH.A(85640), true, IH.A(103387), -1, true));
-				this.dx.Add(new NF(IH.A(104234), IH.A(85667), true, IH.A(103387), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(96211), IH.A(10084), true, IH.A(96312), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(96548), IH.A(10115), false, IH.A(96682), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(96892), IH.A(6452), false, IH.A(96995), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(97173), IH.A(6423), false, IH.A(97278), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(97508), IH.A(9026), true, IH.A(97607), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(97873), IH.A(8188), false, IH.A(97966), 6000, true));
+				this.dx.Add(new CheckedOption(IH.A(98236), IH.A(12704), true, IH.A(98345), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(98565), IH.A(6321), true, IH.A(98670), 8000, true));
+				this.dx.Add(new CheckedOption(IH.A(99004), IH.A(28097), true, IH.A(99115), 9000, true));
+				this.dx.Add(new CheckedOption(IH.A(99615), IH.A(6487), true, IH.A(99672), 7000, true));
+				this.dx.Add(new CheckedOption(IH.A(99956), IH.A(12456), true, IH.A(100019), 7000, true));
+				this.dx.Add(new CheckedOption(IH.A(100313), IH.A(18716), false, IH.A(100410), 8000, true));
+				this.dx.Add(new CheckedOption(IH.A(100746), IH.A(100878), false, IH.A(100895), 6500, true));
+				this.dx.Add(new CheckedOption(IH.A(101115), IH.A(6537), false, IH.A(101238), 10000, true));
+				this.dx.Add(new CheckedOption(IH.A(101626), IH.A(7461), false, IH.A(101717), 6000, true));
+				this.dx.Add(new CheckedOption(IH.A(101933), IH.A(12360), false, IH.A(102058), 6000, true));
+				this.dx.Add(new CheckedOption(IH.A(102292), IH.A(7440), false, IH.A(102399), 12000, true));
+				this.dx.Add(new CheckedOption(IH.A(102815), IH.A(15556), false, IH.A(102926), 12000, true));
+				this.dx.Add(new CheckedOption(IH.A(103350), IH.A(85324), true, IH.A(103387), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(103490), IH.A(85355), true, IH.A(103387), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(103527), IH.A(6512), false, IH.A(103562), 6000, true));
+				this.dx.Add(new CheckedOption(IH.A(103762), IH.A(85384), true, IH.A(103387), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(103807), IH.A(85411), false, IH.A(103387), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(103844), IH.A(85440), true, IH.A(103387), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(103899), IH.A(85469), false, IH.A(103387), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(103948), IH.A(85494), false, IH.A(103387), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(104001), IH.A(85519), true, IH.A(103387), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(104058), IH.A(85544), true, IH.A(103387), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(104103), IH.A(85571), true, IH.A(103387), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(104144), IH.A(85594), false, IH.A(103387), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(104189), IH.A(85640), true, IH.A(103387), -1, true));
+				this.dx.Add(new CheckedOption(IH.A(104234), IH.A(85667), true, IH.A(103387), -1, true));
 				this.dx.Update();
 			}
 			catch (Exception e)

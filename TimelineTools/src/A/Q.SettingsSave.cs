@@ -39,7 +39,7 @@ namespace A
                     // The section is cleared first, so entries no longer in dx do not survive from
                     // the previous file.
                     mg.U();
-                    foreach (NF nf in dx)
+                    foreach (CheckedOption nf in dx)
                     {
                         try
                         {
@@ -84,7 +84,7 @@ namespace A
                     {
                     }
                     IXmlItem mg3 = null;
-                    foreach (NB nb in ed)
+                    foreach (ExternalTool nb in ed)
                     {
                         mg3 = mg2.QB(IH.A(104383));
                         try
@@ -124,7 +124,7 @@ namespace A
                         }
                     }
                 }
-                bool flag = XE.SaveMementos(ec, en);
+                bool flag = BeatDetectionPresetList.SaveMementos(ec, en);
                 mg2 = ec.FindChild(IH.A(86403), true);
                 if (mg2 != null)
                 {
@@ -523,7 +523,7 @@ namespace A
                     IXmlItem mg3 = m.FindChild(IH.A(88739), true);
                     if (mg3 != null)
                     {
-                        foreach (NF nf2 in dy)
+                        foreach (CheckedOption nf2 in dy)
                         {
                             try
                             {

@@ -466,7 +466,7 @@ namespace A
 			try
 			{
 				this.ot.Items.Clear();
-				foreach (NB nb in this.ed)
+				foreach (ExternalTool nb in this.ed)
 				{
 					// An item is listed if it matches either ticked kind. With both boxes unticked
 					// the list stays empty.
@@ -790,10 +790,10 @@ namespace A
 				BF.anr.Add(str, str);
 			}
 		}
-		public sealed class f
+		public sealed class WebPageReader
 		{
 			private string xh = "";
-			public f(string h)
+			public WebPageReader(string h)
 			{
 				this.xh = h;
 			}
@@ -838,7 +838,7 @@ namespace A
 			B,
 			C
 		}
-		private struct d
+		private struct NativeMessage
 		{
 			public IntPtr A;
 			public int xd;

@@ -181,17 +181,17 @@ namespace A
         /// <summary>
         ///  lvBuilder
         /// </summary>
-        public RF dx;
+        public CheckedOptionList dx;
 
         /// <summary>
         ///  lvTimelineEvents
         /// </summary>
-        public RF dy;
+        public CheckedOptionList dy;
 
         /// <summary>
         ///  LVNavigator
         /// </summary>
-        public RF dz;
+        public CheckedOptionList dz;
 
         public IXmlItem ea = new XmlItem().NB(global::A.IH.A(105846));
 
@@ -199,7 +199,7 @@ namespace A
 
         public IXmlItem ec = new XmlItem().NB(global::A.IH.A(105879));
 
-        public UB ed = new UB();
+        public ExternalToolList ed = new ExternalToolList();
 
         public Dictionary<string, TrackEvent> ee = new Dictionary<string, TrackEvent>();
 
@@ -234,7 +234,7 @@ namespace A
 
         public TrackEvent em;
 
-        public XE en = new XE();
+        public BeatDetectionPresetList en = new BeatDetectionPresetList();
 
         public string eo = "";
 
@@ -919,7 +919,7 @@ namespace A
         /// queue.
         /// </summary>
         [DllImport("user32.dll", EntryPoint = "PeekMessage", CharSet = CharSet.Auto)]
-        private static extern bool A([In, Out] ref Q.d message, HandleRef windowHandle, int filterMin, int filterMax, int removeFlags);
+        private static extern bool A([In, Out] ref Q.NativeMessage message, HandleRef windowHandle, int filterMin, int filterMax, int removeFlags);
 
         public Q()
         {
@@ -953,20 +953,20 @@ namespace A
 
                 // horribly inefficient GV linkage. all gridviews?
                 currentMethodName = "RF new";
-                dz = new RF(wd);
-                dz.ItemCheckEv += new RF.QF(A);
+                dz = new CheckedOptionList(wd);
+                dz.ItemCheckEv += new CheckedOptionList.QF(A);
                 // HC is called once, right after dz is created and hooked, so the first view is
                 // built before the other RF instances exist.
                 HC(null, null);
 
-                dy = new RF(vo);
-                dy.ItemCheckEv += new RF.QF(C);
+                dy = new CheckedOptionList(vo);
+                dy.ItemCheckEv += new CheckedOptionList.QF(C);
 
-                dx = new RF(ov);
-                dx.ItemCheckEv += new RF.QF(OnOptionItemChecked);
+                dx = new CheckedOptionList(ov);
+                dx.ItemCheckEv += new CheckedOptionList.QF(OnOptionItemChecked);
                 // RF.Opts is static and refers to this instance's dx, so the last Q constructed
                 // decides what it points to.
-                global::A.RF.Opts = dx;
+                global::A.CheckedOptionList.Opts = dx;
 
                 // skiptimelinetools
                 currentMethodName = "JB new";

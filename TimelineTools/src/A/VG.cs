@@ -14,7 +14,7 @@ namespace A
     {
         public Control aty;
 
-        public NB A;
+        public ExternalTool A;
 
         private IContainer components;
         private Label titleLabel;
@@ -63,7 +63,7 @@ namespace A
 
         private void OkButton_Click(object sender, EventArgs e)
         {
-            A = new NB(titleTextBox.Text.Trim(), pathTextBox.Text.Trim(), videoToolCheckBox.Checked, multiFileInputCheckBox.Checked, keystrokeEditorCheckBox.Checked);
+            A = new ExternalTool(titleTextBox.Text.Trim(), pathTextBox.Text.Trim(), videoToolCheckBox.Checked, multiFileInputCheckBox.Checked, keystrokeEditorCheckBox.Checked);
             DialogResult = DialogResult.OK;
             Hide();
         }

@@ -13,7 +13,7 @@ namespace A {
 	public sealed class Z : Form {
 		public IXmlItem aby;
 		public VegasEventMonitor aca;
-		public AC abz = new AC();
+		public SilenceSearchRegionList abz = new SilenceSearchRegionList();
 		private DataGridViewSelectedRowCollection selectedRows;
 		private int threshold = 90;
 		private int storedTrackIndex;
@@ -27,7 +27,7 @@ namespace A {
 		int currentTrackIndex;
 		int currentEventIndex;
 		private bool debugOutput;
-		private F debugWindow;
+		private FfmpegLogWindow debugWindow;
 		private StringBuilder stringBuilder = new StringBuilder( UInt16.MaxValue );
 		private StringBuilder tempStringBuilder = new StringBuilder( UInt16.MaxValue );
 		private List<double> silences = new List<double>();
@@ -152,8 +152,8 @@ namespace A {
 		/// </summary>
 		private bool ResolveOverlaps() {
 			bool saveMarkers = true;
-			ZB previousMarker = null;
-			foreach( ZB marker in this.abz ) {
+			SilenceSearchRegion previousMarker = null;
+			foreach( SilenceSearchRegion marker in this.abz ) {
 				if( previousMarker == null ) {
 					previousMarker = marker;
 					continue;
@@ -197,7 +197,7 @@ namespace A {
 				// during the rebuild are shown through "D".
 				this.markerList.DisplayMember = null;
 				this.markerList.Items.Clear();
-				foreach( ZB zb in abz ) {
+				foreach( SilenceSearchRegion zb in abz ) {
 					int index = this.markerList.Items.Add( zb );
 				}
 				this.markerList.DisplayMember = "D";
@@ -311,14 +311,14 @@ namespace A {
 							this.debugOutput = true;
 							this.debugWindow = BF.ann;
 							if( BF.ann == null ) {
-								BF.ann = new F();
+								BF.ann = new FfmpegLogWindow();
 								this.debugWindow = BF.ann;
 								this.debugWindow.Show( this );
 								System.Windows.Forms.Application.DoEvents();
 							}
 							else {
 								if( BF.ann.IsDisposed ) {
-									BF.ann = new F();
+									BF.ann = new FfmpegLogWindow();
 									this.debugWindow = BF.ann;
 								}
 								try {
@@ -358,7 +358,7 @@ namespace A {
 					this.Log( DateTime.Now.Millisecond + "TIME COMPUTER START PROCESS (after sinfull thing)" );
 					Timecode position = this.trackEvent.Start;
 					Timecode initial = position;
-					ZB marker = null;
+					SilenceSearchRegion marker = null;
 					int number = 1;
 					// Each silence end inside the event closes a region that starts at the
 					// previous boundary. Ends outside the event are skipped, so numbering stays
@@ -366,7 +366,7 @@ namespace A {
 					foreach( double silenceEnd in silences ) {
 						position = this.ToProjectTime( this.trackEvent, TG.rofr( Sony.Vegas.Timecode.FromSeconds( silenceEnd ) ) );
 						if( IsInsideEvent( this.trackEvent, position ) ) {
-							marker = new ZB( this.trackEvent, initial, position, "#" + number++ );
+							marker = new SilenceSearchRegion( this.trackEvent, initial, position, "#" + number++ );
 							this.abz.A( marker );
 							initial = position;
 						}
@@ -374,7 +374,7 @@ namespace A {
 					// The last region always runs from the last boundary to the event end, so an
 					// event with no silences still yields one region, "#1".
 					Timecode finalTimecode = BF.B( this.trackEvent.Start + this.trackEvent.ActiveTake.Length, this.trackEvent.End );
-					this.abz.A( new ZB( this.trackEvent, initial, finalTimecode, "#" + number++ ) );
+					this.abz.A( new SilenceSearchRegion( this.trackEvent, initial, finalTimecode, "#" + number++ ) );
 					if( this.abz.Count > 0 ) {
 						this.EnableOffsetControls( true );
 					}
@@ -562,7 +562,7 @@ namespace A {
 				// set, those writes do not edit the region again. A multi-selection shows zeros
 				// instead.
 				if( selectedItems.Count == 1 ) {
-					ZB marker = this.markerList.SelectedItem as ZB;
+					SilenceSearchRegion marker = this.markerList.SelectedItem as SilenceSearchRegion;
 					if( marker != null ) {
 						this.SelectMarker( marker, true );
 						this.startOffset.Value = ( decimal ) marker.StartOffset;
@@ -579,7 +579,7 @@ namespace A {
 			Z.settingValues = false;
 			Z.updating = false;
 		}
-		private void SelectMarker( ZB marker, bool defaultFromCurrentState = true ) {
+		private void SelectMarker( SilenceSearchRegion marker, bool defaultFromCurrentState = true ) {
 			if( marker.ait != null ) {
 				// Holding Shift selects the region's range but leaves the cursor where it was.
 				bool moveCursor = TG.KeyPress( Keys.ShiftKey ) ? false : defaultFromCurrentState;
@@ -606,10 +606,10 @@ namespace A {
 		private void MergePreviousButton_Click( object sender, EventArgs e ) {
 			try {
 				int selectedIndex = this.markerList.SelectedIndex;
-				ZB current = this.markerList.SelectedItem as ZB;
+				SilenceSearchRegion current = this.markerList.SelectedItem as SilenceSearchRegion;
 				// Merging works by handing the current region's span to its neighbour and then
 				// deleting the selected current region.
-				ZB previous = this.markerList.Items[selectedIndex - 1] as ZB;
+				SilenceSearchRegion previous = this.markerList.Items[selectedIndex - 1] as SilenceSearchRegion;
 				previous.End = current.E;
 				previous.EndOffset = 0;
 				this.SelectMarker( previous, false );
@@ -631,7 +631,7 @@ namespace A {
 				// Regions are removed from the highest index down so the lower stored indices
 				// still point at the right items.
 				for( int i = list.Count - 1; i >= 0; i-- ) {
-					ZB marker = this.abz[list[i]];
+					SilenceSearchRegion marker = this.abz[list[i]];
 					marker.Dispose();
 					bool removed = this.abz.Remove( marker );
 				}
@@ -656,8 +656,8 @@ namespace A {
 		private void MergeNextButton_Click( object sender, EventArgs e ) {
 			try {
 				int selectedIndex = this.markerList.SelectedIndex;
-				ZB current = this.markerList.SelectedItem as ZB;
-				ZB next = this.markerList.Items[selectedIndex + 1] as ZB;
+				SilenceSearchRegion current = this.markerList.SelectedItem as SilenceSearchRegion;
+				SilenceSearchRegion next = this.markerList.Items[selectedIndex + 1] as SilenceSearchRegion;
 				next.Start = current.D;
 				next.StartOffset = 0;
 				this.SelectMarker( next, false );
@@ -694,7 +694,7 @@ namespace A {
 					if( selectedItems.Count == 0 ) {
 						return;
 					}
-					foreach( ZB marker in selectedItems ) {
+					foreach( SilenceSearchRegion marker in selectedItems ) {
 						// updating is raised around the increment so the nested ValueChanged
 						// caused by += does not apply the change a second time.
 						if( marker != null && !Z.updating ) {
@@ -720,7 +720,7 @@ namespace A {
 				if( selectedItems.Count == 0 ) {
 					return;
 				}
-				foreach( ZB marker in selectedItems ) {
+				foreach( SilenceSearchRegion marker in selectedItems ) {
 					if( marker != null && !Z.updating ) {
 						Z.updating = true;
 						// The spinner takes whatever correction marker.B returns, and the region's

@@ -38,7 +38,7 @@ namespace TimelineTools
       public IXmlItem reclist;
       public int trackindex;
       public PlugInOption mfi;
-      private RF cfgFile;
+      private CheckedOptionList cfgFile;
       private PlugInNode plugInFind;
       private FormMgr win_pos;
       private Control ownerControl;
@@ -448,7 +448,7 @@ namespace TimelineTools
          }
       }
 
-      public void Add(ref RF fxcfg)
+      public void Add(ref CheckedOptionList fxcfg)
       {
          cfgFile = fxcfg;
       }

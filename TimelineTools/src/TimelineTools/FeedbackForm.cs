@@ -140,7 +140,7 @@ namespace TimelineTools
 			string fromAddress;
 			MailMessage mailMessage;
 			string body;
-			BF.ZE mailer;
+			BF.ReportMailer mailer;
 			string attachments;
 			string extraFilePath;
 			WaitCursorScope busyIndicator = new WaitCursorScope();
@@ -164,7 +164,7 @@ namespace TimelineTools
 					}
 					this.errorProvider.Clear();
 					body = IH.A(114116) + this.emailTextBox.Text.Trim() + IH.A(114129) + this.messageTextBox.Text.Trim();
-					mailer = new BF.ZE();
+					mailer = new BF.ReportMailer();
 					try
 					{
 						attachments = BF.aoa + IH.A(22475);

@@ -281,7 +281,7 @@ namespace TimelineTools
         
         public void A ( TrackEventItem item, Timecode start, Timecode length )
         {
-            bool trackGroupTracks = RF.Opts[IH.A(100878)].Default;
+            bool trackGroupTracks = CheckedOptionList.Opts[IH.A(100878)].Default;
             if ( item.Evnt.IsGrouped )
             {
                 foreach ( TrackEvent member in item.Evnt.Group )
@@ -353,7 +353,7 @@ namespace TimelineTools
         private void MoveBackward ( TrackEventItem item, int target )
         {
             TrackEvent trackEvent = item.Evnt;
-            bool trackGroupTracks = RF.Opts[IH.A(100878)].Default;
+            bool trackGroupTracks = CheckedOptionList.Opts[IH.A(100878)].Default;
             if ( target < 0 || target >= this.Count )
             {
                 return;
@@ -469,7 +469,7 @@ namespace TimelineTools
         private void MoveForward ( TrackEventItem item, int target )
         {
             TrackEvent trackEvent = item.Evnt;
-            bool trackGroupTracks = RF.Opts[IH.A(100878)].Default;
+            bool trackGroupTracks = CheckedOptionList.Opts[IH.A(100878)].Default;
             if ( target < 0 || target >= this.Count )
             {
                 return;

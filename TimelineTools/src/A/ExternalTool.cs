@@ -3,7 +3,7 @@ namespace A
     /// <summary>
     /// An external tool that the event menus offer for a take's media file.
     /// </summary>
-    public sealed class NB
+    public sealed class ExternalTool
     {
         public string Title { get; set; } = "";
         public string Path { get; set; } = "";
@@ -11,11 +11,11 @@ namespace A
         public bool MultiFileInput { get; set; }
         public bool KeystrokeEditor { get; set; }
 
-        public NB()
+        public ExternalTool()
         {
         }
 
-        public NB(string title, string path, bool videoTool, bool multiFileInput, bool keystrokeEditor)
+        public ExternalTool(string title, string path, bool videoTool, bool multiFileInput, bool keystrokeEditor)
         {
             Title = title;
             Path = path;

@@ -7,7 +7,7 @@ namespace A
     /// One region the silence search placed on an event: the project region, its start and end as
     /// found, and a nudge in frames on each side. Disposing it takes the region off the project.
     /// </summary>
-    public sealed class ZB : IDisposable
+    public sealed class SilenceSearchRegion : IDisposable
     {
         public Region ait;
 
@@ -18,7 +18,7 @@ namespace A
 
         private TrackEvent trackEvent;
 
-        public ZB(TrackEvent trackEvent, Timecode start, Timecode end, string label)
+        public SilenceSearchRegion(TrackEvent trackEvent, Timecode start, Timecode end, string label)
         {
             this.trackEvent = trackEvent;
             Start = start;

@@ -8,7 +8,7 @@ namespace A
     /// <summary>
     /// Edits an event's note: at holds the text on opening and, after OK, the edited text.
     /// </summary>
-    public sealed class H : Form
+    public sealed class EventNoteDialog : Form
     {
         public IXmlItem av;
 
@@ -21,7 +21,7 @@ namespace A
         private Button okButton;
         private Button cancelButton;
 
-        public H()
+        public EventNoteDialog()
         {
             InitializeComponent();
         }

@@ -9,12 +9,12 @@ namespace A
     /// with '#' are comments, except that an "#EXTINF:length,title" line names the next entry.
     /// Relative paths are taken from the list file's folder.
     /// </summary>
-    public sealed class MB : List<KB>
+    public sealed class MediaListFile : List<MediaListEntry>
     {
         private string path;
         private string report = "";
 
-        public MB(string path)
+        public MediaListFile(string path)
         {
             this.path = path;
         }
@@ -69,7 +69,7 @@ namespace A
                 {
                     report += file + Environment.NewLine;
                 }
-                Add(new KB(file, string.IsNullOrEmpty(title) ? Path.GetFileNameWithoutExtension(file) : title, found));
+                Add(new MediaListEntry(file, string.IsNullOrEmpty(title) ? Path.GetFileNameWithoutExtension(file) : title, found));
                 title = null;
             }
         }

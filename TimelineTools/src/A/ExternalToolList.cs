@@ -5,12 +5,12 @@ namespace A
     /// <summary>
     /// The external tools, in menu order.
     /// </summary>
-    public sealed class UB : List<NB>
+    public sealed class ExternalToolList : List<ExternalTool>
     {
         /// <summary>
         /// Removes the tool and returns the index it had, or -1 when it is not in the list.
         /// </summary>
-        public int A(NB tool)
+        public int A(ExternalTool tool)
         {
             int index = IndexOf(tool);
             if (index >= 0)
@@ -23,7 +23,7 @@ namespace A
         /// <summary>
         /// The keystroke-editor tool for video or for audio, or null when there is none.
         /// </summary>
-        public NB A(bool isVideo)
+        public ExternalTool A(bool isVideo)
         {
             return Find(tool => tool.KeystrokeEditor && tool.VideoTool == isVideo);
         }

@@ -5,10 +5,10 @@ namespace A
     /// <summary>
     /// The Tag of a tool menu item: the tool and the event it was offered for.
     /// </summary>
-    public sealed class TB
+    public sealed class ExternalToolMenuTag
     {
         public TrackEvent Event;
-        public NB Tool;
+        public ExternalTool Tool;
         public bool IsContextMenu;
     }
 }

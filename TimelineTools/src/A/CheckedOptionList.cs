@@ -13,17 +13,17 @@ namespace A
 	/// taken to be control row i, so items must be added and removed through this list and then
 	/// pushed to the control with Update.
 	/// </summary>
-	public sealed class RF : System.Collections.Generic.List<NF>
+	public sealed class CheckedOptionList : System.Collections.Generic.List<CheckedOption>
 	{
-		public OF Mode;
+		public BoundControlKind Mode;
 		private bool _checkedFlag;
 		private bool _updateFlag;
 		public CheckedListBox CheckedListBox;
 		public ListView ListView;
 		public delegate void QF(string ItemName, ItemCheckEventArgs e);
-		private static RF _opts;
+		private static CheckedOptionList _opts;
 		public event QF ItemCheckEv;
-		public static RF Opts{ get { return _opts; } set { _opts = value; }}
+		public static CheckedOptionList Opts{ get { return _opts; } set { _opts = value; }}
 		private ToolTip tt = new ToolTip();
 		private Timer ttTimer = new Timer();
 		/// <summary>
@@ -31,7 +31,7 @@ namespace A
 		/// </summary>
 		private int ttPrevIndex = -1;
 
-		public enum OF
+		public enum BoundControlKind
 		{
 			None,
 			Checked_List_Box,
@@ -41,21 +41,21 @@ namespace A
 		/// <summary>
 		/// A null control throws here rather than failing later inside an event handler.
 		/// </summary>
-		public RF ( CheckedListBox f )
+		public CheckedOptionList ( CheckedListBox f )
 		{
 			if(f==null)throw new InvalidOperationException();
 
 			CheckedListBox = f;
 			CheckedListBox.ItemCheck += Handle_CheckedListBox_ItemCheck_Event;
 			CheckedListBox.MouseMove += Handle_CheckedListBox_MouseMove_Event;
-			Mode = OF.Checked_List_Box;
+			Mode = BoundControlKind.Checked_List_Box;
 
 			tt.InitialDelay = 750;
 			// One-shot timer. It turns itself off, then attaches the text kept in the tooltip's
 			// Tag, which gives the 600 ms hover delay set in the mouse handler.
 			ttTimer.Tick += (s,o)=>{
 				ttTimer.Enabled = false;
-				PF ptt = tt.Tag as PF;
+				PendingToolTip ptt = tt.Tag as PendingToolTip;
 				if(ptt != null)tt.SetToolTip(ptt.Control,ptt.Text);
 			};
 
@@ -65,7 +65,7 @@ namespace A
 		/// Forces a headerless details view with checkboxes and single selection, so each item
 		/// shows as one checkable row.
 		/// </summary>
-		public RF (  ListView f )
+		public CheckedOptionList (  ListView f )
 		{
 			if(f==null)throw new InvalidOperationException();
 
@@ -80,12 +80,12 @@ namespace A
 			ListView.ItemCheck += Handle_CheckedListBox_ItemCheck_Event;
 			ListView.MouseMove += Handle_CheckedListBox_MouseMove_Event;
 			tt.InitialDelay = 750;
-			Mode = OF.List_View_Control;
+			Mode = BoundControlKind.List_View_Control;
 
 
 			ttTimer.Tick += (s,o)=>{
 				ttTimer.Enabled = false;
-				PF ptt = tt.Tag as PF;
+				PendingToolTip ptt = tt.Tag as PendingToolTip;
 				if(ptt != null)tt.SetToolTip(ptt.Control,ptt.Text);
 			};
 
@@ -100,7 +100,7 @@ namespace A
 			get
 			{
 				bool retValue = false;
-				foreach(NF x in this)
+				foreach(CheckedOption x in this)
 				{
 					if(x.Default)
 					{
@@ -120,7 +120,7 @@ namespace A
 			get
 			{
 				bool retValue = true;
-				foreach(NF x in this)
+				foreach(CheckedOption x in this)
 				{
 					if(!x.Default)
 					{
@@ -134,7 +134,7 @@ namespace A
 
 		public void AllUnchecked ()
 		{
-			foreach(NF x in this)
+			foreach(CheckedOption x in this)
 			{
 				x.Default = false;
 			}
@@ -148,7 +148,7 @@ namespace A
 
 
 			// No control is bound, so there is nothing to hit-test.
-			if(Mode == OF.None)
+			if(Mode == BoundControlKind.None)
 			{
 				return;
 			}
@@ -158,8 +158,8 @@ namespace A
 
 				// Over empty ListView space GetItemAt returns null. The catch below swallows the
 				// exception, so blank areas do nothing.
-				int i = Mode == OF.Checked_List_Box ? (CheckedListBox.IndexFromPoint(e.Location)) : (GetListViewItemAtEvent(e.Location).Index);
-				int count = Mode == OF.Checked_List_Box ? (CheckedListBox.Items.Count) : (ListView.Items.Count);
+				int i = Mode == BoundControlKind.Checked_List_Box ? (CheckedListBox.IndexFromPoint(e.Location)) : (GetListViewItemAtEvent(e.Location).Index);
+				int count = Mode == BoundControlKind.Checked_List_Box ? (CheckedListBox.Items.Count) : (ListView.Items.Count);
 
 
 
@@ -181,8 +181,8 @@ namespace A
 							tt.Dispose();
 							tt = new ToolTip();
 							tt.AutoPopDelay = from_item!=-1?from_item:5000;
-							Control c = Mode == OF.Checked_List_Box ? (Control)CheckedListBox : (Control)ListView;
-							tt.Tag = new PF(c, tt_txt);
+							Control c = Mode == BoundControlKind.Checked_List_Box ? (Control)CheckedListBox : (Control)ListView;
+							tt.Tag = new PendingToolTip(c, tt_txt);
 							tt.InitialDelay = 0;
 							ttTimer.Interval = 600;
 							ttTimer.Enabled = true;
@@ -195,11 +195,11 @@ namespace A
 
 		}
 
-		private sealed class PF
+		private sealed class PendingToolTip
 		{
 			public Control Control;
 			public string Text = "";
-			public PF(Control c,string t)
+			public PendingToolTip(Control c,string t)
 			{
 				Control=c; Text=t;
 			}
@@ -245,22 +245,22 @@ namespace A
 		/// Copies only text, name and check state. Tooltip text is emptied, time set to -1 and
 		/// every copy enabled.
 		/// </summary>
-		public void AddRange(RF cr)
+		public void AddRange(CheckedOptionList cr)
 		{
 			for(int i=0;i<cr.Count;i++)
 			{
-				this.Add(new NF(cr[i].DisplayText,cr[i].ParameterValue,cr[i].Default,"",-1,true));
+				this.Add(new CheckedOption(cr[i].DisplayText,cr[i].ParameterValue,cr[i].Default,"",-1,true));
 			}
 		}
 
 		/// <summary>
 		/// Matches by ControlName and skips names not found here. The control isn't refreshed.
 		/// </summary>
-		public void RestoreFrom(RF from)
+		public void RestoreFrom(CheckedOptionList from)
 		{
-			foreach(NF x in from)
+			foreach(CheckedOption x in from)
 			{
-				NF dst = this[x.ParameterValue];
+				CheckedOption dst = this[x.ParameterValue];
 				if(dst!=null)
 				{
 					dst.Default = x.Default;
@@ -281,18 +281,18 @@ namespace A
 				_updateFlag = true;
 				switch(this.Mode)
 				{
-				case OF.Checked_List_Box:
+				case BoundControlKind.Checked_List_Box:
 					CheckedListBox.BeginUpdate();
-					foreach(NF x in this)
+					foreach(CheckedOption x in this)
 					{
 						CheckedListBox.SetItemCheckState(i,x.Default?CheckState.Checked:CheckState.Unchecked);
 						i++;
 					}
 					CheckedListBox.EndUpdate();
 					break;
-				case OF.List_View_Control:
+				case BoundControlKind.List_View_Control:
 					ListView.BeginUpdate();
-					foreach(NF x in this)
+					foreach(CheckedOption x in this)
 					{
 
 						ListView.Items[i].Checked = x.Default;
@@ -330,13 +330,13 @@ namespace A
 
 				switch(this.Mode)
 				{
-				case OF.Checked_List_Box:
+				case BoundControlKind.Checked_List_Box:
 					CheckedListBox.SuspendLayout();
 					CheckedListBox.Items.Clear();
 					CheckedListBox.DisplayMember = "ItemText";
 					// Stops ItemCheck listeners from firing while rows are added again.
 					_checkedFlag=true;
-					foreach(NF x in this)
+					foreach(CheckedOption x in this)
 					{
                         int idx = CheckedListBox.Items.Add(x); 
 						CheckedListBox.SetItemCheckState(CheckedListBox.Items.Count-1,x.Default ? CheckState.Checked : CheckState.Unchecked);
@@ -344,12 +344,12 @@ namespace A
 					CheckedListBox.ResumeLayout();
 					_checkedFlag=false;
 					break;
-				case OF.List_View_Control:
+				case BoundControlKind.List_View_Control:
 					ListView.BeginUpdate();
 					ListView.Items.Clear();
 					_checkedFlag = true;
 					int i=0;
-					foreach(NF x in this)
+					foreach(CheckedOption x in this)
 					{
 						ListViewItem item = new ListViewItem();
 						item.Tag = x;
@@ -376,11 +376,11 @@ namespace A
 		/// Linear search by ControlName. With duplicate names the first match wins; returns null if
 		/// none match.
 		/// </summary>
-		public NF this [ string s ]
+		public CheckedOption this [ string s ]
 		{
 			get
 			{
-				foreach(NF x in this)
+				foreach(CheckedOption x in this)
 				{
 					if(x.ParameterValue == s)
 					{

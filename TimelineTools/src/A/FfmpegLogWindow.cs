@@ -5,11 +5,11 @@ namespace A
     /// <summary>
     /// The debug window that the silence detection writes the ffmpeg output to.
     /// </summary>
-    public sealed class F : Form
+    public sealed class FfmpegLogWindow : Form
     {
         public RichTextBox RichText;
 
-        public F()
+        public FfmpegLogWindow()
         {
             RichText = new RichTextBox();
             RichText.Dock = DockStyle.Fill;

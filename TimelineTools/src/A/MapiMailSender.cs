@@ -12,7 +12,7 @@ namespace A
     /// Hands a message to the machine's mail program: recipients (A), copies (B) and attachments
     /// (axf) are gathered first, then A(subject, body) passes it on for sending.
     /// </summary>
-    public sealed class PB
+    public sealed class MapiMailSender
     {
         private const int MAPI_TO = 1;
         private const int MAPI_CC = 2;

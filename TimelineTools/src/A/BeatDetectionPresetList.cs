@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace A
 {
-    public sealed class XE : List<WE>
+    public sealed class BeatDetectionPresetList : List<BeatDetectionPreset>
     {
         #region Fields (1) 
 
@@ -18,7 +18,7 @@ namespace A
 
         #region Constructors (1) 
 
-        public XE() { }
+        public BeatDetectionPresetList() { }
 
         #endregion Constructors 
 
@@ -27,13 +27,13 @@ namespace A
         /// Names match regardless of case. R is the list index of the match, or -1 with a null
         /// result when none matches.
         /// </summary>
-        public WE GetItem(string name, out int R)
+        public BeatDetectionPreset GetItem(string name, out int R)
         {
-            WE f = null;
+            BeatDetectionPreset f = null;
 
             int i = 0;
 
-            foreach (WE w in this)
+            foreach (BeatDetectionPreset w in this)
             {
                 if (w._Name.Equals(name, StringComparison.CurrentCultureIgnoreCase))
                 {
@@ -73,7 +73,7 @@ namespace A
             return true;
         }
        
-        public bool Add(WE z, bool overridePrompt = false)
+        public bool Add(BeatDetectionPreset z, bool overridePrompt = false)
         {
             bool yd = false;
             int i = 0;
@@ -104,10 +104,10 @@ namespace A
         /// Each value is read independently with its own default. A failed read sets the result to
         /// false, but the preset is still built and added.
         /// </summary>
-        public static bool LoadMementos(IXmlItem r, XE t)
+        public static bool LoadMementos(IXmlItem r, BeatDetectionPresetList t)
         {
             bool R = true;
-            WE f = null;
+            BeatDetectionPreset f = null;
             IXmlItem h = r.FindChild("Memento");
             if (h != null)
             {
@@ -170,7 +170,7 @@ namespace A
                         }
                         catch { R = false; }
 
-                        f = new WE(a, x, y, z, C, F, E, OE);
+                        f = new BeatDetectionPreset(a, x, y, z, C, F, E, OE);
 
                         // Loading suppresses prompts, so for duplicate names only the first entry
                         // in storage is kept.
@@ -185,7 +185,7 @@ namespace A
         /// Each value is written in its own try, so one failed write marks the result false without
         /// stopping the other writes.
         /// </summary>
-        public static bool SaveMementos(IXmlItem r, XE t)
+        public static bool SaveMementos(IXmlItem r, BeatDetectionPresetList t)
         {
             bool R = true;
 
@@ -196,7 +196,7 @@ namespace A
                 h.U();
 
                 IXmlItem g = null;
-                foreach (WE f in t)
+                foreach (BeatDetectionPreset f in t)
                 {
                     // A new child item is requested per preset. Presets for which that returns
                     // null are skipped silently.

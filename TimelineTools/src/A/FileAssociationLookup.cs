@@ -4,14 +4,14 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 namespace A
 {
-	public sealed class AG
+	public sealed class FileAssociationLookup
 	{
 
 
 		[DllImport("Shlwapi.dll", EntryPoint="AssocQueryString", CharSet=CharSet.Auto, SetLastError=true)]
-		private static extern UInt32 AssocQueryString([In] AG.YF flags, [In] AG.ZF str, [In] string pszAssoc, [In] string pszExtra, [Out] StringBuilder pszOut, [In, Out] ref UInt32 pcchOut);
+		private static extern UInt32 AssocQueryString([In] FileAssociationLookup.AssocF flags, [In] FileAssociationLookup.AssocStr str, [In] string pszAssoc, [In] string pszExtra, [Out] StringBuilder pszOut, [In, Out] ref UInt32 pcchOut);
 
-		public AG ()
+		public FileAssociationLookup ()
 		{
 		}
 
@@ -24,12 +24,12 @@ namespace A
 				string szExtension = extension.Trim();
 				// The first call passes no buffer and gets only the needed length in value. The
 				// second fills a buffer of that size.
-				UInt32 result = AssocQueryString(AG.YF.Verify, AG.ZF.Executable, szExtension, null, null, ref value);
+				UInt32 result = AssocQueryString(FileAssociationLookup.AssocF.Verify, FileAssociationLookup.AssocStr.Executable, szExtension, null, null, ref value);
 				// A zero length means no association was found, and "" is returned.
 				if(value > 0)
 				{
 					StringBuilder output = new StringBuilder((int)value);
-					result = AssocQueryString(AG.YF.Verify, AG.ZF.Executable, szExtension, null, output, ref value);
+					result = AssocQueryString(FileAssociationLookup.AssocF.Verify, FileAssociationLookup.AssocStr.Executable, szExtension, null, output, ref value);
 					retValue = output.ToString();
 				}
 			}
@@ -42,7 +42,7 @@ namespace A
 
 
 		[Flags]
-		public enum YF : int
+		public enum AssocF : int
 		{
 			Init_NoRemapCLSID = 1,
 			Init_ByExeName = 2,
@@ -60,7 +60,7 @@ namespace A
 			IgnoreBaseClass = 512
 		}
 
-		public enum ZF : int
+		public enum AssocStr : int
 		{
 			Command = 1,
 			Executable = 2,

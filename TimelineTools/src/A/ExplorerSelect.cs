@@ -6,7 +6,7 @@ namespace A
     /// <summary>
     /// Opens a folder in Explorer with the given files in it selected.
     /// </summary>
-    public static class FB
+    public static class ExplorerSelect
     {
         [DllImport("shell32.dll", CharSet = CharSet.Unicode)]
         private static extern IntPtr ILCreateFromPath(string path);

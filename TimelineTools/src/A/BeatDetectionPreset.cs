@@ -6,7 +6,7 @@ namespace A
     /// A named preset. It is stored by XE.SaveMementos under keys that differ from these field
     /// names. X is saved as "Gamma", Y as "X_Gain", Z as "Y_Gain".
     /// </summary>
-    public sealed class WE
+    public sealed class BeatDetectionPreset
     {
         #region Fields (6) 
 
@@ -21,7 +21,7 @@ namespace A
 
         #region Constructors (1) 
 
-        public WE(string name, float pan, float y, float z, bool OE, double gammaf1, double gammaf2, bool UseSlope)
+        public BeatDetectionPreset(string name, float pan, float y, float z, bool OE, double gammaf1, double gammaf2, bool UseSlope)
         {
             this._Name = name;
             // The pan argument is kept in X.
