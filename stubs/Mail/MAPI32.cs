@@ -1,5 +1,5 @@
-// Stand-in for the machine's mail program as PB (A/PB.cs) reaches it: Simple MAPI's
-// MAPISendMail in MAPI32.DLL, written from that call. It takes the message PB lays out in Simple
+// Stand-in for the machine's mail program as MapiMailSender (A/MapiMailSender.cs) reaches it: Simple MAPI's
+// MAPISendMail in MAPI32.DLL, written from that call. It takes the message MapiMailSender lays out in Simple
 // MAPI's structures (subject, text, To and Cc recipients, attachment files) and keeps it, sending
 // nothing: each message becomes a folder holding message.eml (a MIME draft, X-Unsent: 1, with the
 // attachments inside) and a copy of each attached file. The folders are made under the folder the

@@ -125,7 +125,7 @@ namespace TimelineTools.Tests
             Close(q);
         }
 
-        // Dialog G chooses the report and its file; it is written, then opened.
+        // ReportOptionsDialog chooses the report and its file; it is written, then opened.
         [Theory]
         [InlineData("plugInListRadioButton")]
         [InlineData("effectsReportRadioButton")]

@@ -71,7 +71,7 @@ namespace TimelineTools.Tests
             return vegas;
         }
 
-        // Report menu item: dialog G accepted, gq false = tracks and effects, gr = the file.
+        // Report menu item: ReportOptionsDialog accepted, gq false = tracks and effects, gr = the file.
         string Report(A.Q q, bool plugIns)
         {
             string path = Path.Combine(Temp(), "report.rtf");

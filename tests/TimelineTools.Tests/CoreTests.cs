@@ -13,11 +13,11 @@ namespace TimelineTools.Tests
     {
         static Timecode S(double seconds) => Timecode.FromSeconds(seconds);
 
-        /// <summary>The options list PD reads; "move grouped events on other tracks" set as given.</summary>
+        /// <summary>The options list TrackEventItemList reads; "move grouped events on other tracks" set as given.</summary>
         static void GroupTrackOption(bool on) =>
             CheckedOptionList.Opts = new CheckedOptionList(new CheckedListBox()) { new CheckedOption("", IH.A(100878), on) };
 
-        // PD, HD, ND: the event lists behind spacing, envelope point selection and the group editor.
+        // TrackEventItemList, TrackEventItem, TrackEventItemListSet: the event lists behind spacing, envelope point selection and the group editor.
 
         [Fact]
         public void SelectedOnlyEventListKeepsTheSelectedEventsInTrackOrder()
@@ -108,7 +108,7 @@ namespace TimelineTools.Tests
             Assert.Equal(expectedFrame, TG.rofr(time).FrameCount);
         }
 
-        // PE, OE: the envelope level set over chosen events.
+        // EnvelopePlateau, EnvelopePlateauList: the envelope level set over chosen events.
 
         static (Track track, Envelope pan) PanTrack(params double[] startsAndLengths)
         {
@@ -157,7 +157,7 @@ namespace TimelineTools.Tests
             Assert.Null(segment.PointList);
         }
 
-        // PG: the settings store.
+        // XmlItem: the settings store.
 
         [Fact]
         public void StoreOpenedOnAMissingFileSavesToThatFileLater()

@@ -78,7 +78,7 @@ namespace TimelineTools.Tests
             }
         }
 
-        /// <summary>The panel's clip list holding every event of track 1 (added as the timeline selection), with SG driven by act.</summary>
+        /// <summary>The panel's clip list holding every event of track 1 (added as the timeline selection), with ClipListEditor driven by act.</summary>
         static TrackEventItemList EditClipList(DockedPanel panel, Action<A.ClipListEditor, DataGridView> act)
         {
             foreach (TrackEvent ev in panel.Vegas.Project.Tracks[0].Events) ev.Selected = true;

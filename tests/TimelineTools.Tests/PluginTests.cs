@@ -56,7 +56,7 @@ namespace TimelineTools.Tests
             using (TestHost.AnswerDialogs(answer)) N<Button>(q, "button3").PerformClick();
         }
 
-        // Double-click on the selected entry opens JG; a preset chosen, OK.
+        // Double-click on the selected entry opens PlugInOptionsDialog; a preset chosen, OK.
         static void Edit(A.Q q, string preset)
         {
             using (Dialogs(f => { TestHost.Get<ComboBox>(f, "cbPresets").SelectedItem = preset; TestHost.Get<Button>(f, "btnOK").PerformClick(); }))

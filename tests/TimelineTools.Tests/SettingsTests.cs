@@ -8,7 +8,7 @@ using Xunit;
 
 namespace TimelineTools.Tests
 {
-    /// <summary>The settings store (PG/OG behind IXmlItem/IXmlItemList) and the window layout kept through FormMgr.</summary>
+    /// <summary>The settings store (XmlItem/XmlItemList behind IXmlItem/IXmlItemList) and the window layout kept through FormMgr.</summary>
     public class SettingsTests
     {
         /// <summary>While it lives, the app-data folder (and so BF.aob, the global settings file) is a fresh temp folder.</summary>
@@ -80,7 +80,7 @@ namespace TimelineTools.Tests
             }
         }
 
-        /// <summary>Opens the note editor (H) from the panel's menu item; once it shows, records its bounds, moves it if asked, and cancels it.</summary>
+        /// <summary>Opens the note editor (EventNoteDialog) from the panel's menu item; once it shows, records its bounds, moves it if asked, and cancels it.</summary>
         static Rectangle EditNote(A.Q q, Rectangle? moveTo = null)
         {
             var qw = TestHost.Get<DataGridView>(q, "qw");

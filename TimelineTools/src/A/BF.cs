@@ -796,8 +796,8 @@ namespace A
         }
 
         /// <summary>
-        /// This parses a time entered as text and returns which form it used: TD.D or TD.C for a
-        /// time-separated value, TD.E for a decimal number of seconds, and TD.B for a whole number
+        /// This parses a time entered as text and returns which form it used: TimeTextFormat.D or TimeTextFormat.C for a
+        /// time-separated value, TimeTextFormat.E for a decimal number of seconds, and TimeTextFormat.B for a whole number
         /// of frames. The time and decimal separators come from the current culture. The out
         /// remainder is always set to an empty string.
         /// </summary>
@@ -845,7 +845,7 @@ namespace A
                     throw new Exception(invalidMessage);
                 }
                 // When the decimal separator sits at index 2 of the TG.A text, the fraction is a
-                // frame count added to the whole seconds (TD.C). Otherwise it becomes the
+                // frame count added to the whole seconds (TimeTextFormat.C). Otherwise it becomes the
                 // milliseconds argument of the TimeSpan. Example: for "00:00:01.15", the first
                 // case means 1 second plus 15 frames, and the second means 1.015 seconds.
                 if (TG.reverse(text).IndexOf(numberDecimalSeparator) == 2)
@@ -1255,10 +1255,10 @@ namespace A
         }
 
         /// <summary>
-        /// This classifies one tag filter. AF.A means the filter lacks one of the two marker
-        /// strings and is treated as plain. A marked filter returns AF.D when, with one marker text
-        /// removed, it equals a fixed value. Otherwise it returns AF.C when its trimmed inner text
-        /// matches a stored tag (case-insensitive), and AF.B when it matches none.
+        /// This classifies one tag filter. TagFilterKind.A means the filter lacks one of the two marker
+        /// strings and is treated as plain. A marked filter returns TagFilterKind.D when, with one marker text
+        /// removed, it equals a fixed value. Otherwise it returns TagFilterKind.C when its trimmed inner text
+        /// matches a stored tag (case-insensitive), and TagFilterKind.B when it matches none.
         /// </summary>
         public static TagFilterKind A(string tagFilter, StoredMediaTags storedTags)
         {
@@ -1273,7 +1273,7 @@ namespace A
                     {
                         return TagFilterKind.D;
                     }
-                    // Both marker strings are removed only after the AF.D check. That check
+                    // Both marker strings are removed only after the TagFilterKind.D check. That check
                     // compares against the text that still contains them.
                     tagFilter = tagFilter.Replace(IH.A(13706), "");
                     tagFilter = tagFilter.Replace(IH.A(13709), "");
@@ -1328,7 +1328,7 @@ namespace A
 
         /// <summary>
         /// Unlike the three-argument overload, this falls back to a case-insensitive substring test
-        /// when there are no wildcard tokens. XC.C searches use this overload, so "ab" finds
+        /// when there are no wildcard tokens. NameSearchMode.C searches use this overload, so "ab" finds
         /// "Cabin". A null text or pattern throws.
         /// </summary>
         public static bool B(string text, string pattern)
@@ -1499,8 +1499,8 @@ namespace A
                                                 filteredOut = true;
                                                 continue;
                                             }
-                                            // XC.B requires a whole-name match ignoring case, XC.C
-                                            // a substring or wildcard match, and XC.D a user
+                                            // NameSearchMode.B requires a whole-name match ignoring case, NameSearchMode.C
+                                            // a substring or wildcard match, and NameSearchMode.D a user
                                             // regex. A take that fails is skipped and marks the
                                             // result as partly filtered.
                                             if ((searchMode == NameSearchMode.B) && !B(take.Name, text, true))
@@ -1696,7 +1696,7 @@ namespace A
                                                             if ((storedTags != null) && (storedTags.Tags.Count > 0))
                                                             {
                                                                 // Tags come from the media's stored tag object when
-                                                                // WB.ail is set, and otherwise from the tag store
+                                                                // MediaTagList.ail is set, and otherwise from the tag store
                                                                 // keyed by event and take.
                                                                 values[column++] = string.Join(IH.A(27116), storedTags.Tags.ToArray());
                                                             }
@@ -1961,7 +1961,7 @@ namespace A
                                                             try
                                                             {
                                                                 // Each placeholder name is replaced by a number: the
-                                                                // VE constants, then this take's width and height.
+                                                                // EventFilterItem constants, then this take's width and height.
                                                                 // The resulting text is handed to the XPath
                                                                 // evaluator. Example: a filter comparing width to
                                                                 // 1920, for a 1280-wide take, becomes a comparison
@@ -2049,7 +2049,7 @@ namespace A
                                                                             foreach (string tagFilter in tagFilters)
                                                                             {
                                                                                 TagFilterKind mode = A(tagFilter, storedTags);
-                                                                                // AF.B means a marked filter hit none of the stored
+                                                                                // TagFilterKind.B means a marked filter hit none of the stored
                                                                                 // tags. It drops out of both the filter count and
                                                                                 // the tag count, so it neither blocks nor satisfies
                                                                                 // the match.
@@ -2060,10 +2060,10 @@ namespace A
                                                                                 }
                                                                                 else if (mode != TagFilterKind.C)
                                                                                 {
-                                                                                    // AF.D ends the filter loop at once. The row
+                                                                                    // TagFilterKind.D ends the filter loop at once. The row
                                                                                     // survives only if every earlier counted filter
                                                                                     // matched and that count equals the tag count left
-                                                                                    // after AF.B removals. Otherwise matched is reset to
+                                                                                    // after TagFilterKind.B removals. Otherwise matched is reset to
                                                                                     // 0, which rejects the row.
                                                                                     if (mode == TagFilterKind.D)
                                                                                     {
@@ -2077,7 +2077,7 @@ namespace A
                                                                                         matched = 0;
                                                                                         break;
                                                                                     }
-                                                                                    // Only a plain filter (AF.A) counts here. It counts
+                                                                                    // Only a plain filter (TagFilterKind.A) counts here. It counts
                                                                                     // once, on the first stored tag it matches, so
                                                                                     // matched can never exceed the number of plain
                                                                                     // filters.
@@ -2094,10 +2094,10 @@ namespace A
                                                                             // A row is kept only when at least one filter still
                                                                             // counts, at least one plain filter matched, and
                                                                             // every counted filter matched. Example: three
-                                                                            // filters, one returns AF.B, so two still count; if
+                                                                            // filters, one returns TagFilterKind.B, so two still count; if
                                                                             // both of those match a tag, remaining = 2 and
                                                                             // matched = 2, and the row is added. A filter that
-                                                                            // returns AF.C never lowers remaining, so a marked
+                                                                            // returns TagFilterKind.C never lowers remaining, so a marked
                                                                             // filter that hits a stored tag always rejects the
                                                                             // row.
                                                                             if ((remaining == 0) || (matched == 0) || (remaining != matched))
@@ -2276,8 +2276,8 @@ namespace A
                                 buffer = duplicateEvent.CustomData.GetBytes(D);
                                 bool duplicateFlagged = (buffer != null) && (buffer[0] == 1);
                                 // The search mode is applied again here, because duplicates
-                                // skipped the search tests when they were collected. XC.B compares
-                                // whole names ignoring case; XC.C uses a case-sensitive Contains.
+                                // skipped the search tests when they were collected. NameSearchMode.B compares
+                                // whole names ignoring case; NameSearchMode.C uses a case-sensitive Contains.
                                 if ((searchMode == NameSearchMode.B) && !duplicateTake.Name.Equals(text, StringComparison.CurrentCultureIgnoreCase))
                                 {
                                     filteredOut = true;
@@ -2443,7 +2443,7 @@ namespace A
 
             /// <summary>
             /// Each non-blank argument is split on ';' (attachments also on IH.A(22575)) and every
-            /// piece is passed to PB, including empty pieces between doubled separators. first and
+            /// piece is passed to MapiMailSender, including empty pieces between doubled separators. first and
             /// second are handed over last.
             /// </summary>
             public void A(string first, string second, string third, string includes, string excludes, string extras = "")

@@ -3,7 +3,7 @@ using Sony.Vegas;
 namespace A
 {
     /// <summary>
-    /// A named preset. It is stored by XE.SaveMementos under keys that differ from these field
+    /// A named preset. It is stored by BeatDetectionPresetList.SaveMementos under keys that differ from these field
     /// names. X is saved as "Gamma", Y as "X_Gain", Z as "Y_Gain".
     /// </summary>
     public sealed class BeatDetectionPreset

@@ -31,7 +31,7 @@ namespace A
         public bool IsAudio { get { return bustrack.IsAudio(); } }
 
         /// <summary>
-        /// Hides rather than overrides RE.DisplayText, so an SE reference typed as RE shows the
+        /// Hides rather than overrides TrackItem.DisplayText, so a BusTrackItem reference typed as TrackItem shows the
         /// base text.
         /// </summary>
         public new string DisplayText

@@ -9,7 +9,7 @@ namespace A
 {
 
 	/// <summary>
-	/// Keeps a list of NF items in step with either a CheckedListBox or a ListView. List index i is
+	/// Keeps a list of CheckedOption items in step with either a CheckedListBox or a ListView. List index i is
 	/// taken to be control row i, so items must be added and removed through this list and then
 	/// pushed to the control with Update.
 	/// </summary>
@@ -224,7 +224,7 @@ namespace A
 			}
 			else if(ItemCheckEv != null && !_checkedFlag)
 			{
-				// With undo grouping on, everything the listener changes is wrapped in one XF
+				// With undo grouping on, everything the listener changes is wrapped in one StatusTextScope
 				// session on the undo host.
 				if(!BF.UndoGrouping)
 				{

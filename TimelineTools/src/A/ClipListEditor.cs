@@ -65,7 +65,7 @@ namespace A
         #region Constructors
 
         /// <summary>
-        /// Initialises a new instance of the <strong>SG</strong> class.
+        /// Initialises a new instance of the <strong>ClipListEditor</strong> class.
         /// </summary>
         public ClipListEditor()
         {
@@ -74,7 +74,7 @@ namespace A
         }
 
         /// <summary>
-        /// Initialises a new instance of the <strong>SG</strong> class.
+        /// Initialises a new instance of the <strong>ClipListEditor</strong> class.
         /// </summary>
         public ClipListEditor(TrackEventItemList selectedList, Sony.Vegas.Track timelineTrack)
         {
@@ -210,7 +210,7 @@ namespace A
 
         private void CancelButton_Click(object sender, System.EventArgs e)  // cancel
         {
-            // Cancel resets the shared static sort state on HD instead of leaving the per-dialog
+            // Cancel resets the shared static sort state on TrackEventItem instead of leaving the per-dialog
             // fields in place.
             TrackEventItem.ajx = TrackEventItem.EventSortColumn.A;
             TrackEventItem.ajy = System.Windows.Forms.SortOrder.None;
@@ -624,7 +624,7 @@ namespace A
             this.readmeButton.UseVisualStyleBackColor = true;
             this.readmeButton.Click += new System.EventHandler(this.ReadmeButton_Click);
             // 
-            // SG
+            // ClipListEditor
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

@@ -125,8 +125,8 @@ namespace A {
 
             BusTrack busTr = null;
             Track tr = null;
-            // SE is tested first because the cast in doTheJob treats every item as RE, which
-            // suggests SE derives from RE; reordering the checks would send bus tracks down the
+            // BusTrackItem is tested first because the cast in doTheJob treats every item as TrackItem, which
+            // suggests BusTrackItem derives from TrackItem; reordering the checks would send bus tracks down the
             // track branch.
             if (cbTracksMaster.SelectedItem is BusTrackItem) {
                 busTr = ((BusTrackItem)cbTracksMaster.SelectedItem).bustrack;
@@ -215,7 +215,7 @@ namespace A {
             eventDuration = duration;
             DialogResult = DialogResult.OK;
 
-            // The XF scope encloses the undo block, so all markers or events created inside are
+            // The StatusTextScope encloses the undo block, so all markers or events created inside are
             // undone by one step.
             using(new StatusTextScope(BF.ans, Resources.__)) {
                 using (new UndoBlock(Resources.___)) {

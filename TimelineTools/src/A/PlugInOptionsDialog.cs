@@ -462,7 +462,7 @@ namespace A
             this.lblTime.TabIndex = 5;
             this.lblTime.Text = IH.A(143553);
             // 
-            // JG
+            // PlugInOptionsDialog
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

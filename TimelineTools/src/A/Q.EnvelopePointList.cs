@@ -21,7 +21,7 @@ namespace A
 		private static Action<string> wz;
 
 		/// <summary>
-		/// Which points A(Q.a) put into the point list nx: A those of the envelope chosen in nz,
+		/// Which points A(Q.PointListSource) put into the point list nx: A those of the envelope chosen in nz,
 		/// B those of that envelope inside the selected events, C those of every envelope in nz.
 		/// </summary>
 		private Q.PointListSource pointSource = global::A.Q.PointListSource.A;
@@ -114,7 +114,7 @@ namespace A
 		}
 
 		/// <summary>
-		/// Refills the point list nx from the source A(Q.a) chose. Unless nc is on its first mode
+		/// Refills the point list nx from the source A(Q.PointListSource) chose. Unless nc is on its first mode
 		/// (any value), only points whose shown value passes nc's comparison with the number in nj
 		/// are listed. With keepTop the list stays scrolled where it was.
 		/// </summary>
@@ -217,7 +217,7 @@ namespace A
 
 		/// <summary>
 		/// Rebuilds the event-groups tree mx: one node per group under the root, with a child per
-		/// member. Every node but the root carries its event in a YC tag.
+		/// member. Every node but the root carries its event in an EventGroupNodeTag.
 		/// </summary>
 		public void I(bool expand)
 		{

@@ -224,7 +224,7 @@ namespace A
 		{
 			bool @checked = this.lr.Checked;
 			this.K(@checked);
-			// The button stays enabled while ZD entries exist, otherwise it follows the checkbox.
+			// The button stays enabled while PlugInOption entries exist, otherwise it follows the checkbox.
 			this.me.Enabled = ((this.he.Count <= 0) ? this.lr.Checked : true);
 			// Keeps at least one of the two options checked.
 			if (!this.to.Checked && !this.lk.Checked)
@@ -505,7 +505,7 @@ namespace A
 				return;
 			}
 			// With no unsaved changes and no forced request, nothing is backed up; only the
-			// companion write may still run, depending on the two WB flags.
+			// companion write may still run, depending on the two MediaTagList flags.
 			if (!global::A.BF.ano.Project.IsModified && !forceBackup)
 			{
 				if (!global::A.MediaTagList.ail && global::A.MediaTagList.aim)
@@ -778,7 +778,7 @@ namespace A
 				track = ((TrackItem)this.ob.SelectedItem).track;
 				if (track == null)
 				{
-					// An SE entry has no track; the dialog supplies one, and a cancel or no track
+					// A BusTrackItem entry has no track; the dialog supplies one, and a cancel or no track
 					// ends the call.
 					BusTrackItem se = (BusTrackItem)this.ob.SelectedItem;
 					if (se == null)
@@ -820,7 +820,7 @@ namespace A
 						int num = (int)obj;
 						EnvelopePointItem obj2 = (EnvelopePointItem)this.nx.Items[num];
 						EnvelopePoint envelopePoint = obj2.point;
-						// Each selected point selects the clip GE.GetEventAtCursor finds at the point's time; a
+						// Each selected point selects the clip SavedPositionList.GetEventAtCursor finds at the point's time; a
 						// point with no clip there is skipped.
 						TrackEvent trackEvent = global::A.SavedPositionList.GetEventAtCursor(envelopePoint.X, track);
 						if (trackEvent != null)

@@ -198,7 +198,7 @@ namespace A
 
 
 		/// <summary>
-		/// Finds the first event on the current track, hands it to GE.GoToEvent unless fg is set, and
+		/// Finds the first event on the current track, hands it to SavedPositionList.GoToEvent unless fg is set, and
 		/// moves the grid's current cell to the row for that track, event and active take.
 		/// </summary>
 		public void UB()

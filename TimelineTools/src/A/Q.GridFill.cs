@@ -915,7 +915,7 @@ namespace A
                             }
                         }
                     }
-                    // The finishing calls and the WB.aim reset run even when no tag section was
+                    // The finishing calls and the MediaTagList.aim reset run even when no tag section was
                     // found.
                     this.ej.A();
                     this.ej.D();

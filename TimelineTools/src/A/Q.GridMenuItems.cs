@@ -374,7 +374,7 @@ namespace A
         }
         private void CopyNodeNameMenuItem_Click(object sender, EventArgs e)
         {
-            // Assumes a selected node whose Tag is a ZD; otherwise this throws.
+            // Assumes a selected node whose Tag is a PlugInOption; otherwise this throws.
             PlugInOption node = (PlugInOption)this.mo.SelectedNode.Tag;
             Clipboard.SetText(node.A.Name);
         }

@@ -64,7 +64,7 @@ namespace A
                 {
                     dgvr = dgvr_loopVariable;
                     // The track cell is 1-based and converted to the 0-based Tracks index here.
-                    // The take cell holds an MD whose B gives the take index.
+                    // The take cell holds an EventTakePair whose B gives the take index.
                     t = (int)dgvr.Cells[global::A.IH.A(5965)].Value - 1;
                     e = (int)dgvr.Cells[global::A.IH.A(5976)].Value;
                     takeindex = ((EventTakePair)dgvr.Cells[global::A.IH.A(5987)].Value).B;
@@ -550,7 +550,7 @@ namespace A
             }
             finally
             {
-                // GE's flag is reset and JD runs in finally, so a failure while reloading does not
+                // SavedPositionList's flag is reset and JD runs in finally, so a failure while reloading does not
                 // leave the flag set.
                 global::A.SavedPositionList.Lock = false;
                 JD();

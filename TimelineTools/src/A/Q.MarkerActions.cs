@@ -206,7 +206,7 @@ namespace A {
 
         private void QI(object sender, EventArgs args) {
             try {
-                // A null or non-`RE` selection throws here and is swallowed by the `catch`.
+                // A null or non-`TrackItem` selection throws here and is swallowed by the `catch`.
                 Track cTrack = ((TrackItem)qx.SelectedItem).track;
                 Dictionary<string,string> newGroupData = new Dictionary<string,string>();
                 BF.A(cTrack, ref newGroupData);
@@ -251,7 +251,7 @@ namespace A {
             this.gr = editGroups.ag;
             editGroups.Close();
             using (new StatusTextScope(this.kc, global::A.IH.A(33887))) {
-                // `gq` chooses which `BF` call is applied to `gr`; both run inside the `XF` scope.
+                // `gq` chooses which `BF` call is applied to `gr`; both run inside the `StatusTextScope`.
                 if (this.gq) {
                     BF.B(this.gr, true);
                 } else {

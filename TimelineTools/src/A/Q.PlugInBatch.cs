@@ -16,7 +16,7 @@ namespace A
 		
 		/// <summary>
 		/// Context-menu opening handler for the selected-plugins tree. The menu opens only on a
-		/// choice node (Tag is ZD) or the "Selected PlugIns" root; otherwise it is cancelled.
+		/// choice node (Tag is PlugInOption) or the "Selected PlugIns" root; otherwise it is cancelled.
 		/// </summary>
 		private void G(object sender, CancelEventArgs e)
 		{
@@ -70,7 +70,7 @@ namespace A
 		
 		private void B(Object sender, TreeViewEventArgs e)
 		{
-			// mf is enabled only when the node carries a ZD. Group and detail nodes have a null
+			// mf is enabled only when the node carries a PlugInOption. Group and detail nodes have a null
 			// Tag.
 			PlugInOption option = e.Node.Tag != null ? e.Node.Tag as PlugInOption : null;
 			mf.Enabled = option != null;
@@ -250,7 +250,7 @@ namespace A
 						bool b_2 = !node.Name.Contains("PQ Self-Cancelling");
                         if ((supported) && (b_1) && (b_2))
                         {
-                            // Blue marks a selectable leaf that carries a ZD. Black leaves have a
+                            // Blue marks a selectable leaf that carries a PlugInOption. Black leaves have a
                             // null Tag and are ignored by the select handlers.
                             tnn.ForeColor = Color.Blue;
                             PlugInNode plugInNode = node;
@@ -383,7 +383,7 @@ namespace A
 			PlugInOption zd;
             if (mo.SelectedNode.Tag != null)
             {
-                // Each entry is a new ZD, so adding the plug-in again leaves the listed entry as
+                // Each entry is a new PlugInOption, so adding the plug-in again leaves the listed entry as
                 // it is.
                 PlugInNode node = ((PlugInOption)mo.SelectedNode.Tag).A;
                 zd = new PlugInOption(ref node, ((PlugInOption)mo.SelectedNode.Tag).OptionType);
@@ -473,7 +473,7 @@ namespace A
 		
 		#region ProjectList
 		/// <summary>
-		/// Rebuilds the selected-list tree. Each choice node (Tag = ZD) gets a preset child and a
+		/// Rebuilds the selected-list tree. Each choice node (Tag = PlugInOption) gets a preset child and a
 		/// time child, and those children have no Tag.
 		/// </summary>
 		private void RC()

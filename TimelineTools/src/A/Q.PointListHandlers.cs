@@ -127,7 +127,7 @@ namespace A
 		}
 
 		/// <summary>
-		/// The group item sc (TE) is shown only for a node that carries its event (YC).
+		/// The group item sc (TE) is shown only for a node that carries its event (EventGroupNodeTag).
 		/// </summary>
 		private void GroupsMenu_Opening(object sender, CancelEventArgs e)
 		{

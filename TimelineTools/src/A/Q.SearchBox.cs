@@ -33,7 +33,7 @@ namespace A
 				{
 					case EventFilterItem.EventFilterKind.Q:
 						// Assigns the history list itself rather than a copy, so the tag values
-						// added below are appended to ha. A later A(VE.TE.Q) clears and rebuilds
+						// added below are appended to ha. A later A(EventFilterItem.EventFilterKind.Q) clears and rebuilds
 						// ha from the suggestion source.
 						suggestions = ha;
 						if (MediaTagList.ail)
@@ -78,7 +78,7 @@ namespace A
 		}
 
 		/// <summary>
-		/// Saves the current suggestion source back into the list for mode e, mirroring JC. VE.TE.N
+		/// Saves the current suggestion source back into the list for mode e, mirroring JC. EventFilterItem.EventFilterKind.N
 		/// keeps no history, so it returns at once.
 		/// </summary>
 		private void A(EventFilterItem.EventFilterKind e)

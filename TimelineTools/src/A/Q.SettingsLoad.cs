@@ -10,7 +10,7 @@ namespace A
 	public sealed partial class Q : UserControl
 	{
 		/// <summary>
-		/// Writes the panel's media tags to fileName. With storeMediaPoolTags set and WB.ail true,
+		/// Writes the panel's media tags to fileName. With storeMediaPoolTags set and MediaTagList.ail true,
 		/// it stores every tagged media-pool item. Otherwise it stores the in-memory tag list and
 		/// keeps a backup copy next to the file. Every failure is logged or shown to the user and
 		/// never thrown to the caller.
@@ -74,7 +74,7 @@ namespace A
 						}
 						else
 						{
-							// An empty tag list, or WB.ail being true without a pool request,
+							// An empty tag list, or MediaTagList.ail being true without a pool request,
 							// leaves the file untouched. An empty tag list therefore never clears
 							// tags saved earlier.
 							if (this.ej.Count == 0 || MediaTagList.ail)

@@ -55,7 +55,7 @@ namespace A
                 {
                     try
                     {
-                        // Cleared before the tool list is rebuilt. Each NB in ed becomes a new
+                        // Cleared before the tool list is rebuilt. Each ExternalTool in ed becomes a new
                         // child, preceded by its count.
                         mg2.U();
                     }

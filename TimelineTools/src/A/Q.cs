@@ -938,14 +938,14 @@ namespace A
 
                 ConfigureNotesEditor();
 
-                // BF and Z reach the panel through BH.avu.
+                // BF and Z reach the panel through PanelHolder.avu.
                 PanelHolder.avu = this;
 
-                // XF is built on kc, the same status label that A(string, ref string) rewrites.
+                // StatusTextScope is built on kc, the same status label that A(string, ref string) rewrites.
                 eh = new StatusTextScope(kc);
                 add_A(new Q.b(() => N()));
 
-                //GE
+                //SavedPositionList
                 currentMethodName = "GE new";
                 dw = new SavedPositionList(qg, ry);
                 dw.Pos_Updated += new SavedPositionList.DE(SelectEventAt);
@@ -956,7 +956,7 @@ namespace A
                 dz = new CheckedOptionList(wd);
                 dz.ItemCheckEv += new CheckedOptionList.QF(A);
                 // HC is called once, right after dz is created and hooked, so the first view is
-                // built before the other RF instances exist.
+                // built before the other CheckedOptionList instances exist.
                 HC(null, null);
 
                 dy = new CheckedOptionList(vo);
@@ -964,7 +964,7 @@ namespace A
 
                 dx = new CheckedOptionList(ov);
                 dx.ItemCheckEv += new CheckedOptionList.QF(OnOptionItemChecked);
-                // RF.Opts is static and refers to this instance's dx, so the last Q constructed
+                // CheckedOptionList.Opts is static and refers to this instance's dx, so the last Q constructed
                 // decides what it points to.
                 global::A.CheckedOptionList.Opts = dx;
 

@@ -1,7 +1,7 @@
 namespace A
 {
     /// <summary>
-    /// The texts of the envelope level dialog (V).
+    /// The texts of the envelope level dialog (EnvelopeLevelDialog).
     /// </summary>
     internal static class Resources
     {

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace A
 {
-    //using(new XF(control,"some text here")){blocking code here}
+    //using(new StatusTextScope(control,"some text here")){blocking code here}
 
     public sealed class StatusTextScope : IDisposable
     {
@@ -11,7 +11,7 @@ namespace A
         private ToolStripStatusLabel lbl;
         private PanelEventHub C;
         /// <summary>
-        /// Shows txt through the UC control. The previous text comes back by ref into sessionText
+        /// Shows txt through the PanelEventHub. The previous text comes back by ref into sessionText
         /// and is put back on Dispose.
         /// </summary>
         public StatusTextScope (PanelEventHub ct,string txt)

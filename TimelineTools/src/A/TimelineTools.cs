@@ -307,7 +307,7 @@ public sealed class EnvelopePointItem
 		}
 	}
 	/// <summary>
-	/// Stored inverted so the flag defaults to showing timecode; it is shared by every LE.
+	/// Stored inverted so the flag defaults to showing timecode; it is shared by every EnvelopePointItem.
 	/// </summary>
 	public static bool ShowTimecode
 	{

@@ -352,8 +352,8 @@ namespace A
 			bool focused = tagTextBox.Focus();
 		}
 		/// <summary>
-		/// While the text box holds text, a mode of PC.A is turned into PC.B and editState is set
-		/// to 1. TagTextBox_TextChanged sends PC.C once the box is emptied again.
+		/// While the text box holds text, a mode of TagEditState.A is turned into TagEditState.B and editState is set
+		/// to 1. TagTextBox_TextChanged sends TagEditState.C once the box is emptied again.
 		/// </summary>
 		private void OnNavigatorChanged(ref PanelEventHub.TagEditState mode)
 		{
@@ -1068,7 +1068,7 @@ namespace A
 			
 			tagTextEmpty = tagTextBox.Text.Length == 0;
 			
-			// Only after OnNavigatorChanged raised editState does clearing the box report PC.C,
+			// Only after OnNavigatorChanged raised editState does clearing the box report TagEditState.C,
 			// and it does so once before editState returns to 0.
 			if(editState > 0)
 			{
@@ -1082,7 +1082,7 @@ namespace A
 		}
 		private void CopyAllMenuItem_Click(object sender, System.EventArgs e)
 		{
-			// This handler picks the storage by WB.ail, not by auu.
+			// This handler picks the storage by MediaTagList.ail, not by auu.
 			if(MediaTagList.ail)
 			{
 				try

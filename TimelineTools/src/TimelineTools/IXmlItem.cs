@@ -7,7 +7,7 @@ namespace A
 {
    /// <summary>
    /// Contract for an item in an XML tree: identity, attributes, child access and
-   /// persistence. PG implements it.
+   /// persistence. XmlItem implements it.
    /// </summary>
    public interface IXmlItem
    {

@@ -301,7 +301,7 @@ namespace TimelineTools
 							string val = "";
 
 							// These two column names are not looked up in the grid cells; their
-							// values come from the row's MD object instead.
+							// values come from the row's EventTakePair object instead.
 							if (header.Equals(TimelineExportNames.HelpColName.Marker_List.ToString(), StringComparison.CurrentCultureIgnoreCase)) {
 								val = trackData.DescriptionList();
 							} else if (header.Equals(TimelineExportNames.HelpColName.Collapsed_Marker_List.ToString(), StringComparison.CurrentCultureIgnoreCase)) {
