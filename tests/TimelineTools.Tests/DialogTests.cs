@@ -358,7 +358,7 @@ namespace TimelineTools.Tests
         {
             using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2)))
             {
-                using (new OnOpen<A.VG>(vg =>
+                using (new OnOpen<A.ExternalToolDialog>(vg =>
                 {
                     TestHost.Get<TextBox>(vg, "titleTextBox").Text = "Editor";
                     TestHost.Get<TextBox>(vg, "pathTextBox").Text = "/usr/bin/editor";

@@ -143,7 +143,7 @@ namespace TimelineTools.Tests
             }
         }
 
-        static Action<A.VG> Tool(string title, bool video)
+        static Action<A.ExternalToolDialog> Tool(string title, bool video)
         {
             return f =>
             {
@@ -162,14 +162,14 @@ namespace TimelineTools.Tests
             string settings = Path.Combine(Path.GetTempPath(), "tt-t6", Guid.NewGuid().ToString("N"));
             using (var p = Open(settings))
             {
-                using (new OnOpen<A.VG>(Tool("Vid", true))) p.Click("oq");
-                using (new OnOpen<A.VG>(Tool("Aud", false))) p.Click("oq");
+                using (new OnOpen<A.ExternalToolDialog>(Tool("Vid", true))) p.Click("oq");
+                using (new OnOpen<A.ExternalToolDialog>(Tool("Aud", false))) p.Click("oq");
                 ListBox list = p.Get<ListBox>("ot");
                 Assert.Equal(new[] { "Vid" }, Titles(list.Items));
                 p.Click("oo");
                 Assert.Equal(new[] { "Aud" }, Titles(list.Items));
                 p.Click("om");
-                using (new OnOpen<A.VG>(Tool("Vid2", true))) TestHost.Call(list, "OnDoubleClick", EventArgs.Empty);
+                using (new OnOpen<A.ExternalToolDialog>(Tool("Vid2", true))) TestHost.Call(list, "OnDoubleClick", EventArgs.Empty);
                 Assert.Equal(new[] { "Vid2", "Aud" }, Titles(p.Get<A.ExternalToolList>("ed")));
                 p.SelectRows(0);
                 TestHost.Call(p.Get<ContextMenuStrip>("hh"), "OnOpening", new System.ComponentModel.CancelEventArgs());

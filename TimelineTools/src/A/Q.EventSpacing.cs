@@ -661,7 +661,7 @@ namespace A {
 		}
 
 		private void RB(object e, EventArgs m) {
-			VG vg = new VG();
+			ExternalToolDialog vg = new ExternalToolDialog();
 			vg.aty = this;
 			DialogResult result = vg.ShowDialog(this);
 			if (vg.A != null) {

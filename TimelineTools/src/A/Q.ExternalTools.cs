@@ -417,7 +417,7 @@ namespace A
 		private void VB(object e, System.EventArgs m)
 		{
 			ExternalTool selectedTool = (ExternalTool)ot.SelectedItem;
-			VG editor = new VG();
+			ExternalToolDialog editor = new ExternalToolDialog();
 			editor.aty = this;
 			try
 			{

@@ -10,7 +10,7 @@ namespace A
     /// Edits one external tool. A is the tool shown on opening; after the dialog it holds a new
     /// tool when OK was pressed and null otherwise.
     /// </summary>
-    public sealed class VG : Form
+    public sealed class ExternalToolDialog : Form
     {
         public Control aty;
 
@@ -28,7 +28,7 @@ namespace A
         private Button okButton;
         private Button cancelButton;
 
-        public VG()
+        public ExternalToolDialog()
         {
             InitializeComponent();
         }
