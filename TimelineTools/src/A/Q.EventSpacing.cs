@@ -80,14 +80,14 @@ namespace A {
 				// wq blocks the button state update. Buttons are updated only when the combo box
 				// has a selection.
 				if (this.pz.Items.Count > 0 && this.pz.SelectedItem != null && !this.wq) {
-					int num = 0;
+					int eventCount = 0;
 					Track track = ((TrackItem)this.pz.SelectedItem).track;
 					if (track.Events == null || track.Events.Count == 0) {
-						num = 0;
+						eventCount = 0;
 					} else {
-						num = track.Events.Count;
+						eventCount = track.Events.Count;
 					}
-					bool enabled = num > 0;
+					bool enabled = eventCount > 0;
 					this.sk.Enabled = enabled;
 					this.px.Enabled = enabled;
 					this.pw.Enabled = enabled;
@@ -103,16 +103,16 @@ namespace A {
 
 		private void HB(object e, EventArgs m) {
 			try {
-				double num = double.Parse(this.sk.Text.Trim());
+				double startValue = double.Parse(this.sk.Text.Trim());
 				Track track = ((TrackItem)this.pz.SelectedItem).track;
 				int selectedTake = -1;
 				Track relatedTrack = track;
 				Timecode startTime;
 				if (!this.sj.Checked) {
 					// The cast truncates toward zero, so 12.9 frames become frame 12.
-					startTime = Timecode.FromFrames((long)num);
+					startTime = Timecode.FromFrames((long)startValue);
 				} else {
-					startTime = Timecode.FromSeconds(num);
+					startTime = Timecode.FromSeconds(startValue);
 				}
 				// IB differs from this handler only in the first argument passed to BF.A: -1 here,
 				// 1 there.
@@ -124,15 +124,15 @@ namespace A {
 
 		private void IB(object e, EventArgs m) {
 			try {
-				double num = double.Parse(this.sk.Text.Trim());
+				double startValue = double.Parse(this.sk.Text.Trim());
 				Track track = ((TrackItem)this.pz.SelectedItem).track;
 				int selectedTake = 1;
 				Track relatedTrack = track;
 				Timecode startTime;
 				if (!this.sj.Checked) {
-					startTime = Timecode.FromFrames((long)num);
+					startTime = Timecode.FromFrames((long)startValue);
 				} else {
-					startTime = Timecode.FromSeconds(num);
+					startTime = Timecode.FromSeconds(startValue);
 				}
 				TrackEvent trackEvent = BF.A(selectedTake, relatedTrack, startTime, true, false, false, this.dx[IH.A(6423)].Default);
 			} catch (Exception ex) {
@@ -147,10 +147,10 @@ namespace A {
 		private void KB(object e, EventArgs m) {
 			bool checked1 = this.pr.Checked;
 			bool checked2 = this.tz.Checked;
-			bool checked3 = this.pn.Checked;
+			bool selectedOnly = this.pn.Checked;
 			// This repeats SB's rule; the fade controls need a spacing mode plus "selected only".
-			bool flag = this.pr.Checked || this.pm.Checked || this.ps.Checked;
-			bool flag2 = flag && checked3;
+			bool anySpacingMode = this.pr.Checked || this.pm.Checked || this.ps.Checked;
+			bool selectedOnlyOptionsEnabled = anySpacingMode && selectedOnly;
 			this.SB();
 			this.pf.Enabled = (checked1 || checked2);
 			this.pc.Enabled = checked1;
@@ -166,15 +166,15 @@ namespace A {
 			this.sn.Enabled = checked1;
 			this.sm.Enabled = (checked1 || checked2);
 			this.sl.Enabled = (checked1 || checked2);
-			this.tn.Enabled = flag2;
-			this.pb.Enabled = flag2;
-			this.pa.Enabled = flag2;
+			this.tn.Enabled = selectedOnlyOptionsEnabled;
+			this.pb.Enabled = selectedOnlyOptionsEnabled;
+			this.pa.Enabled = selectedOnlyOptionsEnabled;
 			this.ZB();
 		}
 
 		public void SB() {
-			bool checked1 = this.pn.Checked;
-			bool enabled = (this.pr.Checked || this.pm.Checked || this.ps.Checked) && checked1;
+			bool selectedOnly = this.pn.Checked;
+			bool enabled = (this.pr.Checked || this.pm.Checked || this.ps.Checked) && selectedOnly;
 			this.tn.Enabled = enabled;
 			this.pb.Enabled = enabled;
 			this.pa.Enabled = enabled;
@@ -207,8 +207,8 @@ namespace A {
 				bool checked1 = this.pb.Checked;
 				bool checked2 = this.tn.Checked;
 				bool selectedOnly = this.pn.Checked;
-				bool checked3 = this.pd.Checked;
-				bool checked4 = this.sn.Checked;
+				bool useOverlap = this.pd.Checked;
+				bool keepLengths = this.sn.Checked;
 				bool checked5 = this.sm.Checked;
 				bool checked6 = this.sl.Checked;
 				if (this.pr.Checked || this.tz.Checked) {
@@ -249,48 +249,48 @@ namespace A {
 						MessageBox.Show(this, IH.A(11677), IH.A(11827), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						return;
 					}
-					TrackEventItemList pd = new TrackEventItemList(track);
-					TrackEventItemList pd2 = new TrackEventItemList(track, selectedOnly, global::TimelineTools.TrackEventItemList.EventLockFilter.A);
-					if (pd2.Count == 0) {
+					TrackEventItemList remainingItems = new TrackEventItemList(track);
+					TrackEventItemList slotItems = new TrackEventItemList(track, selectedOnly, global::TimelineTools.TrackEventItemList.EventLockFilter.A);
+					if (slotItems.Count == 0) {
 						MessageBox.Show(this, IH.A(11878), IH.A(11995), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						return;
 					}
 					// When there are fewer clips than slots, the user must confirm, because the
 					// later slots will stay empty.
-					if (pd2.Count < BF.ano.Project.Markers.Count - 1 && MessageBox.Show(this, IH.A(12034), IH.A(12230), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) {
+					if (slotItems.Count < BF.ano.Project.Markers.Count - 1 && MessageBox.Show(this, IH.A(12034), IH.A(12230), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No) {
 						return;
 					}
 					using (new UndoBlock(IH.A(12303))) {
 						try {
 							Timecode start = BF.ano.Project.Markers[0].Position;
-							Timecode timecode = null;
-							Timecode timecode2 = null;
-							Timecode timecode3 = null;
-							Timecode timecode4 = null;
-							if (!checked3) {
+							Timecode nextMarkerPosition = null;
+							Timecode halfFade = null;
+							Timecode halfOverlap = null;
+							Timecode overlapFadeLength = null;
+							if (!useOverlap) {
 								if (this.ph.Checked) {
-									timecode2 = Timecode.FromMilliseconds(this.fn / 2.0);
+									halfFade = Timecode.FromMilliseconds(this.fn / 2.0);
 								} else {
 									// Integer division halves the fade, so 5 frames gives 2 on
 									// each side of a marker.
-									timecode2 = Timecode.FromFrames((long)(this.fo / 2));
+									halfFade = Timecode.FromFrames((long)(this.fo / 2));
 								}
 							} else if (this.ph.Checked) {
 								// Subtracting the half amounts below starts clips before a marker
 								// and adding them ends clips past the next one. Together these
 								// create the overlap. Seconds mode holds milliseconds (TB).
-								timecode3 = Timecode.FromMilliseconds(this.fi / 2.0);
-								timecode4 = Timecode.FromMilliseconds(this.fn / 2.0);
+								halfOverlap = Timecode.FromMilliseconds(this.fi / 2.0);
+								overlapFadeLength = Timecode.FromMilliseconds(this.fn / 2.0);
 							} else {
-								timecode3 = Timecode.FromFrames((long)(this.fj / 2));
-								timecode4 = Timecode.FromFrames((long)(this.fo / 2));
+								halfOverlap = Timecode.FromFrames((long)(this.fj / 2));
+								overlapFadeLength = Timecode.FromFrames((long)(this.fo / 2));
 							}
-							int num = 0;
+							int slotIndex = 0;
 							// There is one slot between each pair of adjacent markers. For
 							// example, 4 markers give 3 slots, and the loop stops when either the
 							// slots or the events run out.
-							while (num < BF.ano.Project.Markers.Count - 1 && num < pd2.Count) {
-								TrackEventItem item = pd2[num];
+							while (slotIndex < BF.ano.Project.Markers.Count - 1 && slotIndex < slotItems.Count) {
+								TrackEventItem item = slotItems[slotIndex];
 								item.MoveFlag = true;
 								if (((KeyValuePair<string, int>)this.pl.SelectedItem).Value != -1) {
 									CurveType value = (CurveType)((KeyValuePair<string, int>)this.pl.SelectedItem).Value;
@@ -298,9 +298,9 @@ namespace A {
 										item.Evnt.FadeIn.Length = Timecode.FromSeconds(0.0);
 										item.Evnt.FadeOut.Length = Timecode.FromSeconds(0.0);
 									} else {
-										if (checked3) {
-											item.Evnt.FadeIn.Length = timecode4;
-											item.Evnt.FadeOut.Length = timecode4;
+										if (useOverlap) {
+											item.Evnt.FadeIn.Length = overlapFadeLength;
+											item.Evnt.FadeOut.Length = overlapFadeLength;
 										}
 										item.Evnt.FadeIn.Curve = value;
 										item.Evnt.FadeOut.Curve = value;
@@ -308,25 +308,25 @@ namespace A {
 										item.Evnt.FadeOut.ReciprocalCurve = value;
 									}
 								}
-								item.Start = BF.A<Timecode>(start - (checked3 ? timecode3 : timecode2), Timecode.FromFrames(0L));
-								if (num + 1 < BF.ano.Project.Markers.Count) {
-									timecode = BF.ano.Project.Markers[num + 1].Position;
-									item.End = timecode + (checked3 ? timecode3 : timecode2);
+								item.Start = BF.A<Timecode>(start - (useOverlap ? halfOverlap : halfFade), Timecode.FromFrames(0L));
+								if (slotIndex + 1 < BF.ano.Project.Markers.Count) {
+									nextMarkerPosition = BF.ano.Project.Markers[slotIndex + 1].Position;
+									item.End = nextMarkerPosition + (useOverlap ? halfOverlap : halfFade);
 								}
 								// After the loop, start holds the marker where the last placed
-								// clip ended. The leftover clips in pd are then packed end to end
+								// clip ended. The leftover clips in remainingItems are then packed end to end
 								// from that point.
-								start = timecode;
-								num++;
+								start = nextMarkerPosition;
+								slotIndex++;
 							}
-							pd.A(pd2);
-							foreach (TrackEventItem hd in pd) {
-								hd.Start = start;
-								hd.End = start + hd.Evnt.Length;
-								start = hd.End;
+							remainingItems.A(slotItems);
+							foreach (TrackEventItem remainingItem in remainingItems) {
+								remainingItem.Start = start;
+								remainingItem.End = start + remainingItem.Evnt.Length;
+								start = remainingItem.End;
 							}
-							pd2.E();
-							pd.E();
+							slotItems.E();
+							remainingItems.E();
 						} catch {
 						}
 					}
@@ -334,187 +334,187 @@ namespace A {
 					return;
 				}
 				new TrackEventItemList(track, true, global::TimelineTools.TrackEventItemList.EventLockFilter.A);
-				TrackEventItemList pd3 = new TrackEventItemList();
+				TrackEventItemList plannedItems = new TrackEventItemList();
 				bool flag = this.pr.Checked;
-				bool flag2 = this.ph.Checked;
-				byte[] array = new byte[0];
-				bool aom = this.dx[IH.A(12360)].Default;
-				bool flag3 = false;
-				Timecode timecode5 = Timecode.FromMilliseconds(0.0);
-				Timecode timecode6 = Timecode.FromNanos(0L);
-				TrackEventItem hd2 = null;
+				bool secondsMode = this.ph.Checked;
+				byte[] customBytes = new byte[0];
+				bool useMarks = this.dx[IH.A(12360)].Default;
+				bool lockedOrMarked = false;
+				Timecode chainEnd = Timecode.FromMilliseconds(0.0);
+				Timecode originalGap = Timecode.FromNanos(0L);
+				TrackEventItem previousItem = null;
 				using (IEnumerator<TrackEvent> enumerator2 = track.Events.GetEnumerator()) {
 					while (enumerator2.MoveNext()) {
-						TrackEvent trackEvent2 = enumerator2.Current;
-						TrackEventItem hd3 = new TrackEventItem(trackEvent2);
-						array = trackEvent2.CustomData.GetBytes(BF.D);
-						bool isMarked = array != null && array[0] == 1;
-						if (aom) {
-							flag3 = isMarked;
+						TrackEvent currentEvent = enumerator2.Current;
+						TrackEventItem currentItem = new TrackEventItem(currentEvent);
+						customBytes = currentEvent.CustomData.GetBytes(BF.D);
+						bool isMarked = customBytes != null && customBytes[0] == 1;
+						if (useMarks) {
+							lockedOrMarked = isMarked;
 						} else {
-							flag3 = trackEvent2.Locked;
+							lockedOrMarked = currentEvent.Locked;
 						}
 						// The first kept event becomes the anchor. With "selected only",
 						// unselected events before the first selected one are skipped and never
-						// added to pd3, so they are left untouched.
-						if (hd2 == null) {
-							if (selectedOnly && !trackEvent2.Selected) {
+						// added to plannedItems, so they are left untouched.
+						if (previousItem == null) {
+							if (selectedOnly && !currentEvent.Selected) {
 								continue;
 							}
-							hd2 = hd3;
+							previousItem = currentItem;
 							if (checked1 || checked2) {
-								timecode5 = hd3.Start;
+								chainEnd = currentItem.Start;
 							}
 						}
 						// Measures the original gap from the previous kept item's event end to
 						// this event's start, taken before anything is committed. For example, a
 						// previous end at frame 100 and a start at frame 130 give a 30-frame gap.
 						// It is reused below to keep gaps where they must not close.
-						timecode6 = trackEvent2.Start - hd2.Evnt.End;
+						originalGap = currentEvent.Start - previousItem.Evnt.End;
 						// An unselected event after the anchor keeps its own length and position
-						// unless it is locked or marked (flag3) or pa is checked. In those cases
+						// unless it is locked or marked (lockedOrMarked) or pa is checked. In those cases
 						// it is moved to follow the previous item with its original gap.
-						if (selectedOnly && !trackEvent2.Selected) {
-							if (flag3) {
-								hd3.Start = hd2.Start + hd2.Length + timecode6;
-								hd3.Length = trackEvent2.Length;
+						if (selectedOnly && !currentEvent.Selected) {
+							if (lockedOrMarked) {
+								currentItem.Start = previousItem.Start + previousItem.Length + originalGap;
+								currentItem.Length = currentEvent.Length;
 							} else if (this.pa.Checked) {
-								hd3.Start = hd2.Start + hd2.Length + timecode6;
+								currentItem.Start = previousItem.Start + previousItem.Length + originalGap;
 							} else {
-								hd3.Start = trackEvent2.Start;
-								hd3.Length = trackEvent2.Length;
+								currentItem.Start = currentEvent.Start;
+								currentItem.Length = currentEvent.Length;
 							}
-							timecode5 = hd3.Start + hd3.Length;
-							pd3.Add(hd3);
+							chainEnd = currentItem.Start + currentItem.Length;
+							plannedItems.Add(currentItem);
 							continue;
 						}
 						if (flag) {
 							if (checked1) {
-								pd3.Add(hd3);
+								plannedItems.Add(currentItem);
 								continue;
 							}
-							if (trackEvent2.Index == 0) {
-								hd3.Start = timecode5;
+							if (currentEvent.Index == 0) {
+								currentItem.Start = chainEnd;
 							} else {
-								Timecode timecode7 = flag2 ? Timecode.FromMilliseconds(this.fn) : Timecode.FromFrames((long)this.fo);
-								Timecode timecode8 = flag2 ? Timecode.FromMilliseconds(this.fi) : Timecode.FromFrames((long)this.fj);
+								Timecode fadeAmount = secondsMode ? Timecode.FromMilliseconds(this.fn) : Timecode.FromFrames((long)this.fo);
+								Timecode overlapAmount = secondsMode ? Timecode.FromMilliseconds(this.fi) : Timecode.FromFrames((long)this.fj);
 								// Overlap with no curve adjustment shifts the start by the overlap
 								// amount; a zero overlap butts the clip directly against the
 								// previous end.
-								if (checked3 && !checked6) {
-									if (timecode8.Equals(Timecode.FromFrames(0L))) {
-										hd3.Start = timecode5;
+								if (useOverlap && !checked6) {
+									if (overlapAmount.Equals(Timecode.FromFrames(0L))) {
+										currentItem.Start = chainEnd;
 									} else {
-										Timecode timecode9 = timecode5 + timecode8;
-										hd3.Start = timecode9;
+										Timecode shiftedStart = chainEnd + overlapAmount;
+										currentItem.Start = shiftedStart;
 									}
-								} else if (hd2 != hd3 || !checked2) {
+								} else if (previousItem != currentItem || !checked2) {
 									// checked5 keeps the original gap after the previous item.
 									// Otherwise the clip is pulled back by the fade amount, which
 									// makes it overlap.
-									Timecode timecode10 = checked5 ? (hd2.Start + hd2.Length + timecode6) : (timecode5 - timecode7);
-									hd3.Start = timecode10;
+									Timecode newStart = checked5 ? (previousItem.Start + previousItem.Length + originalGap) : (chainEnd - fadeAmount);
+									currentItem.Start = newStart;
 								}
 							}
 							// Grouped audio events, and locked or marked ones, never have their
 							// length changed.
-							if (trackEvent2.IsAudio() && trackEvent2.IsGrouped) {
-								hd3.Length = trackEvent2.Length;
-							} else if (flag3) {
-								hd3.Length = trackEvent2.Length;
-							} else if (flag2) {
-								if (this.fp.Equals(0.0) || checked4 && this.pr.Checked) {
-									hd3.Length = trackEvent2.Length;
+							if (currentEvent.IsAudio() && currentEvent.IsGrouped) {
+								currentItem.Length = currentEvent.Length;
+							} else if (lockedOrMarked) {
+								currentItem.Length = currentEvent.Length;
+							} else if (secondsMode) {
+								if (this.fp.Equals(0.0) || keepLengths && this.pr.Checked) {
+									currentItem.Length = currentEvent.Length;
 								} else if (this.pc.Checked) {
-									hd3.Length = trackEvent2.Length + Timecode.FromMilliseconds(this.fp);
+									currentItem.Length = currentEvent.Length + Timecode.FromMilliseconds(this.fp);
 								} else {
-									hd3.Length = Timecode.FromMilliseconds(Math.Abs(this.fp));
+									currentItem.Length = Timecode.FromMilliseconds(Math.Abs(this.fp));
 								}
-							} else if (this.fq.Equals(0) || checked4 && this.pr.Checked) {
-								hd3.Length = trackEvent2.Length;
+							} else if (this.fq.Equals(0) || keepLengths && this.pr.Checked) {
+								currentItem.Length = currentEvent.Length;
 							} else if (this.pc.Checked) {
-								hd3.Length = trackEvent2.Length + Timecode.FromFrames((long)this.fq);
+								currentItem.Length = currentEvent.Length + Timecode.FromFrames((long)this.fq);
 							} else {
-								hd3.Length = Timecode.FromFrames((long)Math.Abs(this.fq));
+								currentItem.Length = Timecode.FromFrames((long)Math.Abs(this.fq));
 							}
 						} else {
-							hd3.Start = timecode5;
-							hd3.Length = trackEvent2.Length;
+							currentItem.Start = chainEnd;
+							currentItem.Length = currentEvent.Length;
 						}
 						// Gaps are restored only when the original gap was positive. Events that
 						// already overlapped are left at their computed start.
 						if (checked1 || (checked6 && this.pr.Checked)) {
-							if (timecode6 > Timecode.FromNanos(0L)) {
-								hd3.Start = hd2.Start + hd2.Length + timecode6;
+							if (originalGap > Timecode.FromNanos(0L)) {
+								currentItem.Start = previousItem.Start + previousItem.Length + originalGap;
 							}
 						}
 						// This is the running end of the chain, and the next event's start is
 						// computed from it.
-						timecode5 = hd3.Start + hd3.Length;
-						hd2 = hd3;
-						pd3.Add(hd3);
+						chainEnd = currentItem.Start + currentItem.Length;
+						previousItem = currentItem;
+						plannedItems.Add(currentItem);
 					}
 				}
 				using (UndoBlock undoBlock = new UndoBlock(IH.A(12387))) {
 					bool flag6 = CheckedOptionList.Opts[IH.A(12456)].Default;
 					if (flag6) {
-						pd3.C();
+						plannedItems.C();
 					}
-					TrackEvent trackEvent3 = null;
-					TrackEvent trackEvent4 = pd3[pd3.Count - 1].Evnt;
-					// Walks the planned items from last to first. trackEvent3 starts as the last
+					TrackEvent laterEvent = null;
+					TrackEvent earlierEvent = plannedItems[plannedItems.Count - 1].Evnt;
+					// Walks the planned items from last to first. laterEvent starts as the last
 					// event and then always holds the event one step later in the list, so fades
 					// can be applied to both sides of each joint.
-					for (int i = pd3.Count - 1; i >= 0; i--) {
-						TrackEventItem hd4 = pd3[i];
-						TrackEvent evnt = hd4.Evnt;
-						pd3.A(hd4, hd4.Start, hd4.Length);
-						trackEvent3 = trackEvent4;
-						trackEvent4 = evnt;
-						bool flag7 = !selectedOnly || evnt.Selected || !selectedOnly;
-						bool flag8 = !selectedOnly || trackEvent3.Selected || !selectedOnly;
-						if (flag7 && this.pm.Checked) {
-							trackEvent4.FadeIn.Length = Timecode.FromSeconds(0.0);
-							trackEvent4.FadeOut.Length = Timecode.FromSeconds(0.0);
-							if (flag8) {
-								trackEvent3.FadeIn.Length = Timecode.FromSeconds(0.0);
-								trackEvent3.FadeOut.Length = Timecode.FromSeconds(0.0);
+					for (int i = plannedItems.Count - 1; i >= 0; i--) {
+						TrackEventItem plannedItem = plannedItems[i];
+						TrackEvent evnt = plannedItem.Evnt;
+						plannedItems.A(plannedItem, plannedItem.Start, plannedItem.Length);
+						laterEvent = earlierEvent;
+						earlierEvent = evnt;
+						bool earlierIncluded = !selectedOnly || evnt.Selected || !selectedOnly;
+						bool laterIncluded = !selectedOnly || laterEvent.Selected || !selectedOnly;
+						if (earlierIncluded && this.pm.Checked) {
+							earlierEvent.FadeIn.Length = Timecode.FromSeconds(0.0);
+							earlierEvent.FadeOut.Length = Timecode.FromSeconds(0.0);
+							if (laterIncluded) {
+								laterEvent.FadeIn.Length = Timecode.FromSeconds(0.0);
+								laterEvent.FadeOut.Length = Timecode.FromSeconds(0.0);
 							}
 						}
-						if (flag7 && this.pr.Checked && ((KeyValuePair<string, int>)this.pl.SelectedItem).Value != -1) {
-							CurveType value2 = (CurveType)((KeyValuePair<string, int>)this.pl.SelectedItem).Value;
-							if (value2 == CurveType.None) {
-								trackEvent4.FadeIn.Length = Timecode.FromSeconds(0.0);
-								trackEvent4.FadeOut.Length = Timecode.FromSeconds(0.0);
-								if (flag8) {
-									trackEvent3.FadeIn.Length = Timecode.FromSeconds(0.0);
-									trackEvent3.FadeOut.Length = Timecode.FromSeconds(0.0);
+						if (earlierIncluded && this.pr.Checked && ((KeyValuePair<string, int>)this.pl.SelectedItem).Value != -1) {
+							CurveType fadeCurve = (CurveType)((KeyValuePair<string, int>)this.pl.SelectedItem).Value;
+							if (fadeCurve == CurveType.None) {
+								earlierEvent.FadeIn.Length = Timecode.FromSeconds(0.0);
+								earlierEvent.FadeOut.Length = Timecode.FromSeconds(0.0);
+								if (laterIncluded) {
+									laterEvent.FadeIn.Length = Timecode.FromSeconds(0.0);
+									laterEvent.FadeOut.Length = Timecode.FromSeconds(0.0);
 								}
 							} else {
-								Timecode timecode11 = flag2 ? Timecode.FromMilliseconds(this.fn) : Timecode.FromFrames((long)this.fo);
+								Timecode fadeLength = secondsMode ? Timecode.FromMilliseconds(this.fn) : Timecode.FromFrames((long)this.fo);
 								if (!checked5) {
-									trackEvent4.FadeIn.Length = timecode11;
-									trackEvent4.FadeOut.Length = timecode11;
-									if (flag8) {
-										trackEvent3.FadeIn.Length = timecode11;
-										trackEvent3.FadeOut.Length = timecode11;
+									earlierEvent.FadeIn.Length = fadeLength;
+									earlierEvent.FadeOut.Length = fadeLength;
+									if (laterIncluded) {
+										laterEvent.FadeIn.Length = fadeLength;
+										laterEvent.FadeOut.Length = fadeLength;
 									}
 								}
-								trackEvent4.FadeIn.Curve = value2;
-								trackEvent4.FadeOut.Curve = value2;
-								trackEvent4.FadeIn.ReciprocalCurve = value2;
-								trackEvent4.FadeOut.ReciprocalCurve = value2;
-								if (flag8) {
-									trackEvent3.FadeIn.Curve = value2;
-									trackEvent3.FadeOut.Curve = value2;
-									trackEvent3.FadeIn.ReciprocalCurve = value2;
-									trackEvent3.FadeOut.ReciprocalCurve = value2;
+								earlierEvent.FadeIn.Curve = fadeCurve;
+								earlierEvent.FadeOut.Curve = fadeCurve;
+								earlierEvent.FadeIn.ReciprocalCurve = fadeCurve;
+								earlierEvent.FadeOut.ReciprocalCurve = fadeCurve;
+								if (laterIncluded) {
+									laterEvent.FadeIn.Curve = fadeCurve;
+									laterEvent.FadeOut.Curve = fadeCurve;
+									laterEvent.FadeIn.ReciprocalCurve = fadeCurve;
+									laterEvent.FadeOut.ReciprocalCurve = fadeCurve;
 								}
 							}
 						}
 					}
 					if (flag6) {
-						pd3.D();
+						plannedItems.D();
 						foreach (TrackEventItemList group in BF.anq) {
 							group.D();
 						}
@@ -592,7 +592,7 @@ namespace A {
 		}
 
 		private void OB(object e, EventArgs m) {
-			List<Q.MarkerRegionEntry> list = new List<Q.MarkerRegionEntry>();
+			List<Q.MarkerRegionEntry> entries = new List<Q.MarkerRegionEntry>();
 			using (new UndoBlock(IH.A(12558))) {
 				try {
 					// dm stays true for the whole rebuild and is reset in finally, even when an
@@ -601,7 +601,7 @@ namespace A {
 					using (IEnumerator<Marker> enumerator = BF.ano.Project.Markers.GetEnumerator()) {
 						while (enumerator.MoveNext()) {
 							Marker marker = enumerator.Current;
-							list.Add(new Q.MarkerRegionEntry {
+							entries.Add(new Q.MarkerRegionEntry {
 								pos = marker.Position,
 								label = marker.Label,
 								itemtype = Q.MarkerRegionEntry.MarkerRegionKind.A
@@ -611,7 +611,7 @@ namespace A {
 					using (IEnumerator<Region> enumerator2 = BF.ano.Project.Regions.GetEnumerator()) {
 						while (enumerator2.MoveNext()) {
 							Region region = enumerator2.Current;
-							list.Add(new Q.MarkerRegionEntry {
+							entries.Add(new Q.MarkerRegionEntry {
 								pos = region.Position,
 								len = region.Length,
 								label = region.Label,
@@ -623,17 +623,17 @@ namespace A {
 					if (wv == null) {
 						wv = new Comparison<Q.MarkerRegionEntry>(B);
 					}
-					list.Sort(wv);
+					entries.Sort(wv);
 					// Everything is cleared and then re-added in sorted order, so collection order
 					// matches the comparison. If the rebuild throws, the items already removed are
 					// not restored inside this method.
 					BF.ano.Project.Markers.Clear();
 					BF.ano.Project.Regions.Clear();
-					foreach (Q.MarkerRegionEntry c in list) {
-						if (c.itemtype == Q.MarkerRegionEntry.MarkerRegionKind.A) {
-							BF.ano.Project.Markers.Add(new Marker(c.pos, c.label));
+					foreach (Q.MarkerRegionEntry entry in entries) {
+						if (entry.itemtype == Q.MarkerRegionEntry.MarkerRegionKind.A) {
+							BF.ano.Project.Markers.Add(new Marker(entry.pos, entry.label));
 						} else {
-							BF.ano.Project.Regions.Add(new Region(c.pos, c.len, c.label));
+							BF.ano.Project.Regions.Add(new Region(entry.pos, entry.len, entry.label));
 						}
 					}
 				} catch (Exception ex) {
@@ -661,30 +661,30 @@ namespace A {
 		}
 
 		private void RB(object e, EventArgs m) {
-			ExternalToolDialog vg = new ExternalToolDialog();
-			vg.aty = this;
-			DialogResult result = vg.ShowDialog(this);
-			if (vg.A != null) {
-				ed.Add(vg.A);
+			ExternalToolDialog toolDialog = new ExternalToolDialog();
+			toolDialog.aty = this;
+			DialogResult result = toolDialog.ShowDialog(this);
+			if (toolDialog.A != null) {
+				ed.Add(toolDialog.A);
 			}
-			vg.Close();
+			toolDialog.Close();
 			this.QD();
 			GD();
 		}
 
 		private void SB(object e, EventArgs m) {
-			ExternalTool nb = (ExternalTool)this.ot.SelectedItem;
-			if (MessageBox.Show(this, IH.A(12737) + nb.Title + IH.A(12802), IH.A(12875), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Cancel) {
+			ExternalTool tool = (ExternalTool)this.ot.SelectedItem;
+			if (MessageBox.Show(this, IH.A(12737) + tool.Title + IH.A(12802), IH.A(12875), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Cancel) {
 				return;
 			}
-			int inx = ed.A(nb);
+			int removedIndex = ed.A(tool);
 			this.QD();
-			// Selecting index 0 first forces a change event before reselecting. If inx is now out
+			// Selecting index 0 first forces a change event before reselecting. If removedIndex is now out
 			// of range, the exception is swallowed and index 0 remains selected; an emptied list
 			// throws on index 0 and is left without a selection.
 			try {
 				this.ot.SelectedIndex = 0;
-				this.ot.SelectedIndex = inx;
+				this.ot.SelectedIndex = removedIndex;
 			} catch {
 			}
 		}
