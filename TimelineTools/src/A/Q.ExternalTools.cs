@@ -14,8 +14,8 @@ namespace A
 		{
 			try
 			{
-				int num = 0;
-				List<ToolStripItem> list = new List<ToolStripItem>();
+				int toolIndex = 0;
+				List<ToolStripItem> menuItems = new List<ToolStripItem>();
 				System.Windows.Forms.DataGridViewSelectedRowCollection dataGridViewSelectedRowCollection = qw.SelectedRows;
 				// The track column holds a 1-based number, so 1 is subtracted to index the
 				// project's track list; the event column is used as a 0-based index as it stands.
@@ -27,27 +27,27 @@ namespace A
 				ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem(IH.A(12928));
 				toolStripMenuItem.Click += ShowInFolderClick;
 				toolStripMenuItem.Name = IH.A(12973);
-				list.Add(toolStripMenuItem);
+				menuItems.Add(toolStripMenuItem);
 				if (@do != null)
 				{
-					@do.A(list[list.Count - 1]);
+					@do.A(menuItems[menuItems.Count - 1]);
 				}
 				// When the active take's file is gone, only the first item is added, with its text
 				// replaced, and the tool list is skipped.
 				if (!System.IO.File.Exists(e.ActiveTake.MediaPath))
 				{
-					if (list.Count > 0)
+					if (menuItems.Count > 0)
 					{
 						toolStripMenuItem.Text = IH.A(12990);
-						ToolStripItem[] array = list.ToArray();
-						m.AddRange(array);
+						ToolStripItem[] menuItemArray = menuItems.ToArray();
+						m.AddRange(menuItemArray);
 					}
 					return;
 				}
-				bool flag = true;
+				bool needSeparator = true;
 				checked
 				{
-					// num counts every tool in ed, including those skipped for media type, so item
+					// toolIndex counts every tool in ed, including those skipped for media type, so item
 					// names stay tied to the tool's position in ed rather than to the position in
 					// this menu.
 					foreach (ExternalTool tool in ed)
@@ -62,47 +62,47 @@ namespace A
 							}
 							// The separator goes in once, just before the first matching tool, so
 							// no separator is left hanging when no tool matches.
-							if (flag)
+							if (needSeparator)
 							{
-								flag = false;
-								list.Add(new ToolStripSeparator());
+								needSeparator = false;
+								menuItems.Add(new ToolStripSeparator());
 								if (@do != null)
 								{
-									@do.A(list[list.Count - 1]);
+									@do.A(menuItems[menuItems.Count - 1]);
 								}
 							}
-							ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem(tool.Title);
-							toolStripMenuItem2.Click += RunToolClick;
-							toolStripMenuItem2.Text = tool.Title;
-							toolStripMenuItem2.Name = IH.A(13051) + num.ToString();
+							ToolStripMenuItem toolItem = new ToolStripMenuItem(tool.Title);
+							toolItem.Click += RunToolClick;
+							toolItem.Text = tool.Title;
+							toolItem.Name = IH.A(13051) + toolIndex.ToString();
 							if (tool.KeystrokeEditor)
 							{
 								// Every keystroke-editor tool gets Ctrl+Alt+X; VB clears the flag
 								// on other tools of the same media kind, so each kind has at most
 								// one.
-								toolStripMenuItem2.ShortcutKeys = (Keys.X | Keys.Control | Keys.Alt);
+								toolItem.ShortcutKeys = (Keys.X | Keys.Control | Keys.Alt);
 							}
 							ExternalToolMenuTag toolTag = new ExternalToolMenuTag();
 							toolTag.Event = e;
 							toolTag.Tool = tool;
 							toolTag.IsContextMenu = @as;
-							toolStripMenuItem2.Tag = toolTag;
-							list.Add(toolStripMenuItem2);
+							toolItem.Tag = toolTag;
+							menuItems.Add(toolItem);
 							if (@do != null)
 							{
-								@do.A(list[list.Count - 1]);
+								@do.A(menuItems[menuItems.Count - 1]);
 							}
 						}
-						num++;
+						toolIndex++;
 					}
 					// The plain open item appears for a single row, or when the checkbox for the
 					// selected event's media kind is ticked.
 					if (dataGridViewSelectedRowCollection.Count == 1 || ((selectedEvent.IsAudio() && tc.Checked) || (selectedEvent.IsVideo() && td.Checked)))
 					{
-						list.Add(new ToolStripSeparator());
+						menuItems.Add(new ToolStripSeparator());
 						toolStripMenuItem = new ToolStripMenuItem(IH.A(13060));
 						toolStripMenuItem.Click += RunToolClick;
-						toolStripMenuItem.Name = IH.A(13051) + num.ToString();
+						toolStripMenuItem.Name = IH.A(13051) + toolIndex.ToString();
 						ExternalToolMenuTag openTag = new ExternalToolMenuTag();
 						openTag.Event = e;
 						// An empty path marks this tool as the default opener; RunToolClick then
@@ -110,26 +110,26 @@ namespace A
 						openTag.Tool = new ExternalTool(toolStripMenuItem.Text, "", false, false, false);
 						openTag.IsContextMenu = @as;
 						toolStripMenuItem.Tag = openTag;
-						list.Add(toolStripMenuItem);
+						menuItems.Add(toolStripMenuItem);
 						if (@do != null)
 						{
-							@do.A(list[list.Count - 1]);
+							@do.A(menuItems[menuItems.Count - 1]);
 						}
 					}
 					if (@as)
 					{
-						list.Add(new ToolStripSeparator());
+						menuItems.Add(new ToolStripSeparator());
 						ToolStripMenuItem toolStripMenuItem3 = new ToolStripMenuItem(IH.A(13145));
-						list.Add(toolStripMenuItem3);
+						menuItems.Add(toolStripMenuItem3);
 						if (@do != null)
 						{
-							@do.A(list[list.Count - 1]);
+							@do.A(menuItems[menuItems.Count - 1]);
 						}
 					}
-					if (list.Count > 0)
+					if (menuItems.Count > 0)
 					{
-						ToolStripItem[] array = list.ToArray();
-						m.AddRange(array);
+						ToolStripItem[] menuItemArray = menuItems.ToArray();
+						m.AddRange(menuItemArray);
 					}
 				}
 			}
@@ -151,39 +151,39 @@ namespace A
 			try
 			{
 				System.Windows.Forms.DataGridViewSelectedRowCollection dataGridViewSelectedRowCollection = qw.SelectedRows;
-				List<string> list = null;
-				Dictionary<string, List<string>> dictionary = new Dictionary<string, List<string>>();
-				foreach (System.Windows.Forms.DataGridViewRow item in dataGridViewSelectedRowCollection)
+				List<string> folderFiles = null;
+				Dictionary<string, List<string>> filesByFolder = new Dictionary<string, List<string>>();
+				foreach (System.Windows.Forms.DataGridViewRow row in dataGridViewSelectedRowCollection)
 				{
-					Track track = ((BaseList<Track>)BF.ano.Project.Tracks)[(int)item.Cells[IH.A(5965)].Value - 1];
-					TrackEvent trackEvent = ((BaseList<TrackEvent>)track.Events)[(int)item.Cells[IH.A(5976)].Value];
+					Track track = ((BaseList<Track>)BF.ano.Project.Tracks)[(int)row.Cells[IH.A(5965)].Value - 1];
+					TrackEvent trackEvent = ((BaseList<TrackEvent>)track.Events)[(int)row.Cells[IH.A(5976)].Value];
 					// The take column holds an object whose B is the take index within the event.
-					Sony.Vegas.Take take = ((BaseList<Sony.Vegas.Take>)trackEvent.Takes)[((EventTakePair)item.Cells[IH.A(5987)].Value).B];
-					string text = take.Media.KeyString.Trim();
-					string directoryName = System.IO.Path.GetDirectoryName(text);
-					if (System.IO.File.Exists(text))
+					Sony.Vegas.Take take = ((BaseList<Sony.Vegas.Take>)trackEvent.Takes)[((EventTakePair)row.Cells[IH.A(5987)].Value).B];
+					string mediaPath = take.Media.KeyString.Trim();
+					string directoryName = System.IO.Path.GetDirectoryName(mediaPath);
+					if (System.IO.File.Exists(mediaPath))
 					{
 						checked
 						{
-							if (dictionary.ContainsKey(directoryName))
+							if (filesByFolder.ContainsKey(directoryName))
 							{
-								list = dictionary[directoryName];
-								list.Add(take.Media.KeyString.Trim());
-								dictionary[directoryName] = list;
+								folderFiles = filesByFolder[directoryName];
+								folderFiles.Add(take.Media.KeyString.Trim());
+								filesByFolder[directoryName] = folderFiles;
 							}
 							else
 							{
-								list = new List<string>();
-								list.Add(take.Media.KeyString.Trim());
-								dictionary.Add(directoryName, list);
+								folderFiles = new List<string>();
+								folderFiles.Add(take.Media.KeyString.Trim());
+								filesByFolder.Add(directoryName, folderFiles);
 							}
 						}
 					}
 				}
-				Dictionary<string, List<string>>.KeyCollection keys = dictionary.Keys;
-				foreach (string item2 in keys)
+				Dictionary<string, List<string>>.KeyCollection keys = filesByFolder.Keys;
+				foreach (string folder in keys)
 				{
-					ExplorerSelect.A(item2, dictionary[item2].ToArray());
+					ExplorerSelect.A(folder, filesByFolder[folder].ToArray());
 				}
 			}
 			catch
@@ -213,13 +213,13 @@ namespace A
 					{
 						SavedPositionList.GoToEvent(trackEvent);
 					}
-					foreach (System.Windows.Forms.DataGridViewRow item in qw.Rows)
+					foreach (System.Windows.Forms.DataGridViewRow row in qw.Rows)
 					{
 						checked
 						{
-							if (trackEvent.Track.Index == (int)item.Cells[IH.A(5965)].Value - 1 && trackEvent.Index == (int)item.Cells[IH.A(5976)].Value && trackEvent.ActiveTake.Index == ((EventTakePair)item.Cells[IH.A(5987)].Value).B)
+							if (trackEvent.Track.Index == (int)row.Cells[IH.A(5965)].Value - 1 && trackEvent.Index == (int)row.Cells[IH.A(5976)].Value && trackEvent.ActiveTake.Index == ((EventTakePair)row.Cells[IH.A(5987)].Value).B)
 							{
-								qw.CurrentCell = item.Cells[0];
+								qw.CurrentCell = row.Cells[0];
 								break;
 							}
 						}
@@ -244,19 +244,19 @@ namespace A
 			track = ((trackItem.track != null) ? trackItem.track : null);
 			if (track == null)
 			{
-				Track track2 = null;
+				Track selectedRowTrack = null;
 				System.Windows.Forms.DataGridViewSelectedRowCollection dataGridViewSelectedRowCollection = qw.SelectedRows;
 				if (dataGridViewSelectedRowCollection.Count > 0)
 				{
-					foreach (System.Windows.Forms.DataGridViewRow item in dataGridViewSelectedRowCollection)
+					foreach (System.Windows.Forms.DataGridViewRow row in dataGridViewSelectedRowCollection)
 					{
 						checked
 						{
-							track2 = ((BaseList<Track>)BF.ano.Project.Tracks)[(int)item.Cells[IH.A(5965)].Value - 1];
+							selectedRowTrack = ((BaseList<Track>)BF.ano.Project.Tracks)[(int)row.Cells[IH.A(5965)].Value - 1];
 						}
 						break;
 					}
-					track = track2;
+					track = selectedRowTrack;
 				}
 				else
 				{
@@ -267,11 +267,11 @@ namespace A
 							return ((BaseList<Track>)BF.ano.Project.Tracks)[(int)qw.Rows[0].Cells[IH.A(5965)].Value - 1];
 						}
 					}
-					foreach (Track item2 in (BaseList<Track>)BF.ano.Project.Tracks)
+					foreach (Track projectTrack in (BaseList<Track>)BF.ano.Project.Tracks)
 					{
-						if (item2.Selected)
+						if (projectTrack.Selected)
 						{
-							return item2;
+							return projectTrack;
 						}
 					}
 				}
@@ -290,13 +290,13 @@ namespace A
 			try
 			{
 				Track track = null;
-				bool flag = false;
+				bool hasTrack = false;
 				TrackItem trackItem = qx.SelectedItem as TrackItem;
 				if (trackItem != null)
 				{
 					track = ((trackItem.track != null) ? trackItem.track : null);
 				}
-				flag = (track != null);
+				hasTrack = (track != null);
 				// Throws when nothing is picked in the track list; the catch then leaves the
 				// remaining items as they were.
 				bool visible = (!trackItem.AllAudioTracks && !trackItem.AllVideoTracks) ? trackItem.track.IsVideo() : false;
@@ -305,14 +305,14 @@ namespace A
 				kn.Checked = (ek != null);
 				hs.Visible = true;
 				it.Visible = true;
-				kh.Visible = flag;
-				jl.Visible = flag;
-				jo.Visible = flag;
-				jn.Visible = flag;
-				ja.Visible = flag;
-				jb.Visible = flag;
-				hr.Visible = flag;
-				jm.Visible = ((eg.Count > 0) ? flag : false);
+				kh.Visible = hasTrack;
+				jl.Visible = hasTrack;
+				jo.Visible = hasTrack;
+				jn.Visible = hasTrack;
+				ja.Visible = hasTrack;
+				jb.Visible = hasTrack;
+				hr.Visible = hasTrack;
+				jm.Visible = ((eg.Count > 0) ? hasTrack : false);
 				track = awo();
 				hm.Visible = !dx[IH.A(10084)].Default;
 				if (track != null)
@@ -365,39 +365,39 @@ namespace A
 				}
 				GridRowTakeList selection = new GridRowTakeList(dataGridViewSelectedRowCollection, true, true);
 				string fileName = IH.A(13397) + tool.Path + IH.A(13397);
-				string text = "";
-				List<string> list = new List<string>();
-				foreach (GridRowTake item in selection)
+				string commandLine = "";
+				List<string> fileArguments = new List<string>();
+				foreach (GridRowTake rowTake in selection)
 				{
 					if (tool.Path.Length > 0)
 					{
-						list.Add(IH.A(13397) + item.ajv.Media.KeyString.Trim() + IH.A(13400));
+						fileArguments.Add(IH.A(13397) + rowTake.ajv.Media.KeyString.Trim() + IH.A(13400));
 					}
 					else
 					{
-						list.Add(item.ajv.Media.KeyString.Trim() + IH.A(10258));
+						fileArguments.Add(rowTake.ajv.Media.KeyString.Trim() + IH.A(10258));
 					}
 				}
-				// Disposed before launch; the path strings were already copied into list.
+				// Disposed before launch; the path strings were already copied into fileArguments.
 				selection.Dispose();
-				foreach (string item2 in list)
+				foreach (string fileArgument in fileArguments)
 				{
-					text += item2;
+					commandLine += fileArgument;
 				}
 				if (tool.Path.Length > 0)
 				{
-					System.Diagnostics.Process process = System.Diagnostics.Process.Start(fileName, text);
+					System.Diagnostics.Process process = System.Diagnostics.Process.Start(fileName, commandLine);
 				}
 				else
 				{
 					FileAssociationLookup associations = new FileAssociationLookup();
-					// With no tool path, list[0] picks the associated program, so the extension of
+					// With no tool path, fileArguments[0] picks the associated program, so the extension of
 					// the first file decides for the whole selection. An empty selection throws
 					// here and is swallowed.
-					string application = associations.GetAppPath(System.IO.Path.GetExtension(list[0]));
+					string application = associations.GetAppPath(System.IO.Path.GetExtension(fileArguments[0]));
 					if (application.Length > 0)
 					{
-						System.Diagnostics.Process process = System.Diagnostics.Process.Start(application, text);
+						System.Diagnostics.Process process = System.Diagnostics.Process.Start(application, commandLine);
 					}
 				}
 			}
@@ -427,14 +427,14 @@ namespace A
 				{
 					if (editor.A.KeystrokeEditor)
 					{
-						using (List<ExternalTool>.Enumerator enumerator = ed.GetEnumerator())
+						using (List<ExternalTool>.Enumerator toolEnumerator = ed.GetEnumerator())
 						{
-							while (enumerator.MoveNext())
+							while (toolEnumerator.MoveNext())
 							{
-								ExternalTool current = enumerator.Current;
-								if (current.KeystrokeEditor == editor.A.KeystrokeEditor && current.VideoTool == editor.A.VideoTool)
+								ExternalTool existingTool = toolEnumerator.Current;
+								if (existingTool.KeystrokeEditor == editor.A.KeystrokeEditor && existingTool.VideoTool == editor.A.VideoTool)
 								{
-									current.KeystrokeEditor = false;
+									existingTool.KeystrokeEditor = false;
 								}
 							}
 						}
@@ -472,17 +472,17 @@ namespace A
 				System.Windows.Forms.ListBox.SelectedObjectCollection selectedItems = ro.SelectedItems;
 				if (rd.Checked)
 				{
-					foreach (VD item in selectedItems)
+					foreach (VD markerItem in selectedItems)
 					{
-						bool flag = dw.Commit(item.Position, item.Marker.Label, true);
+						bool flag = dw.Commit(markerItem.Position, markerItem.Marker.Label, true);
 					}
 				}
 				else
 				{
-					foreach (XD item2 in selectedItems)
+					foreach (XD regionItem in selectedItems)
 					{
-						bool flag = dw.Commit(((Marker)item2.Region).Position, IH.A(13706) + ((Marker)item2.Region).Label, true);
-						bool flag2 = dw.Commit(item2.Region.End, ((Marker)item2.Region).Label + IH.A(13709), true);
+						bool flag = dw.Commit(((Marker)regionItem.Region).Position, IH.A(13706) + ((Marker)regionItem.Region).Label, true);
+						bool flag2 = dw.Commit(regionItem.Region.End, ((Marker)regionItem.Region).Label + IH.A(13709), true);
 					}
 				}
 				dw.ReFill(false);
@@ -531,8 +531,8 @@ namespace A
 		{
 			if (dw.Count > 0 && MessageBox.Show(this, IH.A(13791), IH.A(13937), MessageBoxButtons.OKCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Cancel)
 			{
-				int num = qg.SelectedIndex;
-				dw.DeleteSelectedLine(num);
+				int selectedIndex = qg.SelectedIndex;
+				dw.DeleteSelectedLine(selectedIndex);
 			}
 		}
 
@@ -542,27 +542,27 @@ namespace A
 			{
 				Track track = null;
 				TrackItem trackItem = (TrackItem)qx.SelectedItem;
-				object obj;
+				object pickedTrack;
 				if (!(trackItem.track != null))
 				{
-					obj = null;
+					pickedTrack = null;
 				}
 				else
 				{
-					obj = trackItem.track;
+					pickedTrack = trackItem.track;
 				}
-				track = (Track)obj;
+				track = (Track)pickedTrack;
 				bool enabled = track != null;
 				kg.Enabled = enabled;
 				ic.DropDownItems.Clear();
 				ic.Visible = false;
-				Track track2 = awo();
-				if (track2 == null || ((BaseList<TrackEvent>)track2.Events).Count == 0)
+				Track targetTrack = awo();
+				if (targetTrack == null || ((BaseList<TrackEvent>)targetTrack.Events).Count == 0)
 				{
 					return;
 				}
 				// Only an event under the play cursor on the chosen track gets the tool submenu.
-				TrackEvent trackEvent = SavedPositionList.GetEventAtCursor(BF.ano.Transport.CursorPosition, track2);
+				TrackEvent trackEvent = SavedPositionList.GetEventAtCursor(BF.ano.Transport.CursorPosition, targetTrack);
 				if (trackEvent != null)
 				{
 					if (!trackEvent.ActiveTake.Media.KeyString.Contains(IH.A(13257)))
@@ -571,18 +571,18 @@ namespace A
 						A(trackEvent, ic.DropDownItems, false, false, ht);
 						ic.Visible = true;
 						// Items from the grid menu's tool list are also passed to ht.
-						IEnumerator enumerator = hs.DropDownItems.GetEnumerator();
+						IEnumerator dropDownEnumerator = hs.DropDownItems.GetEnumerator();
 						try
 						{
-							while (enumerator.MoveNext())
+							while (dropDownEnumerator.MoveNext())
 							{
-								object current = enumerator.Current;
-								ht.A(current);
+								object dropDownItem = dropDownEnumerator.Current;
+								ht.A(dropDownItem);
 							}
 						}
 						finally
 						{
-							IDisposable disposable = enumerator as IDisposable;
+							IDisposable disposable = dropDownEnumerator as IDisposable;
 							if (disposable != null)
 							{
 								disposable.Dispose();
@@ -610,30 +610,30 @@ namespace A
 		/// </summary>
 		public void A(System.Windows.Forms.ToolStripItemCollection e, DynamicContextMenu m)
 		{
-			int num = 0;
-			List<ToolStripItem> list = new List<ToolStripItem>();
-			foreach (SavedPosition item in SavedPositionList.tl_LoopQueue)
+			int positionIndex = 0;
+			List<ToolStripItem> menuItems = new List<ToolStripItem>();
+			foreach (SavedPosition position in SavedPositionList.tl_LoopQueue)
 			{
 				checked
 				{
 					ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem();
 					toolStripMenuItem.Click += PositionItemClick;
 					toolStripMenuItem.MouseHover += PositionItemHover;
-					toolStripMenuItem.Text = item.ToPositionString();
-					toolStripMenuItem.Name = IH.A(13051) + num.ToString();
-					toolStripMenuItem.Tag = item;
-					list.Add(toolStripMenuItem);
+					toolStripMenuItem.Text = position.ToPositionString();
+					toolStripMenuItem.Name = IH.A(13051) + positionIndex.ToString();
+					toolStripMenuItem.Tag = position;
+					menuItems.Add(toolStripMenuItem);
 					if (m != null)
 					{
-						m.A(list[list.Count - 1]);
+						m.A(menuItems[menuItems.Count - 1]);
 					}
-					num++;
+					positionIndex++;
 				}
 			}
-			if (list.Count > 0)
+			if (menuItems.Count > 0)
 			{
-				ToolStripItem[] array = list.ToArray();
-				e.AddRange(array);
+				ToolStripItem[] menuItemArray = menuItems.ToArray();
+				e.AddRange(menuItemArray);
 			}
 		}
 
@@ -698,19 +698,19 @@ namespace A
 						{
 							return;
 						}
-						IEnumerator<TrackEvent> enumerator = ((BaseList<TrackEvent>)track.Events).GetEnumerator();
+						IEnumerator<TrackEvent> eventEnumerator = ((BaseList<TrackEvent>)track.Events).GetEnumerator();
 						try
 						{
-							while (enumerator.MoveNext())
+							while (eventEnumerator.MoveNext())
 							{
-								enumerator.Current.Selected = false;
+								eventEnumerator.Current.Selected = false;
 							}
 						}
 						finally
 						{
-							if (enumerator != null)
+							if (eventEnumerator != null)
 							{
-								enumerator.Dispose();
+								eventEnumerator.Dispose();
 							}
 						}
 						F(false);
@@ -745,15 +745,15 @@ namespace A
 			}
 			else if (name == IH.A(14164))
 			{
-				bool flag = true;
+				bool isVideo = true;
 				TrackItem trackItem = (TrackItem)qx.SelectedItem;
 				if (trackItem != null)
 				{
 					// A single track decides by its own kind; otherwise the all-video choice does,
 					// and with nothing picked the video header is used.
-					flag = (trackItem.track != null) ? trackItem.track.IsVideo() : trackItem.AllVideoTracks;
+					isVideo = (trackItem.track != null) ? trackItem.track.IsVideo() : trackItem.AllVideoTracks;
 				}
-				m.Column.HeaderText = (flag ? IH.A(14323) : IH.A(14302));
+				m.Column.HeaderText = (isVideo ? IH.A(14323) : IH.A(14302));
 				m.Column.DefaultCellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
 				m.Column.HeaderCell.Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleCenter;
 			}
