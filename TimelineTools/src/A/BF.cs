@@ -122,64 +122,64 @@ namespace A
             {
                 try
                 {
-                    Font font = new Font(IH.A(35767), 18f, FontStyle.Bold);
-                    Font font2 = new Font(IH.A(137180), 12f, FontStyle.Regular);
-                    Font font3 = new Font(IH.A(137180), 10f, FontStyle.Bold);
-                    Font font4 = new Font(IH.A(137180), 10f, FontStyle.Regular);
+                    Font titleFont = new Font(IH.A(35767), 18f, FontStyle.Bold);
+                    Font headingFont = new Font(IH.A(137180), 12f, FontStyle.Regular);
+                    Font labelFont = new Font(IH.A(137180), 10f, FontStyle.Bold);
+                    Font itemFont = new Font(IH.A(137180), 10f, FontStyle.Regular);
                     RichTextBox box = new RichTextBox();
                     box.SelectionTabs = new int[] { 25, 50, 75, 100 };
                     Color black = Color.Black;
                     Color red = Color.Red;
                     Color blue = Color.Blue;
-                    Color color4 = Color.Black;
+                    Color otherColor = Color.Black;
                     Color color = blue;
                     string title = IH.A(137219) + Path.GetFileNameWithoutExtension(ano.Project.FilePath) + IH.A(137284);
-                    A(ref box, title, black, font);
-                    A(ref box, IH.A(137289), Color.Black, font3);
-                    A(ref box, IH.A(137306), red, font3);
-                    A(ref box, IH.A(137323), blue, font3);
-                    A(ref box, IH.A(137340), color4, font3);
+                    A(ref box, title, black, titleFont);
+                    A(ref box, IH.A(137289), Color.Black, labelFont);
+                    A(ref box, IH.A(137306), red, labelFont);
+                    A(ref box, IH.A(137323), blue, labelFont);
+                    A(ref box, IH.A(137340), otherColor, labelFont);
                     foreach (Sony.Vegas.Track track in ano.Project.Tracks)
                     {
-                        color = track.IsVideo() ? blue : (track.IsAudio() ? red : color4);
+                        color = track.IsVideo() ? blue : (track.IsAudio() ? red : otherColor);
                         string trackName = ((track.Name != null) && (track.Name.Length > 0)) ? (IH.A(137359) + track.Name + IH.A(13397)) : "";
                         string trackTitle = IH.A(15762) + (track.Index + 1).ToString() + trackName + IH.A(8327);
-                        A(ref box, trackTitle, color, font2);
+                        A(ref box, trackTitle, color, headingFont);
                         if (track.IsVideo())
                         {
-                            A(ref box, IH.A(137366), black, font3);
+                            A(ref box, IH.A(137366), black, labelFont);
                             Sony.Vegas.VideoTrack videoTrack = track as Sony.Vegas.VideoTrack;
                             if (videoTrack != null)
                             {
                                 if (videoTrack.CompositeModeEffect != null)
                                 {
                                     Sony.Vegas.Effect compositeEffect = videoTrack.CompositeModeEffect;
-                                    A(ref box, IH.A(13397) + compositeEffect.PlugIn.Name + IH.A(137415), color, font4);
+                                    A(ref box, IH.A(13397) + compositeEffect.PlugIn.Name + IH.A(137415), color, itemFont);
                                 }
                             }
-                            A(ref box, IH.A(8327), color, font2);
+                            A(ref box, IH.A(8327), color, headingFont);
                         }
-                        A(ref box, IH.A(137422), black, font3);
+                        A(ref box, IH.A(137422), black, labelFont);
                         box.SelectionStart = box.TextLength;
                         // The hanging indent is set to the current indent for the effect and media
                         // lines, and reset to 0 below before the fades section.
                         box.SelectionHangingIndent = box.SelectionIndent;
                         foreach (Sony.Vegas.Effect trackEffect in track.Effects)
                         {
-                            A(ref box, IH.A(13397) + trackEffect.PlugIn.Name + IH.A(137415), color, font4);
+                            A(ref box, IH.A(13397) + trackEffect.PlugIn.Name + IH.A(137415), color, itemFont);
                         }
-                        A(ref box, IH.A(118879), color, font2);
+                        A(ref box, IH.A(118879), color, headingFont);
                         foreach (Sony.Vegas.TrackEvent trackEvent in track.Events)
                         {
                             string eventName = ((trackEvent.Name != null) && (trackEvent.Name.Length > 0)) ? (IH.A(137359) + trackEvent.Name + IH.A(13397)) : "";
                             string eventTitle = IH.A(132766) + (trackEvent.Index + 1).ToString() + eventName + IH.A(8327);
-                            A(ref box, eventTitle, color, font2);
-                            A(ref box, IH.A(137443), black, font3);
+                            A(ref box, eventTitle, color, headingFont);
+                            A(ref box, IH.A(137443), black, labelFont);
                             if (trackEvent.IsVideo())
                             {
                                 foreach (Sony.Vegas.Effect eventEffect in ((Sony.Vegas.VideoEvent)trackEvent).Effects)
                                 {
-                                    A(ref box, IH.A(13397) + eventEffect.PlugIn.Name + IH.A(137415), color, font4);
+                                    A(ref box, IH.A(13397) + eventEffect.PlugIn.Name + IH.A(137415), color, itemFont);
                                 }
                             }
                             foreach (Sony.Vegas.Take take in trackEvent.Takes)
@@ -227,7 +227,7 @@ namespace A
                                                     // from a fixed text.
                                                     if ((generatorText != null) && !generatorText.Equals(IH.A(137528)))
                                                     {
-                                                        A(ref box, IH.A(13397) + filePath + IH.A(137415), color, font4);
+                                                        A(ref box, IH.A(13397) + filePath + IH.A(137415), color, itemFont);
                                                     }
                                                 }
                                             }
@@ -239,49 +239,49 @@ namespace A
                                 }
                             }
                             box.SelectionHangingIndent = 0;
-                            A(ref box, IH.A(8327), color, font4);
-                            A(ref box, IH.A(137537), black, font3);
+                            A(ref box, IH.A(8327), color, itemFont);
+                            A(ref box, IH.A(137537), black, labelFont);
                             if (trackEvent.FadeIn.Transition != null)
                             {
-                                A(ref box, IH.A(137570), color4, font4);
-                                A(ref box, IH.A(13397) + trackEvent.FadeIn.Transition.PlugIn.Name + IH.A(137593), color, font4);
+                                A(ref box, IH.A(137570), otherColor, itemFont);
+                                A(ref box, IH.A(13397) + trackEvent.FadeIn.Transition.PlugIn.Name + IH.A(137593), color, itemFont);
                             }
                             if (trackEvent.FadeOut.Transition != null)
                             {
-                                A(ref box, IH.A(137602), color4, font4);
-                                A(ref box, IH.A(13397) + trackEvent.FadeOut.Transition.PlugIn.Name + IH.A(13397), color, font4);
+                                A(ref box, IH.A(137602), otherColor, itemFont);
+                                A(ref box, IH.A(13397) + trackEvent.FadeOut.Transition.PlugIn.Name + IH.A(13397), color, itemFont);
                             }
-                            A(ref box, IH.A(8327), color, font4);
+                            A(ref box, IH.A(8327), color, itemFont);
                             foreach (Sony.Vegas.Take take in trackEvent.Takes)
                             {
                                 // This treats null media as having no name. The Effects lookup
                                 // below still reads take.Media.
                                 string mediaName = (take.Media != null) ? (IH.A(137359) + Path.GetFileNameWithoutExtension(take.Media.FilePath) + IH.A(13397)) : "";
                                 string takeTitle = IH.A(137627) + (take.Index + 1).ToString() + mediaName + IH.A(8327);
-                                A(ref box, takeTitle, color, font2);
-                                A(ref box, IH.A(137642), black, font3);
+                                A(ref box, takeTitle, color, headingFont);
+                                A(ref box, IH.A(137642), black, labelFont);
                                 if (take.Media.Effects.Count > 0)
                                 {
                                     foreach (Sony.Vegas.Effect mediaEffect in take.Media.Effects)
                                     {
-                                        A(ref box, IH.A(13397) + mediaEffect.PlugIn.Name + IH.A(137415), color, font4);
+                                        A(ref box, IH.A(13397) + mediaEffect.PlugIn.Name + IH.A(137415), color, itemFont);
                                     }
                                 }
-                                A(ref box, IH.A(118879), color, font4);
+                                A(ref box, IH.A(118879), color, itemFont);
                             }
                         }
                     }
                     foreach (Sony.Vegas.BusTrack busTrack in ano.Project.BusTracks)
                     {
-                        color = busTrack.IsVideo() ? blue : (busTrack.IsAudio() ? red : color4);
+                        color = busTrack.IsVideo() ? blue : (busTrack.IsAudio() ? red : otherColor);
                         string busTitle = IH.A(135046) + (busTrack.Index + 1).ToString() + IH.A(137359) + busTrack.Name + IH.A(137284);
-                        A(ref box, busTitle, color, font2);
-                        A(ref box, IH.A(137422), black, font3);
+                        A(ref box, busTitle, color, headingFont);
+                        A(ref box, IH.A(137422), black, labelFont);
                         foreach (Sony.Vegas.Effect busEffect in busTrack.Effects)
                         {
-                            A(ref box, IH.A(13397) + busEffect.PlugIn.Name + IH.A(137415), color, font4);
+                            A(ref box, IH.A(13397) + busEffect.PlugIn.Name + IH.A(137415), color, itemFont);
                         }
-                        A(ref box, IH.A(118879), color4, font3);
+                        A(ref box, IH.A(118879), otherColor, labelFont);
                     }
                     box.SaveFile(path);
                     if (open)
@@ -306,44 +306,44 @@ namespace A
             {
                 try
                 {
-                    Dictionary<string, Sony.Vegas.Effect> dictionary = new Dictionary<string, Sony.Vegas.Effect>();
-                    List<PluginEntry> list = new List<PluginEntry>();
+                    Dictionary<string, Sony.Vegas.Effect> effects = new Dictionary<string, Sony.Vegas.Effect>();
+                    List<PluginEntry> entries = new List<PluginEntry>();
                     RichTextBox box = new RichTextBox();
                     Color black = Color.Black;
                     Color red = Color.Red;
                     Color blue = Color.Blue;
-                    Color color4 = Color.Black;
+                    Color otherColor = Color.Black;
                     foreach (Sony.Vegas.Track track in ano.Project.Tracks)
                     {
-                        A(track, ref dictionary);
+                        A(track, ref effects);
                     }
                     foreach (Sony.Vegas.BusTrack busTrack in ano.Project.BusTracks)
                     {
-                        A(busTrack, ref dictionary);
+                        A(busTrack, ref effects);
                     }
                     // Entries are keyed by plug-in name, so each plug-in appears once. Generated
                     // media is keyed by file path, so each such file appears once.
-                    foreach (KeyValuePair<string, Sony.Vegas.Effect> pair in dictionary)
+                    foreach (KeyValuePair<string, Sony.Vegas.Effect> pair in effects)
                     {
                         string name = pair.Value.PlugIn.Name;
-                        Color color = pair.Value.PlugIn.IsVideo ? blue : (pair.Value.PlugIn.IsAudio ? red : color4);
-                        list.Add(new PluginEntry(name, color));
+                        Color color = pair.Value.PlugIn.IsVideo ? blue : (pair.Value.PlugIn.IsAudio ? red : otherColor);
+                        entries.Add(new PluginEntry(name, color));
                     }
-                    list.Sort(ComparePluginEntries);
+                    entries.Sort(ComparePluginEntries);
                     box.Clear();
-                    if (list.Count > 0)
+                    if (entries.Count > 0)
                     {
-                        Font font = new Font(IH.A(35767), 18f, FontStyle.Bold);
-                        Font font2 = new Font(IH.A(137180), 12f, FontStyle.Regular);
-                        Font font3 = new Font(IH.A(137180), 10f, FontStyle.Bold);
+                        Font titleFont = new Font(IH.A(35767), 18f, FontStyle.Bold);
+                        Font entryFont = new Font(IH.A(137180), 12f, FontStyle.Regular);
+                        Font labelFont = new Font(IH.A(137180), 10f, FontStyle.Bold);
                         string title = IH.A(137690) + Path.GetFileNameWithoutExtension(ano.Project.FilePath) + IH.A(137284);
-                        A(ref box, title, black, font);
-                        A(ref box, IH.A(137289), Color.Black, font3);
-                        A(ref box, IH.A(137306), red, font3);
-                        A(ref box, IH.A(137323), blue, font3);
-                        A(ref box, IH.A(137340), color4, font3);
+                        A(ref box, title, black, titleFont);
+                        A(ref box, IH.A(137289), Color.Black, labelFont);
+                        A(ref box, IH.A(137306), red, labelFont);
+                        A(ref box, IH.A(137323), blue, labelFont);
+                        A(ref box, IH.A(137340), otherColor, labelFont);
                         int number = 1;
-                        foreach (PluginEntry entry in list)
+                        foreach (PluginEntry entry in entries)
                         {
                             string[] parts = new string[5];
                             parts[0] = (number++).ToString();
@@ -351,7 +351,7 @@ namespace A
                             parts[2] = IH.A(10258);
                             parts[3] = entry.Name;
                             parts[4] = IH.A(8327);
-                            A(ref box, string.Concat(parts), entry.Color, font2);
+                            A(ref box, string.Concat(parts), entry.Color, entryFont);
                         }
                         box.SaveFile(path);
                         if (open)
@@ -372,7 +372,7 @@ namespace A
         /// </summary>
         public static bool A(Sony.Vegas.BusTrack busTrack, ref Dictionary<string, Sony.Vegas.Effect> effects)
         {
-            bool flag = true;
+            bool success = true;
             foreach (Sony.Vegas.Effect effect in busTrack.Effects)
             {
                 try
@@ -384,10 +384,10 @@ namespace A
                 }
                 catch
                 {
-                    flag = false;
+                    success = false;
                 }
             }
-            return flag;
+            return success;
         }
 
         /// <summary>
@@ -396,7 +396,7 @@ namespace A
         /// </summary>
         public static bool A(Sony.Vegas.TrackEvent trackEvent, ref Dictionary<string, Sony.Vegas.Effect> effects)
         {
-            bool flag = true;
+            bool success = true;
             foreach (Sony.Vegas.Take take in trackEvent.Takes)
             {
                 if (take.Media.Generator != null)
@@ -465,7 +465,7 @@ namespace A
                         }
                         catch
                         {
-                            flag = false;
+                            success = false;
                         }
                     }
                 }
@@ -483,7 +483,7 @@ namespace A
                     }
                     catch
                     {
-                        flag = false;
+                        success = false;
                     }
                 }
             }
@@ -498,7 +498,7 @@ namespace A
                 }
                 catch
                 {
-                    flag = false;
+                    success = false;
                 }
             }
             if (trackEvent.FadeOut.Transition != null)
@@ -512,10 +512,10 @@ namespace A
                 }
                 catch
                 {
-                    flag = false;
+                    success = false;
                 }
             }
-            return flag;
+            return success;
         }
 
         /// <summary>
@@ -538,7 +538,7 @@ namespace A
         /// </summary>
         public static bool A(Sony.Vegas.Track track, ref Dictionary<string, Sony.Vegas.Effect> effects)
         {
-            bool flag = true;
+            bool success = true;
             try
             {
                 if (track.IsVideo())
@@ -557,7 +557,7 @@ namespace A
                     }
                     foreach (Sony.Vegas.VideoEvent videoEvent in track.Events)
                     {
-                        flag = A(videoEvent, ref effects);
+                        success = A(videoEvent, ref effects);
                     }
                     foreach (Sony.Vegas.Effect videoEffect in track.Effects)
                     {
@@ -570,7 +570,7 @@ namespace A
                         }
                         catch
                         {
-                            flag = false;
+                            success = false;
                         }
                     }
                 }
@@ -578,7 +578,7 @@ namespace A
                 {
                     foreach (Sony.Vegas.AudioEvent audioEvent in track.Events)
                     {
-                        flag = A(audioEvent, ref effects);
+                        success = A(audioEvent, ref effects);
                     }
                     foreach (Sony.Vegas.Effect audioEffect in track.Effects)
                     {
@@ -591,16 +591,16 @@ namespace A
                         }
                         catch
                         {
-                            flag = false;
+                            success = false;
                         }
                     }
                 }
             }
             catch
             {
-                flag = false;
+                success = false;
             }
-            return flag;
+            return success;
         }
 
         /// <summary>
@@ -610,7 +610,7 @@ namespace A
         /// </summary>
         public static bool A(Sony.Vegas.Track track, ref Dictionary<string, string> mediaPaths)
         {
-            bool flag = false;
+            bool foundPath = false;
             if ((mediaPaths == null) || (track == null))
             {
                 return false;
@@ -631,10 +631,10 @@ namespace A
                 }
                 if (mediaPaths.Count > 0)
                 {
-                    flag = true;
+                    foundPath = true;
                 }
             }
-            return flag;
+            return foundPath;
         }
 
         /// <summary>
@@ -650,14 +650,14 @@ namespace A
             {
                 detail = !string.IsNullOrEmpty(detail) ? detail : "";
                 message = string.IsNullOrEmpty(message) ? "" : message;
-                string text = message.Trim() + ((message.Length > 0) ? IH.A(27116) : "") + detail;
+                string logEntry = message.Trim() + ((message.Length > 0) ? IH.A(27116) : "") + detail;
                 if (exception != null)
                 {
                     object[] parts = new object[11];
                     parts[0] = IH.A(137757);
                     parts[1] = exception.TargetSite;
                     parts[2] = IH.A(137868);
-                    parts[3] = text;
+                    parts[3] = logEntry;
                     parts[4] = IH.A(137873);
                     parts[5] = exception.InnerException;
                     parts[6] = IH.A(137873);
@@ -665,11 +665,11 @@ namespace A
                     parts[8] = IH.A(137873);
                     parts[9] = exception.StackTrace;
                     parts[10] = IH.A(137888);
-                    text = string.Concat(parts);
+                    logEntry = string.Concat(parts);
                 }
                 DateTime now = DateTime.Now;
-                text = now.ToString(IH.A(137995)) + IH.A(133413) + text + IH.A(137998);
-                File.AppendAllText((string.IsNullOrEmpty(logPath) ? (aoa + IH.A(22475)) : logPath), text, Encoding.ASCII);
+                logEntry = now.ToString(IH.A(137995)) + IH.A(133413) + logEntry + IH.A(137998);
+                File.AppendAllText((string.IsNullOrEmpty(logPath) ? (aoa + IH.A(22475)) : logPath), logEntry, Encoding.ASCII);
                 result = detail;
             }
             catch
@@ -717,8 +717,8 @@ namespace A
         /// </summary>
         public static T A<T>(T value, T minimum, T maximum)
         {
-            T local = A<T>(value, minimum);
-            return B<T>(local, maximum);
+            T atLeastMinimum = A<T>(value, minimum);
+            return B<T>(atLeastMinimum, maximum);
         }
 
         /// <summary>
@@ -739,7 +739,7 @@ namespace A
         /// </summary>
         public static void axu(string tag)
         {
-            bool flag = true;
+            bool tagUnused = true;
             System.Collections.IDictionaryEnumerator enumerator = ano.Project.MediaPool.GetEnumerator();
             try
             {
@@ -752,7 +752,7 @@ namespace A
                     {
                         if (tags.Tags.Contains(tag.Trim()))
                         {
-                            flag = false;
+                            tagUnused = false;
                         }
                     }
                 }
@@ -765,7 +765,7 @@ namespace A
                     disposable.Dispose();
                 }
             }
-            if (flag && anr.ContainsKey(tag))
+            if (tagUnused && anr.ContainsKey(tag))
             {
                 anr.Remove(tag);
             }
@@ -779,19 +779,19 @@ namespace A
         public static void A(Type enumType, ComboBox comboBox)
         {
             Array values = Enum.GetValues(enumType);
-            SortedDictionary<string, int> sorteds = new SortedDictionary<string, int>();
+            SortedDictionary<string, int> sortedEntries = new SortedDictionary<string, int>();
             comboBox.DisplayMember = "";
-            sorteds.Add(IH.A(104719), -1);
+            sortedEntries.Add(IH.A(104719), -1);
             foreach (object value in values)
             {
-                int num = (int)value;
-                string name = Enum.GetName(enumType, num);
-                sorteds.Add(name, num);
+                int enumValue = (int)value;
+                string name = Enum.GetName(enumType, enumValue);
+                sortedEntries.Add(name, enumValue);
             }
             comboBox.DisplayMember = IH.A(138188);
-            foreach (KeyValuePair<string, int> item in sorteds)
+            foreach (KeyValuePair<string, int> entry in sortedEntries)
             {
-                comboBox.Items.Add(item);
+                comboBox.Items.Add(entry);
             }
         }
 
@@ -804,7 +804,7 @@ namespace A
         public static TimeTextFormat A(string text, out Sony.Vegas.Timecode timecode, out string remainder)
         {
             string invalidMessage = IH.A(138195);
-            TimeTextFormat td = TimeTextFormat.A;
+            TimeTextFormat format = TimeTextFormat.A;
             Sony.Vegas.Timecode result = Sony.Vegas.Timecode.FromFrames(0L);
             string rest = "";
             remainder = "";
@@ -815,19 +815,19 @@ namespace A
             {
                 // Fewer than three separated parts throws. Empty parts are removed first, so a
                 // doubled separator does not add a part.
-                List<string> list = new List<string>(text.Split(timeSeparators, StringSplitOptions.RemoveEmptyEntries));
-                if (list.Count <= 2)
+                List<string> timeParts = new List<string>(text.Split(timeSeparators, StringSplitOptions.RemoveEmptyEntries));
+                if (timeParts.Count <= 2)
                 {
                     throw new Exception(IH.A(138290));
                 }
-                td = TimeTextFormat.D;
+                format = TimeTextFormat.D;
                 int hours = 0;
-                if (!int.TryParse(list[0], out hours))
+                if (!int.TryParse(timeParts[0], out hours))
                 {
                     throw new Exception(invalidMessage);
                 }
                 int minutes = 0;
-                if (!int.TryParse(list[1], out minutes))
+                if (!int.TryParse(timeParts[1], out minutes))
                 {
                     throw new Exception(invalidMessage);
                 }
@@ -835,12 +835,12 @@ namespace A
                 // The third part must hold two-digit seconds, one separator character, then the
                 // fraction. Example: "01:02:03.15" gives hours 1, minutes 2, seconds 3 and
                 // fraction 15. A third part shorter than three characters throws from Substring.
-                if (!int.TryParse(list[2].Substring(0, 2), out seconds))
+                if (!int.TryParse(timeParts[2].Substring(0, 2), out seconds))
                 {
                     throw new Exception(invalidMessage);
                 }
                 int fraction = 0;
-                if (!int.TryParse(list[2].Substring(3), out fraction))
+                if (!int.TryParse(timeParts[2].Substring(3), out fraction))
                 {
                     throw new Exception(invalidMessage);
                 }
@@ -850,7 +850,7 @@ namespace A
                 // case means 1 second plus 15 frames, and the second means 1.015 seconds.
                 if (TG.reverse(text).IndexOf(numberDecimalSeparator) == 2)
                 {
-                    td = TimeTextFormat.C;
+                    format = TimeTextFormat.C;
                     TimeSpan span = new TimeSpan(0, hours, minutes, seconds);
                     result = Sony.Vegas.Timecode.FromSeconds(span.TotalSeconds);
                     result += Sony.Vegas.Timecode.FromFrames(fraction);
@@ -863,7 +863,7 @@ namespace A
             }
             else if (text.Contains(numberDecimalSeparator))
             {
-                td = TimeTextFormat.E;
+                format = TimeTextFormat.E;
                 double totalSeconds = 0.0;
                 // double.TryParse uses the current culture, which matches the separator tested
                 // above.
@@ -875,7 +875,7 @@ namespace A
             }
             else
             {
-                td = TimeTextFormat.B;
+                format = TimeTextFormat.B;
                 int frames = 0;
                 if (!int.TryParse(text, out frames))
                 {
@@ -885,7 +885,7 @@ namespace A
             }
             timecode = result;
             remainder = rest;
-            return td;
+            return format;
         }
 
         /// <summary>
@@ -894,18 +894,18 @@ namespace A
         /// </summary>
         public static int A(ComboBox comboBox, string key)
         {
-            int num = -1;
-            int num2 = 0;
-            while (num2 < comboBox.Items.Count)
+            int foundIndex = -1;
+            int itemIndex = 0;
+            while (itemIndex < comboBox.Items.Count)
             {
-                if (((KeyValuePair<string, int>)comboBox.Items[num2]).Key.Equals(key))
+                if (((KeyValuePair<string, int>)comboBox.Items[itemIndex]).Key.Equals(key))
                 {
-                    num = num2;
+                    foundIndex = itemIndex;
                     break;
                 }
-                num2++;
+                itemIndex++;
             }
-            return num;
+            return foundIndex;
         }
 
         /// <summary>
@@ -916,9 +916,9 @@ namespace A
         {
             foreach (Sony.Vegas.Marker marker in ano.Project.Markers)
             {
-                double num = marker.Position.ToMilliseconds();
-                double num2 = position.ToMilliseconds();
-                if (num.Equals(num2))
+                double markerMs = marker.Position.ToMilliseconds();
+                double positionMs = position.ToMilliseconds();
+                if (markerMs.Equals(positionMs))
                 {
                     return true;
                 }
@@ -933,21 +933,21 @@ namespace A
         /// </summary>
         public static bool A(Sony.Vegas.Timecode start, Sony.Vegas.Timecode end)
         {
-            double num = start.ToMilliseconds();
-            double num2 = end.ToMilliseconds();
+            double startMs = start.ToMilliseconds();
+            double endMs = end.ToMilliseconds();
             foreach (Sony.Vegas.Region region in ano.Project.Regions)
             {
-                double num4 = region.Position.ToMilliseconds();
-                double num5 = region.End.ToMilliseconds();
-                if (num4.Equals(num))
+                double regionStartMs = region.Position.ToMilliseconds();
+                double regionEndMs = region.End.ToMilliseconds();
+                if (regionStartMs.Equals(startMs))
                 {
                     return true;
                 }
-                if ((num > num4) && (num < num5))
+                if ((startMs > regionStartMs) && (startMs < regionEndMs))
                 {
                     return true;
                 }
-                if ((num2 > num4) && (num2 < num5))
+                if ((endMs > regionStartMs) && (endMs < regionEndMs))
                 {
                     return true;
                 }
@@ -962,9 +962,9 @@ namespace A
         {
             foreach (Sony.Vegas.CDMarker marker in ano.Project.CDIndices)
             {
-                double num = marker.Position.ToMilliseconds();
-                double num2 = position.ToMilliseconds();
-                if (num.Equals(num2))
+                double markerMs = marker.Position.ToMilliseconds();
+                double positionMs = position.ToMilliseconds();
+                if (markerMs.Equals(positionMs))
                 {
                     return true;
                 }
@@ -1006,29 +1006,29 @@ namespace A
         /// </summary>
         public static Sony.Vegas.TrackEvent B(Sony.Vegas.Track track, int direction, Sony.Vegas.Timecode position = null)
         {
-            bool flag = true;
+            bool isFirst = true;
             if (track.Events.Count == 0)
             {
                 return null;
             }
             try
             {
-                Sony.Vegas.Timecode timecode = (position == null) ? ano.Transport.CursorPosition : position;
+                Sony.Vegas.Timecode searchPosition = (position == null) ? ano.Transport.CursorPosition : position;
                 // Going backward, scanning starts from the last event's end. Going forward, it
                 // starts from zero, so the first comparison treats the track start as the previous
                 // end.
                 Sony.Vegas.Timecode end = (direction < 0) ? track.Events[track.Events.Count - 1].End : Sony.Vegas.Timecode.FromSeconds(0.0);
                 Sony.Vegas.TrackEvent previous = (direction < 0) ? track.Events[track.Events.Count - 1] : null;
-                if ((end == null) || (timecode == null))
+                if ((end == null) || (searchPosition == null))
                 {
                     return null;
                 }
                 int lastIndex = track.Events[track.Events.Count - 1].Index;
-                if ((direction < 0) && (timecode > end))
+                if ((direction < 0) && (searchPosition > end))
                 {
                     return previous;
                 }
-                if ((direction > 0) && (timecode > track.Events[track.Events.Count - 1].End))
+                if ((direction > 0) && (searchPosition > track.Events[track.Events.Count - 1].End))
                 {
                     return null;
                 }
@@ -1036,17 +1036,17 @@ namespace A
                 {
                     foreach (Sony.Vegas.TrackEvent trackEvent in track.Events)
                     {
-                        if ((direction > 0) && (timecode > end))
+                        if ((direction > 0) && (searchPosition > end))
                         {
-                            if (timecode < trackEvent.Start)
+                            if (searchPosition < trackEvent.Start)
                             {
                                 ano.Transport.CursorPosition = trackEvent.Start;
                                 return null;
                             }
                         }
-                        if (flag && (direction < 0))
+                        if (isFirst && (direction < 0))
                         {
-                            if ((previous != null) && (timecode > previous.End))
+                            if ((previous != null) && (searchPosition > previous.End))
                             {
                                 ano.Transport.CursorPosition = previous.Start;
                                 return null;
@@ -1055,11 +1055,11 @@ namespace A
                         // An event matches when the position lies from its start up to, but not
                         // including, the next event's start. The last event is handled separately
                         // below, because it has no next event to compare against.
-                        if ((((direction > 0) && (timecode >= trackEvent.Start)) && ((trackEvent.Index < lastIndex) && (track.Events[trackEvent.Index + 1].Start > timecode))) || (((direction < 0) && (timecode >= trackEvent.Start)) && ((trackEvent.Index < lastIndex) && (timecode < track.Events[trackEvent.Index + 1].Start))))
+                        if ((((direction > 0) && (searchPosition >= trackEvent.Start)) && ((trackEvent.Index < lastIndex) && (track.Events[trackEvent.Index + 1].Start > searchPosition))) || (((direction < 0) && (searchPosition >= trackEvent.Start)) && ((trackEvent.Index < lastIndex) && (searchPosition < track.Events[trackEvent.Index + 1].Start))))
                         {
                             return trackEvent;
                         }
-                        if (((direction == 0) && (timecode >= trackEvent.Start)) && ((trackEvent.Index < lastIndex) && (timecode < track.Events[trackEvent.Index + 1].Start)))
+                        if (((direction == 0) && (searchPosition >= trackEvent.Start)) && ((trackEvent.Index < lastIndex) && (searchPosition < track.Events[trackEvent.Index + 1].Start)))
                         {
                             return trackEvent;
                         }
@@ -1069,7 +1069,7 @@ namespace A
                         {
                             return trackEvent;
                         }
-                        flag = false;
+                        isFirst = false;
                         previous = trackEvent;
                         end = trackEvent.End;
                     }
@@ -1198,12 +1198,12 @@ namespace A
         /// </summary>
         public static List<DataGridViewRow> A(DataGridViewSelectedRowCollection rows)
         {
-            List<DataGridViewRow> list = new List<DataGridViewRow>();
+            List<DataGridViewRow> selectedRows = new List<DataGridViewRow>();
             for (int i = rows.Count - 1; i >= 0; i--)
             {
-                list.Add(rows[i]);
+                selectedRows.Add(rows[i]);
             }
-            return list;
+            return selectedRows;
         }
 
         /// <summary>
@@ -1239,9 +1239,9 @@ namespace A
         /// </summary>
         public static bool A(Sony.Vegas.VideoEvent videoEvent)
         {
-            Size size = axt();
-            Size size2 = A(videoEvent, -1);
-            return ((size.Width > size2.Width) && (size.Height > size2.Height));
+            Size projectSize = axt();
+            Size mediaSize = A(videoEvent, -1);
+            return ((projectSize.Width > mediaSize.Width) && (projectSize.Height > mediaSize.Height));
         }
 
         /// <summary>
@@ -1249,9 +1249,9 @@ namespace A
         /// </summary>
         public static bool B(Sony.Vegas.VideoEvent videoEvent)
         {
-            Size size = axt();
-            Size size2 = A(videoEvent, -1);
-            return ((size2.Width > size.Width) && (size2.Height > size.Height));
+            Size projectSize = axt();
+            Size mediaSize = A(videoEvent, -1);
+            return ((mediaSize.Width > projectSize.Width) && (mediaSize.Height > projectSize.Height));
         }
 
         /// <summary>
@@ -1262,12 +1262,12 @@ namespace A
         /// </summary>
         public static TagFilterKind A(string tagFilter, StoredMediaTags storedTags)
         {
-            TagFilterKind af = TagFilterKind.A;
+            TagFilterKind kind = TagFilterKind.A;
             if (tagFilter.Contains(IH.A(13706)))
             {
                 if (tagFilter.Contains(IH.A(13709)))
                 {
-                    af = TagFilterKind.B;
+                    kind = TagFilterKind.B;
                     tagFilter = tagFilter.Replace(IH.A(10258), "");
                     if (tagFilter.Equals(IH.A(138479)))
                     {
@@ -1282,13 +1282,13 @@ namespace A
                     {
                         if (B(tag.Trim(), tagFilter, true))
                         {
-                            af = TagFilterKind.C;
+                            kind = TagFilterKind.C;
                             break;
                         }
                     }
                 }
             }
-            return af;
+            return kind;
         }
 
         /// <summary>
@@ -1351,7 +1351,7 @@ namespace A
 
         public static DataTable A(TrackItem source, string searchText, NameSearchMode searchMode, EventFilterItem.EventFilterKind filter, ToolStripStatusLabel statusLabel, string filterText, ref bool filteredOut, MediaTagList tagStore, ref CheckedOptionList columns)
         {
-            DuplicateTakeLookup sd = new DuplicateTakeLookup();
+            DuplicateTakeLookup originals = new DuplicateTakeLookup();
             List<DuplicateTakeEntry> duplicates = new List<DuplicateTakeEntry>();
             DataTable table = null;
             Sony.Vegas.Track track = (source == null) ? null : source.track;
@@ -1404,7 +1404,7 @@ namespace A
             {
                 return null;
             }
-            string text = searchText.Trim();
+            string searchPattern = searchText.Trim();
             if ((audioTrackCount == 0) && (videoTrackCount == 0))
             {
                 return null;
@@ -1503,12 +1503,12 @@ namespace A
                                             // a substring or wildcard match, and NameSearchMode.D a user
                                             // regex. A take that fails is skipped and marks the
                                             // result as partly filtered.
-                                            if ((searchMode == NameSearchMode.B) && !B(take.Name, text, true))
+                                            if ((searchMode == NameSearchMode.B) && !B(take.Name, searchPattern, true))
                                             {
                                                 filteredOut = true;
                                                 continue;
                                             }
-                                            if ((searchMode == NameSearchMode.C) && !B(take.Name, text))
+                                            if ((searchMode == NameSearchMode.C) && !B(take.Name, searchPattern))
                                             {
                                                 filteredOut = true;
                                                 continue;
@@ -1521,7 +1521,7 @@ namespace A
                                                     // whole search returns null instead of a partial
                                                     // table. The finally block still ends the progress
                                                     // display.
-                                                    Regex regex = new Regex(text, RegexOptions.IgnoreCase);
+                                                    Regex regex = new Regex(searchPattern, RegexOptions.IgnoreCase);
                                                     if (!regex.IsMatch(take.Name))
                                                     {
                                                         filteredOut = true;
@@ -1530,7 +1530,7 @@ namespace A
                                                 }
                                                 catch
                                                 {
-                                                    MessageBox.Show(IH.A(138537) + text + IH.A(138600), IH.A(138671), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                                    MessageBox.Show(IH.A(138537) + searchPattern + IH.A(138600), IH.A(138671), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                                     return null;
                                                 }
                                             }
@@ -1851,17 +1851,17 @@ namespace A
 
                                                 case EventFilterItem.EventFilterKind.C:
                                                     // Filter C adds no rows here. The first take of each
-                                                    // name is remembered in sd, and later ones are
+                                                    // name is remembered in originals, and later ones are
                                                     // collected as duplicates and added in the pass
                                                     // after the scan.
-                                                    if (sd.A(take.Name))
+                                                    if (originals.A(take.Name))
                                                     {
                                                         filteredOut = true;
                                                         duplicates.Add(new DuplicateTakeEntry(track.Index, trackEvent.Index, take.Index, take.Name, take.MediaPath));
                                                     }
                                                     else
                                                     {
-                                                        sd.Add(new DuplicateTakeEntry(track.Index, trackEvent.Index, take.Index, take.Name, take.MediaPath));
+                                                        originals.Add(new DuplicateTakeEntry(track.Index, trackEvent.Index, take.Index, take.Name, take.MediaPath));
                                                     }
                                                     break;
 
@@ -1869,14 +1869,14 @@ namespace A
                                                     // Filter D does the same as filter C, keyed by the
                                                     // lower-cased media path, so paths differing only in
                                                     // case count as duplicates.
-                                                    if (sd.B(take.MediaPath.ToLower()))
+                                                    if (originals.B(take.MediaPath.ToLower()))
                                                     {
                                                         filteredOut = true;
                                                         duplicates.Add(new DuplicateTakeEntry(track.Index, trackEvent.Index, take.Index, take.Name, take.MediaPath));
                                                     }
                                                     else
                                                     {
-                                                        sd.Add(new DuplicateTakeEntry(track.Index, trackEvent.Index, take.Index, take.Name, take.MediaPath));
+                                                        originals.Add(new DuplicateTakeEntry(track.Index, trackEvent.Index, take.Index, take.Name, take.MediaPath));
                                                     }
                                                     break;
 
@@ -2278,12 +2278,12 @@ namespace A
                                 // The search mode is applied again here, because duplicates
                                 // skipped the search tests when they were collected. NameSearchMode.B compares
                                 // whole names ignoring case; NameSearchMode.C uses a case-sensitive Contains.
-                                if ((searchMode == NameSearchMode.B) && !duplicateTake.Name.Equals(text, StringComparison.CurrentCultureIgnoreCase))
+                                if ((searchMode == NameSearchMode.B) && !duplicateTake.Name.Equals(searchPattern, StringComparison.CurrentCultureIgnoreCase))
                                 {
                                     filteredOut = true;
                                     continue;
                                 }
-                                if ((searchMode == NameSearchMode.C) && !duplicateTake.Name.Contains(text))
+                                if ((searchMode == NameSearchMode.C) && !duplicateTake.Name.Contains(searchPattern))
                                 {
                                     filteredOut = true;
                                     continue;
@@ -2323,12 +2323,12 @@ namespace A
                                 }
                                 // The original is looked up by name for C and by lower-cased path for D.
                                 string originalKey = (filter == EventFilterItem.EventFilterKind.C) ? duplicateTake.Name : duplicateTake.MediaPath.ToLower();
-                                if (!sd[originalKey].Used)
+                                if (!originals[originalKey].Used)
                                 {
-                                    Sony.Vegas.Track originalTrack = ano.Project.Tracks[sd[originalKey].TrackNum];
-                                    Sony.Vegas.TrackEvent originalEvent = originalTrack.Events[sd[originalKey].EventNum];
-                                    Sony.Vegas.Take originalTake = originalEvent.Takes[sd[originalKey].TakeNum];
-                                    sd[originalKey].Used = true;
+                                    Sony.Vegas.Track originalTrack = ano.Project.Tracks[originals[originalKey].TrackNum];
+                                    Sony.Vegas.TrackEvent originalEvent = originalTrack.Events[originals[originalKey].EventNum];
+                                    Sony.Vegas.Take originalTake = originalEvent.Takes[originals[originalKey].TakeNum];
+                                    originals[originalKey].Used = true;
                                     column = 0;
                                     values[column++] = originalTrack.Index + 1;
                                     values[column++] = originalEvent.Index;
@@ -2448,36 +2448,36 @@ namespace A
             /// </summary>
             public void A(string first, string second, string third, string includes, string excludes, string extras = "")
             {
-                MapiMailSender pb = new MapiMailSender();
+                MapiMailSender sender = new MapiMailSender();
                 if (includes.Trim().Length > 0)
                 {
-                    string text2 = includes;
+                    string includeText = includes;
                     char[] separator = new char[] { ';' };
-                    foreach (string str in text2.Split(separator))
+                    foreach (string includeItem in includeText.Split(separator))
                     {
-                        pb.A(str);
+                        sender.A(includeItem);
                     }
                 }
                 if (excludes.Trim().Length > 0)
                 {
-                    string text3 = excludes;
-                    char[] chArray2 = new char[] { ';' };
-                    foreach (string str2 in text3.Split(chArray2))
+                    string excludeText = excludes;
+                    char[] excludeSeparator = new char[] { ';' };
+                    foreach (string excludeItem in excludeText.Split(excludeSeparator))
                     {
-                        pb.B(str2);
+                        sender.B(excludeItem);
                     }
                 }
                 if (extras.Trim().Length > 0)
                 {
-                    string text4 = extras;
+                    string extraText = extras;
                     // Callers join attachments with IH.A(22575), so that splits them too.
-                    string[] chArray3 = new string[] { ";", IH.A(22575) };
-                    foreach (string str3 in text4.Split(chArray3, StringSplitOptions.None))
+                    string[] extraSeparators = new string[] { ";", IH.A(22575) };
+                    foreach (string attachment in extraText.Split(extraSeparators, StringSplitOptions.None))
                     {
-                        pb.axf(str3);
+                        sender.axf(attachment);
                     }
                 }
-                pb.A(first, second);
+                sender.A(first, second);
             }
 
             public void Dispose()
