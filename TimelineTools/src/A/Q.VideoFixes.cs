@@ -23,25 +23,25 @@ namespace A
 				{
 					try
 					{
-						bool flag = false;
+						bool foundSelectedVideo = false;
 						LB();
-						IEnumerator enumerator = this.oi.SelectedIndices.GetEnumerator();
+						IEnumerator indexEnumerator = this.oi.SelectedIndices.GetEnumerator();
 						try
 						{
-							while (enumerator.MoveNext())
+							while (indexEnumerator.MoveNext())
 							{
-								int index = (int)enumerator.Current;
+								int index = (int)indexEnumerator.Current;
 								global::Sony.Vegas.Track track = ((TrackItem)this.oi.Items[index]).track;
-								using (IEnumerator<TrackEvent> enumerator2 = track.Events.GetEnumerator())
+								using (IEnumerator<TrackEvent> eventEnumerator = track.Events.GetEnumerator())
 								{
-									while (enumerator2.MoveNext())
+									while (eventEnumerator.MoveNext())
 									{
-										global::Sony.Vegas.VideoEvent videoEvent = enumerator2.Current as global::Sony.Vegas.VideoEvent;
+										global::Sony.Vegas.VideoEvent videoEvent = eventEnumerator.Current as global::Sony.Vegas.VideoEvent;
 										if (videoEvent != null)
 										{
 											if (videoEvent.Selected)
 											{
-												flag = true;
+												foundSelectedVideo = true;
 												global::Sony.Vegas.VideoStream videoStream = videoEvent.ActiveTake.MediaStream as global::Sony.Vegas.VideoStream;
 												// This reset clears all motion keyframes and
 												// rebuilds one full-frame keyframe. Every later
@@ -58,9 +58,9 @@ namespace A
 													// first keyframe stays and only the later ones go.
 													// Going backwards keeps the indices still to be
 													// removed from shifting after each RemoveAt.
-													for (int count = videoEvent.VideoMotion.Keyframes.Count - 1; count > 0; count--)
+													for (int keyframeIndex = videoEvent.VideoMotion.Keyframes.Count - 1; keyframeIndex > 0; keyframeIndex--)
 													{
-														videoEvent.VideoMotion.Keyframes.RemoveAt(count);
+														videoEvent.VideoMotion.Keyframes.RemoveAt(keyframeIndex);
 													}
 												}
 												if (this.dz[IH.A(91070)].Default)
@@ -69,8 +69,8 @@ namespace A
 												}
 												if (this.dz[IH.A(92760)].Default)
 												{
-													VideoEventProperties jf = new VideoEventProperties(videoEvent);
-													jf.Size = new SizeF((float)global::A.BF.ano.Project.Video.Width, (float)global::A.BF.ano.Project.Video.Height);
+													VideoEventProperties eventProperties = new VideoEventProperties(videoEvent);
+													eventProperties.Size = new SizeF((float)global::A.BF.ano.Project.Video.Width, (float)global::A.BF.ano.Project.Video.Height);
 												}
 												if (this.dz[IH.A(5903)].Default)
 												{
@@ -87,11 +87,11 @@ namespace A
 												}
 												if (this.dz[IH.A(92530)].Default)
 												{
-													foreach (VideoMotionKeyframe videoMotionKeyframe2 in videoEvent.VideoMotion.Keyframes)
+													foreach (VideoMotionKeyframe keyframe in videoEvent.VideoMotion.Keyframes)
 													{
 														// Rotating by the negative of the current angle
 														// brings each keyframe's rotation to zero.
-														videoMotionKeyframe2.RotateBy(-videoMotionKeyframe2.Rotation);
+														keyframe.RotateBy(-keyframe.Rotation);
 													}
 												}
 												// The motion is reset first, so filling starts from
@@ -153,9 +153,9 @@ namespace A
 													}
 													else
 													{
-														foreach (global::Sony.Vegas.Effect effect2 in videoEvent.Effects)
+														foreach (global::Sony.Vegas.Effect eventEffect in videoEvent.Effects)
 														{
-															effect2.Keyframes.Clear();
+															eventEffect.Keyframes.Clear();
 														}
 													}
 												}
@@ -163,24 +163,24 @@ namespace A
 												{
 													if (delkeyframe)
 													{
-														foreach (global::Sony.Vegas.Effect effect3 in videoEvent.ActiveTake.Media.Effects)
+														foreach (global::Sony.Vegas.Effect mediaEffect in videoEvent.ActiveTake.Media.Effects)
 														{
 															// Keeps the first keyframe of each effect and
 															// removes the rest from the end, as with the motion
 															// keyframes.
-															for (int count2 = effect3.Keyframes.Count - 1; count2 > 0; count2--)
+															for (int keyframeIndex = mediaEffect.Keyframes.Count - 1; keyframeIndex > 0; keyframeIndex--)
 															{
-																effect3.Keyframes.RemoveAt(count2);
+																mediaEffect.Keyframes.RemoveAt(keyframeIndex);
 															}
 														}
 													}
 													else
 													{
-														foreach (global::Sony.Vegas.Effect effect4 in videoEvent.Effects)
+														foreach (global::Sony.Vegas.Effect eventEffect in videoEvent.Effects)
 														{
-															for (int count3 = effect4.Keyframes.Count - 1; count3 > 0; count3--)
+															for (int keyframeIndex = eventEffect.Keyframes.Count - 1; keyframeIndex > 0; keyframeIndex--)
 															{
-																effect4.Keyframes.RemoveAt(count3);
+																eventEffect.Keyframes.RemoveAt(keyframeIndex);
 															}
 														}
 													}
@@ -193,15 +193,15 @@ namespace A
 						}
 						finally
 						{
-							IDisposable disposable = enumerator as IDisposable;
+							IDisposable disposable = indexEnumerator as IDisposable;
 							if (disposable != null)
 							{
 								disposable.Dispose();
 							}
 						}
 						// The notice appears only when no selected video event was found on any of
-						// the chosen tracks. Non-video events never set flag.
-						if (!flag)
+						// the chosen tracks. Non-video events never set foundSelectedVideo.
+						if (!foundSelectedVideo)
 						{
 							MessageBox.Show(IH.A(105137), IH.A(105228), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						}
@@ -231,10 +231,10 @@ namespace A
 		public bool axa(VideoEvent e)
 		{
 			bool result = false;
-			SizeF sizeF = BF.A(e, -1);
+			SizeF mediaSize = BF.A(e, -1);
 			// True only when the size is wider than tall. A height of zero gives an infinite
 			// ratio, which counts as wider.
-			result = (sizeF.Width / sizeF.Height > 1f);
+			result = (mediaSize.Width / mediaSize.Height > 1f);
 			return result;
 		}
 		/// <summary>
@@ -243,8 +243,8 @@ namespace A
 		/// </summary>
 		public static double B(double pct)
 		{
-			double num = -pct / 2.0 / 10.0;
-			double result = 1.0 / Math.Pow(10.0, num);
+			double exponent = -pct / 2.0 / 10.0;
+			double result = 1.0 / Math.Pow(10.0, exponent);
 			return result;
 		}
 		/// <summary>
@@ -254,10 +254,10 @@ namespace A
 		/// </summary>
 		public static double C(double scalexy)
 		{
-			double num = 1.0 / scalexy;
-			double num2 = Math.Log10(num);
-			double num3 = num2 * 10.0 * 2.0;
-			return -num3;
+			double inverseScale = 1.0 / scalexy;
+			double inverseLog = Math.Log10(inverseScale);
+			double inverseLevel = inverseLog * 10.0 * 2.0;
+			return -inverseLevel;
 		}
 		/// <summary>
 		/// Reshapes one keyframe's box so that its shape, corrected by pixel aspect, matches the
@@ -266,50 +266,50 @@ namespace A
 		/// </summary>
 		public void A(VideoMotionKeyframe e, double pixelaspect, double proj_pixel_aspect)
 		{
-			VideoMotionKeyframe videoMotionKeyframe = e;
+			VideoMotionKeyframe savedKeyframe = e;
 			try
 			{
 				double rotation = e.Rotation;
 				// Rotation is removed first so that the width and height below are measured on an
 				// axis-aligned box. It is put back afterwards.
 				e.RotateBy(-rotation);
-				double num = Math.Abs(e.TopRight.X - e.TopLeft.X);
-				double num2 = Math.Abs(e.BottomLeft.Y - e.TopLeft.Y);
+				double boxWidth = Math.Abs(e.TopRight.X - e.TopLeft.X);
+				double boxHeight = Math.Abs(e.BottomLeft.Y - e.TopLeft.Y);
 				// True when the corrected box is narrower than the target. In that case the height
 				// is scaled; otherwise the width is.
-				bool flag = num / num2 * pixelaspect < proj_pixel_aspect;
-				double num3 = e.Center.Y;
-				double num4 = e.Center.X;
-				double num5 = 0.0;
+				bool scaleHeight = boxWidth / boxHeight * pixelaspect < proj_pixel_aspect;
+				double centerY = e.Center.Y;
+				double centerX = e.Center.X;
+				double scaleFactor = 0.0;
 				VideoMotionBounds bounds = new VideoMotionBounds(e.TopLeft, e.TopRight, e.BottomRight, e.BottomLeft);
-				if (flag)
+				if (scaleHeight)
 				{
-					// With width 1920, height 1080, pixel aspect 1 and a target of 2, num5 =
+					// With width 1920, height 1080, pixel aspect 1 and a target of 2, scaleFactor =
 					// 1920/2/1080 ≈ 0.889. The height becomes 960, and 1920/960 = 2.
-					num5 = num / proj_pixel_aspect * pixelaspect / num2;
+					scaleFactor = boxWidth / proj_pixel_aspect * pixelaspect / boxHeight;
 					// Each corner is scaled about the centre's Y, so the box keeps its vertical
 					// centre.
-					bounds.TopLeft.Y = (float)((bounds.TopLeft.Y - num3) * num5 + num3);
-					bounds.TopRight.Y = (float)((bounds.TopRight.Y - num3) * num5 + num3);
-					bounds.BottomLeft.Y = (float)((bounds.BottomLeft.Y - num3) * num5 + num3);
-					bounds.BottomRight.Y = (float)((bounds.BottomRight.Y - num3) * num5 + num3);
+					bounds.TopLeft.Y = (float)((bounds.TopLeft.Y - centerY) * scaleFactor + centerY);
+					bounds.TopRight.Y = (float)((bounds.TopRight.Y - centerY) * scaleFactor + centerY);
+					bounds.BottomLeft.Y = (float)((bounds.BottomLeft.Y - centerY) * scaleFactor + centerY);
+					bounds.BottomRight.Y = (float)((bounds.BottomRight.Y - centerY) * scaleFactor + centerY);
 				}
 				else
 				{
-					// The mirror case. Width 1000, height 1000 and a target of 0.5 give num5 =
+					// The mirror case. Width 1000, height 1000 and a target of 0.5 give scaleFactor =
 					// 0.5, so the width becomes 500 around the centre's X.
-					num5 = num2 * proj_pixel_aspect / num / pixelaspect;
-					bounds.TopLeft.X = (float)((bounds.TopLeft.X - num4) * num5 + num4);
-					bounds.TopRight.X = (float)((bounds.TopRight.X - num4) * num5 + num4);
-					bounds.BottomLeft.X = (float)((bounds.BottomLeft.X - num4) * num5 + num4);
-					bounds.BottomRight.X = (float)((bounds.BottomRight.X - num4) * num5 + num4);
+					scaleFactor = boxHeight * proj_pixel_aspect / boxWidth / pixelaspect;
+					bounds.TopLeft.X = (float)((bounds.TopLeft.X - centerX) * scaleFactor + centerX);
+					bounds.TopRight.X = (float)((bounds.TopRight.X - centerX) * scaleFactor + centerX);
+					bounds.BottomLeft.X = (float)((bounds.BottomLeft.X - centerX) * scaleFactor + centerX);
+					bounds.BottomRight.X = (float)((bounds.BottomRight.X - centerX) * scaleFactor + centerX);
 				}
 				e.Bounds = bounds;
 				e.RotateBy(rotation);
 			}
 			catch (Exception ex)
 			{
-				e = videoMotionKeyframe;
+				e = savedKeyframe;
 				BF.A(ex, IH.A(105352), ex.Message, "");
 				global::System.Windows.Forms.DialogResult dialogResult = MessageBox.Show(IH.A(105407) + ex, IH.A(105432), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
@@ -321,32 +321,32 @@ namespace A
 		/// </summary>
 		public void A(VideoMotionKeyframe e, VideoEvent v)
 		{
-			VideoMotionKeyframe videoMotionKeyframe = e;
+			VideoMotionKeyframe savedKeyframe = e;
 			try
 			{
 				double rotation = e.Rotation;
 				// As in the aspect fix, rotation is cleared while the bounds are written and then
 				// restored.
 				e.RotateBy(-rotation);
-				Size size = BF.axt();
-				Size size2 = BF.A(v, -1);
-				double num = (double)(size.Width - size2.Width) / 2.0;
-				double num2 = (double)(size.Height - size2.Height) / 2.0;
+				Size projectSize = BF.axt();
+				Size mediaSize = BF.A(v, -1);
+				double offsetX = (double)(projectSize.Width - mediaSize.Width) / 2.0;
+				double offsetY = (double)(projectSize.Height - mediaSize.Height) / 2.0;
 				VideoMotionBounds bounds = new VideoMotionBounds(e.TopLeft, e.TopRight, e.BottomRight, e.BottomLeft);
-				bounds.TopLeft.X = Convert.ToSingle(0.0 - num);
-				bounds.TopLeft.Y = Convert.ToSingle(0.0 - num2);
-				bounds.TopRight.X = Convert.ToSingle((double)size.Width - num);
-				bounds.TopRight.Y = Convert.ToSingle(0.0 - num2);
-				bounds.BottomLeft.X = Convert.ToSingle(0.0 - Convert.ToDouble(num));
-				bounds.BottomLeft.Y = Convert.ToSingle((double)size.Height - num2);
-				bounds.BottomRight.X = Convert.ToSingle((double)size.Width - num);
-				bounds.BottomRight.Y = Convert.ToSingle((double)size.Height - num2);
+				bounds.TopLeft.X = Convert.ToSingle(0.0 - offsetX);
+				bounds.TopLeft.Y = Convert.ToSingle(0.0 - offsetY);
+				bounds.TopRight.X = Convert.ToSingle((double)projectSize.Width - offsetX);
+				bounds.TopRight.Y = Convert.ToSingle(0.0 - offsetY);
+				bounds.BottomLeft.X = Convert.ToSingle(0.0 - Convert.ToDouble(offsetX));
+				bounds.BottomLeft.Y = Convert.ToSingle((double)projectSize.Height - offsetY);
+				bounds.BottomRight.X = Convert.ToSingle((double)projectSize.Width - offsetX);
+				bounds.BottomRight.Y = Convert.ToSingle((double)projectSize.Height - offsetY);
 				e.Bounds = bounds;
 				e.RotateBy(rotation);
 			}
 			catch (Exception ex)
 			{
-				e = videoMotionKeyframe;
+				e = savedKeyframe;
 				BF.A(ex, IH.A(105495), ex.Message, "");
 				global::System.Windows.Forms.DialogResult dialogResult = MessageBox.Show(IH.A(105407) + ex, IH.A(105432), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
@@ -355,13 +355,13 @@ namespace A
 		{
 			try
 			{
-				bool checked2 = this.vs.Checked;
-				List<int> list = new List<int>();
-				int item;
-				foreach (int num in this.ro.SelectedIndices)
+				bool matchesOnly = this.vs.Checked;
+				List<int> previousSelection = new List<int>();
+				int savedIndex;
+				foreach (int selectedIndex in this.ro.SelectedIndices)
 				{
-					item = num;
-					list.Add(item);
+					savedIndex = selectedIndex;
+					previousSelection.Add(savedIndex);
 				}
 				// dm stays true while the list is rebuilt and is always reset in the finally
 				// block.
@@ -385,23 +385,23 @@ namespace A
 				this.ro.ContextMenuStrip = (this.rd.Checked ? this.jf : this.rv);
 				this.ro.Items.Clear();
 				this.wp.Clear();
-				string text = this.ra.Text.Trim();
+				string filterText = this.ra.Text.Trim();
 				// An empty filter is passed with true only when vs is checked. Every other case
 				// passes the trimmed text with false.
-				if (checked2)
+				if (matchesOnly)
 				{
-					if (string.IsNullOrEmpty(text))
+					if (string.IsNullOrEmpty(filterText))
 					{
 						this.wp = this.aww("", true);
 					}
 					else
 					{
-						this.wp = this.aww(text, false);
+						this.wp = this.aww(filterText, false);
 					}
 				}
 				else
 				{
-					this.wp = this.aww(text, false);
+					this.wp = this.aww(filterText, false);
 				}
 				if (this.wp.Count > 0)
 				{
@@ -412,23 +412,23 @@ namespace A
 					this.ro.Tag = null;
 					// Without vs, the selection comes from each item's Temp flag. Items of types
 					// other than the two named ones are left unselected.
-					if (!checked2)
+					if (!matchesOnly)
 					{
 						this.ro.ClearSelected();
 					}
-					if (!checked2)
+					if (!matchesOnly)
 					{
 						for (int i = 0; i < this.ro.Items.Count; i++)
 						{
-							object obj = this.ro.Items[i];
-							if (obj.GetType().Name.Equals(IH.A(105568)))
+							object listItem = this.ro.Items[i];
+							if (listItem.GetType().Name.Equals(IH.A(105568)))
 							{
-								if (((VD)obj).Temp)
+								if (((VD)listItem).Temp)
 								{
 									this.ro.SetSelected(i, true);
 								}
 							}
-							else if (obj.GetType().Name.Equals(IH.A(105595)) && ((XD)obj).Temp)
+							else if (listItem.GetType().Name.Equals(IH.A(105595)) && ((XD)listItem).Temp)
 							{
 								this.ro.SetSelected(i, true);
 							}
@@ -437,11 +437,11 @@ namespace A
 					// The indices that were selected before the reload are reapplied only when the
 					// filter is empty. Each one is passed with 0 and the last index as limits,
 					// because the new list may be shorter.
-					if (string.IsNullOrEmpty(text))
+					if (string.IsNullOrEmpty(filterText))
 					{
-						foreach (int item2 in list)
+						foreach (int previousIndex in previousSelection)
 						{
-							this.ro.SetSelected(BF.A<int>(item2, 0, this.ro.Items.Count - 1), true);
+							this.ro.SetSelected(BF.A<int>(previousIndex, 0, this.ro.Items.Count - 1), true);
 						}
 					}
 					this.ro.ResumeLayout();
@@ -466,13 +466,13 @@ namespace A
 			try
 			{
 				this.ot.Items.Clear();
-				foreach (ExternalTool nb in this.ed)
+				foreach (ExternalTool externalTool in this.ed)
 				{
 					// An item is listed if it matches either ticked kind. With both boxes unticked
 					// the list stays empty.
-					if ((this.om.Checked && nb.VideoTool) || (this.oo.Checked && !nb.VideoTool))
+					if ((this.om.Checked && externalTool.VideoTool) || (this.oo.Checked && !externalTool.VideoTool))
 					{
-						this.ot.Items.Add(nb);
+						this.ot.Items.Add(externalTool);
 					}
 				}
 				if (this.ot.Items.Count > 0)
@@ -494,11 +494,11 @@ namespace A
 			{
 				return tn;
 			}
-			foreach (object obj in tn.Nodes)
+			foreach (object childObject in tn.Nodes)
 			{
-				TreeNode treeNode = (TreeNode)obj;
+				TreeNode childNode = (TreeNode)childObject;
 				// D compares the child's own text first, so leaf children are found too.
-				result = this.D(treeNode, s);
+				result = this.D(childNode, s);
 				if (result != null)
 				{
 					break;
@@ -767,13 +767,13 @@ namespace A
 		/// </summary>
 		private static int C(SavedPosition a, SavedPosition b)
 		{
-			double num = a.ToMilliseconds();
-			return num.CompareTo(b.ToMilliseconds());
+			double aMilliseconds = a.ToMilliseconds();
+			return aMilliseconds.CompareTo(b.ToMilliseconds());
 		}
 		private static int D(SavedPosition a, SavedPosition b)
 		{
-			double num = a.ToMilliseconds();
-			return num.CompareTo(b.ToMilliseconds());
+			double aMilliseconds = a.ToMilliseconds();
+			return aMilliseconds.CompareTo(b.ToMilliseconds());
 		}
 		private static int E(VD a, VD b)
 		{
