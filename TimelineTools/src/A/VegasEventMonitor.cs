@@ -789,7 +789,7 @@ namespace A
         /// </summary>
         private void OnTrackCountChanged(object sender, EventArgs e)
         {
-            using (new DF(IH.A(128378), DF.TraceCategory.C))
+            using (new TraceScope(IH.A(128378), TraceScope.TraceCategory.C))
             {
                 try
                 {
@@ -840,7 +840,7 @@ namespace A
         /// </summary>
         private void OnTrackCountTimerTick(object sender, EventArgs e)
         {
-            using (new DF(IH.A(128506), DF.TraceCategory.C))
+            using (new TraceScope(IH.A(128506), TraceScope.TraceCategory.C))
             {
                 try
                 {
