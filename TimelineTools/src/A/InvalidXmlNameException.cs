@@ -3,7 +3,7 @@ using System;
 namespace A
 {
     /// <summary>
-    /// Thrown when a specific sound format is not supported.
+    /// Thrown by XmlStore when an element or attribute name, or an xpath, holds a space.
     /// </summary>
     public sealed class InvalidXmlNameException : Exception
     {
@@ -21,7 +21,7 @@ namespace A
         {
             get
             {
-                // The text is always the same, whatever sound format caused the error.
+                // The text is always the same, whatever name caused the error.
                 return IH.A(144586);
             }
         }
