@@ -296,14 +296,14 @@ namespace A
 														// This draws from every transition plug-in in the
 														// host. Container nodes are redrawn, and so is the
 														// index used just before. After 6 redraws the last
-														// index is kept, even if it is a container.
+														// index is kept, unless it is a container.
 														rndNum3 = rnd.Next( 0, BF.ano.Transitions.Count );
 														rndNum2 = 0;
 														while( loadedrnd == rndNum3 || BF.ano.Transitions[rndNum3].IsContainer )
 														{
 															rndNum3 = Math.Abs(rnd.Next( 0, BF.ano.Transitions.Count ));
 															rndNum2++;
-															if ( rndNum2 > 5 )
+															if ( rndNum2 > 5 && !BF.ano.Transitions[rndNum3].IsContainer )
 																break;
 														}
 
@@ -349,12 +349,13 @@ namespace A
 															rndNum3 = Math.Abs( rnd.Next( 0, BF.ano.Transitions.Count ));
 															rndNum2 = 0;
 															// The fade-out avoids both the last fade-out pick
-															// and the fade-in pick. It allows up to 11 redraws.
+															// and the fade-in pick. It allows up to 11 redraws,
+															// then redraws only containers.
 															while( loadedrnd2 == rndNum3 || loadedrnd == rndNum3 || BF.ano.Transitions[rndNum3].IsContainer )
 															{
 																rndNum3 = Math.Abs( rnd.Next( 0, BF.ano.Transitions.Count ));
 																rndNum2++;
-																if ( rndNum2 > 10 )
+																if ( rndNum2 > 10 && !BF.ano.Transitions[rndNum3].IsContainer )
 																	break;
 															}
 
