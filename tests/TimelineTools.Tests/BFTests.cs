@@ -236,6 +236,23 @@ namespace TimelineTools.Tests
             Assert.Equal(expected, Rows(q));
         }
 
+        // Duplicate names kept by a contains search in another case; each row shows its own event's flag and note.
+        [Fact]
+        public void DuplicateNamesKeepTheContainsSearch_AndEachRowShowsItsOwnFlagAndNote()
+        {
+            var q = SearchPanel(this);
+            A.BF.ano.Project.Tracks[0].Events[1].CustomData.SetBytes(A.BF.D, new byte[] { 1 });
+            A.BF.ano.Project.Tracks[0].Events[3].CustomData.SetObject(A.BF.anl, "Sea");
+            var qm = TestHost.Get<ComboBox>(q, "qm");
+            qm.SelectedIndex = qm.Items.Cast<A.EventFilterItem>().ToList().FindIndex(v => v.Filter == A.EventFilterItem.EventFilterKind.C);
+            TestHost.Get<TextBox>(q, "qt").Text = "EAC";
+            On(q, "G", q, EventArgs.Empty);
+            Assert.Equal("1,3", Rows(q));
+            var rows = TestHost.Get<DataGridView>(q, "qw").Rows.Cast<DataGridViewRow>();
+            Assert.Equal(new object[] { A.IH.A(106502), "" }, rows.Select(r => r.Cells[A.IH.A(14223)].Value));
+            Assert.Equal(new object[] { "", "Sea" }, rows.Select(r => r.Cells[A.IH.A(14285)].Value));
+        }
+
         // Events at 0-1, 2-3, 6-7 and 8-9 s on the spacing page's track, gap lengths in seconds.
         Vegas GapsPanel(out A.Q q)
         {

@@ -2275,15 +2275,15 @@ namespace A
                                 takeName = duplicateTake.Name;
                                 buffer = duplicateEvent.CustomData.GetBytes(D);
                                 bool duplicateFlagged = (buffer != null) && (buffer[0] == 1);
-                                // The search mode is applied again here, because duplicates
-                                // skipped the search tests when they were collected. NameSearchMode.B compares
-                                // whole names ignoring case; NameSearchMode.C uses a case-sensitive Contains.
-                                if ((searchMode == NameSearchMode.B) && !duplicateTake.Name.Equals(searchPattern, StringComparison.CurrentCultureIgnoreCase))
+                                // The search mode is applied again here with the scan's own tests:
+                                // NameSearchMode.B compares whole names ignoring case, NameSearchMode.C a
+                                // substring or wildcard match, so a duplicate the scan kept stays.
+                                if ((searchMode == NameSearchMode.B) && !B(duplicateTake.Name, searchPattern, true))
                                 {
                                     filteredOut = true;
                                     continue;
                                 }
-                                if ((searchMode == NameSearchMode.C) && !duplicateTake.Name.Contains(searchPattern))
+                                if ((searchMode == NameSearchMode.C) && !B(duplicateTake.Name, searchPattern))
                                 {
                                     filteredOut = true;
                                     continue;
@@ -2329,6 +2329,8 @@ namespace A
                                     Sony.Vegas.TrackEvent originalEvent = originalTrack.Events[originals[originalKey].EventNum];
                                     Sony.Vegas.Take originalTake = originalEvent.Takes[originals[originalKey].TakeNum];
                                     originals[originalKey].Used = true;
+                                    buffer = originalEvent.CustomData.GetBytes(D);
+                                    size = A(originalEvent as Sony.Vegas.VideoEvent, originalTake.Index);
                                     column = 0;
                                     values[column++] = originalTrack.Index + 1;
                                     values[column++] = originalEvent.Index;
@@ -2337,24 +2339,17 @@ namespace A
                                     values[column++] = originalEvent.Length.ToPositionString();
                                     values[column++] = originalEvent.Selected ? IH.A(106502) : "";
                                     values[column++] = originalEvent.Locked ? IH.A(106502) : "";
-                                    values[column++] = duplicateFlagged ? IH.A(106502) : "";
+                                    values[column++] = ((buffer != null) && (buffer[0] == 1)) ? IH.A(106502) : "";
                                     values[column++] = originalTake.Name;
-                                    values[column++] = track.IsAudio() ? duplicateEvent.Length.ToPositionString() : (string.Format(IH.A(138970), size.Width) + IH.A(138987) + string.Format(IH.A(138970), size.Height));
+                                    values[column++] = originalTrack.IsAudio() ? originalEvent.Length.ToPositionString() : (string.Format(IH.A(138970), size.Width) + IH.A(138987) + string.Format(IH.A(138970), size.Height));
                                     values[column++] = duplicateEffects;
                                     values[column++] = showMediaPath ? originalTake.MediaPath : "";
-                                    if (showTags)
-                                    {
-                                        if (mediaTag == null)
-                                        {
-                                            mediaTag = tagStore.A(duplicateEvent, duplicateTake, false);
-                                        }
-                                        if (mediaTag != null)
-                                        {
-                                            values[column++] = string.Join(IH.A(15494), mediaTag.Tags.ToArray());
-                                        }
-                                    }
+                                    mediaTag = showTags ? tagStore.A(originalEvent, originalTake, false) : null;
+                                    values[column++] = (mediaTag != null) ? string.Join(IH.A(15494), mediaTag.Tags.ToArray()) : "";
+                                    values[column++] = (showNotes && (originalTake.Index == 0)) ? ((originalEvent.CustomData.GetObject(anl) as string) ?? "") : "";
                                     table.Rows.Add(values);
                                 }
+                                size = A(duplicateEvent as Sony.Vegas.VideoEvent, duplicateTake.Index);
                                 column = 0;
                                 values[column++] = duplicateTrack.Index + 1;
                                 values[column++] = duplicateEvent.Index;
@@ -2365,20 +2360,12 @@ namespace A
                                 values[column++] = duplicateEvent.Locked ? IH.A(106502) : "";
                                 values[column++] = duplicateFlagged ? IH.A(106502) : "";
                                 values[column++] = duplicateTake.Name;
-                                values[column++] = string.Format(IH.A(138970), size.Width) + IH.A(138987) + string.Format(IH.A(138970), size.Height);
+                                values[column++] = duplicateTrack.IsAudio() ? duplicateEvent.Length.ToPositionString() : (string.Format(IH.A(138970), size.Width) + IH.A(138987) + string.Format(IH.A(138970), size.Height));
                                 values[column++] = duplicateEffects;
                                 values[column++] = showMediaPath ? duplicateTake.MediaPath : "";
-                                if (showTags)
-                                {
-                                    if (mediaTag == null)
-                                    {
-                                        mediaTag = tagStore.A(duplicateEvent, duplicateTake, false);
-                                    }
-                                    if (mediaTag != null)
-                                    {
-                                        values[column++] = string.Join(IH.A(15494), mediaTag.Tags.ToArray());
-                                    }
-                                }
+                                mediaTag = showTags ? tagStore.A(duplicateEvent, duplicateTake, false) : null;
+                                values[column++] = (mediaTag != null) ? string.Join(IH.A(15494), mediaTag.Tags.ToArray()) : "";
+                                values[column++] = (showNotes && (duplicateTake.Index == 0)) ? ((duplicateEvent.CustomData.GetObject(anl) as string) ?? "") : "";
                                 table.Rows.Add(values);
                             }
                         }
