@@ -100,8 +100,10 @@ namespace TimelineTools.Tests
         static string[] Regions(Vegas vegas) =>
             vegas.Project.Regions.Cast<Region>().Select(r => r.Label + " " + r.Position.ToMilliseconds() + "-" + r.End.ToMilliseconds()).ToArray();
 
-        [Fact]
-        public void MediaBrowser_ListsNothingWithThePlaceholderPattern_AndOkHandsTheTypedFolderToThePanel()
+        [Theory]
+        [InlineData("clip.avi")]
+        [InlineData("")]
+        public void MediaBrowser_ListsNothingWithThePlaceholderPattern_AndOkHandsTheTypedFolderToThePanel(string typed)
         {
             using (var panel = new Panel((p, folder) => SilentClips(p, folder, 0)))
             {
@@ -122,9 +124,9 @@ namespace TimelineTools.Tests
                 TestHost.Click(browser, "btn_import");
                 Assert.Single(panel.Vegas.Project.Tracks[0].Events);
 
-                // Enter in the path box takes the folder of what is typed; OK hands it to the panel.
+                // Enter in the path box takes a typed folder, or the folder of a typed file; OK hands it to the panel.
                 var pathBox = TestHost.Get<TextBox>(browser, "txt_fpath");
-                pathBox.Text = Path.Combine(other, "clip.avi");
+                pathBox.Text = Path.Combine(other, typed);
                 TestHost.Call(browser, "folder_location_KeyDown", pathBox, new KeyEventArgs(Keys.Return));
                 TestHost.Click(browser, "btn_ok");
                 Assert.Equal(other, panel.Q.fb);
@@ -141,6 +143,11 @@ namespace TimelineTools.Tests
             {
                 panel.SelectRows(0, 1);
                 A.Z z = panel.OpenSilenceForm();
+                // A threshold typed past the slider's range takes its end.
+                var threshold = TestHost.Get<TextBox>(z, "thresholdTextBox");
+                threshold.Text = ok ? "150" : "-5";
+                TestHost.Call(z, "ThresholdTextBox_KeyDown", threshold, new KeyEventArgs(Keys.Return));
+                Assert.Equal(ok ? 100 : 0, TestHost.Get<A.SliderBar>(z, "thresholdSlider").Value);
                 using (TestHost.AnswerDialogs()) TestHost.Click(z, "analyzeButton");
 
                 // ffmpeg reads the file but takes "-af silencedetect=…" + IH.A(118597) after the output NUL as

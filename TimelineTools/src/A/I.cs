@@ -452,9 +452,9 @@ namespace A
 				case Keys.Return:
 					e.Handled = true;
 					e.SuppressKeyPress = true;
-					// GetDirectoryName drops the last path element. "C:\a\b\clip.avi" gives
-					// "C:\a\b", and "C:\a\b" gives "C:\a".
-					curpath = System.IO.Path.GetDirectoryName(txt_fpath.Text.Trim());
+					// A typed folder is listed as it is; for anything else GetDirectoryName drops
+					// the last path element, so "C:\a\b\clip.avi" gives "C:\a\b".
+					curpath = Directory.Exists(txt_fpath.Text.Trim()) ? txt_fpath.Text.Trim() : System.IO.Path.GetDirectoryName(txt_fpath.Text.Trim());
 					populate_datagridview();
 					break;
 			}
@@ -741,12 +741,10 @@ namespace A
 										// read before anything is added; on a track with no events,
 										// at the start.
 										Timecode endTime = curtrack.Events.Count > 0 ? curtrack.Events[curtrack.Events.Count - 1].End : new Timecode();
-										// Only media not yet in the project's media pool gets an
-										// event. A file already in the pool adds nothing.
-										Media med = BF.ano.Project.MediaPool.Find(f);
-										if (med == null) {
-											med = BF.ano.Project.MediaPool.AddMedia(f);
-											if (med == null) { continue; }
+										// Media not yet in the project's media pool is added to it
+										// first; a file already in the pool reuses its entry.
+										Media med = BF.ano.Project.MediaPool.Find(f) ?? BF.ano.Project.MediaPool.AddMedia(f);
+										if (med != null) {
 											MediaStream ms = med.Streams[0];
 											TrackEvent trckEvnt = null;
 											if (med.HasVideo()) {

@@ -679,7 +679,7 @@ namespace A {
 			int value = 0;
 			string text = this.thresholdTextBox.Text.Trim();
 			if( int.TryParse( text, out value ) ) {
-				this.thresholdSlider.Value = value;
+				this.thresholdSlider.Value = BF.A<int>( value, this.thresholdSlider.Minimum, this.thresholdSlider.Maximum );
 			}
 		}
 		private void StartOffset_ValueChanged( object sender, EventArgs e ) {
