@@ -77,16 +77,19 @@ namespace TimelineTools.Tests
             Close(q);
         }
 
-        // The first save writes the backup too; a later one moves the previous save there.
+        // The first save writes the backup too; a later one moves the previous save there; with the
+        // notes file gone, the backup stays.
         [Theory]
-        [InlineData(false, "second")]
-        [InlineData(true, "first")]
-        public void SavingKeepsThePreviousSaveAsBackup(bool earlierSave, string backup)
+        [InlineData(false, false, "second")]
+        [InlineData(true, false, "first")]
+        [InlineData(true, true, "first")]
+        public void SavingKeepsThePreviousSaveAsBackup(bool earlierSave, bool notesLost, string backup)
         {
             var vegas = Project();
             var q = Page(vegas, "first");
             File.Delete(Backup(q));
             if (earlierSave) vegas.SaveProject();
+            if (notesLost) File.Delete(Notes(q));
             Document(q).Clear();
             Document(q).SelectedText = "second";
             vegas.SaveProject();

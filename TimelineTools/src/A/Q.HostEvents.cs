@@ -695,20 +695,21 @@ namespace A
 
                 try
                 {
-                    // When a backup already exists, the old backup is deleted and the current
-                    // notes file is moved into its place, so one previous version is kept. If the
-                    // delete fails, Move throws on the existing target and the catch reports it.
+                    // When a backup and the notes file both exist, the old backup is deleted and
+                    // the current notes file is moved into its place, so one previous version is
+                    // kept; with the notes file missing, the backup stays as it is. If the delete
+                    // fails, Move throws on the existing target and the catch reports it.
                     if (System.IO.File.Exists(path))
                     {
-                        try
-                        {
-                            System.IO.File.Delete(path);
-                        }
-                        catch
-                        {
-                        }
                         if (System.IO.File.Exists(ew))
                         {
+                            try
+                            {
+                                System.IO.File.Delete(path);
+                            }
+                            catch
+                            {
+                            }
                             System.IO.File.Move(ew, path);
                         }
                     }
