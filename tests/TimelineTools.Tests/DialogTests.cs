@@ -89,6 +89,14 @@ namespace TimelineTools.Tests
         }
 
         [Fact]
+        public void ClipListEditorOpensOnAnEmptyList()
+        {
+            using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2)))
+            using (new OnOpen<A.ClipListEditor>(sg => { Assert.Empty(TestHost.Get<DataGridView>(sg, "eventGrid").Rows); TestHost.Click(sg, "cancelButton"); }))
+                TestHost.Call(panel.Q, "WE", null, EventArgs.Empty);
+        }
+
+        [Fact]
         public void ClipListEditorSortedByStartDescendingHandsTheListBackInThatOrder()
         {
             using (var panel = new DockedPanel(p => TestHost.AddTrack(p, false, 0, 2, 5, 1, 8, 1)))

@@ -113,10 +113,13 @@ namespace A
                 }
             }
 
-            // Row 0 is read without a row-count check, so an empty list throws here. The cell
-            // holds the event's index on the track, which BuildTable wrote into the second column.
-            Sony.Vegas.TrackEvent trackEvent = arv.Events[(int)eventGrid.Rows[0].Cells[IH.A(5976)].Value];
-            SavedPositionList.GoToEvent(trackEvent);
+            // The cursor goes to the event of row 0, if the list has one. The cell holds the
+            // event's index on the track, which BuildTable wrote into the second column.
+            if (eventGrid.Rows.Count > 0)
+            {
+                Sony.Vegas.TrackEvent trackEvent = arv.Events[(int)eventGrid.Rows[0].Cells[IH.A(5976)].Value];
+                SavedPositionList.GoToEvent(trackEvent);
+            }
             BF.ano.UpdateUI();
             if (art != null)
             {
