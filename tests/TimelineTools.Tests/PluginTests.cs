@@ -132,17 +132,25 @@ namespace TimelineTools.Tests
             Close(q);
         }
 
-        [Fact]
-        public void RandomModePutsAHostTransitionOfTheLengthTypedOnEachEvent()
+        // On the fade-in (lq) or, alone, on the fade-out (lp), with the fade-out's own draw (option 28097)
+        // off; a drawn preset is never a plug-in's first.
+        [Theory]
+        [InlineData("lq")]
+        [InlineData("lp")]
+        public void RandomModePutsAHostTransitionOfTheLengthTypedOnEachEvent(string fade)
         {
             var vegas = Project();
             var q = Page(vegas);
+            Option(q, 28097, false);
             TestHost.Call(F<CheckBox>(q, "lr"), "OnClick", EventArgs.Empty);
-            F<CheckBox>(q, "lk").Checked = F<CheckBox>(q, "lq").Checked = F<RadioButton>(q, "lm").Checked = true;
+            F<CheckBox>(q, "lk").Checked = F<CheckBox>(q, fade).Checked = F<RadioButton>(q, "lm").Checked = true;
+            F<CheckBox>(q, "lq").Checked = fade == "lq";
             F<TextBox>(q, "lo").Text = "15";
             N<Button>(q, "button5").PerformClick();
-            Assert.All(vegas.Project.Tracks[0].Events, ev => Assert.Contains(ev.FadeIn.Transition.PlugIn, vegas.Transitions));
-            Assert.All(vegas.Project.Tracks[0].Events, ev => Assert.Equal(Timecode.FromFrames(15), ev.FadeIn.Length));
+            Func<TrackEvent, Fade> Of = ev => fade == "lq" ? ev.FadeIn : ev.FadeOut;
+            Assert.All(vegas.Project.Tracks[0].Events, ev => Assert.Contains(Of(ev).Transition.PlugIn, vegas.Transitions));
+            Assert.All(vegas.Project.Tracks[0].Events, ev => Assert.NotEqual(Of(ev).Transition.PlugIn.Presets[0].Name, Of(ev).Transition.Preset));
+            Assert.All(vegas.Project.Tracks[0].Events, ev => Assert.Equal(Timecode.FromFrames(15), Of(ev).Length));
             Close(q);
         }
 

@@ -344,7 +344,7 @@ namespace A
 													if( lp.Checked )
 													{
 														SkipRandomStreaks ++;
-														if( dx[IH.A(28097)].Default )
+														if( dx[IH.A(28097)].Default || !lq.Checked )
 														{
 															rndNum3 = Math.Abs( rnd.Next( 0, BF.ano.Transitions.Count ));
 															rndNum2 = 0;
@@ -389,10 +389,8 @@ namespace A
 														{
 															
 															// This reuses the transition index and preset index
-															// left by the last random pick, which is this
-															// event's fade-in when lq is checked. A preset index
-															// taken from a different plug-in may be out of
-															// range, and the error then goes to the catch below.
+															// of this event's fade-in pick (lq is checked here;
+															// without it the fade-out draws its own pick above).
 															pin = BF.ano.Transitions[rndNum3];
 															veP =new Effect( pin );
 															v.FadeOut.Transition = veP;
