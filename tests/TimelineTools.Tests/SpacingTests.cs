@@ -63,12 +63,12 @@ namespace TimelineTools.Tests
         }
 
         // End to end, fades kept (ps); end to end without fades (pm); overlap by the fade with Sharp fades (pr);
-        // a gap instead (pd); the length changed by the value (pc); the gaps kept (sl); the None curve clears the fades.
+        // overlap by the value oy instead (pd); the length changed by the value (pc); the gaps kept (sl); the None curve clears the fades.
         [Theory]
         [InlineData("ps", "", "0+2000 2000+1000 3000+1000", 100)]
         [InlineData("pm", "", "0+2000 2000+1000 3000+1000", 0)]
         [InlineData("pr", "", "0+2000 1800+1000 2600+1000", 200)]
-        [InlineData("pr", "pd", "0+2000 2100+1000 3200+1000", 200)]
+        [InlineData("pr", "pd", "0+2000 1900+1000 2800+1000", 200)]
         [InlineData("pr", "pc", "0+2500 2300+1500 3600+1500", 200)]
         [InlineData("pr", "sl", "0+2000 3990+1000 6990+1000", 200)]
         [InlineData("pr", "None", "0+2000 1800+1000 2600+1000", 0)]

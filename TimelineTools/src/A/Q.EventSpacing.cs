@@ -398,14 +398,14 @@ namespace A {
 							} else {
 								Timecode fadeAmount = secondsMode ? Timecode.FromMilliseconds(this.fn) : Timecode.FromFrames((long)this.fo);
 								Timecode overlapAmount = secondsMode ? Timecode.FromMilliseconds(this.fi) : Timecode.FromFrames((long)this.fj);
-								// Overlap with no curve adjustment shifts the start by the overlap
-								// amount; a zero overlap butts the clip directly against the
-								// previous end.
+								// Overlap with no curve adjustment pulls the start back by the
+								// overlap amount; a zero overlap butts the clip directly against
+								// the previous end.
 								if (useOverlap && !checked6) {
 									if (overlapAmount.Equals(Timecode.FromFrames(0L))) {
 										currentItem.Start = chainEnd;
 									} else {
-										Timecode shiftedStart = chainEnd + overlapAmount;
+										Timecode shiftedStart = chainEnd - overlapAmount;
 										currentItem.Start = shiftedStart;
 									}
 								} else if (previousItem != currentItem || !checked2) {
