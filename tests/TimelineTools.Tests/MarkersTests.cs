@@ -325,6 +325,9 @@ namespace TimelineTools.Tests
 					p.Click("rl");
 				Assert.Equal("0-1000,1000-3000,4000-6000", Events(video));
 				Assert.Equal("0-1000,1000-2000,5000-6000", Events(audio));
+				// The right pieces are grouped with each other, the left ones stay grouped.
+				Assert.Equal(new[] { video.Events[1], audio.Events[1] }, video.Events[1].Group);
+				Assert.Equal(new[] { video.Events[0], audio.Events[0] }, video.Events[0].Group);
 			}
 		}
 

@@ -90,16 +90,15 @@ namespace A
                                     // The split offset is relative to the event start, so the
                                     // marker position minus Start; the original event keeps the
                                     // left part and Split returns the right part.
-                                    trackEvent.Split(marker.Position - trackEvent.Start);
+                                    TrackEvent rightPart = trackEvent.Split(marker.Position - trackEvent.Start);
                                     if (groupedEvents.Count > 0)
                                     {
                                         foreach (TrackEvent member in groupedEvents)
                                         {
                                             // Each grouped member on another track is split at the
-                                            // same absolute position, then added back into the
-                                            // group so the pieces stay linked.
-                                            member.Split(marker.Position - member.Start);
-                                            trackEvent.Group.Add(member);
+                                            // same absolute position, and its right part joins the
+                                            // group of the event's right part so the pieces stay linked.
+                                            rightPart.Group.Add(member.Split(marker.Position - member.Start));
                                         }
                                     }
                                 }
@@ -168,13 +167,12 @@ namespace A
                                                 }
                                             }
                                         }
-                                        endEvent.Split(regionItem.Region.End - endEvent.Start);
+                                        TrackEvent rightPart = endEvent.Split(regionItem.Region.End - endEvent.Start);
                                         if (groupedEvents.Count > 0)
                                         {
                                             foreach (TrackEvent member in groupedEvents)
                                             {
-                                                member.Split(regionItem.Region.End - member.Start);
-                                                endEvent.Group.Add(member);
+                                                rightPart.Group.Add(member.Split(regionItem.Region.End - member.Start));
                                             }
                                         }
                                     }
@@ -203,13 +201,12 @@ namespace A
                                                 }
                                             }
                                         }
-                                        startEvent.Split(regionItem.Region.Position - startEvent.Start);
+                                        TrackEvent rightPart = startEvent.Split(regionItem.Region.Position - startEvent.Start);
                                         if (groupedEvents.Count > 0)
                                         {
                                             foreach (TrackEvent member in groupedEvents)
                                             {
-                                                member.Split(regionItem.Region.Position - member.Start);
-                                                startEvent.Group.Add(member);
+                                                rightPart.Group.Add(member.Split(regionItem.Region.Position - member.Start));
                                             }
                                         }
                                     }
