@@ -870,19 +870,15 @@ namespace A
                         if (xn.Count == 0) continue;
 
                         // The size attribute is read from this node, not from the array's child
-                        // element, so H alone never writes it; a null result from GetValue makes the
-                        // unboxing cast throw, and the catch then ends the whole read.
-                        int size = (int)GetValue(typeof(int), IH.A(28737));
+                        // element, so H alone never writes it; without it the child count is used.
+                        int size = (int)GetValue(typeof(int), IH.A(28737), xn.Count);
                         if (xn.Count == 0) continue;
                         if (xn.Count != size) continue;
 
                         for (int i = 0; i < size; i++)
                         {
-                            // The index is passed to GetValue as a property index, so this path
-                            // only works for indexed properties; for an ordinary array property
-                            // the call throws and the outer catch abandons every remaining
-                            // property.
-                            object value = pi.GetValue(o, new object[] { i });
+                            // Each item of the array the property holds is read from its child.
+                            object value = ((System.Array)pi.GetValue(o, null)).GetValue(i);
                             xn[i].I(value);
                         }
                         continue;

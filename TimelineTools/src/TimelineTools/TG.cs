@@ -440,18 +440,18 @@ namespace TimelineTools
         {
           return;
         }
-        // Specifications of the window parents
+        // Specifications child window
         Rectangle rchild = new Rectangle(0, 0, 0, 0);
         // GetWindowRect fills the struct as left, top, right, bottom, so Width and Height hold the
         // right and bottom edges and Width - X is the real width.
-        bool isrl = GetWindowRect(parentWindow.Handle, ref rchild);
+        bool isrl = GetWindowRect(childWindow.Handle, ref rchild);
         int lef = rchild.Width - rchild.X;
         int top = rchild.Height - rchild.Y;
-        // Specifications child window
+        // Specifications parent window
         Rectangle rparent = new Rectangle(0, 0, 0, 0);
-        bool irpl = GetWindowRect(childWindow.Handle, ref rparent);
+        bool irpl = GetWindowRect(parentWindow.Handle, ref rparent);
         Point cp = new Point(0, 0);
-        // Centre point of childWindow, again from the right and bottom edges; for example edges
+        // Centre point of parentWindow, again from the right and bottom edges; for example edges
         // 100 and 500 give 100 + 400 / 2 = 300.
         cp.X = rparent.X + (rparent.Width - rparent.X) / 2;
         cp.Y = rparent.Y + (rparent.Height - rparent.Y) / 2;
@@ -461,8 +461,8 @@ namespace TimelineTools
         // Чтобы окно не вынесло за левый, верхний элемент экрана
         np.X = (np.X < 0) ? 0 : np.X;
         np.Y = (np.Y < 0) ? 0 : np.Y;
-        // The window moved here is parentWindow, centred on childWindow and keeping its own size.
-        int i = MoveWindow(parentWindow.Handle, np.X, np.Y, lef, top, false);
+        // The window moved here is childWindow, centred on parentWindow and keeping its own size.
+        int i = MoveWindow(childWindow.Handle, np.X, np.Y, lef, top, false);
       }
       catch (Exception ex)
       {
