@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Xml;
 using System.Linq;
 using System.Windows.Forms;
 using A;
@@ -184,6 +185,61 @@ namespace TimelineTools.Tests
             section.SetAttributeValue("value", stored);
 
             Assert.Equal(90, section.GetValue<int>("value", 90));
+        }
+
+        public class Part { public string Name { get; set; } }
+        public class Holder
+        {
+            public Part[] Parts { get; set; }
+            public string this[int i] { get { return ""; } set { } }
+            public string Broken { get { throw new InvalidOperationException(); } set { } }
+            public int Last { get; set; }
+        }
+
+        [Fact]
+        public void ObjectWrittenToTheStoreReadsBackEachArrayItem_PastIndexersAndThrowingGetters()
+        {
+            IXmlItem store = new XmlItem().NB("settings");
+            store.H(new Holder { Parts = new[] { new Part { Name = "a" }, new Part { Name = "b" } }, Last = 7 });
+
+            var back = new Holder { Parts = new[] { new Part(), new Part() } };
+            store.I(back);
+            Assert.Equal(new[] { "a", "b" }, back.Parts.Select(p => p.Name));
+            Assert.Equal(7, back.Last);
+        }
+
+        [Fact]
+        public void MalformedTextThrowsAndKeepsTheStore()
+        {
+            IXmlItem store = new XmlItem().NB("settings");
+            store.FindChild("layout", true).SetAttributeValue("Top", 12);
+
+            Assert.ThrowsAny<XmlException>(() => store.P = "<settings><layout>");
+            Assert.ThrowsAny<XmlException>(() => store.Q = "<layout Top=");
+            Assert.Equal(12, store.FindChild("layout").GetValue<int>("Top", 0));
+            // A wrapper over the loaded document, with no current node yet, takes new text.
+            var over = new XmlItem(((XmlItem)store).VB());
+            over.P = "<other/>";
+            Assert.Equal("other", over.R.Name);
+        }
+
+        [Fact]
+        public void MissingPathsRootsAndFoldersAreNotTakenForSuccess()
+        {
+            IXmlItem store = new XmlItem().NB("settings");
+            store.FindChild("a", true);
+            Assert.Null(store.JB("a/missing", false));
+            Assert.Throws<InvalidOperationException>(() => store.NB("second"));
+            Assert.Equal("settings", store.R.Name);
+            store.M = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"), "s.xml");
+            Assert.ThrowsAny<IOException>(() => store.N());
+            // An element named by a Guid whose text starts with a digit is saved in a form that loads again.
+            string file = Path.Combine(Path.GetTempPath(), "tt-tests", Guid.NewGuid().ToString("N") + ".xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            var guids = new XmlStore("root");
+            guids.SelectNode("/root").RB(guids.CreateNode(new Guid("1b4e28ba-2fa1-11d2-883f-0016d3cca427")));
+            guids.Save(file);
+            Assert.True(new XmlItem().O(file));
         }
     }
 }

@@ -198,6 +198,37 @@ namespace TimelineTools.Tests
             }
         }
 
+        // Closed while ffmpeg runs (-re makes the 4 s clip take 4 s): the dialog lets go of the monitor's
+        // ruler event and of its undo block.
+        [Fact]
+        public void SilencesToRegions_ClosedWhileAnalysing_ReleasesTheMonitorAndTheUndoBlock()
+        {
+            using (var panel = new Panel((p, folder) => SilentClips(p, folder, 0)))
+            {
+                panel.SelectRows(0);
+                int open = UndoBlock.OpenCount;
+                A.Z z = panel.OpenSilenceForm();
+                var closer = new Timer { Interval = 500 };
+                closer.Tick += (s, e) => { closer.Stop(); z.Close(); };
+                using (TestHost.HoldKeys("Shift_L"))
+                using (TestHost.AnswerDialogs(act: f =>
+                {
+                    if (!(f is A.InputDialog)) return;
+                    var line = TestHost.Get<TextBox>(f, "answerTextBox");
+                    line.Text = "-re " + line.Text;
+                    TestHost.Click(f, "okButton");
+                    closer.Start();
+                }))
+                    TestHost.Click(z, "analyzeButton");
+
+                Assert.True(z.IsDisposed);
+                Assert.Equal(open, UndoBlock.OpenCount);
+                var ruler = TestHost.Get<Delegate>(panel.Q.ef, "RulerFormatChanged");
+                Assert.DoesNotContain(ruler?.GetInvocationList() ?? new Delegate[0], d => d.Target == z);
+                A.BF.ann?.Close();
+            }
+        }
+
         [Fact]
         public void SilencesToRegions_WithLeftCtrlAndXHeld_StopsReadingAfterTheFirstLine()
         {

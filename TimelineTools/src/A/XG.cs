@@ -384,7 +384,7 @@ namespace A
 		{
 			// The label follows the take being tested, and is empty when that take is null.
 			takeNameLabel.Text = take == (Take) null ? "" : take.Name;
-			return take.Equals(Take);
+			return object.Equals(take, Take);
 		}
 		private void XG_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{

@@ -90,15 +90,11 @@ namespace A
             N();
         }
         /// <summary>
-        /// Save errors are swallowed, so a failed write is invisible to the caller.
+        /// A failed write throws to the caller.
         /// </summary>
         public void N()
         {
-            try
-            {
-                document.Save(arh);
-            }
-            catch { };
+            document.Save(arh);
         }
         public bool O(string n)
         {
@@ -145,23 +141,20 @@ namespace A
             get { string result = ""; if (document != null) result = document.OuterXml; return result; }
             set
             {
-                try
+                if (document != null)
                 {
-                    if (document != null)
+                    // Malformed text throws to the caller here, before the old tree is cleared.
+                    XmlDocument parsed = new XmlDocument();
+                    parsed.XmlResolver = null;
+                    parsed.LoadXml(value);
+                    if (document.DocumentElement != null)
                     {
-                        if (document.DocumentElement != null)
-                        {
-                            // The old tree is cleared before loading; if LoadXml then throws, the
-                            // catch sets both document and node to null, and later calls on node
-                            // will throw.
-                            document.RemoveAll(); node.RemoveAll();
-                        }
-                        document.XmlResolver = null;
-                        document.LoadXml(value);
-                        node = document.DocumentElement;
+                        document.RemoveAll(); if (node != null) node.RemoveAll();
                     }
+                    document.XmlResolver = null;
+                    document.LoadXml(value);
+                    node = document.DocumentElement;
                 }
-                catch (Exception) { document = null; node = null; }
             }
         }
         public string Q
@@ -171,8 +164,11 @@ namespace A
             get { string result = ""; if (document != null) result = node.InnerXml; return result; }
             set
             {
-                try { if (document != null) { node.InnerXml = value; } }
-                catch (Exception) { document = null; node = null; }
+                if (document == null) return;
+                // Malformed markup puts the old children back and throws to the caller.
+                string old = node.InnerXml;
+                try { node.InnerXml = value; }
+                catch (Exception) { node.InnerXml = old; throw; }
             }
         }
         public Guid S
@@ -197,15 +193,10 @@ namespace A
         {
             // Create Root node with guid - the root node acts as the object
             //name to be individually accessed
-            try
-            {
-                // The element becomes the document root and the current node; AppendChild throws
-                // when a root already exists, which the catch hides while node has already been
-                // reassigned.
-                node = document.CreateNode(XmlNodeType.Element, J(s), "");
-                XmlNode newNode = document.AppendChild(node);
-            }
-            catch (Exception) { }
+            // The element becomes the document root and then the current node; AppendChild throws
+            // to the caller when a root already exists, and the current node stays as it was.
+            XmlNode newNode = document.AppendChild(document.CreateNode(XmlNodeType.Element, J(s), ""));
+            node = newNode;
             return this;
         }
         public IXmlItem PB(string s, string sTypename)
@@ -347,10 +338,8 @@ namespace A
                 result = dest.FindChild(xn);
                 if (result == null)
                 {
-                    // Without create, a missing segment stops the walk and returns the deepest
-                    // node reached so far, not null; callers cannot tell a partial path from a
-                    // full match.
-                    if (!bCreate) break;
+                    // Without create, a missing segment gives null, as in JB(s).
+                    if (!bCreate) return null;
                     result = dest.QB(xn);
                     if (result != null)
                     {
@@ -811,20 +800,21 @@ namespace A
                     // in I, so the write and read sides must stay in step.
                     if (pi.PropertyType.ToString().Equals(IH.A(145306))) continue;
                     if (pi.PropertyType.ToString().Equals(IH.A(145343))) continue;
+                    // Getters that throw, indexers among them, have no value to write and are skipped.
                     propName = pi.Name;
-                    propValue = pi.GetValue(m, null);
+                    try { propValue = pi.GetValue(m, null); }
+                    catch (Exception) { continue; }
                     if (propValue != null)
                     {
-                        // An array becomes a child element named after the property, with each
-                        // item's own properties written into that same child, so several items'
-                        // attributes share one element and later duplicates are appended rather
-                        // than merged.
+                        // An array becomes a child element named after the property, holding one
+                        // element per item, in order, named after the item type; I reads them back
+                        // by position.
                         if (pi.PropertyType.IsArray)
                         {
                             IXmlItem xn = QB(pi.Name);
                             foreach (object obj in (propValue as System.Array))
                             {
-                                xn.H(obj);
+                                xn.QB(pi.PropertyType.GetElementType().Name).H(obj);
                             }
                             continue;
                         }

@@ -181,13 +181,14 @@ namespace A
             return wrapper;
         }
         /// <summary>
-        /// The element is named by the Guid's string form. It is created but never attached to the
-        /// document, and the cursor is left unchanged.
+        /// The element is named by the Guid's string form, encoded as an XML name since it may start
+        /// with a digit. It is created but never attached to the document, and the cursor is left
+        /// unchanged.
         /// </summary>
         public IXmlItem CreateNode(Guid id) {
             string name = TypeDescriptor.GetConverter(id.GetType()).ConvertToString(id);
             XmlItem wrapper=new XmlItem(document);
-            wrapper.R = document.CreateNode(XmlNodeType.Element,name,"");
+            wrapper.R = document.CreateNode(XmlNodeType.Element,XmlConvert.EncodeLocalName(name),"");
             wrapper.arh = filePath;
             return wrapper;
         }

@@ -108,9 +108,9 @@ namespace A {
 			this.statusLabel.Text = status;
 		}
 		/// <summary>
-		/// While the worker runs, this handler kills the tool, asks the worker to stop and returns
-		/// early. The Analyze loop then sees stopping and exits. Unsubscribing and disposing the
-		/// undo block happen only when the worker is idle.
+		/// While the worker runs, this handler first kills the tool and asks the worker to stop; the
+		/// Analyze loop then sees stopping and exits. Either way the layout is kept, the handler
+		/// unsubscribed and the undo block disposed.
 		/// </summary>
 		private void Z_FormClosing( object sender, FormClosingEventArgs e ) {
 			this.stopping = true;
@@ -125,7 +125,6 @@ namespace A {
 				}
 				catch {
 				}
-				return;
 			}
 			this.trackColoring.OnExit();
 			this.aca.RulerFormatChanged -= new VegasEventMonitor.MonitorEventHandler( this.OnMarkersChanged );
