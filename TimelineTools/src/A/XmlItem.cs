@@ -195,8 +195,7 @@ namespace A
             //name to be individually accessed
             // The element becomes the document root and then the current node; AppendChild throws
             // to the caller when a root already exists, and the current node stays as it was.
-            XmlNode newNode = document.AppendChild(document.CreateNode(XmlNodeType.Element, J(s), ""));
-            node = newNode;
+            node = document.AppendChild(document.CreateNode(XmlNodeType.Element, J(s), ""));
             return this;
         }
         public IXmlItem PB(string s, string sTypename)
